@@ -1,0 +1,14 @@
+internal static class RevisionClass
+{
+  public const string Major = "3";
+  public const string Minor = "10";
+  public const string Build = "0";
+  public const string Revision = "0";
+
+  /// <summary>
+  /// Null, so FullVersion below never includes a version name.
+  /// </summary>
+  public const string VersionName = null;
+
+  public const string FullVersion = Major + "." + Minor + "." + Build + "." + Revision; 
+}

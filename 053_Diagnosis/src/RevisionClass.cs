@@ -1,0 +1,12 @@
+internal static class RevisionClass
+{
+    public const string Major = "3";
+    public const string Minor = "18";
+    public const string Build = "0";
+    public const string Revision = "0";
+    public const string VersionName = null;
+    /// <summary>
+    /// Must equal Major.Minor.Build.Revision joined by dots.
+    /// </summary>
+    public const string FullVersion = "3.18.0.0";
+}

@@ -1,0 +1,33 @@
+using System.Linq;
+using System.Windows;
+using ICSharpCode.Core;
+using ICSharpCode.SharpDevelop.Project;
+
+
+namespace NcConfig.TocBackupRestore
+{
+    /// <summary>
+    /// 备份
+    /// </summary>
+    public class TocBackup : AbstractMenuCommand
+    {
+        /// <summary>
+        /// 菜单点击执行函数
+        /// </summary>
+        public override void Run()
+        {
+            // This relies on the menu condition having required a selected SolutionFolderNode.
+            SolutionFolderNode projectFolderNode = ProjectBrowserPad.Instance.ProjectBrowserControl.SelectedNode as SolutionFolderNode;
+            // The folder's first item must be an ISolutionFileItem; an empty folder or another
+            // item type throws here.
+            string sourcePath = System.IO.Path.GetDirectoryName((projectFolderNode.Folder.Items.FirstOrDefault() as ISolutionFileItem).FileName);
+            string projectName = projectFolderNode.Folder.Name;
+            TocBackupWizardWindow wizard = new TocBackupWizardWindow(sourcePath, projectName)
+            {
+                WindowStartupLocation = WindowStartupLocation.CenterScreen
+            };
+            // This blocks until the wizard window closes.
+            wizard.ShowDialog();
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+
+namespace ModEditor.AddIn
+{
+    public class MemberType
+    {
+        public MemberType(MemberTypeEnum member) 
+        {
+            this.Type = member;
+        }
+        public MemberTypeEnum Type { get; private set; }
+
+        /// <summary>
+        /// Looked up by the enum member's name on every read.
+        /// </summary>
+        public string TypeDesc { get { return ModHelper.Instance.GetModTypeDesc(this.Type.ToString()); } }
+
+        /// <summary>
+        /// List controls display ToString, so items show their description, not the enum name.
+        /// </summary>
+        public override string ToString()
+        {
+            return this.TypeDesc;
+        }
+    }
+}

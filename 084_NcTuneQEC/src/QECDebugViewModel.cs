@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using GalaSoft.MvvmLight;
+using NcTune.Delegate;
+
+namespace NcTune.QEC
+{
+    public class QECDebugViewModel : ViewModelBase
+    {
+        public InnerQECDebugViewModel DataContext { get; private set; }
+
+        private Dictionary<Channel, InnerQECDebugViewModel> entityCollection;
+
+        /// <summary>
+        /// One inner view model per channel is kept, so switching back restores earlier state.
+        /// </summary>
+        public QECDebugViewModel()
+        {
+            this.entityCollection = new Dictionary<Channel, InnerQECDebugViewModel>();
+            ChannelManager.CurrentChannelChanged += new System.EventHandler<ChannelChangedEventArgs>(ChannelManager_ChannelChangedEventHandler);
+            InnerQECDebugViewModel viewModel = new InnerQECDebugViewModel(ChannelManager.CurrentChannel);
+            // A null current channel would throw here, because a dictionary key cannot be null.
+            entityCollection.Add(ChannelManager.CurrentChannel, viewModel);
+            DataContext = viewModel;
+        }
+
+        void ChannelManager_ChannelChangedEventHandler(object o, ChannelChangedEventArgs e)
+        {
+            Channel curr = e.NewChannel;
+            if (this.entityCollection.ContainsKey(curr))
+            {
+                DataContext = this.entityCollection[curr];
+            }
+            else
+            {
+                var entityViewModel = new InnerQECDebugViewModel(curr);
+                entityCollection.Add(curr, entityViewModel);
+                DataContext = entityViewModel;
+            }
+            // Raised manually because the setter is a plain auto-property; without it the bound
+            // view keeps the old channel.
+            RaisePropertyChanged("DataContext");
+        }
+
+    }
+}

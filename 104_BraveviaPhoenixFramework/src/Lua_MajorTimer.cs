@@ -1,0 +1,168 @@
+using LuaNet;
+using System;
+using System.Collections.Generic;
+
+namespace Bravevia.Phoenix.Framework
+{
+    /// <summary>
+    /// 精准计时器
+    /// </summary>
+    public class Lua_MajorTimer : LuaLibarayBase
+    {
+        #region 方法
+        /// <summary>
+        /// 添加精准计时器
+        /// </summary>
+        /// <param name="key">计时器键</param>
+        /// <param name="function">回调函数</param>
+        /// <param name="interval">间隔时间(毫秒)</param>
+        [LuaFunction]
+        public void AddMajorTimer(string key, object function, int interval)
+        {
+            // The action is built even when the key already exists. The duplicate is then dropped,
+            // so the first registration wins.
+            TimeAction action = new TimeAction(lua, key, function, interval);
+            if (funcList.ContainsKey(key) == false)
+            {
+                funcList.Add(key, action);
+            }
+        }
+
+        /// <summary>
+        /// 移除精准计时器
+        /// </summary>
+        /// <param name="key">计时器键</param>
+        [LuaFunction]
+        public void RemoveMajorTimer(string key)
+        {
+            if (funcList.ContainsKey(key))
+            {
+                // Remove is called before the key is dropped so the action can detach itself
+                // first.
+                funcList[key].Remove();
+                funcList.Remove(key);
+            }
+        }
+        #endregion
+
+        #region 子类
+        /// <summary>
+        /// 时间代理
+        /// </summary>
+        public class TimeAction
+        {
+            /// <summary>
+            /// 当前计数
+            /// </summary>
+            private int tickCount;
+
+            /// <summary>
+            /// 计数量
+            /// </summary>
+            private int targetCount;
+
+            /// <summary>
+            /// Lua
+            /// </summary>
+            private NLua lua;
+
+            /// <summary>
+            /// Lua
+            /// </summary>
+            public NLua Lua { get { return lua; } private set { lua = value; } }
+
+            /// <summary>
+            /// 键
+            /// </summary>
+            private string key;
+
+            /// <summary>
+            /// 键
+            /// </summary>
+            public string Key { get { return key; } set { key = value; } }
+
+            /// <summary>
+            /// 计数
+            /// </summary>
+            private int count;
+
+            /// <summary>
+            /// 计数
+            /// </summary>
+            public int Count { get { return count; } set { count = value; } }
+
+            /// <summary>
+            /// 方法
+            /// </summary>
+            private object function;
+
+            /// <summary>
+            /// 方法
+            /// </summary>
+            public object Function { get { return function; } set { function = value; } }
+
+            /// <summary>
+            /// 时间代理
+            /// </summary>
+            /// <param name="lua">脚本引擎</param>
+            /// <param name="key">名称</param>
+            /// <param name="function">方法</param>
+            /// <param name="targetInternal">间隔</param>
+            public TimeAction(NLua lua, string key, object function, int targetInternal)
+            {
+                tickCount = 0;
+                // Intervals are counted in 50 ms ticks with integer division; for example 130 ms
+                // gives 2 ticks and anything under 50 gives 0.
+                targetCount = targetInternal / 50;
+                Lua = lua;
+                Key = key;
+                Function = function;
+            }
+
+            /// <summary>
+            /// 内部方法
+            /// </summary>
+            /// <param name="sender">发生器</param>
+            /// <param name="e">参数</param>
+            private void MajorTimer_Tick(object sender, EventArgs e)
+            {
+                // The post-increment compares the old count, so the call fires on tick
+                // targetCount+1. For example, a target of 2 fires every third tick, and a target
+                // of 0 fires every tick.
+                if (tickCount++ >= targetCount)
+                {
+                    // The call uses Key as the Lua function name; the stored Function object is
+                    // not used.
+                    Lua.Call(Key);
+                    tickCount = 0;
+                }
+            }
+
+            /// <summary>
+            /// 移除
+            /// </summary>
+            public void Remove()
+            {
+
+            }
+        }
+        #endregion
+
+        #region 静态量
+        /// <summary>
+        /// 缓存
+        /// </summary>
+        private static Dictionary<string, TimeAction> funcList;
+        #endregion
+
+        #region 静态构造方法
+        /// <summary>
+        /// 构造方法
+        /// </summary>
+        static Lua_MajorTimer()
+        {
+            funcList = new Dictionary<string, TimeAction>();
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,820 @@
+namespace Bravevia.Phoenix.MotionControl.Channel
+{
+    using LuaNet;
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Diagnostics.CodeAnalysis;
+    using System.Dynamic;
+    using System.Runtime.CompilerServices;
+    using System.Threading;
+    using System.Threading.Tasks;
+    using Bravevia.Phoenix.Framework;
+    using Bravevia.Phoenix.MotionControl.Channel.Diagnostics;
+    using Bravevia.Phoenix.MotionControl.Channel.Motions;
+    using Bravevia.Phoenix.MotionControl.Core;
+    using Bravevia.Phoenix.NcCore;
+
+    /// <summary>
+    /// 通道
+    /// </summary>
+    public class Channel : DynamicObject, IContainer, IDisposable, ISerializableObject, IChannelDiagnosticData<ChannelSnapshot>
+    {
+        /// <summary>
+        /// Lock object reserved for channel state transitions.
+        /// </summary>
+        private readonly object stateLocker = new object();
+        private EstopStep step;
+
+        /// <summary>
+        /// Event used to hold the emergency-stop sequence for a delay.
+        /// </summary>
+        private ManualResetEvent estopDelayEvent;
+        /// <summary>
+        /// 获取或设置当前步骤
+        /// </summary>
+        private EstopStep EstopStep // 当前步
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return default(EstopStep); }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        private ChannelState state;
+
+        /// <summary>
+        /// 指示内部通道状态发生改变。
+        /// </summary>
+        public event EventHandler<ChannelStateChangedEventArgs> StateChanged
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            add { }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            remove { }
+        }
+        /// <summary>
+        /// 获取或设置当前通道状态。
+        /// </summary>
+        public ChannelState State
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return default(ChannelState); }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            protected set { }
+        }
+        private EventHandler<ChannelStateChangedEventArgs> stateChanged;
+        /// <summary>
+        /// 指示执行Estop功能。
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void EnterEstop()
+        {
+        }
+
+        /// <summary>
+        /// 指示退出Estop功能。
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LeaveEstop()
+        {
+        }
+        /// <summary>
+        /// Backing value for DriverEstopOn; the parameter metadata below restricts it to 0 or 1.
+        /// </summary>
+        private int driverEstopOn;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void setDeviceEstop(bool isEstop)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected void OnStateChanged(object sender, ChannelStateChangedEventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual ChannelState InferTaskState()
+        {
+            return default(ChannelState);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected void Task_StateChanged(object sender, TaskStateChangedArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected void UpdateChannelState()
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the Channel class.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Channel(string name)
+        {
+            // Name has a private setter, so this constructor is the only place in this class where
+            // the channel name is assigned.
+            Name = name;
+        }
+
+        /// <summary>
+        /// Backing field for Type; its setter is internal, so only this assembly chooses NC or MC.
+        /// </summary>
+        private Channel.ChannelType type;
+        /// <summary>
+        /// 通道类型
+        /// </summary>
+        public Channel.ChannelType Type
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return default(Channel.ChannelType); }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal set { }
+        }
+
+        /// <summary>
+        /// 加载
+        /// </summary>
+        public virtual bool Load { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+
+        /// <summary>
+        /// 保存
+        /// </summary>
+        public virtual bool Save { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+
+        /// <summary>
+        /// 通道初始化状态
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Initialization(LuaNet.NLua lua, string path)
+        {
+        }
+
+        /// <summary>
+        /// 通道初始化状态
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal void Initialization(INLua lua, string path)
+        {
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ConnectDevice()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected void OnExceptionOccurred(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// 更新轴报警信息
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected void UpdateAxisAlarm()
+        {
+        }
+
+        /// <summary>
+        /// 当报警状态改变时更新相应寄存器
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnAlarmPortChanged(object sender, AlarmEventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal void OnEstopChanged(object sender, EsotpChangedEventArgs e)
+        {
+        }
+
+        #region 实现对动态实例的索引访问
+
+        /// <summary>
+        /// This object which is to support dynamic attributes.
+        /// </summary>
+        [SuppressMessage("Microsoft.Design", "CA1043:UseIntegralOrStringArgumentForIndexers"), //CA1043
+        SuppressMessage("Microsoft.Performance", "CA1819:PropertiesShouldNotReturnArrays"), //CA1819
+        SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity") //CA1502
+        ]
+        public object this[string name]
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return null; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        #endregion
+
+        private object tag;
+        public object Tag
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return null; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        private string name;
+        /// <summary>
+        /// 通道名
+        /// </summary>
+        public string Name
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return null; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            private set { }
+        }
+
+        private int index;
+        /// <summary>
+        /// 通道切片索引
+        /// </summary>
+        public int Index
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// 当前选中的所有轴的集合
+        /// </summary>
+        public Axis[] Axes
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return null; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            protected set { }
+        }
+
+        private Axis[] axes;
+        /// <summary>
+        /// 放弃
+        /// </summary>
+        public bool Abort { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+
+        /// <summary>
+        /// 停止
+        /// </summary>
+        public bool Stop { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+
+        /// <summary>
+        /// 暂停
+        /// </summary>
+        public bool Pause
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        private Interlock interlock;
+
+        private EstopSource estopSource;
+
+        private bool needStartBackHome;
+        /// <summary>
+        /// 从暂停状态恢复运行
+        /// </summary>
+        [SuppressMessage("Microsoft.Design", "CA1051:DoNotDeclareVisibleInstanceFields"), //CA1051
+        SuppressMessage("Microsoft.Design", "CA1062:Validateargumentsofpubliclyvisiblemethods", MessageId = "1"), //CA1062
+        SuppressMessage("Microsoft.Security", "CA2104")] //CA2104
+        public bool PausetoRun;
+
+        /// <summary>
+        /// Public field with no initialiser here; it stays null until a caller assigns a scheduler.
+        /// </summary>
+        public TaskScheduler TaskSchedule;
+        #region V
+        /// <summary>
+        /// 当前进给速度
+        /// </summary>
+        public double V { [MethodImpl(MethodImplOptions.NoInlining)]get { return 0; } }
+
+        /// <summary>
+        /// Rapid-traverse (G00) feed override, paired with its upper limit maxG00Frp.
+        /// </summary>
+        private double g00Frp;
+        /// <summary>
+        /// Cutting-feed override, paired with its upper limit maxGXXFrp.
+        /// </summary>
+        private double gXXFrp;
+        private double maxG00Frp;
+        private double maxGXXFrp;
+
+        /// <summary>
+        /// 空进给倍率
+        /// </summary>
+        public double G00Frp
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return 0; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+
+            }
+        }
+
+        /// <summary>
+        /// 是否更新驱动中的紧停状态
+        /// </summary>
+        [Attr("Name", "${LS:Param.DriverEstopOn, 是否更新驱动中的紧停状态}")]
+        [VersionScope(Scope.MC)]
+        [Attr("Desc", "${LS:Param.DescDriverEstopOn, 是否更新驱动中的紧停状态。0：不更新，则驱动中下发同步包；1：更新，则驱动中不下发同步包}")]
+        [Attr("Check", "{0, 1}")]
+        [Attr("Tag", "Manufacturer, MC")]
+        [Param("Control")]
+        public int DriverEstopOn
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return 0; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        /// <summary>
+        /// 设工进给倍率
+        /// </summary>
+        public double GXXFrp
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return 0; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+
+            }
+        }
+
+        /// <summary>
+        /// 最大空程倍率
+        /// </summary>
+        [Attr("Name", "${LS:Param.NameMaxG00Frp, 最大空程倍率}")]
+        [Attr("Format", "%f0")]
+        [Attr("Unit", "%")]
+        [Attr("Desc", "${LS:Param.DescMaxG00Frp, 允许用户设定的最大空程倍率。}")]
+        [Attr("Check", "{LE = 100, GE = 200}")]
+        [Attr("Tag", "Manufacturer,MC")]
+        [Param("Control")]
+        public double MaxG00Frp
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return 0; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+
+            }
+        }
+
+        /// <summary>
+        /// 最大进给倍率
+        /// </summary>
+        [Attr("Name", "${LS:Param.NameMaxGXXFrp, 最大进给倍率}")]
+        [Attr("Format", "%f0")]
+        [Attr("Unit", "%")]
+        [Attr("Desc", "${LS:Param.DescMaxGXXFrp, 允许用户设定的最大进给倍率。}")]
+        [Attr("Check", "{LE = 100, GE = 200}")]
+        [Attr("Tag", "Manufacturer,MC")]
+        [Param("Control")]
+        public double MaxGXXFrp
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return 0; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// 指示通道中所有轴是否均回机械原点
+        /// </summary>
+        public bool IsHomed
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// 指示通道中所有轴是否均回机械原点
+        /// </summary>
+        [Obsolete("属性已过期,请使用IsHomed")]
+        public bool IsAllHomed
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Defaults to disabled until configuration sets it.
+        /// </summary>
+        private bool enableManualIntervention = false;
+        /// <summary>
+        /// 启用手动干预和返回功能
+        /// </summary>
+        [Param("Control")]
+        [Attr("Name", "${LS:Param.NameEnableManualIntervention, 启用手动干预和返回功能}")]
+        [Attr("Desc", "${LS:Param.DescEnableManualIntervention, 是否启用手动干预和返回功能。是: 启用；否: 不启用。}")]
+        [Attr("Tag", "Manufacturer,MC")]
+        public bool EnableManualIntervention
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return true; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        /// <summary>
+        /// 互锁状态
+        /// </summary>
+        public Interlock Interlock
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return null;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal set
+            {
+            }
+        }
+
+        /// <summary>
+        /// 引起 Estop 的来源状态
+        /// </summary>
+        public EstopSource EstopSource
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return null;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal set
+            {
+            }
+        }
+
+        [Param("Control")]
+        [Attr("Name", "${LS:Param.NeedStartBackHome, 加工前回机械原点}")]
+        [Attr("Desc", "${LS:Param.NeedStartBackHome_Desc, 加工前是否需要先回机械原点。是: 需要；否: 不需要。}")]
+        [Attr("Tag", "Manufacturer,MC")]
+        public bool NeedStartBackHome
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return true; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+            }
+        }
+
+        /// <summary>
+        /// Backing array for RevMap, indexed by channel axis position.
+        /// </summary>
+        private int[] revMap;
+
+        /// <summary>
+        /// 通道索引到轴索引映射。
+        /// </summary>
+        [VersionScope(Scope.m350 | Scope.m360)]
+        [SuppressMessage("Microsoft.Performance", "CA1819:PropertiesShouldNotReturnArrays")] //CA1819
+        public int[] RevMap
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return null;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            protected set
+            {
+            }
+        }
+
+        /// <summary>
+        /// Defaults to true, so the channel uses its local upstream FIFO unless configured
+        /// otherwise.
+        /// </summary>
+        private bool useLocalUpFifo = true;
+        /// <summary>
+        /// 通道是否使用本地上行fifo
+        /// </summary>
+        [SuppressMessage("Microsoft.Usage", "CA1806")] //CA1806
+        [VersionScope(Scope.m350 | Scope.m360)]
+        public bool UseLocalUpFifo
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return true;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+            }
+        }
+
+        /// <summary>
+        /// 释放所有占用的资源。
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Dispose(bool disposing)
+        {
+        }
+
+        /// <summary>
+        /// 释放相关资源
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual void Dispose()
+        {
+        }
+
+        /// <summary>
+        /// Text form of the channel-to-axis mapping exposed through MapString.
+        /// </summary>
+        private string mapstring;
+
+        /// <summary>
+        /// Guards Dispose so resources are released at most once.
+        /// </summary>
+        private bool disposed;
+        /// <summary>
+        /// 通道索引到轴索引映射。
+        /// </summary>
+        public string MapString
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Dictionary form of the channel-to-physical-axis mapping behind revMapString; NC channels
+        /// use a plain sequence such as 1,2,3,4,5.
+        /// </summary>
+        private Dictionary<int, int> revMapDictionary;
+        /// <summary>
+        /// 通道和物理轴的对应关系。（NC的如:1,2,3,4,5。MC与配置相关）
+        /// </summary>
+        protected Dictionary<int, int> revMapString { [MethodImpl(MethodImplOptions.NoInlining)] get { return null; } [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        /// <summary>
+        /// Internal flag that starts false, so permission must be granted explicitly within the
+        /// assembly.
+        /// </summary>
+        internal bool IsPermitted = false;
+
+        private ChannelSnapshot channelSnapshot;
+
+        /// <summary>
+        /// Named dynamic items managed by GetItem, SetItem and RemoveItem.
+        /// </summary>
+        protected Dictionary<string, object> items;
+
+        /// <summary>
+        /// Tasks whose state changes feed into the channel state.
+        /// </summary>
+        protected List<ITask> tasks;
+
+        internal EstopManager estopManager;
+
+        /// <summary>
+        /// Backing value for Mode; CheckMode is the validator for candidate mode strings.
+        /// </summary>
+        private string mode;
+        /// <summary>
+        /// 返回具有指定名称的动态项
+        /// </summary>
+        [SuppressMessage("Microsoft.Design", "CA1062:Validateargumentsofpubliclyvisiblemethods", MessageId = "0"), //CA1062
+        SuppressMessage("Microsoft.Design", "CA1643:UseWildcardsCorrectlyInStringCompareTo", MessageId = "Mc"), //CA1643
+        SuppressMessage("Microsoft.Design", "CA1502:AvoidExcessiveComplexity")] //CA1502
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private object GetItem(string name)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 给具有指定名称的动态项赋值
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetItem(string name, object value)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ChannelInner_StateChanged(object sender, TaskStateChangedArgs e)
+        {
+        }
+
+        /// <summary>
+        /// 移除具有指定名称的动态项
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void RemoveItem(string name)
+        {
+        }
+
+        /// <summary>
+        /// 枚举动态包含的用户数据
+        /// </summary>
+        [SuppressMessage("Microsoft.Design", "CA1062:Validateargumentsofpubliclyvisiblemethods", MessageId = "0")] //CA1062
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override bool TryGetMember(GetMemberBinder binder, out object result)
+        {
+            // Always returns true, so a dynamic read of any name succeeds and yields whatever the
+            // string indexer returns, including null, rather than a binder error.
+            result = this[binder.Name];
+            return true;
+        }
+
+        /// <summary>
+        /// 改变或新增具有指定名称和值的动态项
+        /// </summary>
+        [SuppressMessage("Microsoft.Design", "CA1062:Validateargumentsofpubliclyvisiblemethods", MessageId = "0")] //CA1062
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override bool TrySetMember(SetMemberBinder binder, object value)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 添加组件（不加入子通道集合）
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Add(IComponent component, string name)
+        {
+        }
+
+        /// <summary>
+        /// 添加组件。用于Channel的支持库。（不加入子通道集合）
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Add(IComponent component)
+        {
+        }
+
+        /// <summary>
+        /// 装载到本地的组件
+        /// </summary>
+        public ComponentCollection Components
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// 从本地组件中移除
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Remove(IComponent component)
+        {
+        }
+
+        /// <summary>
+        /// 通道诊断数据
+        /// </summary>
+        public ChannelSnapshot DiagnosticInfo
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return default(ChannelSnapshot);
+            }
+        }
+
+        /// <summary>
+        /// 获取通道诊断数据
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ChannelSnapshot GetDiagnosticData()
+        {
+            return default(ChannelSnapshot);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private AutoState GetAutoState()
+        {
+            return default(AutoState);
+        }
+
+        /// <summary>
+        /// 诊断数据快照
+        /// </summary>
+        public string StateSnapShot
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return null;
+            }
+        }
+        /// <summary>
+        /// 通道当前模式
+        /// </summary>
+        public string Mode
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return null; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+            }
+        }
+
+        private EventHandler<ChannelModeChangingEventArgs> modeChanging;
+        /// <summary>
+        /// 模式改变之前触发的事件
+        /// </summary>
+        public event EventHandler<ChannelModeChangingEventArgs> ModeChanging
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            add { }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            remove { }
+        }
+        private EventHandler<ChannelModeChangedEventArgs> modeChanged;
+        /// <summary>
+        /// 模式改变后触发的事件
+        /// </summary>
+        public event EventHandler<ChannelModeChangedEventArgs> ModeChanged
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            add { }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            remove { }
+        }
+
+        #region 消息虚方法
+
+        /// <summary>
+        /// 在改变模式之前执行的方法
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnBeforeModeChange() {
+        }
+        /// <summary>
+        /// 在改变模式之后执行的方法
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnAfterModeChange(object sender, EventArgs e) {
+        }
+        #endregion
+
+        #region State validation methods
+        /// <summary>
+        /// Validator for state names taken from external input.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool CheckState(string state) { 
+            return true;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool CheckMode(string mode) {
+            return true;
+        }
+        #endregion
+
+        /// <summary>
+        /// 通道类型
+        /// </summary>
+        public enum ChannelType
+        {
+            /// <summary>
+            /// Explicit values keep the numeric codes stable if members are reordered.
+            /// </summary>
+            NC = 0,
+            MC = 1,
+        }
+    }
+}

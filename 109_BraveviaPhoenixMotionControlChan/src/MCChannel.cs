@@ -1,0 +1,134 @@
+using System;
+using Bravevia.Phoenix.Framework;
+using Bravevia.Phoenix.MotionControl.Channel.Motions;
+using Bravevia.Phoenix.MotionControl.Core;
+using Bravevia.Phoenix.MotionControl.Protocol;
+
+namespace Bravevia.Phoenix.MotionControl.Channel
+{
+  /// <summary>
+  /// 用作通道的类，以类的形式定义通道参数
+  /// </summary>
+  public class MCChannel : Channel
+  {
+    /// <summary>
+    /// 初始化是创建
+    /// </summary>
+    /// <param name="index"></param>
+    public void Initialization(int index)
+    {
+    }
+
+    /// <summary>
+    /// 释放本类占用的内存资源
+    /// </summary>
+    public override void Dispose()
+    {
+    }
+
+    #region 属性
+    /// <summary>
+    /// 获取 自动加工状态
+    /// </summary>
+    public TaskState AutoTaskState { get { return default(TaskState); } }
+
+    /// <summary>
+    /// 获取自动加工解释器状态
+    /// </summary>
+    public IssuerState AutoIssuerState { get { return default(IssuerState); } }
+
+    /// <summary>
+    /// Always returns true, so callers testing for an abnormal stop never see one from this class.
+    /// </summary>
+    public bool IsStopNormal { get { return true; } }
+
+    /// <summary>
+    /// The getter always returns null and the setter discards its value, so a directory written
+    /// here is not read back; callers must handle a null directory.
+    /// </summary>
+    public string ProgDir { get { return null; } set { } }
+
+    /// <summary>
+    /// Like ProgDir, reads always yield null and writes are ignored.
+    /// </summary>
+    public string Code { get { return null; } set { } }
+
+    /// <summary>
+    /// 获取或设置 空程倍率
+    /// </summary>
+    public double G00Frp { get { return 0; } set { } }
+
+    /// <summary>
+    /// 获取或设置 允许用户手动设置的空程倍率上限值。
+    /// </summary>
+    [Param("Control")]
+    [Attr("Name", "${LS:Param.NameMaxG00Frp, 最大空程倍率}")]
+    [Attr("Desc", "${LS:Param.DescMaxG00Frp, 允许用户设定的最大空程倍率。}")]
+    [Attr("Unit", "%")]
+    [Attr("Format", "%f0")]
+    [Attr("Check", "{LE = 100, GE = 200}")]
+    [Attr("Tag", "Manufacturer,MC")]
+    public double MaxG00Frp { get { return 0; } set { } }
+
+    /// <summary>
+    /// 获取或设置 切削倍率
+    /// </summary>
+    public double GXXFrp { get { return 0; } set { } }
+
+    /// <summary>
+    /// 设置一个值：该值指示是否发出启动代码的指令。
+    /// </summary>
+    public bool StartCode { set { } }
+
+    /// <summary>
+    /// 获取或设置 程序号
+    /// </summary>
+    public int ProgNo { get { return 0; } set { } }
+
+    /// <summary>
+    /// 设置一个值：该值指示是否启动。
+    /// </summary>
+    public bool Start { set { } }
+
+    /// <summary>
+    /// 获取公共程序目录
+    /// </summary>
+    public string CommonProgDir { get { return null; } }
+
+    /// <summary>
+    /// 设置一个值：该值指示是否停止
+    /// </summary>
+    public bool Stop { set { } }
+
+    /// <summary>
+    /// 设置一个值：该值指示是否强行终止所有工艺动作，并复位。
+    /// </summary>
+    public bool Abort { set { } }
+
+    /// <summary>
+    /// 获取轴
+    /// </summary>
+    public Axis Axis { get { return null; } }
+    #endregion
+
+    #region 事件处理程序
+    /// <summary>
+    /// The body is empty, so a state change raised to this handler changes nothing in the channel.
+    /// </summary>
+    private void OnStateChanged(object s, EventArgs e)
+    {
+    }
+    #endregion
+
+    #region 字段
+    /// <summary>
+    /// These backing fields are neither read nor written by the shown property accessors; the
+    /// properties return constants instead.
+    /// </summary>
+    private double g00Frp;
+    private int progNo;
+    private double maxG00Frp;
+    private string progDir;
+    #endregion
+  }
+}

@@ -1,0 +1,317 @@
+using System;
+using Bravevia.Phoenix.Framework;
+using Bravevia.Phoenix.MotionControl.Core;
+using Bravevia.Phoenix.MotionControl.Protocol;
+
+namespace Bravevia.Phoenix.MotionControl.Channel.Motions
+{
+    /// <summary>
+    /// Per-axis settings for continuous hand movement (jog). These include the low and high speeds,
+    /// a speed cap used before homing, and the ramp shape.
+    /// </summary>
+    public class InnerJogs : ISerializableObject
+    {
+        /// <summary>
+        /// Marks whether Initialization has run.
+        /// </summary>
+        private bool isInitialized;
+        private readonly Axis axis;
+        private double accChangeTime;
+        private double jerk;
+        private double deceleration;
+        private double acceleration;
+        private double startupVelocity;
+        private double velocityLow;
+        private double velocityHigh;
+        /// <summary>
+        /// Speed ceiling for hand moves while the axis has not yet been referenced to its machine
+        /// origin. Keep it separate from VelocityHigh so unhomed moves stay bounded independently.
+        /// </summary>
+        private double velocityBeforeHome;
+        /// <summary>
+        /// Separate overrides for the low and high speed, exposed through LowFrp and HighFrp.
+        /// </summary>
+        private double lowFrp;
+        private double highFrp;
+
+        /// <summary>
+        /// The site, index and name identify which jog slot this instance belongs to.
+        /// </summary>
+        public InnerJogs(Jog site, int index, string name)
+        {
+            
+        }
+
+        /// <summary>
+        /// Call this before use. The isInitialized field records whether it has run.
+        /// </summary>
+        public void Initialization()
+        {
+            
+        }
+
+        public Jog Site { get; private set; }
+
+        public int Index { get; private set; }
+
+        public string Name { get; private set; }
+
+
+        /// <summary>
+        /// Write-only direction triggers. N and P have no getters, so the jog state cannot be read
+        /// back through them.
+        /// </summary>
+        public bool N
+        {
+            set
+            {
+            }
+        }
+        public bool P
+        {
+            set
+            {
+            }
+        }
+
+        /// <summary>
+        /// Frp, HighFrp and LowFrp are not parameter-screen entries. They carry no Param attribute.
+        /// </summary>
+        public double Frp
+        {
+            get
+            {
+                return 0;
+            }
+            set
+            {
+
+            }
+        }
+
+        public double HighFrp
+        {
+            get
+            {
+                return 0;
+            }
+            set
+            {
+            }
+        }
+
+        public double LowFrp
+        {
+            get
+            {
+                return 0;
+            }
+            set
+            {
+            }
+        }
+
+        /// <summary>
+        /// Tagged for Operator as well as Manufacturer, like the low and high speeds. Ramp settings
+        /// below are Manufacturer only.
+        /// </summary>
+        [Param("Control")]
+        [Attr("Name", "${LS:Param.NameVelocityBeforeHome, 回机械原点前的最大手动速度}(${CAN})")]
+        [Attr("Desc", "${CAN}${LS:Param.DescVelocityBeforeHome, 轴回机械原点前手动模式下的最高可达速度。}")]
+        [Attr("Tag", "Operator,Manufacturer,AX")]
+        [Attr("Format", "%f3")]
+        [Attr("Unit", "mm/min")]
+        [Attr("Multiple", "60")]
+        public double VelocityBeforeHome
+        {
+            get
+            {
+                return 0;
+            }
+            set
+            {
+            }
+        }
+
+        [Param("Control")]
+        [Attr("Name", "${LS:Param.NameVelocityHigh, 手动高速}(${CAN})")]
+        [Attr("Desc", "${CAN}${LS:Param.DescVelocityHigh, 轴手动模式下高速运行时的速度。}")]
+        [Attr("Tag", "Operator,Manufacturer,AX")]
+        [Attr("Format", "%f3")]
+        [Attr("Unit", "mm/min")]
+        [Attr("Multiple", "60")]
+        public double VelocityHigh
+        {
+            get
+            {
+                return 0;
+            }
+            set
+            {
+            }
+        }
+
+        /// <summary>
+        /// The low speed is the default jog speed, according to its description.
+        /// </summary>
+        [Param("Control")]
+        [Attr("Name", "${LS:Param.NameVelocityLow, 手动低速}(${CAN})")]
+        [Attr("Desc", "${CAN}${LS:Param.DescVelocityLow, 轴手动模式下的默认速度。}")]
+        [Attr("Tag", "Operator,Manufacturer,AX")]
+        [Attr("Format", "%f3")]
+        [Attr("Unit", "mm/min")]
+        [Attr("Multiple", "60")]
+        public double VelocityLow
+        {
+            get
+            {
+                return 0;
+            }
+            set
+            {
+            }
+        }
+
+        /// <summary>
+        /// Read-only effective jog speed. It has no setter, so change VelocityLow, VelocityHigh or
+        /// VelocityBeforeHome instead.
+        /// </summary>
+        public double Velocity
+        {
+            get
+            {
+                return 0;
+            }
+        }
+
+
+        /// <summary>
+        /// The "Multiple" attribute of 60 appears only on mm/min velocity parameters, not on
+        /// acceleration, jerk or time.
+        /// </summary>
+        [Param("Control")]
+        [Attr("Name", "${LS:Param.NameJogStartupVelocity, 手动连续起跳速度}(${CAN})")]
+        [Attr("Desc", "${CAN}${LS:Param.DescJogStartupVelocity, 轴手动连续运动时的起跳速度。}")]
+        [Attr("Tag", "Manufacturer,AX")]
+        [Attr("Format", "%f3")]
+        [Attr("Unit", "mm/min")]
+        [Attr("Multiple", "60")]
+        public double StartupVelocity
+        {
+            get
+            {
+                return 0;
+            }
+            set
+            {
+            }
+        }
+
+        [Param("Control")]
+        [Attr("Name", "${LS:Param.NameJogAcceleration, 手动连续加速加速度}(${CAN})")]
+        [Attr("Desc", "${CAN}${LS:Param.DescJogAcceleration, 轴手动连续运动时的加速加速度。}")]
+        [Attr("Tag", "Manufacturer,AX")]
+        [Attr("Format", "%f3")]
+        [Attr("Unit", "mm/s^2")]
+        public double Acceleration
+        {
+            get
+            {
+                return 0;
+            }
+            set
+            {
+            }
+        }
+
+        [Param("Control")]
+        [Attr("Name", "${LS:Param.NameJogDeceleration, 手动连续减速加速度}(${CAN})")]
+        [Attr("Desc", "${CAN}${LS:Param.DescJogDeceleration, 轴手动连续运动时的减速加速度。}")]
+        [Attr("Tag", "Manufacturer,AX")]
+        [Attr("Format", "%f3")]
+        [Attr("Unit", "mm/s^2")]
+        public double Deceleration
+        {
+            get
+            {
+                return 0;
+            }
+            set
+            {
+            }
+        }
+
+        [Param("Control")]
+        [Attr("Name", "${LS:Param.NameJogJerk, 手动连续加加速度}(${CAN})")]
+        [Attr("Desc", "${CAN}${LS:Param.DescJogJerk, 轴手动连续的加加速度。}")]
+        [Attr("Tag", "Manufacturer,AX")]
+        [Attr("Format", "%f3")]
+        [Attr("Unit", "mm/s^3")]
+        public double Jerk
+        {
+            get
+            {
+                return 0;
+            }
+            set
+            {
+            }
+        }
+
+        /// <summary>
+        /// Unit is ms, unlike the jerk parameter, which is in mm/s^3. Both shape the same ramp.
+        /// </summary>
+        [Param("Control")]
+        [Attr("Name", "${LS:Param.NameJogAccChangeTime, 手动连续加速度变化时间}(${CAN})")]
+        [Attr("Desc", "${CAN}${LS:Param.DescJogAccChangeTime, 轴手动连续的加速度变化时间。}")]
+        [Attr("Tag", "Manufacturer,AX")]
+        [Attr("Format", "%f3")]
+        [Attr("Unit", "ms")]
+        public double AccChangeTime
+        {
+            get
+            {
+                return 0;
+            }
+            set
+            {
+            }
+        }
+
+        /// <summary>
+        /// Start and limit checks for a jog direction. All of them return true as shown.
+        /// </summary>
+        private bool CheckPrecondition(MotionDirection direction)
+        {
+            return true;
+        }
+
+        private bool CheckLimit(MotionDirection direction)
+        {
+            return true;
+        }
+
+        private bool CheckLimit(MotionDirection direction, int index)
+        {
+            return true;
+        }
+        /// <summary>
+        /// Write-only flags that drive persistence through ISerializableObject. Both are virtual so
+        /// derived types can extend them.
+        /// </summary>
+        public virtual bool Load
+        {
+            set
+            {
+
+            }
+        }
+        public virtual bool Save
+        {
+            set
+            {
+
+            }
+        }
+    }
+}

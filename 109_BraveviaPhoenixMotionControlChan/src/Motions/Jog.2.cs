@@ -1,0 +1,165 @@
+using System;
+using Bravevia.Phoenix.Framework;
+using Bravevia.Phoenix.MotionControl.ParseEngine;
+using Bravevia.Phoenix.MotionControl.ParseEngine.Protocol;
+using Bravevia.Phoenix.NcCore;
+using LuaNet;
+
+namespace Bravevia.Phoenix.MotionControl.Channel.Motions
+{
+	/// <summary>
+	/// 手动连续
+	/// </summary>
+	public class Jog : ManualBase, ISerializableObject
+	{
+        /// <summary>
+        /// 数据绑定参数发行者
+        /// </summary>
+        [VersionScopeAttribute(Scope.V2_0_0_0_Lastest)]
+        public override void BindIssuer(int channelId, int numOfAxis)
+        {
+
+        }
+
+		/// <summary>
+		/// 初始化
+		/// </summary>
+		public bool Initialization()
+		{
+            // Needs Channel and a Jog entry in its parse-engine settings; otherwise this throws.
+            ParseEngineSettingItem settings = this.Channel.ParseEngineSettings[MotionType.Jog];
+			// If the created engine is not a JogEngine, Engine is null and the subscription below
+			// throws.
+			this.Engine = settings.CreateEngine() as JogEngine;
+            // Links the engine's state to ManualBase.State; repeating Initialization adds another
+            // engine and another handler.
+            this.Engine.StateChanged += new System.EventHandler<EngineStateChangedEventArg>(this.OnStateChanged);
+
+			return true;
+		}
+
+		internal JogEngine Engine { get; private set; }
+
+		/// <summary>
+		/// 获取jog内部方法
+		/// </summary>
+		/// <param name="index"></param>
+		/// <returns></returns>
+		public InnerJogs this[int index]
+		{
+			// Returns null for any index.
+			get { return null; }
+		}
+
+		/////////////////////////////////////
+
+		/// <summary>
+		/// 是否进行插补规划，true为需要进行插补规划，false为不需要进行插补规划
+		/// </summary>
+		/// <value><c>true</c> if abort; otherwise, <c>false</c>.</value>
+		public override bool Abort
+		{ set{} }
+
+		/////////////////////////////////////
+
+		/// <summary>
+		/// 是否移动
+		/// </summary>
+		/// <value><c>true</c> if stop; otherwise, <c>false</c>.</value>
+		public override bool Stop
+		{ set{} }
+
+		/////////////////////////////////////
+		/// <summary>
+		/// 进给倍率
+		/// </summary>
+		public override double Frp
+		{
+			// Always 0; assigned values are not kept.
+			get { return 0; }
+			set {}
+		}
+        ///////////////////////////////////////
+        /// <summary>
+        /// 轴速度高档配置
+        /// </summary>
+        public double HighFrp
+        {
+            // HighFrp and LowFrp always read 0 and drop writes, so switching Turbo changes nothing
+            // here.
+            get { return 0; }
+            set { }
+        }
+
+        /// <summary>
+        /// 轴速度低档配置
+        /// </summary>
+        public double LowFrp
+        {
+            get { return 0; }
+            set { }
+        }
+
+        /// <summary>
+        /// 轴速度档配置
+        /// </summary>
+        public bool Turbo
+        {
+            // Always true, whatever was assigned.
+            get { return true; }
+            set { }
+        }
+
+		/// <summary>
+		/// 手动连续是否使用加速度变化时间
+		/// </summary>
+		[ParamAttribute("Control")]
+        [Attr("Name", "${LS:Param.NameJogUseTimeControlJerk, 手动连续是否使用加速度变化时间}")]
+        [Attr("Desc", "${LS:Param.DescJogUseTimeControlJerk, 手动连续是否使用加速度变化时间。是: 使用加速度变化时间；否: 不使用加速度变化时间。}")]
+        [Attr("Tag", "Manufacturer,MC")]
+        public bool UseAccChangeTime
+		{
+			get { return true; }
+			set {}
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			
+		}
+
+		public virtual bool Load { set { } }
+		public virtual bool Save { set { } }
+
+		/// <summary>
+		/// 重写以添加Lua方法
+		/// </summary>
+		/// <param name="cLuaProxy"></param>
+		[VersionScopeAttribute(Scope.V1_X_X_X_Last)]
+		protected override bool EngineMap(CLua cLuaProxy)
+		{
+			// Reports success without mapping anything.
+			return true;
+		}
+
+		/// <summary>
+		/// 重写以添Py方法
+		/// </summary>
+		[VersionScopeAttribute(Scope.V2_0_0_0_Lastest)]
+		protected override bool EngineMap(int[] map, int axisCount)
+		{
+			return true;
+		}
+
+        [VersionScopeAttribute(Scope.V2_0_0_0_Lastest)]
+        public void UpdateSettingData()
+        {
+           
+        }
+
+		protected override bool ChangeMap(string mapString)
+		{
+			return true;
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace Bravevia.Phoenix.MotionControl.Channel.Motions
+{
+	public enum MotionType
+	{
+		/// <summary>
+		/// Numbering starts at 1, so default(MotionType) matches no member.
+		/// </summary>
+		Auto = 1,
+		Manual = 2,
+		Track = 3
+	}
+}

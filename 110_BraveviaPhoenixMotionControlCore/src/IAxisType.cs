@@ -1,0 +1,3 @@
+namespace Bravevia.Phoenix.MotionControl.Core
+{
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace Bravevia.Phoenix.Plc
+{
+    [Instruction]
+    public class B_OR_Int32
+    {
+        public double IN1 { get; set; }
+        public double IN2 { get; set; }
+        public Int32  OUTPUT { get; set; }
+        /// <summary>
+        /// A fraction is truncated by the cast to Int32; 5.7 | 2.2 gives 5 | 2 = 7.
+        /// </summary>
+        public bool EN { set { if(value) OUTPUT = checked((Int32)IN1 | (Int32)IN2); } } 
+    }
+}
