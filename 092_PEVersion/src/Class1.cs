@@ -41,10 +41,10 @@ namespace PEVersion
             if (file != null && file.Exists)
             {
                 Info = System.Diagnostics.FileVersionInfo.GetVersionInfo(path);
-                // Takes the part after the last backslash of an absolute drive path. A name
+                // Takes the part after the last separator of an absolute drive or Unix path. A name
                 // holding spaces or dashes stops matching at that character, so "a-b.dll" yields
                 // "a".
-                Regex reg = new Regex(@"^(?<fpath>([a-zA-Z]:\\)([\s\.\-\w\(\)]+\\)*)(?<fname>[\w\.]+)");
+                Regex reg = new Regex(@"^(?<fpath>([a-zA-Z]:\\|/)([\s\.\-\w\(\)]+[\\/])*)(?<fname>[\w\.]+)");
                 Match match = reg.Match(Info.FileName);
                 if (match.Success)
                 {
