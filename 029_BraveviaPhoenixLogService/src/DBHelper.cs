@@ -47,7 +47,7 @@ namespace Bravevia.Phoenix.LogService
             locker = new object();
         }
 
-        internal static List<LogItem> Query(string queryCMD)
+        internal static List<LogItem> Query(string queryCMD, params SQLiteParameter[] parameters)
         {
             List<LogItem> resullt = new List<LogItem>();
             SQLiteDataAdapter da = null;
@@ -59,6 +59,7 @@ namespace Bravevia.Phoenix.LogService
                 using (var mCommand = connect.CreateCommand())
                 {
                     mCommand.CommandText = queryCMD;
+                    mCommand.Parameters.AddRange(parameters);
                     da = new SQLiteDataAdapter(mCommand);
                     ds = new DataSet();
                     da.Fill(ds, "Log");
