@@ -508,6 +508,24 @@ namespace LuaNet
 			CLuaDLL.Pop(LuaState, 1);
 			return true;
 		}
+		/// <summary>按T的类型读取（bool、int、uint、double、IntPtr）</summary>
+		public bool Read<T>(ref T v, string name)
+		{
+			return ReadAs(ref v, name);
+		}
+		/// <summary>按T的类型读取（bool、int、uint、double、IntPtr）</summary>
+		public bool Read<T>(ref T v, int index)
+		{
+			return ReadAs(ref v, index);
+		}
+		private bool ReadAs<T>(ref T v, object key)
+		{
+			// Calls the Read overload for T; v keeps its value when the read fails.
+			var args = new object[] { v, key };
+			var result = (bool)typeof(CLua).GetMethod("Read", new[] { typeof(T).MakeByRefType(), key.GetType() }).Invoke(this, args);
+			v = (T)args[0];
+			return result;
+		}
 		/// <summary>写入一个true或者false到指定位置</summary>
 		public bool Write(bool v_, string pszVar_)
 		{

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Runtime.InteropServices;
 
 namespace LuaNet;
@@ -27,90 +28,115 @@ public static class CLuaDLL
         Function = 6,
         UserData = 7,
         Thread = 8,
+
+        // The C API names, as the motion-control parts spell them.
+        LUA_TNIL = Nil,
+        LUA_TBOOLEAN = Boolean,
+        LUA_TLIGHTUSERDATA = LightUserdata,
+        LUA_TNUMBER = Number,
+        LUA_TSTRING = String,
+        LUA_TTABLE = Table,
     }
 
     #endregion
 
     #region API
 
-    public static int LuaGC(IntPtr luaState, int what, int data)
+    /// <summary>
+    /// The served KeraLua wraps a state in an object and closes the state when that object is
+    /// collected, so states made by NewState stay referenced here until Close. Delegates made for
+    /// pushed C functions are kept too, so their thunks stay valid.
+    /// </summary>
+    private static readonly ConcurrentDictionary<IntPtr, KeraLua.Lua> states = new ConcurrentDictionary<IntPtr, KeraLua.Lua>();
+    private static readonly ConcurrentDictionary<IntPtr, KeraLua.LuaFunction> closures = new ConcurrentDictionary<IntPtr, KeraLua.LuaFunction>();
+
+    private static KeraLua.Lua Of(IntPtr luaState) => KeraLua.Lua.FromIntPtr(luaState);
+
+    private static KeraLua.LuaFunction ToLuaFunction(IntPtr func)
     {
-        return KeraLua.Lua.LuaGC(luaState, what, data);
+        // Mono hands back the original delegate when the pointer came from a managed one.
+        var function = Marshal.GetDelegateForFunctionPointer(func, typeof(KeraLua.LuaFunction));
+        return function as KeraLua.LuaFunction ?? (KeraLua.LuaFunction)Delegate.CreateDelegate(typeof(KeraLua.LuaFunction), function.Target, function.Method);
     }
 
-    public static IntPtr LuaTypeName(IntPtr luaState, int type)
+    public static int LuaGC(IntPtr luaState, int what, int data)
     {
-        return KeraLua.Lua.LuaTypeName(luaState, type);
+        return Of(luaState).GarbageCollector((KeraLua.LuaGC)what, data);
+    }
+
+    public static string LuaTypeName(IntPtr luaState, int type)
+    {
+        return Of(luaState).TypeName((KeraLua.LuaType)type);
     }
 
     public static void LuaLError(IntPtr luaState, string message)
     {
-        KeraLua.Lua.LuaLError(luaState, message);
+        Of(luaState).Error("{0}", message);
     }
 
     public static void LuaLWhere(IntPtr luaState, int level)
     {
-        KeraLua.Lua.LuaLWhere(luaState, level);
+        Of(luaState).Where(level);
     }
 
     public static void LuaSetTop(IntPtr luaState, int newTop)
     {
-        KeraLua.Lua.LuaSetTop(luaState, newTop);
+        Of(luaState).SetTop(newTop);
     }
 
     public static void LuaInsert(IntPtr luaState, int newTop)
     {
-        KeraLua.Lua.LuaInsert(luaState, newTop);
+        Of(luaState).Insert(newTop);
     }
 
     public static int LuaRawLen(IntPtr luaState, int newTop)
     {
-        return KeraLua.Lua.LuaRawLen(luaState, newTop);
+        return Of(luaState).RawLen(newTop);
     }
 
     public static void LuaRemove(IntPtr luaState, int index)
     {
-        KeraLua.Lua.LuaRemove(luaState, index);
+        Of(luaState).Remove(index);
     }
 
     public static void LuaRawGet(IntPtr luaState, int index)
     {
         // Raw access skips the __index and __newindex metamethods. LuaRawGet replaces the key on
         // top with its value; LuaRawSet pops both the key and the value.
-        KeraLua.Lua.LuaRawGet(luaState, index);
+        Of(luaState).RawGet(index);
     }
 
     public static void LuaRawSet(IntPtr luaState, int index)
     {
-        KeraLua.Lua.LuaRawSet(luaState, index);
+        Of(luaState).RawSet(index);
     }
 
     public static void LuaSetMetatable(IntPtr luaState, int objIndex)
     {
-        KeraLua.Lua.LuaSetMetatable(luaState, objIndex);
+        Of(luaState).SetMetaTable(objIndex);
     }
 
     // int lua_getmetatable (lua_State *luaState, int objIndex);
     public static int LuaGetMetatable(IntPtr luaState, int objIndex)
     {
         // Returns 0 and pushes nothing when the value has no metatable.
-        return KeraLua.Lua.LuaGetMetatable(luaState, objIndex);
+        return Of(luaState).GetMetaTable(objIndex) ? 1 : 0;
     }
 
     public static void LuaReplace(IntPtr luaState, int index)
     {
-        KeraLua.Lua.LuaReplace(luaState, index);
+        Of(luaState).Replace(index);
     }
 
     public static int LuaGetTop(IntPtr luaState)
     {
-        return KeraLua.Lua.LuaGetTop(luaState);
+        return Of(luaState).GetTop();
     }
 
     // int lua_type (lua_State *luaState, int index);
     public static int LuaType(IntPtr luaState, int index)
     {
-        return KeraLua.Lua.LuaType(luaState, index);
+        return (int)Of(luaState).Type(index);
     }
 
     // int luaL_ref (lua_State *L, int t);
@@ -118,69 +144,69 @@ public static class CLuaDLL
     {
         // Pops the top value and returns an integer handle to it. The handle stays valid until it
         // is passed to LuaLUnref with the same table index.
-        return KeraLua.Lua.LuaLRef(luaState, registryIndex);
+        return Of(luaState).Ref((KeraLua.LuaRegistry)registryIndex);
     }
 
     public static void LuaRawGetI(IntPtr luaState, int tableIndex, int index)
     {
-        KeraLua.Lua.LuaRawGetI(luaState, tableIndex, index);
+        Of(luaState).RawGetInteger(tableIndex, index);
     }
 
     public static void LuaRawSetI(IntPtr luaState, int tableIndex, int index)
     {
-        KeraLua.Lua.LuaRawSetI(luaState, tableIndex, index);
+        Of(luaState).RawSetInteger(tableIndex, index);
     }
 
     public static IntPtr LuaNewUserData(IntPtr luaState, uint size)
     {
-        return KeraLua.Lua.LuaNewUserData(luaState, size);
+        return Of(luaState).NewUserData((int)size);
     }
 
     // void *lua_touserdata (lua_State *L, int index);
     public static IntPtr LuaToUserData(IntPtr luaState, int index)
     {
-        return KeraLua.Lua.LuaToUserData(luaState, index);
+        return Of(luaState).ToUserData(index);
     }
     // void luaL_unref (lua_State *L, int t, int ref);
     public static void LuaLUnref(IntPtr luaState, int registryIndex, int reference)
     {
-        KeraLua.Lua.LuaLUnref(luaState, registryIndex, reference);
+        Of(luaState).Unref((KeraLua.LuaRegistry)registryIndex, reference);
     }
 
     // int lua_iscfunction (lua_State *luaState, int index);
     public static bool LuaIsCFunction(IntPtr luaState, int index)
     {
-        return KeraLua.Lua.LuaIsCFunction(luaState, index);
+        return Of(luaState).IsCFunction(index);
     }
 
     // int luaL_newmetatable (lua_State *L, const char *tname);
     public static int LuaLNewMetatable(IntPtr luaState, string meta)
     {
-        return KeraLua.Lua.LuaLNewMetatable(luaState, meta);
+        return Of(luaState).NewMetaTable(meta) ? 1 : 0;
     }
 
     // void *luaL_checkudata (lua_State *L, int ud, const char *tname);
     public static IntPtr LuaLCheckUData(IntPtr luaState, int stackPos, string meta)
     {
-        return KeraLua.Lua.LuaLCheckUData(luaState, stackPos, meta);
+        return Of(luaState).CheckUserData(stackPos, meta);
     }
 
     // int luaL_getmetafield (lua_State *L, int obj, const char *e);
     public static int LuaLGetMetafield(IntPtr luaState, int stackPos, string field)
     {
-        return KeraLua.Lua.LuaLGetMetafield(luaState, stackPos, field);
+        return (int)Of(luaState).GetMetaField(stackPos, field);
     }
 
     public static void LuaError(IntPtr luaState)
     {
-        KeraLua.Lua.LuaError(luaState);
+        Of(luaState).Error();
     }
 
     // int lua_checkstack (lua_State *L, int extra);
     public static int LuaCheckStack(IntPtr luaState, int extra)
     {
         // Returns 0 when the stack cannot grow by extra slots. Nothing is pushed in either case.
-        return KeraLua.Lua.LuaCheckStack(luaState, extra);
+        return Of(luaState).CheckStack(extra) ? 1 : 0;
     }
 
     // int lua_next (lua_State *luaState, int index);
@@ -189,36 +215,39 @@ public static class CLuaDLL
         // Pops a key and pushes the next key-value pair, or returns 0 and pushes nothing at the
         // end. Start with nil on top, and pop only the value each turn so the key is there for the
         // next call.
-        return KeraLua.Lua.LuaNext(luaState, index);
+        return Of(luaState).Next(index) ? 1 : 0;
     }
 
     // void lua_pushlightuserdata (lua_State *luaState, void *udata);
     public static void LuaPushLightUserData(IntPtr luaState, IntPtr udata)
     {
-        KeraLua.Lua.LuaPushLightUserData(luaState, udata);
+        Of(luaState).PushLightUserData(udata);
     }
 
     // int luaL_checkmetatable (lua_State *luaState, int obj);
     public static bool LuaLCheckMetatable(IntPtr luaState, int obj)
     {
-        return KeraLua.Lua.LuaLCheckMetatable(luaState, obj);
+        // The served NLua keeps its object tag private, so any metatable counts here.
+        if (!Of(luaState).GetMetaTable(obj)) return false;
+        Pop(luaState, 1);
+        return true;
     }
 
     // int lua_gethookmask (lua_State *luaState);
     public static int LuaGetHookMask(IntPtr luaState)
     {
-        return KeraLua.Lua.LuaGetHookMask(luaState);
+        return (int)Of(luaState).HookMask;
     }
 
     // const char *lua_getupvalue (lua_State *luaState, int funcindex, int n);
-    public static IntPtr LuaGetUpValue(IntPtr luaState, int funcindex, int n)
+    public static string LuaGetUpValue(IntPtr luaState, int funcindex, int n)
     {
-        return KeraLua.Lua.LuaGetUpValue(luaState, funcindex, n);
+        return Of(luaState).GetUpValue(funcindex, n);
     }
     // const char *lua_setupvalue (lua_State *luaState, int funcindex, int n);
-    public static IntPtr LuaSetUpValue(IntPtr luaState, int funcindex, int n)
+    public static string LuaSetUpValue(IntPtr luaState, int funcindex, int n)
     {
-        return KeraLua.Lua.LuaSetUpValue(luaState, funcindex, n);
+        return Of(luaState).SetUpValue(funcindex, n);
     }
 
     #endregion
@@ -228,28 +257,30 @@ public static class CLuaDLL
     //创建lua虚拟机
     public static IntPtr NewState()
     {
-        return KeraLua.Lua.LuaLNewState();
+        var state = new KeraLua.Lua(false) { Encoding = System.Text.Encoding.Default };
+        states[state.Handle] = state;
+        return state.Handle;
     }
     //关闭虚拟机
     public static void Close(IntPtr luaState)
     {
-        KeraLua.Lua.LuaClose(luaState);
+        (states.TryRemove(luaState, out var state) ? state : Of(luaState)).Close();
     }
     public static void OpenLibs(IntPtr luaState)
     {
-        KeraLua.Lua.LuaLOpenLibs(luaState);
+        Of(luaState).OpenLibs();
     }
     //加载字符串
     public static int LoadString(IntPtr luaState, string chunk)
     {
         // A non-zero result means the chunk was not compiled, and the error message sits on top of
         // the stack instead of a function.
-        return KeraLua.Lua.LuaLLoadString(luaState, chunk);
+        return (int)Of(luaState).LoadString(chunk);
     }
 
     public static int LoadString(IntPtr luaState, byte[] chunk)
     {
-        return KeraLua.Lua.LuaLLoadString(luaState, chunk);
+        return (int)Of(luaState).LoadBuffer(chunk);
     }
 
     //创建table
@@ -257,13 +288,13 @@ public static class CLuaDLL
                                    int narr,
                                    int nrec)
     {
-        KeraLua.Lua.LuaCreateTable(luaState, narr, nrec);
+        Of(luaState).CreateTable(narr, nrec);
     }
 
     //查表函数
     public static void GetTable(IntPtr luaState, int index)
     {
-        KeraLua.Lua.LuaGetTable(luaState, index);
+        Of(luaState).GetTable(index);
     }
 
     public static void GetField(IntPtr luaState,
@@ -271,25 +302,25 @@ public static class CLuaDLL
                                 string meta)
     {
 
-        KeraLua.Lua.LuaGetField(luaState, stackPos, meta);
+        Of(luaState).GetField(stackPos, meta);
     }
 
     public static void SetField(IntPtr luaState,
                                 int stackPos,
                                 string meta)
     {
-        KeraLua.Lua.LuaSetField(luaState, stackPos, meta);
+        Of(luaState).SetField(stackPos, meta);
     }
 
     public static void PushValue(IntPtr luaState, int index)
     {
-        KeraLua.Lua.LuaPushValue(luaState, index);
+        Of(luaState).PushCopy(index);
     }
 
     //置表函数
     public static void SetTable(IntPtr luaState, int index)
     {
-        KeraLua.Lua.LuaSetTable(luaState, index);
+        Of(luaState).SetTable(index);
     }
 
     /// <summary>
@@ -322,7 +353,7 @@ public static class CLuaDLL
     {
         // Protected call. An error comes back as a non-zero code with the message on top of the
         // stack, instead of escaping into the host.
-        return KeraLua.Lua.LuaNetPCall(luaState, nargs, nresults, errfunc);
+        return (int)Of(luaState).PCall(nargs, nresults, errfunc);
     }
 
     public static bool IsTable(IntPtr luaState, int index)
@@ -383,13 +414,12 @@ public static class CLuaDLL
             uint strlen = 0;
             var buffer = ToLString(luaState, index, out strlen);
 
-            if (buffer == IntPtr.Zero)
+            if (buffer == null)
             {
                 return "";
             }
             var length = (int)strlen;
-            var rawBuffer = new byte[length];
-            Marshal.Copy(buffer, rawBuffer, 0, length);
+            var rawBuffer = buffer;
 
             // When the data starts with this four-byte signature, each byte is copied into one
             // char, so every byte value survives unchanged. Other strings are decoded with the
@@ -405,7 +435,7 @@ public static class CLuaDLL
             }
             else
             {
-                return Marshal.PtrToStringAnsi(buffer, length);
+                return System.Text.Encoding.Default.GetString(rawBuffer);
             }
         }
 
@@ -418,77 +448,80 @@ public static class CLuaDLL
 
     public static int LuaNetRegistryIndex()
     {
-        return KeraLua.Lua.LuaNetRegistryIndex();
+        return (int)KeraLua.LuaRegistry.Index;
     }
 
     //得到全局变量
     public static void GetGlobal(IntPtr luaState, string name)
     {
-        KeraLua.Lua.LuaNetGetGlobal(luaState, name);
+        Of(luaState).GetGlobal(name);
     }
 
     //设置全局变量
     public static void SetGlobal(IntPtr luaState, string name)
     {
         // Pops the value on top of the stack and stores it under name.
-        KeraLua.Lua.LuaNetSetGlobal(luaState, name);
+        Of(luaState).SetGlobal(name);
     }
 
     public static void LuaPushNil(IntPtr luaState)
     {
-        KeraLua.Lua.LuaPushNil(luaState);
+        Of(luaState).PushNil();
     }
 
     public static bool ToBoolean(IntPtr luaState, int index)
     {
         // Only nil and false read as false; a number 0 reads as true.
-        return KeraLua.Lua.LuaToBoolean(luaState, index) != 0;
+        return Of(luaState).ToBoolean(index);
     }
 
     public static double ToNumber(IntPtr luaState, int index)
     {
-        var number = KeraLua.Lua.LuaNetToNumber(luaState, index);
+        var number = Of(luaState).ToNumber(index);
 
         return number;
     }
 
     //得到字符串
-    public static IntPtr ToLString(IntPtr luaState, int index, out uint strLen)
+    public static byte[] ToLString(IntPtr luaState, int index, out uint strLen)
     {
-        return KeraLua.Lua.LuaToLString(luaState, index, out strLen);
+        // KeraLua hands out a copy of the bytes, not the pointer into the state.
+        var buffer = Of(luaState).ToBuffer(index, false);
+        strLen = (uint)(buffer?.Length ?? 0);
+        return buffer;
     }
 
     //压入数字
     public static void PushNumber(IntPtr luaState, double number)
     {
-        KeraLua.Lua.LuaPushNumber(luaState, number);
+        Of(luaState).PushNumber(number);
     }
 
     public static void PushBoolean(IntPtr luaState, bool value)
     {
-        KeraLua.Lua.LuaPushBoolean(luaState, value ? 1 : 0);
+        Of(luaState).PushBoolean(value);
     }
 
     //压入字符串
     public static void PushString(IntPtr luaState, string str)
     {
-        KeraLua.Lua.LuaPushString(luaState, str);
+        Of(luaState).PushString(str);
     }
 
     public static IntPtr ToPointer(IntPtr luaState, int index)
     {
-        return KeraLua.Lua.LuaToPointer(luaState, index);
+        return Of(luaState).ToPointer(index);
     }
 
     //压入整形
     public static void PushInteger(IntPtr luaState, int number)
     {
-        KeraLua.Lua.LuaPushInteger(luaState, number);
+        Of(luaState).PushInteger(number);
     }
 
     public static int LuaLLoadFile(IntPtr luaState, string filename)
     {
-        return KeraLua.Lua.LuaNetLoadFile(luaState, filename);
+        return (int)Of(luaState).LoadFile(filename);
     }
 
     /// <summary>
@@ -496,18 +529,18 @@ public static class CLuaDLL
     /// </summary>
     public static int LuaLDoFile(IntPtr luaState, string fileName)
     {
-        var result = KeraLua.Lua.LuaNetLoadFile(luaState, fileName);
+        var result = (int)Of(luaState).LoadFile(fileName);
         if (result != 0)
         {
             return result;
         }
 
-        return KeraLua.Lua.LuaNetPCall(luaState, 0, -1, 0);
+        return (int)Of(luaState).PCall(0, -1, 0);
     }
 
     public static void LuaPushCClosure(IntPtr luaState, IntPtr func, int num)
     {
-        KeraLua.Lua.LuaPushCClosure(luaState, func, num);
+        Of(luaState).PushCClosure(closures.GetOrAdd(func, ToLuaFunction), num);
     }
 
     #endregion

@@ -1,6 +1,7 @@
 using NLua;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 
@@ -21,11 +22,26 @@ public class NLua : IDisposable
 
     private object syncObject = new object();
 
+    /// <summary>Every state made, weakly held, for TotalRefCount.</summary>
+    private static readonly List<WeakReference> instances = new List<WeakReference>();
+
+    /// <summary>
+    /// The host's runtime settings, handed in by the framework for the tocs to fill.
+    /// </summary>
+    public dynamic RuntimeEnv { get; set; }
+
     public NLua()
     {
         // Plain CLR functions are registered first, then the tagged CLR.IO, CLR.Math and
         // CLR.Process tables.
         lua = new global::NLua.Lua();
+        // The served KeraLua defaults to ASCII; scripts and host strings are UTF-8.
+        lua.State.Encoding = System.Text.Encoding.UTF8;
+        lock (instances)
+        {
+            instances.RemoveAll(w => !w.IsAlive);
+            instances.Add(new WeakReference(this));
+        }
         LUA_CLR.RegistFunctions(this);
         LUA_CLR.RegistFunctionsWithTag(this, typeof(Lua_IO), "IO");
         LUA_CLR.RegistFunctionsWithTag(this, typeof(Lua_Math), "Math");
@@ -177,6 +193,39 @@ public class NLua : IDisposable
         }
     }
 
+    public object RegisterFunction(string path, MethodBase function)
+    {
+        return RegisterFunction(path, null, function);
+    }
+
+    /// <summary>
+    /// Lets scripts import CLR namespaces and types through import.
+    /// </summary>
+    public void LoadCLRPackage()
+    {
+        lock (syncObject)
+        {
+            lua.LoadCLRPackage();
+        }
+    }
+
+    /// <summary>
+    /// Registered as Lua's tostring: nil and booleans read as Lua writes them, numbers without
+    /// culture, and host objects through their own ToString.
+    /// </summary>
+    public static string GetActString(object obj)
+    {
+        if (obj == null) return "nil";
+        if (obj is bool b) return b ? "true" : "false";
+        if (obj is IFormattable f) return f.ToString(null, System.Globalization.CultureInfo.InvariantCulture);
+        return obj.ToString();
+    }
+
+    public T GetValue<T>(string fullPath)
+    {
+        return (T)this[fullPath];
+    }
+
     public object GetFunction(string fullPath)
     {
         lock (syncObject)
@@ -211,6 +260,16 @@ public class NLua : IDisposable
             (luaFunc as global::NLua.LuaBase).Dispose();
             return objArray;
         }
+    }
+
+    public object[] ExecuteFunction(string fullPath, params object[] args)
+    {
+        return CallFunction(fullPath, args);
+    }
+
+    public object[] Call(string fullPath, params object[] args)
+    {
+        return CallFunction(fullPath, args);
     }
 
     public Dictionary<object, object> GetTableItemsByPath(string luaTableName)
@@ -248,11 +307,11 @@ public class NLua : IDisposable
             var origNewIndex = tbl["__original"];
             if (origNewIndex == null || !(origNewIndex is LuaTable))
             {
-                return tbl.GetTableDict(lua);
+                return tbl.GetTableDict();
             }
             else
             {
-                var origDict = (origNewIndex as LuaTable).GetTableDict(lua);
+                var origDict = (origNewIndex as LuaTable).GetTableDict();
                 (origNewIndex as LuaTable).Dispose();
                 return origDict;
             }
@@ -373,27 +432,36 @@ public class NLua : IDisposable
 
     public void Tick()
     {
-        lua.Tick();
+        // NLua releases the references of collected wrappers on its next table fetch.
+        lock (syncObject)
+        {
+            lua.GetTable("_G")?.Dispose();
+        }
     }
 
     public void GcCollect()
     {
-        lua.GcCollect();
+        lua.State.GarbageCollector(KeraLua.LuaGC.Collect, 0);
     }
 
+    /// <summary>Kilobytes in use by the state.</summary>
     public int Memory
     {
         get
         {
-            return lua.Memory;
+            return lua.State.GarbageCollector(KeraLua.LuaGC.Count, 0);
         }
     }
 
+    /// <summary>References held in every live state.</summary>
     public long TotalRefCount
     {
         get
         {
-            return global::NLua.Diagnosis.RefCount;
+            lock (instances)
+            {
+                return instances.Select(w => w.Target as NLua).Where(l => l != null && !l._disposed).Sum(l => l.RefCount);
+            }
         }
     }
 
@@ -401,7 +469,7 @@ public class NLua : IDisposable
     {
         get
         {
-            return lua.RefCount;
+            return CountRefs(null);
         }
     }
 
@@ -409,7 +477,7 @@ public class NLua : IDisposable
     {
         get
         {
-            return lua.FuncRefCount;
+            return CountRefs(KeraLua.LuaType.Function);
         }
     }
 
@@ -417,7 +485,7 @@ public class NLua : IDisposable
     {
         get
         {
-            return lua.TableRefCount;
+            return CountRefs(KeraLua.LuaType.Table);
         }
     }
 
@@ -425,15 +493,42 @@ public class NLua : IDisposable
     {
         get
         {
-            return lua.UserDataRefCount;
+            return CountRefs(KeraLua.LuaType.UserData);
         }
     }
 
+    /// <summary>References of collected wrappers that wait for Tick.</summary>
     public long RefQueueLength
     {
         get
         {
-            return lua.RefQueueLength;
+            // The served NLua keeps this queue private.
+            var translator = typeof(global::NLua.Lua).GetField("_translator", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lua);
+            return ((System.Collections.ICollection)translator.GetType().GetField("finalizedReferences", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(translator)).Count;
+        }
+    }
+
+    /// <summary>
+    /// Counts the registry references, of one type or all. Slots 1 and 2 are Lua's own, and free
+    /// slots hold numbers, so neither is counted.
+    /// </summary>
+    private long CountRefs(KeraLua.LuaType? type)
+    {
+        lock (syncObject)
+        {
+            var state = lua.State;
+            long count = 0;
+            state.PushNil();
+            while (state.Next((int)KeraLua.LuaRegistry.Index))
+            {
+                var valueType = state.Type(-1);
+                if (state.IsInteger(-2) && state.ToInteger(-2) > 2 && valueType != KeraLua.LuaType.Number && (type == null || valueType == type))
+                {
+                    count++;
+                }
+                state.Pop(1);
+            }
+            return count;
         }
     }
 
@@ -524,6 +619,23 @@ public class NLua : IDisposable
             }
             _disposed = true;
         }
+    }
+}
+
+/// <summary>
+/// The table helper of the older NLua that the parts call.
+/// </summary>
+public static class LuaTableExtensions
+{
+    public static Dictionary<object, object> GetTableDict(this LuaTable table)
+    {
+        var dict = new Dictionary<object, object>();
+        var entry = table.GetEnumerator();
+        while (entry.MoveNext())
+        {
+            dict.Add(entry.Key, entry.Value);
+        }
+        return dict;
     }
 }
 
