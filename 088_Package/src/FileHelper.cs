@@ -53,10 +53,10 @@ namespace Package
                 // Trailing separators make Substring(sourcepath.Length) yield a relative name for
                 // files and subfolders. Throws on an empty string, which surfaces as the wrapped
                 // exception.
-                if (sourcepath[sourcepath.Length - 1] != '\\')
-                    sourcepath += "\\";
-                if (destpath[destpath.Length - 1] != '\\')
-                    destpath += "\\";
+                if (sourcepath[sourcepath.Length - 1] != Path.DirectorySeparatorChar)
+                    sourcepath += Path.DirectorySeparatorChar;
+                if (destpath[destpath.Length - 1] != Path.DirectorySeparatorChar)
+                    destpath += Path.DirectorySeparatorChar;
 
                 if (Directory.Exists(sourcepath))
                 {

@@ -7,7 +7,7 @@ using System.Reflection;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Serialization;
-using CommonLib;
+using NcConfig;
 using System.Text;
 using System.Windows;
 
