@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using NLua;
+using LuaNet;
 using System.Xml;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;

@@ -88,6 +88,68 @@ namespace Bravevia.MotionControl
             Out28_Obj = new OutAnalogPort(this, "Out28_Obj", 28, 46, 2, false, -32768, 32767, 0, 0); 
 		}
 
+        // The port objects the constructor creates.
+        public InAnalogPort In00_Obj { get; private set; }
+        public InAnalogPort In01_Obj { get; private set; }
+        public InAnalogPort In02_Obj { get; private set; }
+        public InAnalogPort In03_Obj { get; private set; }
+        public InAnalogPort In04_Obj { get; private set; }
+        public InAnalogPort In05_Obj { get; private set; }
+        public InAnalogPort In06_Obj { get; private set; }
+        public InAnalogPort In07_Obj { get; private set; }
+        public InAnalogPort In08_Obj { get; private set; }
+        public InAnalogPort In09_Obj { get; private set; }
+        public InAnalogPort In10_Obj { get; private set; }
+        public InAnalogPort In11_Obj { get; private set; }
+        public InAnalogPort In12_Obj { get; private set; }
+        public InAnalogPort In13_Obj { get; private set; }
+        public InAnalogPort In14_Obj { get; private set; }
+        public InAnalogPort In15_Obj { get; private set; }
+        public InAnalogPort In16_Obj { get; private set; }
+        public InAnalogPort In17_Obj { get; private set; }
+        public InAnalogPort In18_Obj { get; private set; }
+        public InAnalogPort In19_Obj { get; private set; }
+        public InAnalogPort In20_Obj { get; private set; }
+        public InAnalogPort In21_Obj { get; private set; }
+        public InAnalogPort In22_Obj { get; private set; }
+        public InAnalogPort In23_Obj { get; private set; }
+        public InAnalogPort In24_Obj { get; private set; }
+        public InAnalogPort In25_Obj { get; private set; }
+        public OutAnalogPort Out00_Obj { get; set; }
+        public OutAnalogPort Out01_Obj { get; set; }
+        public OutAnalogPort Out02_Obj { get; set; }
+        public OutAnalogPort Out03_Obj { get; set; }
+        public OutAnalogPort Out04_Obj { get; set; }
+        public OutAnalogPort Out05_Obj { get; set; }
+        public OutAnalogPort Out06_Obj { get; set; }
+        public OutAnalogPort Out07_Obj { get; set; }
+        public OutAnalogPort Out08_Obj { get; set; }
+        public OutAnalogPort Out09_Obj { get; set; }
+        public OutAnalogPort Out10_Obj { get; set; }
+        public OutAnalogPort Out11_Obj { get; set; }
+        public OutAnalogPort Out12_Obj { get; set; }
+        public OutAnalogPort Out13_Obj { get; set; }
+        public OutAnalogPort Out14_Obj { get; set; }
+        public OutAnalogPort Out15_Obj { get; set; }
+        public OutAnalogPort Out16_Obj { get; set; }
+        public OutAnalogPort Out17_Obj { get; set; }
+        public OutAnalogPort Out18_Obj { get; set; }
+        public OutAnalogPort Out19_Obj { get; set; }
+        public OutAnalogPort Out20_Obj { get; set; }
+        public OutAnalogPort Out21_Obj { get; set; }
+        public OutAnalogPort Out22_Obj { get; set; }
+        public OutAnalogPort Out23_Obj { get; set; }
+        public OutAnalogPort Out24_Obj { get; set; }
+        public OutAnalogPort Out25_Obj { get; set; }
+        public OutAnalogPort Out26_Obj { get; set; }
+        public OutAnalogPort Out27_Obj { get; set; }
+        public OutAnalogPort Out28_Obj { get; set; }
+
+        // This board has no bit ports.
+        public override void SetPortEmulate(string port, EMULATE_STATE emulate) { throw new ArgumentException("设置" + port + "失败，没有Bit口"); }
+        public override BitPort GetBitPort(string port) { throw new ArgumentException("设置" + port + "失败，没有Bit口"); }
+        public override int GetPortOffset(string portName) { return -1; }
+
         #region IO读写
 
         public UInt32 In00

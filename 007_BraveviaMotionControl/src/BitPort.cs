@@ -269,6 +269,11 @@ namespace Bravevia.MotionControl
             : base(owner, name, latchNo, portConfigNO, offset, PortType.OUT_BIT_PORT)
         {
         }
+
+        public OutBitPort(Controller owner, string name, int latchNo, int portConfigNO, int offset)
+            : base(owner, name, latchNo, portConfigNO, offset, PortType.OUT_BIT_PORT)
+        {
+        }
     }
 
     public class InterBitPort : BitPort

@@ -5,9 +5,9 @@ namespace Bravevia.MotionControl
     /// Declares per-port capabilities: whether polarity and filtering can be changed, and the
     /// default polarity.
     /// </summary>
-    public class BitPortAttr : Attribute
+    public class BitPortAttrAttribute : Attribute
     {
-        public BitPortAttr(bool canSetPolarity, bool canSetFilter, bool defaultPolarity)
+        public BitPortAttrAttribute(bool canSetPolarity, bool canSetFilter, bool defaultPolarity)
         {
             CanSetPolarity = canSetPolarity;
             CanSetFilter = canSetFilter;

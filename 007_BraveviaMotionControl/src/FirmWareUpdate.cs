@@ -27,6 +27,10 @@ namespace Bravevia.MotionControl
             SEND_FRAME_ERROR_WRITE_PACKET = 0x04,
             SEND_FRAME_STEP_ERROR = 0X05,
             SEND_FRAME_INVALID = 0x10,
+            NoError = SEND_FRAME_NOERROR,
+            Overtime = SEND_FRAME_ERROR_OVERTIME,
+            WritePacketError = SEND_FRAME_ERROR_WRITE_PACKET,
+            FileInvalid = SEND_FRAME_FILE_INVALID,
         }
 
         /// <summary>
@@ -38,7 +42,9 @@ namespace Bravevia.MotionControl
             SET = 0,
             IDLE,
             READING,
-            WRITTING
+            WRITTING,
+            Copy = SET,
+            FINSH = IDLE
         }
         #endregion
 

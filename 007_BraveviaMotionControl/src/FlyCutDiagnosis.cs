@@ -23,7 +23,8 @@ namespace Bravevia.MotionControl
 			WAIT_SEND_START,
 			WAIT_ACK_START,
 			ON_WORK,
-			WAIT_SEND_STOP
+			WAIT_SEND_STOP,
+			RUN = ON_WORK
 		}
 
 		/// <summary>

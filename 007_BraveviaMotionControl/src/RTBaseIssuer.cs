@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Security;
 using System.Windows.Forms;
-using Bravevia.DeviceConfig;
 using Device;
 using EncryptAndDecrypt;
 
@@ -47,6 +46,19 @@ namespace Bravevia.MotionControl {
         }
         internal SWIncrease SW { get; private set; }
         internal SWIncreaseAxis[] SWAxes { get; private set; }
+
+        /// <summary>Binds the issuer to a channel and maps its switch areas.</summary>
+        internal unsafe void Configure(int channelId, int numOfAxis)
+        {
+            FNAP_ISSUER_CONFIGURE fnap = FNAP_ISSUER_CONFIGURE.Send(Owner.Owner, FnapName, channelId, numOfAxis, sizeof(INCREASEISSUER_CONFIG), sizeof(INCREASEISSUER_AXIS));
+            AxisCount = numOfAxis;
+            SW = new SWIncrease((INCREASEISSUER_CONFIG*)fnap.SW);
+            SWAxes = new SWIncreaseAxis[numOfAxis];
+            for (int i = 0; i < numOfAxis; i++)
+            {
+                SWAxes[i] = new SWIncreaseAxis((INCREASEISSUER_AXIS*)fnap.Axes + i);
+            }
+        }
 
         /// <summary>
         /// AxisCount starts at zero, so the issuer has no axes until something outside the
@@ -139,6 +151,18 @@ namespace Bravevia.MotionControl {
         public InSWPort<double> MaxUserFrp_Obj { get; }
         public InSWPort<int> State_Obj { get; }
         public InSWPort<bool> UseAccChangeTime_Obj { get; }
+        public unsafe SWIncrease(INCREASEISSUER_CONFIG* pointer) : base(pointer)
+        {
+            IsActive_Obj = new InSWPort<bool>(&pointer->IsActive);
+            ChannelId_Obj = new InSWPort<int>(&pointer->ChannelId);
+            IsG00Frp100_Obj = new InSWPort<bool>(&pointer->IsG00Frp100);
+            MaxPpc_Obj = new InSWPort<int>(&pointer->MaxPpc);
+            PerPulse_Obj = new InSWPort<double>(&pointer->PerPulse);
+            DeltaFrp_Obj = new InSWPort<double>(&pointer->DeltaFrp);
+            MaxUserFrp_Obj = new InSWPort<double>(&pointer->MaxUserFrp);
+            State_Obj = new InSWPort<int>(&pointer->State);
+            UseAccChangeTime_Obj = new InSWPort<bool>(&pointer->UseAccChangeTime);
+        }
         public unsafe bool IsActive => Pointer->IsActive;
         public unsafe int ChannelId => Pointer->ChannelId;
         public unsafe bool IsG00Frp100 => Pointer->IsG00Frp100;
@@ -170,6 +194,23 @@ namespace Bravevia.MotionControl {
         public InSWPort<double> LowerLimit_Obj { get; }
         public InSWPort<double> UpperLimit_Obj { get; }
         public InSWPort<IntPtr> Name_Obj { get; }
+        public unsafe SWIncreaseAxis(INCREASEISSUER_AXIS* pointer) : base(pointer)
+        {
+            Velocity_Obj = new InSWPort<double>(&pointer->Velocity);
+            MaxVelocity_Obj = new InSWPort<double>(&pointer->MaxVelocity);
+            StartupVelocity_Obj = new InSWPort<double>(&pointer->StartupVelocity);
+            Acceleration_Obj = new InSWPort<double>(&pointer->Acceleration);
+            Deceleration_Obj = new InSWPort<double>(&pointer->Deceleration);
+            Distance_Obj = new InSWPort<double>(&pointer->Distance);
+            CurCoor_Obj = new InSWPort<double>(&pointer->CurCoor);
+            Jerk_Obj = new InSWPort<double>(&pointer->Jerk);
+            Frp_Obj = new InSWPort<double>(&pointer->Frp);
+            AccChangeTime_Obj = new InSWPort<double>(&pointer->AccChangeTime);
+            IsCheckLimit_Obj = new InSWPort<bool>(&pointer->IsCheckLimit);
+            LowerLimit_Obj = new InSWPort<double>(&pointer->LowerLimit);
+            UpperLimit_Obj = new InSWPort<double>(&pointer->UpperLimit);
+            Name_Obj = new InSWPort<IntPtr>(&pointer->Name);
+        }
         public unsafe double Velocity => Pointer->Velocity;
         public unsafe double MaxVelocity => Pointer->MaxVelocity;
         public unsafe double StartupVelocity => Pointer->StartupVelocity;
@@ -220,6 +261,19 @@ namespace Bravevia.MotionControl {
         }
         internal SWJog SW { get; private set; }
         internal SWJogAxis[] SWAxes { get; private set; }
+
+        /// <summary>Binds the issuer to a channel and maps its switch areas.</summary>
+        internal unsafe void Configure(int channelId, int numOfAxis)
+        {
+            FNAP_ISSUER_CONFIGURE fnap = FNAP_ISSUER_CONFIGURE.Send(Owner.Owner, FnapName, channelId, numOfAxis, sizeof(JOGISSUER_CONFIG), sizeof(JOGISSUER_AXIS));
+            AxisCount = numOfAxis;
+            SW = new SWJog((JOGISSUER_CONFIG*)fnap.SW);
+            SWAxes = new SWJogAxis[numOfAxis];
+            for (int i = 0; i < numOfAxis; i++)
+            {
+                SWAxes[i] = new SWJogAxis((JOGISSUER_AXIS*)fnap.Axes + i);
+            }
+        }
 
         public RTJogIssuer(RTCNC cnc, string name)
         {
@@ -292,6 +346,16 @@ namespace Bravevia.MotionControl {
         public InSWPort<double> DeltaFrp_Obj { get; }
         public InSWPort<int> State_Obj { get; }
         public InSWPort<bool> UseAccChangeTime_Obj { get; }
+        public unsafe SWJog(JOGISSUER_CONFIG* pointer) : base(pointer)
+        {
+            IsActive_Obj = new InSWPort<bool>(&pointer->IsActive);
+            ChannelId_Obj = new InSWPort<int>(&pointer->ChannelId);
+            MaxUserFrp_Obj = new InSWPort<double>(&pointer->MaxUserFrp);
+            IsG00Frp100_Obj = new InSWPort<bool>(&pointer->IsG00Frp100);
+            DeltaFrp_Obj = new InSWPort<double>(&pointer->DeltaFrp);
+            State_Obj = new InSWPort<int>(&pointer->State);
+            UseAccChangeTime_Obj = new InSWPort<bool>(&pointer->UseAccChangeTime);
+        }
         public unsafe bool IsActive => Pointer->IsActive;
         public unsafe int ChannelId => Pointer->ChannelId;
         public unsafe double MaxUserFrp => Pointer->MaxUserFrp;
@@ -320,6 +384,22 @@ namespace Bravevia.MotionControl {
         public InSWPort<double> Frp_Obj { get; }
         public InSWPort<double> AccChangeTime_Obj { get; }
         public InSWPort<IntPtr> Name_Obj { get; }
+        public unsafe SWJogAxis(JOGISSUER_AXIS* pointer) : base(pointer)
+        {
+            IsCheckLimit_Obj = new InSWPort<bool>(&pointer->IsCheckLimit);
+            StartupVelocity_Obj = new InSWPort<double>(&pointer->StartupVelocity);
+            Acceleration_Obj = new InSWPort<double>(&pointer->Acceleration);
+            Deceleration_Obj = new InSWPort<double>(&pointer->Deceleration);
+            Jerk_Obj = new InSWPort<double>(&pointer->Jerk);
+            MaxVelocity_Obj = new InSWPort<double>(&pointer->MaxVelocity);
+            Velocity_Obj = new InSWPort<double>(&pointer->Velocity);
+            UpperLimit_Obj = new InSWPort<double>(&pointer->UpperLimit);
+            LowerLimit_Obj = new InSWPort<double>(&pointer->LowerLimit);
+            CurCoor_Obj = new InSWPort<double>(&pointer->CurCoor);
+            Frp_Obj = new InSWPort<double>(&pointer->Frp);
+            AccChangeTime_Obj = new InSWPort<double>(&pointer->AccChangeTime);
+            Name_Obj = new InSWPort<IntPtr>(&pointer->Name);
+        }
         public unsafe bool IsCheckLimit=> Pointer->IsCheckLimit;
         public unsafe double StartupVelocity => Pointer->StartupVelocity;
         public unsafe double Acceleration => Pointer->Acceleration;

@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using System.Security;
 using System.Text;
 using System.Windows.Forms;
-using Bravevia.DeviceConfig;
 using Device;
 using EncryptAndDecrypt;
 
@@ -36,7 +35,7 @@ namespace Bravevia.MotionControl {
 
         public SWMCCAxis[] SWAxes { get; private set; }
 
-        internal unsafe RingBufferEx* FeedbackFifo { get; private set; }
+        public unsafe RingBufferEx* FeedbackFifo { get; private set; }
 
         public RTMCC(RTCNC cnc, string name)
         {
@@ -45,6 +44,32 @@ namespace Bravevia.MotionControl {
             fnapName = name + ".RTMCC";
             Shunt = new ShuntAdjust(this);
             SPA = new SpeedPowerAdjust(this);
+        }
+
+        /// <summary>
+        /// Builds the MCC kernel for the machine and maps its switch area, one area per axis and
+        /// the feedback fifo.
+        /// </summary>
+        public unsafe void Configure(Device.MCCKInfo info)
+        {
+            FNAP_MCC_CONFIGURE fnap = new FNAP_MCC_CONFIGURE
+            {
+                NumOfController = info.NumOfController,
+                NumOfAxis = info.NumOfAxis
+            };
+            FNAP_HEADER.Initialize(out fnap.Header, sizeof(FNAP_MCC_CONFIGURE), sizeof(FNAP_MCC_CONFIGURE), fnapName, "FnapConfigure");
+            Owner.Owner.DeviceIoControl(&fnap.Header);
+            if (fnap.SW == null)
+            {
+                throw new InvalidOperationException("MCC配置失败");
+            }
+            SW = new SWMCC(this, fnap.SW);
+            SWAxes = new SWMCCAxis[SW.NumOfAxis];
+            for (int i = 0; i < SWAxes.Length; i++)
+            {
+                SWAxes[i] = new SWMCCAxis(this, i, fnap.Axes + i);
+            }
+            FeedbackFifo = fnap.FeedbackFifo;
         }
 
         public uint FeedBackSN => GetFeedBackSN();

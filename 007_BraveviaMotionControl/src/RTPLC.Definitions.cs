@@ -1,6 +1,4 @@
-using Bravevia.DeviceConfiguration;
 using System.Runtime.InteropServices;
-using Bravevia.SafeNativeMethods.Devices;
 
 namespace Bravevia.MotionControl
 {

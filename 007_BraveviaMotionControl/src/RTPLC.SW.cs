@@ -1,5 +1,3 @@
-using Bravevia.DeviceConfiguration;
-using Bravevia.SafeNativeMethods.Devices;
 
 namespace Bravevia.MotionControl
 {

@@ -1,7 +1,5 @@
-using Bravevia.DeviceConfiguration;
 using System;
 using System.Runtime.InteropServices;
-using Bravevia.SafeNativeMethods.Devices;
 
 namespace Bravevia.MotionControl
 {

@@ -19,6 +19,20 @@ namespace Bravevia.MotionControl
         public InSWPort<double> DrillTapRatio_Obj { get; }
         public InSWPort<bool> DrillTapEnable_Obj { get; }
         public OutSWPort<double> InterruptCycle_Obj { get; set; }
+        public SWMCC(RTMCC mcc, MCC_SW* pointer) : base(pointer)
+        {
+            this.mcc = mcc;
+            NumOfController_Obj = new InSWPort<int>(&pointer->NumOfController);
+            NumOfAxis_Obj = new InSWPort<int>(&pointer->NumOfAxis);
+            EnableRawFeedback_Obj = new OutSWPort<bool>(&pointer->EnableRawFeedback);
+            EstopTime_Obj = new OutSWPort<double>(&pointer->EstopTime);
+            ALECType_Obj = new OutSWPort<int>(&pointer->ALECType);
+            SIndex_Obj = new InSWPort<int>(&pointer->SIndex);
+            ZIndex_Obj = new InSWPort<int>(&pointer->ZIndex);
+            DrillTapRatio_Obj = new InSWPort<double>(&pointer->DrillTapRatio);
+            DrillTapEnable_Obj = new InSWPort<bool>(&pointer->DrillTapEnable);
+            InterruptCycle_Obj = new OutSWPort<double>(&pointer->InterruptCycle);
+        }
         public int NumOfController { get { return Pointer->NumOfController; } }
         public int NumOfAxis { get { return Pointer->NumOfAxis; } }
         public bool EnableRawFeedback

@@ -62,6 +62,58 @@ namespace Bravevia.MotionControl
         public OutSWPort<int> MoveDirection_Obj { get; }
         public OutSWPort<int> EncoderType_Obj { get; }
         public OutSWPort<int> RotateMode_Obj { get; }
+        public SWMCCAxis(RTMCC mcc, int index, MCC_AXIS* pointer) : base(pointer)
+        {
+            this.mcc = mcc;
+            this.index = index;
+            AxisDirection_Obj = new OutSWPort<int>(&pointer->AxisDirection);
+            ReducerRatioNum_Obj = new OutSWPort<int>(&pointer->ReducerRatioNum);
+            ReducerRatioDen_Obj = new OutSWPort<int>(&pointer->ReducerRatioDen);
+            EncoderDirection_Obj = new OutSWPort<int>(&pointer->EncoderDirection);
+            PerPulse_Obj = new OutSWPort<double>(&pointer->PerPulse);
+            CommandPPR_Obj = new OutSWPort<int>(&pointer->CommandPPR);
+            ThreadPitch_Obj = new OutSWPort<double>(&pointer->ThreadPitch);
+            Activated_Obj = new OutSWPort<bool>(&pointer->IsActivated);
+            EncodeDigit_Obj = new OutSWPort<int>(&pointer->EncodeDigit);
+            GearRatioNum_Obj = new OutSWPort<int>(&pointer->GearRatioNum);
+            GearRatioDen_Obj = new OutSWPort<int>(&pointer->GearRatioDen);
+            CommMode_Obj = new OutSWPort<int>(&pointer->CommMode);
+            BackLash_Obj = new OutSWPort<double>(&pointer->BackLash);
+            BackLashTime_Obj = new OutSWPort<double>(&pointer->BackLashTime);
+            DelayTime_Obj = new OutSWPort<double>(&pointer->DelayTime);
+            EncoderPPR_Obj = new OutSWPort<int>(&pointer->EncoderPPR);
+            IsCheckLimit_Obj = new OutSWPort<bool>(&pointer->IsCheckLimit);
+            LowerLimit_Obj = new OutSWPort<double>(&pointer->LowerLimit);
+            UpperLimit_Obj = new OutSWPort<double>(&pointer->UpperLimit);
+            CycleAngles_Obj = new OutSWPort<bool>(&pointer->CycleAngle);
+            IsUpperSoftLimit_Obj = new InSWPort<bool>(&pointer->IsUpperSoftLimit);
+            IsLowerSoftLimit_Obj = new InSWPort<bool>(&pointer->IsLowerSoftLimit);
+            IsHomed_Obj = new InSWPort<bool>(&pointer->IsHomed);
+            ChannelId_Obj = new OutSWPort<int>(&pointer->ChannelId);
+            ControllerId_Obj = new InSWPort<int>(&pointer->ControllerId);
+            ControllerAxisId_Obj = new InSWPort<int>(&pointer->ControllerAxisId);
+            Name_Obj = new InSWPort<IntPtr>(&pointer->Name);
+            IsSpindle_Obj = new OutSWPort<bool>(&pointer->IsSpindle);
+            MaxAcc_Obj = new OutSWPort<double>(&pointer->MaxAcc);
+            VelocityMode_Obj = new OutSWPort<int>(&pointer->VelocityMode);
+            DefaultRev_Obj = new OutSWPort<double>(&pointer->DefaultRev);
+            MaxRev_Obj = new OutSWPort<double>(&pointer->MaxRev);
+            EnableDelay_Obj = new OutSWPort<int>(&pointer->EnableDelay);
+            PLCAxisFeedbackRev_Obj = new InSWPort<double>(&pointer->PLCFeedbackRev);
+            Feedback_Obj = new InSWPort<double>(&pointer->Feedback);
+            MachineFeedback_Obj = new InSWPort<double>(&pointer->MachineFeedback);
+            MachinePosition_Obj = new InSWPort<double>(&pointer->MachinePosition);
+            Position_Obj = new OutSWPort<double>(&pointer->RawPosition);
+            Velocity_Obj = new InSWPort<double>(&pointer->Velocity);
+            MaxPpc_Obj = new InSWPort<int>(&pointer->MaxPpc);
+            FeedBackPulse_Obj = new InSWPort<long>(&pointer->FeedBackPulse);
+            BaseFeedbackPulse_Obj = new InSWPort<long>(&pointer->BaseFeedbackPulse);
+            IsBaseFeedbackPulseValid_Obj = new InSWPort<bool>(&pointer->IsBaseFeedbackPulseValid);
+            FeedBackPerPulse_Obj = new InSWPort<double>(&pointer->FeedBackPerPulse);
+            MoveDirection_Obj = new OutSWPort<int>(&pointer->MoveDirection);
+            EncoderType_Obj = new OutSWPort<int>(&pointer->EncoderType);
+            RotateMode_Obj = new OutSWPort<int>(&pointer->RotateMode);
+        }
         /// <summary>
         /// Builds a one-field script for this axis, e.g. key "BackLash", index 2, value 0.05 gives
         /// Mcc={Axis={[2] = {BackLash = 0.05}}}. The doubled braces are literal braces in

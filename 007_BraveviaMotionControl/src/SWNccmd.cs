@@ -41,6 +41,41 @@ namespace Bravevia.MotionControl
         public InSWPort<double> ForwardGain_Obj { get; }
         public InSWPort<double> VelocityCompStrength_Obj { get; }
         public InSWPort<double> AccelerationCompStrength_Obj { get; }
+        public SWNccmd(NccmdIssuer_SW* pointer) : base(pointer)
+        {
+            Size_Obj = new InSWPort<int>(&pointer->Size);
+            IsActive_Obj = new InSWPort<bool>(&pointer->IsActive);
+            ChannelId_Obj = new InSWPort<int>(&pointer->ChannelId);
+            G00Frp_Obj = new InSWPort<double>(&pointer->G00Frp);
+            GXXFrp_Obj = new InSWPort<double>(&pointer->GxxFrp);
+            ConditionEndPos_Obj = new InSWPort<IntPtr>(&pointer->ConditionEndPos);
+            PortSign_Obj = new InSWPort<IntPtr>(&pointer->PortSign);
+            NccmdIssuerState_Obj = new InSWPort<IntPtr>(&pointer->NccmdIssuerState);
+            DownFifo_Obj = new InSWPort<IntPtr>(&pointer->DownFifo);
+            UpFifo_Obj = new InSWPort<IntPtr>(&pointer->UpFifo);
+            EventName_Obj = new InSWPort<IntPtr>(&pointer->EventName);
+            IsG00Frp100_Obj = new InSWPort<bool>(&pointer->IsG00Frp100);
+            BackFifoSize_Obj = new InSWPort<int>(&pointer->BackFifoSize);
+            DelayLen_Obj = new InSWPort<double>(&pointer->DelayLen);
+            ConditionMoveAcc_Obj = new InSWPort<double>(&pointer->ConditionMoveAcc);
+            PauseContinueAcc_Obj = new InSWPort<double>(&pointer->PauseContinueAcc);
+            FrpSlideTime_Obj = new InSWPort<double>(&pointer->FrpSlideTime);
+            Frp100To0Time_Obj = new InSWPort<double>(&pointer->Frp100To0Time);
+            Frp0To100Time_Obj = new InSWPort<double>(&pointer->Frp0To100Time);
+            MaxG00Frp_Obj = new InSWPort<double>(&pointer->MaxG00Frp);
+            MaxGXXFrp_Obj = new InSWPort<double>(&pointer->MaxGXXFrp);
+            IsQecOn_Obj = new InSWPort<bool>(&pointer->IsQecOn);
+            UseStudyFileData_Obj = new InSWPort<bool>(&pointer->UseStudyFileData);
+            IsFollowTapping_Obj = new InSWPort<bool>(&pointer->IsFollowTapping);
+            SpindleIndex_Obj = new InSWPort<int>(&pointer->SpindleIndex);
+            ZAxisIndex_Obj = new InSWPort<int>(&pointer->ZAxisIndex);
+            DelayTime_Obj = new InSWPort<int>(&pointer->DelayTime);
+            Dir_Obj = new InSWPort<int>(&pointer->Dir);
+            PositionLoopGain_Obj = new InSWPort<double>(&pointer->PositionLoopGain);
+            ForwardGain_Obj = new InSWPort<double>(&pointer->ForwardGain);
+            VelocityCompStrength_Obj = new InSWPort<double>(&pointer->VelocityCompStrength);
+            AccelerationCompStrength_Obj = new InSWPort<double>(&pointer->AccelerationCompStrength);
+        }
         public int Size { get { return Pointer->Size; } }
         public bool IsActive { get { return Pointer->IsActive; } }
         public int ChannelId { get { return Pointer->ChannelId; } }
@@ -98,6 +133,20 @@ namespace Bravevia.MotionControl
         public InSWPort<double> PositionLoopGain_Obj { get; }
         public InSWPort<double> VelocityLoopGain_Obj { get; }
         public InSWPort<bool> LenGroup_Obj { get; }
+        public SWNccmdAxis(NccmdIssuer_Axis* pointer) : base(pointer)
+        {
+            Name_Obj = new InSWPort<IntPtr>(&pointer->Name);
+            IsCheckLimit_Obj = new InSWPort<bool>(&pointer->IsCheckLimit);
+            AxisType_Obj = new InSWPort<int>(&pointer->AxisType);
+            RotaryRadius_Obj = new InSWPort<double>(&pointer->RotaryRadius);
+            AxisMaxSpeed_Obj = new InSWPort<double>(&pointer->AxisMaxSpeed);
+            UpperLimit_Obj = new InSWPort<double>(&pointer->UpperLimit);
+            LowerLimit_Obj = new InSWPort<double>(&pointer->LowerLimit);
+            FeedforwardCompensation_Obj = new InSWPort<bool>(&pointer->FeedforwardCompensation);
+            PositionLoopGain_Obj = new InSWPort<double>(&pointer->PositionLoopGain);
+            VelocityLoopGain_Obj = new InSWPort<double>(&pointer->VelocityLoopGain);
+            LenGroup_Obj = new InSWPort<bool>(&pointer->LenGroup);
+        }
         public bool IsCheckLimit { get { return Pointer->IsCheckLimit; } }
         public int AxisType { get { return Pointer->AxisType; } }
         public double RotaryRadius { get { return Pointer->RotaryRadius; } }

@@ -1,4 +1,3 @@
-using Device.Config;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -9,7 +9,7 @@ namespace Bravevia.MotionControl
     /// Registers this class under the "EX47A" key as a panel-type controller so it can be picked by
     /// type; the two display names are the same label in Chinese and English.
     /// </summary>
-    [ControllerSubClass("EX47A", "Panel.dll", "Bravevia.MotionControl.EX47A", Device.ControllerType.Panel, "面板适配器", "Panel Adaptor", true)]
+    [ControllerSubClass("EX47A", "Panel.dll", "Bravevia.MotionControl.EX47A", ControllerType.Panel, "面板适配器", "Panel Adaptor", true)]
     public class EX47A : Controller
     {
         private const string INMAP_CIPHER = "..4###.........";
@@ -2354,7 +2354,7 @@ namespace Bravevia.MotionControl
             try
             {
                 BitPort przPort = (BitPort)base.GetType().GetProperty(port).GetValue(this, null);
-                if (EMULATE_STATE.CLEAR == emulate)
+                if (EMULATE_STATE.EMULATE_NULL == emulate)
                 {
                     // A null Emulate means no override, so the port goes back to its real state.
                     przPort.Emulate = new bool?();
@@ -2363,7 +2363,7 @@ namespace Bravevia.MotionControl
                 {
                     // Only SET maps to true, so every state other than CLEAR and SET forces the
                     // port off.
-                    przPort.Emulate = new bool?(emulate == EMULATE_STATE.SET);
+                    przPort.Emulate = new bool?(emulate == EMULATE_STATE.EMULATE_ON);
                 }
             }
             catch (Exception ex)

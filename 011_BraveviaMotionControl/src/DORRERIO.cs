@@ -6,8 +6,8 @@ namespace Bravevia.MotionControl
 	///<summary>
 	///DORRERIO TYPEA 面板
 	///</summary>
-	[ControllerSubClass("WH106A","Panel.dll", "Bravevia.MotionControl.DORRERIO", ControllerType.PANEL, "专用面板", "Panel", true)]
-	[ControllerSubClass("WH106C","Panel.dll", "Bravevia.MotionControl.DORRERIO", ControllerType.PANEL, "专用面板", "Panel", true)]
+	[ControllerSubClass("WH106A","Panel.dll", "Bravevia.MotionControl.DORRERIO", ControllerType.Panel, "专用面板", "Panel", true)]
+	[ControllerSubClass("WH106C","Panel.dll", "Bravevia.MotionControl.DORRERIO", ControllerType.Panel, "专用面板", "Panel", true)]
 	public class DORRERIO : Controller
 	{
 		private const string INMAP_CIPHER = "..4###........";
@@ -176,10 +176,10 @@ namespace Bravevia.MotionControl
 				// NORMAL clears Emulate to null so the port goes back to its real value. Any other
 				// state forces it: HIGH becomes true, and every other non-NORMAL state becomes
 				// false.
-				if (Controller.EMULATE_STATE.NORMAL == emulate)
+				if (Controller.EMULATE_STATE.EMULATE_NULL == emulate)
 					p.Emulate = null;
 				else
-					p.Emulate = (emulate == Controller.EMULATE_STATE.HIGH);
+					p.Emulate = (emulate == Controller.EMULATE_STATE.EMULATE_ON);
 			}
 			catch(Exception ex)
 			{

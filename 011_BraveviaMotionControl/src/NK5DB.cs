@@ -8,7 +8,7 @@ namespace Bravevia.MotionControl
     /// <summary>
     /// 通用面板控制器
     /// </summary>
-    [ControllerSubClass("NK5DB", "Panel.dll", "Bravevia.MotionControl.NK5DB", ControllerType.Normal, "专用面板", "Panel", true)]
+    [ControllerSubClass("NK5DB", "Panel.dll", "Bravevia.MotionControl.NK5DB", ControllerType.Panel, "专用面板", "Panel", true)]
     public class NK5DB : Controller
     {
         private const string INMAP_CIPHER = @"..4###..4###............";
@@ -306,14 +306,14 @@ namespace Bravevia.MotionControl
                 // is rethrown below with the port name in the message.
                 BitPort _port = (BitPort)this.GetType().GetProperty(port).GetValue(this, null);
                 // SPECIAL clears the emulated value, so the port goes back to its real state.
-                if (EMULATE_STATE.SPECIAL == emulate)
+                if (EMULATE_STATE.EMULATE_NULL == emulate)
                 {
                     _port.Emulate = null;
                 }
                 else
                 {
                     // FALSE forces the port off. Every other state except SPECIAL forces it on.
-                    _port.Emulate = (emulate == EMULATE_STATE.FALSE) ? false : true;
+                    _port.Emulate = (emulate == EMULATE_STATE.EMULATE_OFF) ? false : true;
                 }
             }
             catch (Exception ex)

@@ -289,7 +289,7 @@ namespace Bravevia.MotionControl
                 // throws. A property that does not hold a BitPort throws on the cast. Both cases
                 // end in the catch below.
                 BitPort portObj = (BitPort)this.GetType().GetProperty(port).GetValue(this, null);
-                if (emulate == Device.Controller.EMULATE_STATE.NotEmulate)
+                if (emulate == Controller.EMULATE_STATE.EMULATE_NULL)
                 {
                     // NotEmulate is the only state that sets Emulate back to null.
                     portObj.Emulate = null;
@@ -298,7 +298,7 @@ namespace Bravevia.MotionControl
                 {
                     // NormallyOpen sets Emulate to true. Every other state apart from NotEmulate
                     // sets it to false.
-                    portObj.Emulate = emulate == Device.Controller.EMULATE_STATE.NormallyOpen;
+                    portObj.Emulate = emulate == Controller.EMULATE_STATE.EMULATE_ON;
                 }
             }
             catch (Exception e)

@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using Device;
 namespace Bravevia.MotionControl
 {
-    [ControllerSubClassAttribute("WH108A", "Panel.dll", "Bravevia.MotionControl.WH108", ControllerType.AUX, "专用面板", "Panel", true)]
-    [ControllerSubClassAttribute("WH108C", "Panel.dll", "Bravevia.MotionControl.WH108", ControllerType.AUX, "专用面板", "Panel", true)]
+    [ControllerSubClassAttribute("WH108A", "Panel.dll", "Bravevia.MotionControl.WH108", ControllerType.Panel, "专用面板", "Panel", true)]
+    [ControllerSubClassAttribute("WH108C", "Panel.dll", "Bravevia.MotionControl.WH108", ControllerType.Panel, "专用面板", "Panel", true)]
 
     public class WH108 : Controller
     {
@@ -185,10 +185,10 @@ namespace Bravevia.MotionControl
                 BitPort p = (BitPort)this.GetType().GetProperty(port).GetValue(this, null);
                 // CLEAN releases the forced state by setting Emulate to null. OFF forces false,
                 // and every other state forces true.
-                if (EMULATE_STATE.CLEAN == emulate)
+                if (EMULATE_STATE.EMULATE_NULL == emulate)
                     p.Emulate = null;
                 else
-                    p.Emulate = (emulate == EMULATE_STATE.OFF) ? false : true;
+                    p.Emulate = (emulate == EMULATE_STATE.EMULATE_OFF) ? false : true;
             }
             catch (System.Exception e)
             {

@@ -1,6 +1,5 @@
-using Bravevia.MotionControl.Kernel;
-using WinIOControl;
 using Device;
+using System;
 
 namespace Bravevia.MotionControl
 {
@@ -22,5 +21,9 @@ namespace Bravevia.MotionControl
 			: base(bus, name, CtrlNum, false)
 		{
 		}
+
+		public override void SetPortEmulate(string port, EMULATE_STATE emulate) { throw new ArgumentException("设置" + port + "失败，没有Bit口"); }
+		public override BitPort GetBitPort(string port) { throw new ArgumentException("设置" + port + "失败，没有Bit口"); }
+		public override int GetPortOffset(string portName) { return -1; }
 	}
 }

@@ -380,10 +380,10 @@ namespace Bravevia.MotionControl
                 BitPort bp = (BitPort)GetType().GetProperty(port).GetValue(this, null);
                 // AUTO clears the forced state by setting it to null. MUST_FALSE forces false, and
                 // every other state forces true.
-                if (emulate == EMULATE_STATE.AUTO)
+                if (emulate == EMULATE_STATE.EMULATE_NULL)
                     bp.Emulate = null;
                 else
-                    bp.Emulate = (emulate == EMULATE_STATE.MUST_FALSE ? false : true);
+                    bp.Emulate = (emulate == EMULATE_STATE.EMULATE_OFF ? false : true);
             }
             catch (Exception ex)
             {

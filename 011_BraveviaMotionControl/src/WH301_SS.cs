@@ -4,10 +4,10 @@ using System.Collections.Generic;
 using System.Reflection;
 namespace Bravevia.MotionControl
 {
-    [ControllerSubClass("WH301_SS", "Panel.dll", "Bravevia.MotionControl.WH301_SS", ControllerType.模拟器, "专用面板", "Panel", true)]
-    [ControllerSubClass("OP4425", "Panel.dll", "Bravevia.MotionControl.WH301_SS", ControllerType.模拟器,
+    [ControllerSubClass("WH301_SS", "Panel.dll", "Bravevia.MotionControl.WH301_SS", ControllerType.Panel, "专用面板", "Panel", true)]
+    [ControllerSubClass("OP4425", "Panel.dll", "Bravevia.MotionControl.WH301_SS", ControllerType.Panel,
         "专用面板", "Panel", true)]
-    [ControllerSubClass("EX46A", "Panel.dll", "Bravevia.MotionControl.WH301_SS", ControllerType.适配器,
+    [ControllerSubClass("EX46A", "Panel.dll", "Bravevia.MotionControl.WH301_SS", ControllerType.Panel,
         "面板适配器", "Panel Adaptor", true)]
     public class WH301_SS: Controller
     {
@@ -307,10 +307,10 @@ namespace Bravevia.MotionControl
                 BitPort p = (BitPort)GetType().GetProperty(port).GetValue(this, null);
                 // Dynamic is stored as null. Emulated is stored as true, and any other state
                 // (real) is stored as false.
-                if (emulate == EMULATE_STATE.动态)
+                if (emulate == EMULATE_STATE.EMULATE_NULL)
                     p.Emulate = null;
                 else
-                    p.Emulate = (emulate == EMULATE_STATE.模拟);
+                    p.Emulate = (emulate == EMULATE_STATE.EMULATE_ON);
             }
             catch (Exception ee)
             {

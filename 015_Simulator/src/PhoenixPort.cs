@@ -72,8 +72,8 @@ namespace Simulator
                 {
                     // One server instance per name, so a second process creating the same pipe
                     // gets the IOException reported below.
-                    this.m_ReadPipe = new NamedPipeServerStream(m_Name + ".Tx", PipeDirection.In, 1, PipeTransmissionMode.Message, PipeOptions.Asynchronous);
-                    this.m_WritePipe = new NamedPipeServerStream(m_Name + ".Rx", PipeDirection.Out, 1, PipeTransmissionMode.Message, PipeOptions.Asynchronous);
+                    this.m_ReadPipe = new NamedPipeServerStream(m_Name + ".Tx", PipeDirection.In, 1, TransmissionMode, PipeOptions.Asynchronous);
+                    this.m_WritePipe = new NamedPipeServerStream(m_Name + ".Rx", PipeDirection.Out, 1, TransmissionMode, PipeOptions.Asynchronous);
                 }
                 else
                 {
@@ -430,7 +430,8 @@ namespace Simulator
                         // A client pipe opens in byte read mode; switch it to message mode to
                         // match the server side.
                         uint mode = PIPE_READMODE_MESSAGE;
-                        SetNamedPipeHandleState(m_WritePipe.SafePipeHandle, ref mode, IntPtr.Zero, IntPtr.Zero);
+                        if (IsWindows)
+                            SetNamedPipeHandleState(m_WritePipe.SafePipeHandle, ref mode, IntPtr.Zero, IntPtr.Zero);
                     }
 
                     _is_WritePipeConnecting = false;
@@ -441,6 +442,11 @@ namespace Simulator
                 Interlocked.Increment(ref m_nNumofError);
             }
         }
+        // Message mode and kernel32 exist on Windows only; elsewhere (Mono) the pipes run in byte mode
+        // and ReadThread cuts the stream into packages by their length byte.
+        static readonly bool IsWindows = Environment.OSVersion.Platform == PlatformID.Win32NT;
+        static readonly PipeTransmissionMode TransmissionMode = IsWindows ? PipeTransmissionMode.Message : PipeTransmissionMode.Byte;
+
         [DllImport("kernel32.dll")]
         private static extern bool SetNamedPipeHandleState(
             SafeHandle hNamedPipe,

@@ -56,7 +56,10 @@ namespace Simulator
             {
                 return;
             }
-            FormWH201 form = new FormWH201();
+            // The window follows the panel type: WH108x, DORRERIO (WH106A/C), else WH201.
+            Form form = deviceTypeName.StartsWith("WH108") ? new FormWH108()
+                : deviceTypeName.StartsWith("WH106") || deviceTypeName == "DORRERIO" ? new FormDORRERIO(deviceTypeName)
+                : (Form)new FormWH201();
             Application.Run(form);
             // Runs after the form closes and stops the pipe threads so the process can exit.
             Panel.Uninitialize();

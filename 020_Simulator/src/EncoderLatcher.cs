@@ -1,11 +1,5 @@
 namespace Simulator
 {
-    public enum LatchMode
-    {
-        EA_Falling,
-        EA_Rising,
-        EA_Both,
-    }
     /// <summary>
     /// Holds the last value of each port, so edges can be detected against the previous state.
     /// </summary>

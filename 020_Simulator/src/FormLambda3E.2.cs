@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
-using Axis;
-using AxisConfigLib;
 namespace Simulator
 {
     public partial class FormLambda3E : Form

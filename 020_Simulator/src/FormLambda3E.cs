@@ -1,4 +1,3 @@
-using Lambda3ESimu;
 using System;
 using System.Windows.Forms;
 

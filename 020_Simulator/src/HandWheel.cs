@@ -3,7 +3,7 @@ namespace Simulator
     /// <summary>
     /// Plain value type, so copies do not share Counter or the other fields.
     /// </summary>
-    struct HandWheel
+    public struct HandWheel
     {
         public int Counter;
         public int AxisNo;

@@ -3,12 +3,6 @@ using System.Collections.Generic;
 
 namespace Simulator
 {
-    public enum PortType
-    {
-        Input,
-        Output,
-    }
-
     public class LatchPortInfo
     {
         private const int inputBaseIndex = 10;// offset in package of input port

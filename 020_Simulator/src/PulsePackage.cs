@@ -2,7 +2,7 @@ using System;
 
 namespace Simulator
 {
-    class PulsePackage
+    public class PulsePackage
     {
         public UInt32 SerialNo;
         public Int32[] Pulses128;

@@ -41,6 +41,25 @@ namespace Simulator
 
         #endregion
 
+        public LD20A(int numofAxes, int numofInPorts, int numofOutPorts, int numofHandWheels, int numofAVCs)
+        {
+            // The maps the host's LD20A driver (055) declares.
+            m_strInMap = "..2#114###.........\0";
+            m_strOutMap = "..2#112#......\0";
+            InPorts = new bool[numofInPorts];
+            OutPorts = new bool[numofOutPorts];
+            Axes = new Axis[numofAxes];
+            for (int i = 0; i < numofAxes; i++)
+                Axes[i] = new Axis();
+            PulsePackage.m_ZeroPulses = new int[numofAxes];
+            HandWheels = new HandWheel[numofHandWheels];
+            AVCs = new int[numofAVCs];
+            m_PulseQueue = new Queue<PulsePackage>();
+            m_baseInfo.nNumofAxis = (byte)numofAxes;
+            m_baseInfo.nControlPeroid = 1000;
+            SetName("LD20A");
+        }
+
         /// <summary>
         /// Reports the queue length and the up-port error count, clamped to the width of their
         /// fields instead of wrapping.

@@ -7,7 +7,7 @@ using AxisConfigLibrary;
 
 namespace Simulator
 {
-    class Lambda : ControllerSimulator
+    public class Lambda : ControllerSimulator
     {
         public bool[] InPorts;
         public bool[] OutPorts;
@@ -31,6 +31,41 @@ namespace Simulator
         //---Latch ---
         private UInt32 LastSendedSN;                        // 添加接受到的未到达(Pop的)SN序号
         public List<UInt32> m_ListSN;                       // 添加已经发送的SN序列
+
+        /// <summary>
+        /// M2 controller with the given axis (bus servo), input, output, hand-wheel and AVC counts;
+        /// host port numbers map one to one onto the port arrays for port protection.
+        /// </summary>
+        public Lambda(int numofAxes, int numofInPorts, int numofOutPorts, int numofHandWheels, int numofAVCs, string typeName)
+        {
+            m_strInMap = new string('.', 30) + "\0";
+            m_strOutMap = new string('.', 26) + "\0";
+            InPorts = new bool[numofInPorts];
+            OutPorts = new bool[numofOutPorts];
+            Axes = new Axis[numofAxes];
+            for (int i = 0; i < numofAxes; i++)
+                Axes[i] = new Axis();
+            PulsePackage.m_ZeroPulses = new int[numofAxes];
+            HandWheels = new HandWheel[numofHandWheels];
+            AVCs = new int[numofAVCs];
+            m_PulseQueue = new Queue<PulsePackage>();
+            m_MIIQueue = new Queue<M2DownPackage>();
+            m_ListSN = new List<UInt32>();
+            CYCLEs = 4000;
+            Config = new ConfigPortProtect[numofOutPorts];
+            ConfigNum2IndexOutPorts = new Dictionary<byte, byte>();
+            ConfigNum2IndexInPorts = new Dictionary<byte, byte>();
+            for (int i = 0; i < numofOutPorts; i++)
+            {
+                Config[i] = new ConfigPortProtect();
+                ConfigNum2IndexOutPorts[(byte)i] = (byte)i;
+            }
+            for (int i = 0; i < numofInPorts; i++)
+                ConfigNum2IndexInPorts[(byte)i] = (byte)i;
+            m_baseInfo.nNumofAxis = (byte)numofAxes;
+            m_baseInfo.nControlPeroid = (short)CYCLEs;
+            SetName(typeName);
+        }
 
 
         #region Process Config AxisInfo
@@ -67,12 +102,12 @@ namespace Simulator
             }
 
             List<string> axisNames = new List<string>();
-            if (!File.Exists("..\\Core.toc"))
+            if (!File.Exists(SimulatorSettings.CoreToc))
             {
                 return;
             }
 
-            foreach (string line in File.ReadAllLines("..\\Core.toc", Encoding.Default))
+            foreach (string line in File.ReadAllLines(SimulatorSettings.CoreToc, Encoding.Default))
             {
                 if (line.ToUpper().Contains("G[\"AXES\"]["))
                 {
@@ -84,7 +119,7 @@ namespace Simulator
 
             for (int i = 0; i < axisNames.Count; i++)
             {
-                Axes[i].GetEncoderData("D:\\Bravevia\\MelroRix\\ActiveConfig\\Pmts\\" + axisNames[i] + ".pmtx");
+                Axes[i].GetEncoderData(SimulatorSettings.Pmtx(axisNames[i]));
             }
         }
         #endregion
@@ -260,7 +295,7 @@ namespace Simulator
         private bool ProcessUpdateLastOutmap()
         {
             int value = (int)lastOutMapPackage[10];
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < 8 && i < OutPorts.Length; i++)
             {
                 if (OutPorts[i]) value |= (Byte)(0x01 << i);
                 else
@@ -271,7 +306,7 @@ namespace Simulator
             lastOutMapPackage[10] = (Byte)value;
 
             value = (int)lastOutMapPackage[11];
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < 8 && 8 + i < OutPorts.Length; i++)
             {
                 if (OutPorts[8 + i]) value |= (Byte)(0x01 << i);
                 else
@@ -404,11 +439,11 @@ namespace Simulator
             }
             value = 0;
             value = (int)(package[10]);
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < 8 && i < OutPorts.Length; i++)
                 OutPorts[i] = (value >> i & 0x01) != 0;
 
             value = (int)(package[11]);
-            for (int i = 8; i < 16; i++)
+            for (int i = 8; i < 16 && i < OutPorts.Length; i++)
                 OutPorts[i] = (value >> i - 8 & 0x01) != 0;
 
             value = (int)(package[12]);
@@ -521,7 +556,7 @@ namespace Simulator
 
                 UInt32* p2 = (UInt32*)(p + 1 + 1 + 1 + 1 + 4 + 4 + 1 + 1);
                 *p2 = 0;
-                for (int j = 0; j < 16; j++)
+                for (int j = 0; j < 16 && j < InPorts.Length; j++)
                 {
                     if (InPorts[j])
                         *p2 = *p2 | ((UInt32)(0x01 << j));
@@ -793,6 +828,36 @@ namespace Simulator
                     }
                 }
             }
+        }
+
+        // Merged from 057's copy of this class.
+        public unsafe byte[] GetLatchPackage(bool edge, int axisIndex)
+        {
+            byte[] package = new byte[10];
+            fixed (byte* p = package)
+            {
+                p[0] = 0x06;
+                p[1] = (byte)package.Length;
+
+                UInt16* p1 = (UInt16*)(p + 2);
+                switch (axisIndex)
+                {
+                    case 0: *p1 = 0x1100; break;
+                    case 1: *p1 = 0x1101; break;
+                    case 2: *p1 = 0x1102; break;
+                    case 3: *p1 = 0x1103; break;
+                    case 4: *p1 = 0x1104; break;
+                    default: break;
+                }
+
+                int* p2 = (int*)(p + 4);
+                *p2 = (int)this.Axes[axisIndex].EncoderPulse;
+
+                if (edge)
+                    p[8] = (byte)Math.Pow(2, axisIndex);
+            }
+
+            return package;
         }
 
         public void CreateServos(byte[] ids)

@@ -90,7 +90,7 @@ namespace Simulator
             this.m_baseInfo.nFirmwareBuildNo=3;
             unsafe
             {
-                fixed(sbyte*p=&m_baseInfo.szName.FixedElementField)
+                fixed(sbyte*p=m_baseInfo.szName)
                 {
                     *p=(sbyte)'E';
                     p[1]=(sbyte)'X';
@@ -302,13 +302,13 @@ namespace Simulator
         }
 
         /// <summary>
-        /// Patches the output bytes of the stored OUTMAP at package offsets 15 and 16 to match
+        /// Patches the output bytes of the stored OUTMAP at package offsets 17 and 18 to match
         /// OutPorts, then replays it through the base handler. Needs an OUTMAP to have been
         /// received earlier.
         /// </summary>
         bool ProcessUpdateLastOutmap()
         {
-            int v=lastOutMapPackage[15];
+            int v=lastOutMapPackage[17];
             for(int i=0;i<8;i++)
             {
                 if(OutPorts[i])
@@ -321,9 +321,9 @@ namespace Simulator
                     v&=~(1<<i);
                 }
             }
-            lastOutMapPackage[15]=(byte)v;
+            lastOutMapPackage[17]=(byte)v;
             //OutPort(8)
-            v=lastOutMapPackage[16];
+            v=lastOutMapPackage[18];
             for(int i=0;i<OutPorts.Length-8;i++)
             {
                 if(OutPorts[8+i])
@@ -335,7 +335,7 @@ namespace Simulator
                     v&=~(1<<i);
                 }
             }
-            lastOutMapPackage[16]=(byte)v;
+            lastOutMapPackage[18]=(byte)v;
             base.OnReceive_DCMD_OUTMAP(lastOutMapPackage);
             return true;
         }

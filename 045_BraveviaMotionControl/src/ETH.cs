@@ -2,7 +2,7 @@ namespace Bravevia.MotionControl
 {
     using System;
 
-    [ControllerSubClassAttribute("ETH", "ETH.dll", "Bravevia.MotionControl.ETH", Device.ControllerType.EC, "EC从站设备", "EtherCat Slave Device", false)]
+    [ControllerSubClassAttribute("ETH", "ETH.dll", "Bravevia.MotionControl.ETH", ControllerType.EC, "EC从站设备", "EtherCat Slave Device", false)]
     public class ETH : Controller
     {
         public unsafe ETH(PhoenixBus bus, string name, int CtrlNum) : base(bus, name, CtrlNum, false)
@@ -482,13 +482,13 @@ namespace Bravevia.MotionControl
             try
             {
                 var btp = (BitPort)GetType().GetProperty(port).GetValue(this, null);
-                if (EMULATE_STATE.SET_MODE == emulate)
+                if (EMULATE_STATE.EMULATE_NULL == emulate)
                 {
                     btp.Emulate = null;
                 }
                 else
                 {
-                    btp.Emulate = emulate == EMULATE_STATE.OPEN;
+                    btp.Emulate = emulate == EMULATE_STATE.EMULATE_ON;
                 }
             }
             catch (Exception exc)

@@ -535,5 +535,63 @@ namespace Bravevia.MotionControl
             }
         }
 
+        // The port objects the constructor creates.
+        public InAnalogPort In00_Obj { get; private set; }
+        public InAnalogPort In01_Obj { get; private set; }
+        public InAnalogPort In02_Obj { get; private set; }
+        public InAnalogPort In03_Obj { get; private set; }
+        public InAnalogPort In04_Obj { get; private set; }
+        public InAnalogPort In05_Obj { get; private set; }
+        public InAnalogPort In06_Obj { get; private set; }
+        public InAnalogPort In07_Obj { get; private set; }
+        public InAnalogPort In08_Obj { get; private set; }
+        public InAnalogPort In09_Obj { get; private set; }
+        public InAnalogPort In10_Obj { get; private set; }
+        public InAnalogPort In11_Obj { get; private set; }
+        public InAnalogPort In12_Obj { get; private set; }
+        public InAnalogPort In13_Obj { get; private set; }
+        public InAnalogPort In14_Obj { get; private set; }
+        public InAnalogPort In15_Obj { get; private set; }
+        public InAnalogPort In16_Obj { get; private set; }
+        public InAnalogPort In17_Obj { get; private set; }
+        public InAnalogPort In18_Obj { get; private set; }
+        public InAnalogPort In19_Obj { get; private set; }
+        public InAnalogPort In20_Obj { get; private set; }
+        public InAnalogPort In21_Obj { get; private set; }
+        public InAnalogPort In22_Obj { get; private set; }
+        public InAnalogPort In23_Obj { get; private set; }
+        public InAnalogPort In24_Obj { get; private set; }
+        public InAnalogPort In25_Obj { get; private set; }
+        public InAnalogPort In26_Obj { get; private set; }
+        public InAnalogPort In27_Obj { get; private set; }
+        public InAnalogPort In28_Obj { get; private set; }
+        public InAnalogPort In29_Obj { get; private set; }
+        public InAnalogPort In30_Obj { get; private set; }
+        public InAnalogPort In31_Obj { get; private set; }
+        public InAnalogPort In32_Obj { get; private set; }
+        public InAnalogPort In33_Obj { get; private set; }
+        public InAnalogPort In34_Obj { get; private set; }
+        public InAnalogPort In35_Obj { get; private set; }
+        public InAnalogPort In36_Obj { get; private set; }
+        public InAnalogPort In37_Obj { get; private set; }
+        public InAnalogPort In38_Obj { get; private set; }
+        public InAnalogPort In39_Obj { get; private set; }
+        public OutAnalogPort Out00_Obj { get; set; }
+        public OutAnalogPort Out01_Obj { get; set; }
+        public OutAnalogPort Out02_Obj { get; set; }
+        public OutAnalogPort Out03_Obj { get; set; }
+        public OutAnalogPort Out04_Obj { get; set; }
+        public OutAnalogPort Out05_Obj { get; set; }
+        public OutAnalogPort Out06_Obj { get; set; }
+        public OutAnalogPort Out07_Obj { get; set; }
+        public OutAnalogPort Out08_Obj { get; set; }
+        public OutAnalogPort Out09_Obj { get; set; }
+        public OutAnalogPort Out10_Obj { get; set; }
+        public OutAnalogPort Out11_Obj { get; set; }
+
+        // This board has no bit ports.
+        public override void SetPortEmulate(string port, EMULATE_STATE emulate) { throw new System.ArgumentException("设置" + port + "失败，没有Bit口"); }
+        public override BitPort GetBitPort(string port) { throw new System.ArgumentException("设置" + port + "失败，没有Bit口"); }
+        public override int GetPortOffset(string portName) { return -1; }
     }
 }

@@ -53,10 +53,10 @@ namespace Bravevia.MotionControl
                 BitPort bitPort = (BitPort)this.GetType().GetProperty(port).GetValue(this, null);
                 // Default clears the override so the real bit is used again. True and False force
                 // the value the port reports.
-                if (EMULATE_STATE.Default == emulate)
+                if (EMULATE_STATE.EMULATE_NULL == emulate)
                     bitPort.Emulate = null;
                 else
-                    bitPort.Emulate = (EMULATE_STATE.True == emulate);
+                    bitPort.Emulate = (EMULATE_STATE.EMULATE_ON == emulate);
             }
             catch (Exception e)
             {

@@ -3,7 +3,7 @@ using Device;
 
 namespace Bravevia.MotionControl
 {
-    [ControllerSubClassAttribute("LD20A", "Lambda.dll", "Bravevia.MotionControl.LD20A", ControllerType.Motion, "朗达控制器", "Lambda  Controller", true)]
+    [ControllerSubClassAttribute("LD20A", "Lambda.dll", "Bravevia.MotionControl.LD20A", ControllerType.Controller, "朗达控制器", "Lambda  Controller", true)]
     public partial class LD20A : Controller
     {
         /// <summary>

@@ -339,10 +339,10 @@ namespace Bravevia.MotionControl
 				BitPort element = (BitPort)this.GetType().GetProperty(port).GetValue(this, null);
 				// COPEN clears the override by setting it to null. Any other state forces the
 				// port, to true only for EMULATE and to false otherwise.
-				if (EMULATE_STATE.COPEN == emulate)
+				if (EMULATE_STATE.EMULATE_NULL == emulate)
 					element.Emulate = null;
 				else
-					element.Emulate = (emulate == EMULATE_STATE.EMULATE);
+					element.Emulate = (emulate == EMULATE_STATE.EMULATE_ON);
 			}
 			catch (System.Exception ex)
 			{

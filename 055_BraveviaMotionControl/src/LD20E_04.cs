@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using Device;
-using Device.PhoenixMarshal;
 
 namespace Bravevia.MotionControl
 {
@@ -10,7 +9,7 @@ namespace Bravevia.MotionControl
     /// The attribute registers this class for the "LD20E-04" model. The type name string must match
     /// the full name of this class for the registration to point here.
     /// </summary>
-    [ControllerSubClassAttribute("LD20E-04", "Lambda.dll", "Bravevia.MotionControl.LD20E_04", ControllerType.Lambda, "朗达控制器", "Lambda  Controller", true)]
+    [ControllerSubClassAttribute("LD20E-04", "Lambda.dll", "Bravevia.MotionControl.LD20E_04", ControllerType.Controller, "朗达控制器", "Lambda  Controller", true)]
     public class LD20E_04 : Controller
     {
         /// <summary>
@@ -45,7 +44,7 @@ namespace Bravevia.MotionControl
             : base(bus, name, CtrlNum, true)
         {
             //只配置一次通讯
-            this.ConfigureBusServo((byte)IOServer.ObjectID.LambdaSplitPanel, false);
+            this.ConfigureBusServo(0x28, false); // the object id of the E-series bus servo (IOServer.ObjectID.LambdaSplitPanel is declared nowhere)
             //
             #region BitPort 初始化
             // X0*
@@ -530,7 +529,7 @@ namespace Bravevia.MotionControl
                 // A missing property makes GetProperty return null. The resulting exception is
                 // caught below and rethrown with the port name.
                 BitPort emu_port = (BitPort)this.GetType().GetProperty(port).GetValue(this, null);
-                if (EMULATE_STATE.Auto == emulate)
+                if (EMULATE_STATE.EMULATE_NULL == emulate)
                 {
                     // Auto clears the override so the port reports its live value again.
                     emu_port.Emulate = null;
@@ -538,7 +537,7 @@ namespace Bravevia.MotionControl
                 else
                 {
                     // Open forces true. Every other non-Auto state forces false.
-                    emu_port.Emulate = (emulate == EMULATE_STATE.Open) ? true : false;
+                    emu_port.Emulate = (emulate == EMULATE_STATE.EMULATE_ON) ? true : false;
                 }
             }
             catch (Exception e)

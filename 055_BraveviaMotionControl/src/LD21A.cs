@@ -11,7 +11,7 @@ namespace Bravevia.MotionControl
     /// The flag argument and the two display names go to the attribute; this class only supplies
     /// them and does not read them back.
     /// </summary>
-    [ControllerSubClass("LD21A", "Lambda.dll", "Bravevia.MotionControl.LD21A", ControllerType.Control, "朗达控制器", "Lambda  Controller", true)]
+    [ControllerSubClass("LD21A", "Lambda.dll", "Bravevia.MotionControl.LD21A", ControllerType.Controller, "朗达控制器", "Lambda  Controller", true)]
     public class LD21A : Controller
     {
         /// <summary>
@@ -1287,13 +1287,13 @@ namespace Bravevia.MotionControl
                 BitPort tmp = (BitPort)GetType().GetProperty(port).GetValue(this, null);
                 // EMULATE_OBJ clears Emulate to null. Every other state sets Emulate to a bool
                 // through the comparison that follows.
-                if (EMULATE_STATE.EMULATE_OBJ == emulate)
+                if (EMULATE_STATE.EMULATE_NULL == emulate)
                 {
                     tmp.Emulate = null;
                 }
                 else
                 {
-                    tmp.Emulate = emulate == EMULATE_STATE.NOT_EMULATE ? true : false;
+                    tmp.Emulate = emulate == EMULATE_STATE.EMULATE_ON ? true : false;
                 }
                 return;
             }

@@ -8,7 +8,7 @@ namespace Bravevia.MotionControl
     /// 朗达控制器
     /// </summary>
     [ControllerSubClassAttribute("LD21B", "Lambda.dll", "Bravevia.MotionControl.LD21B",
-        Device.ControllerType.LambdaMotionCommandDispatcher, "朗达控制器", "" + "Lambda  Controller", true)]
+        ControllerType.Controller, "朗达控制器", "" + "Lambda  Controller", true)]
     public class LD21B : Controller
     {
         private const string INMAP_CIPHER = "" + "..2#" +
@@ -32,7 +32,7 @@ namespace Bravevia.MotionControl
         /// All port objects are created here, so every *_Obj property is set once the constructor
         /// returns; the bool wrappers below dereference them without a null check.
         /// </summary>
-        public LD21B(PhoenixBus bus, string name, int CtrlNum)
+        public unsafe LD21B(PhoenixBus bus, string name, int CtrlNum)
             : base(bus, name, CtrlNum, true)
         {
             this.ConfigureBusServo(20, false);
@@ -371,13 +371,13 @@ namespace Bravevia.MotionControl
                 BitPort p = (BitPort)this.GetType().GetProperty(port).GetValue(this, null);
                 // UNKNOWN clears the override by setting Emulate to null. Any other state sets
                 // true only for EMULATING, so NOT_EMULATING and any other value set false.
-                if (EMULATE_STATE.UNKNOWN == emulate)
+                if (EMULATE_STATE.EMULATE_NULL == emulate)
                 {
                     p.Emulate = null;
                 }
                 else
                 {
-                    p.Emulate = (EMULATE_STATE.EMULATING == emulate);
+                    p.Emulate = (EMULATE_STATE.EMULATE_ON == emulate);
                 }
             }
             catch (Exception ex)

@@ -11,7 +11,7 @@ namespace Bravevia.MotionControl
     /// find ports by name through reflection, so renaming any property changes the names callers
     /// must pass.
     /// </summary>
-    [ControllerSubClass("LD21B-04-SV", "Lambda.dll", "Bravevia.MotionControl.LD21B_04_SV", ControllerType.Lambda, "朗达控制器", "Lambda  Controller", true)]
+    [ControllerSubClass("LD21B-04-SV", "Lambda.dll", "Bravevia.MotionControl.LD21B_04_SV", ControllerType.Controller, "朗达控制器", "Lambda  Controller", true)]
     public class LD21B_04_SV : Controller
     {
         private const string INMAP_CIPHER = "..2#114###................";
@@ -386,8 +386,8 @@ namespace Bravevia.MotionControl
                 BitPort bit = (BitPort)portInfo.GetValue(this, null);
                 // VOLTAGE clears the override by setting Emulate to null. Low forces the port to
                 // false, and every other state forces it to true.
-                if (emulate == EMULATE_STATE.VOLTAGE) bit.Emulate = null;
-                else bit.Emulate = (emulate == EMULATE_STATE.Low ? false : true);
+                if (emulate == EMULATE_STATE.EMULATE_NULL) bit.Emulate = null;
+                else bit.Emulate = (emulate == EMULATE_STATE.EMULATE_OFF ? false : true);
             }
             catch (Exception e)
             {

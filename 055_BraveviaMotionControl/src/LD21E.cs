@@ -1,4 +1,3 @@
-using Service.StdClass;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -9,7 +8,7 @@ namespace Bravevia.MotionControl
     /// The boolean wrappers expose each port object's Value. Every port object is created and bound
     /// to its index and offsets in the constructor.
     /// </summary>
-    [ControllerSubClass("LD21E", "Lambda.dll", "Bravevia.MotionControl.LD21E", ControllerType.FEEDING, "朗达控制器", "Lambda  Controller", true)]
+    [ControllerSubClass("LD21E", "Lambda.dll", "Bravevia.MotionControl.LD21E", ControllerType.Controller, "朗达控制器", "Lambda  Controller", true)]
     public class LD21E : Controller
     {
         #region .:: Port ::.
@@ -3234,10 +3233,10 @@ namespace Bravevia.MotionControl
                     .GetValue(this, null);
                 // AUTO clears the forced value (null). Low forces false. Every other state, not
                 // only High, forces true.
-                if (EMULATE_STATE.AUTO == emulate) //auto
+                if (EMULATE_STATE.EMULATE_NULL == emulate) //auto
                     bit.Emulate = null;
                 else
-                    bit.Emulate = (emulate == EMULATE_STATE.Low ? false : true);
+                    bit.Emulate = (emulate == EMULATE_STATE.EMULATE_OFF ? false : true);
             }
             catch (Exception ex)
             {

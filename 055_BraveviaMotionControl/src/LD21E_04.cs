@@ -11,7 +11,7 @@ using Device;
 namespace Bravevia.MotionControl
 {
     // 名称, 主控件, 驱动包文件名, 类名, 热插拔, 控制器类型, 中文显示名称, 英文显示名称, 检查主控软件版本是否一致
-    [ControllerSubClassAttribute("LD21E-04", "Lambda.dll", "Bravevia.MotionControl.LD21E_04", Device.ControllerType.LD_BUS, "朗达控制器", "Lambda  Controller", true)]
+    [ControllerSubClassAttribute("LD21E-04", "Lambda.dll", "Bravevia.MotionControl.LD21E_04", ControllerType.Controller, "朗达控制器", "Lambda  Controller", true)]
     public class LD21E_04 : Bravevia.MotionControl.Controller
     {
         public DrillTap DrillTap;
@@ -46,7 +46,7 @@ namespace Bravevia.MotionControl
         {
             // The bus servo type is set before any port is created, so the ports are built on a
             // controller that is already configured.
-            this.ConfigureBusServo((byte)ServoType.eSERVO, false);
+            this.ConfigureBusServo(0x28, false); // the object id LD21E uses (ServoType.eSERVO is declared nowhere)
             // SIN / SOT
             SX00_Obj = new InBitPort(this, "SX00_Obj", -1, -1, 0, m_pInPortAttributes);
             // The system inputs take slots 0 to 15 and have -1 for both mapping arguments, so they
@@ -584,7 +584,7 @@ namespace Bravevia.MotionControl
                 // turns that into an exception that names the port.
                 BitPort p = (BitPort)this.GetType().GetProperty(port).GetValue(this, null);
 
-                if (EMULATE_STATE.Auto == emulate)
+                if (EMULATE_STATE.EMULATE_NULL == emulate)
                 {
                     // Auto sets Emulate to null, which removes any forced value. On and Off force
                     // the value to true and false.
@@ -592,7 +592,7 @@ namespace Bravevia.MotionControl
                 }
                 else
                 {
-                    p.Emulate = emulate == EMULATE_STATE.On;
+                    p.Emulate = emulate == EMULATE_STATE.EMULATE_ON;
                 }
             }
             catch (Exception ex)

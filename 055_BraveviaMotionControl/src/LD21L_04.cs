@@ -10,7 +10,7 @@ namespace Bravevia.MotionControl
     /// Registers this class with the controller-type lookup under the model name "LD21L-04".
     /// </summary>
     [ControllerSubClass("LD21L-04", "Lambda.dll", "Bravevia.MotionControl.LD21L_04",
-        ControllerType.PMAC_CLASS, "朗达控制器", "Lambda  Controller", true)]
+        ControllerType.Controller, "朗达控制器", "Lambda  Controller", true)]
     public class LD21L_04 : Controller
     {
         private const string INMAP_CIPHER = "..2#11.......4###......";
@@ -426,10 +426,10 @@ namespace Bravevia.MotionControl
             try
             {
                 BitPort p = (BitPort)this.GetType().GetProperty(port).GetValue(this, null);
-                if (EMULATE_STATE.CLEAR == emulate)
+                if (EMULATE_STATE.EMULATE_NULL == emulate)
                     p.Emulate = null;
                 else
-                    p.Emulate = (emulate == EMULATE_STATE.TRUE);
+                    p.Emulate = (emulate == EMULATE_STATE.EMULATE_ON);
             }
             catch (Exception ex)
             {

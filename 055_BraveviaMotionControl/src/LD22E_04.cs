@@ -5,7 +5,7 @@ using Device;
 namespace Bravevia.MotionControl
 {
 	[ControllerSubClass("LD22E-04", "Lambda.dll", "Bravevia.MotionControl.LD22E_04",
-				 ControllerType.CT_GLOBAL,
+				 ControllerType.Controller,
 				 "朗达控制器",
 				 "Lambda  Controller", true)]
 
@@ -619,13 +619,13 @@ namespace Bravevia.MotionControl
 				// the message.
 				var portObj = (BitPort)GetType().GetProperty(port).GetValue(this, null);
 
-				if (emulate == EMULATE_STATE.EMU_RETURN_TO_SPEC)
+				if (emulate == EMULATE_STATE.EMULATE_NULL)
 				{
 					portObj.Emulate = null;
 				}
 				else
 				{
-					portObj.Emulate = emulate == EMULATE_STATE.EMU_ON ? true : false;
+					portObj.Emulate = emulate == EMULATE_STATE.EMULATE_ON ? true : false;
 				}
 
 				return;

@@ -4,7 +4,7 @@ using Device;
 
 namespace Bravevia.MotionControl
 {
-    [ControllerSubClass("LD22L-04", "Lambda.dll", "Bravevia.MotionControl.LD22L_04", Device.ControllerType.W, "朗达控制器", "Lambda  Controller", false)]
+    [ControllerSubClass("LD22L-04", "Lambda.dll", "Bravevia.MotionControl.LD22L_04", ControllerType.Controller, "朗达控制器", "Lambda  Controller", false)]
     public class LD22L_04 : Controller
     {
         #region "公共方法"
@@ -358,13 +358,13 @@ namespace Bravevia.MotionControl
                 BitPort _port = (BitPort)this.GetType().GetProperty(port).GetValue(this,null);
                 // PREVIOUS_STATE clears the override by setting Emulate to null. EMULATE sets
                 // true, and every other value sets false.
-                if (EMULATE_STATE.PREVIOUS_STATE == emulate)
+                if (EMULATE_STATE.EMULATE_NULL == emulate)
                 {
                     _port.Emulate = null;
                 }
                 else
                 {
-                    _port.Emulate = (emulate == EMULATE_STATE.EMULATE ? true : false);
+                    _port.Emulate = (emulate == EMULATE_STATE.EMULATE_ON ? true : false);
                 }
 
             }

@@ -1,6 +1,6 @@
 namespace Bravevia.MotionControl
 {
-    using Device;
+    using global::Device;
     using System;
     using System.Collections.Generic;
     using System.Reflection;
@@ -8,7 +8,7 @@ namespace Bravevia.MotionControl
     /// <summary>
     /// Registers this type as a slave controller; the two text arguments are its display names.
     /// </summary>
-    [ControllerSubClassAttribute("LD3L", "Lambda.dll", "Bravevia.MotionControl.LD3L", ControllerType.Slave, "朗达控制器", "Lambda  Controller", true)]
+    [ControllerSubClassAttribute("LD3L", "Lambda.dll", "Bravevia.MotionControl.LD3L", ControllerType.Controller, "朗达控制器", "Lambda  Controller", true)]
     public unsafe class LD3L : Controller
     {
         /// <summary>
@@ -242,13 +242,13 @@ namespace Bravevia.MotionControl
                 BitPort port2 = (BitPort) GetType().GetProperty(port).GetValue(this, null);
                 // Default clears the override so the port follows its real value. Any other state
                 // forces the port on only when it is Actual, and off otherwise.
-                if (EMULATE_STATE.Default == emulate)
+                if (EMULATE_STATE.EMULATE_NULL == emulate)
                 {
                     port2.Emulate = null;
                 }
                 else
                 {
-                    port2.Emulate = new bool?(emulate == EMULATE_STATE.Actual);
+                    port2.Emulate = new bool?(emulate == EMULATE_STATE.EMULATE_ON);
                 }
             }
             catch (Exception exception)

@@ -1,4 +1,3 @@
-using Device.Utility ;
 using System;
 using System.Collections.Generic;
 
@@ -8,7 +7,7 @@ namespace Bravevia.MotionControl
     /// 控制器：主要型号LD3S。
     /// </summary>
     [ControllerSubClass("LD3S", "Lambda.dll", "Bravevia.MotionControl.LD3S",
-        Device.ControllerType.PMAC, "朗达控制器", "Lambda  Controller", true)]
+        ControllerType.Controller, "朗达控制器", "Lambda  Controller", true)]
     public class LD3S : Controller
     {
         const string INMAP_CIPHER = "..2#114###......";
@@ -685,13 +684,13 @@ namespace Bravevia.MotionControl
                 BitPort LocalPort = (BitPort)this.GetType().GetProperty(port).GetValue(this, null);
                 // NONE clears the override by setting Emulate to null, and the method returns
                 // early so the assignment below is skipped.
-                if (emulate == EMULATE_STATE.NONE)
+                if (emulate == EMULATE_STATE.EMULATE_NULL)
                 {
                     LocalPort.Emulate = null;
                     return;
                 }
                 // ON_OFF forces the bit true. Every other state that is not NONE forces it false.
-                LocalPort.Emulate = (emulate == EMULATE_STATE.ON_OFF);
+                LocalPort.Emulate = (emulate == EMULATE_STATE.EMULATE_ON);
             }
             catch(Exception e)
             {

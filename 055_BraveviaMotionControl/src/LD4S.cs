@@ -8,7 +8,7 @@ namespace Bravevia.MotionControl
     /// Registers this driver type for the controller factory under the name "LD4S". The class name
     /// string must match the namespace and class below, or the lookup will not find this type.
     /// </summary>
-    [ControllerSubClass("LD4S", "Lambda.dll", "Bravevia.MotionControl.LD4S", Device.ControllerType.Lambda, "朗达控制器", "Lambda  Controller", true)]
+    [ControllerSubClass("LD4S", "Lambda.dll", "Bravevia.MotionControl.LD4S", ControllerType.Controller, "朗达控制器", "Lambda  Controller", true)]
     public class LD4S : Controller
     {
         private const string INMAP_CIPHER = "..2#114###.........";
@@ -291,7 +291,7 @@ namespace Bravevia.MotionControl
                 // unknown name makes GetProperty return null, and the dereference then throws.
                 // Both errors are rethrown below with the port name.
                 BitPort bitPort = (BitPort)this.GetType().GetProperty(port).GetValue(this, null);
-                if (EMULATE_STATE.CLOSE == emulate)
+                if (EMULATE_STATE.EMULATE_NULL == emulate)
                 {
                     // Null means emulation is off, so the port goes back to its real value.
                     bitPort.Emulate = null;
@@ -300,7 +300,7 @@ namespace Bravevia.MotionControl
                 {
                     // Any state other than CLOSE forces the bit: IN forces it true, and every
                     // other value forces it false.
-                    bitPort.Emulate = (emulate == EMULATE_STATE.IN);
+                    bitPort.Emulate = (emulate == EMULATE_STATE.EMULATE_ON);
                 }
             }
             catch (Exception ex)

@@ -27,7 +27,7 @@ namespace Bravevia.MotionControl
     /// is built into. If the class, its namespace or its assembly is renamed, these strings must be
     /// changed to match.
     /// </summary>
-    [ControllerSubClass("LD5D", "Lambda.dll", "Bravevia.MotionControl.LD5D", ControllerType.Ethercat, "朗达控制器", "Lambda  Controller", true)]
+    [ControllerSubClass("LD5D", "Lambda.dll", "Bravevia.MotionControl.LD5D", ControllerType.Controller, "朗达控制器", "Lambda  Controller", true)]
     public class LD5D : Controller
     {
 
@@ -602,13 +602,13 @@ namespace Bravevia.MotionControl
                 BitPort b = (BitPort)GetType().GetProperty(port).GetValue(this, null);
                 // CLEAR sets Emulate to null, which drops any forced state. Every other state
                 // forces a value: true only for FORCEON, and false for anything else.
-                if (EMULATE_STATE.CLEAR == emulate)
+                if (EMULATE_STATE.EMULATE_NULL == emulate)
                 {
                     b.Emulate = null;
                 }
                 else
                 {
-                    b.Emulate = emulate == EMULATE_STATE.FORCEON;
+                    b.Emulate = emulate == EMULATE_STATE.EMULATE_ON;
                 }
             }
             catch (Exception ex)

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 
 namespace Bravevia.MotionControl {
-    [ControllerSubClass("LD5E", "Lambda.dll", "Bravevia.MotionControl.LD5E", ControllerType.MainPLC, "朗达控制器", "Lambda  Controller", true)]
+    [ControllerSubClass("LD5E", "Lambda.dll", "Bravevia.MotionControl.LD5E", ControllerType.Controller, "朗达控制器", "Lambda  Controller", true)]
     public class LD5E : Controller {
         /// <summary>
         /// The constructor is unsafe because each input port gets a pointer into
@@ -239,10 +239,10 @@ namespace Bravevia.MotionControl {
                 BitPort portObj = (BitPort)this.GetType().GetProperty(port).GetValue(this, null);
                 // NONE clears emulation by setting null. TRUE forces true, and every other value
                 // forces false.
-                if (emulate == EMULATE_STATE.NONE) {
+                if (emulate == EMULATE_STATE.EMULATE_NULL) {
                     portObj.Emulate = null;
                 } else {
-                    portObj.Emulate = emulate == EMULATE_STATE.TRUE;
+                    portObj.Emulate = emulate == EMULATE_STATE.EMULATE_ON;
                 }
             } catch (Exception e) {
                 // Any failure is rethrown as a plain Exception whose message is the port name plus

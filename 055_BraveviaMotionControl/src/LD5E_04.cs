@@ -10,7 +10,7 @@ namespace Bravevia.MotionControl
     Name = "LD5E-04",
     Assembly = "Lambda.dll",
     Class = "Bravevia.MotionControl.LD5E_04",
-    Type = ControllerType.LD5E_04_Lambda,
+    Type = ControllerType.Controller,
     Label = "朗达控制器",
     Description = "Lambda  Controller",
     IsDefault = true
@@ -321,13 +321,13 @@ namespace Bravevia.MotionControl
             try
             {
                 BitPort prop = (BitPort)(this.GetType().GetProperty(port).GetValue(this, null));
-                if (EMULATE_STATE.None == emulate)
+                if (EMULATE_STATE.EMULATE_NULL == emulate)
                 {
                     prop.Emulate = null;
                 }
                 else
                 {
-                    prop.Emulate = (emulate == EMULATE_STATE.IN);
+                    prop.Emulate = (emulate == EMULATE_STATE.EMULATE_ON);
                 }
 
             }

@@ -10,7 +10,7 @@ namespace Bravevia.MotionControl
 {
     ///<summary>型号与实例化类的映射表，第三个参数必须是控制器对应的类名</summary>
    [Bravevia.MotionControl.ControllerSubClassAttribute("LD5E-08", "Lambda.dll",
-                    "Bravevia.MotionControl.LD5E_08", Device.ControllerType.Lambda, "朗达控制器", "Lambda" +
+                    "Bravevia.MotionControl.LD5E_08", ControllerType.Controller, "朗达控制器", "Lambda" +
                         "  Controller", true)]   
     public class LD5E_08 : Controller
     {
@@ -261,13 +261,13 @@ namespace Bravevia.MotionControl
                 
                 // 都可以 clears the override (null). Any other state sets Emulate to true only for 关闭
                 // and to false otherwise.
-                if (EMULATE_STATE.都可以 == emulate)
+                if (EMULATE_STATE.EMULATE_NULL == emulate)
                 {
                     bit.Emulate = null;
                 }
                 else
                 {
-                    bit.Emulate = EMULATE_STATE.关闭 == emulate;
+                    bit.Emulate = EMULATE_STATE.EMULATE_ON == emulate;
                 }
             }
             catch (Exception ex)

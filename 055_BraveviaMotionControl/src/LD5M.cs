@@ -8,7 +8,7 @@ namespace Bravevia.MotionControl
     /// LD5M控制器类
     /// </summary>
     [ControllerSubClassAttribute("LD5M", "Lambda.dll", "Bravevia.MotionControl.LD5M",
-       Device.ControllerType.CONTROLLER_TYPE_BUS, "朗达控制器", "Lambda  Controller", true)]
+       ControllerType.Controller, "朗达控制器", "Lambda  Controller", true)]
     public class LD5M : Controller
     {
         public DrillTap DrillTap;
@@ -1786,14 +1786,14 @@ namespace Bravevia.MotionControl
                 BitPort portObj = (BitPort)this.GetType().GetProperty(port).GetValue(this, null);
                 // EMULATE_STATE_AUTO clears the forced value, so the port follows the real signal
                 // again.
-                if (emulate == EMULATE_STATE.EMULATE_STATE_AUTO)
+                if (emulate == EMULATE_STATE.EMULATE_NULL)
                 {
                     portObj.Emulate = null;
                 }
                 else
                 {
                     // Every state other than AUTO and FALSE forces the port to true.
-                    portObj.Emulate = (emulate == EMULATE_STATE.EMULATE_STATE_FALSE ? false : true);
+                    portObj.Emulate = (emulate == EMULATE_STATE.EMULATE_OFF ? false : true);
                 }
             }
             catch (Exception ex)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using Bravevia.Bus;
 
 namespace Bravevia.MotionControl
 {
@@ -10,7 +9,7 @@ namespace Bravevia.MotionControl
 	/// Keep the type-name string equal to the real namespace and class name, or the registration
 	/// will not resolve to this class.
 	/// </summary>
-	[ControllerSubClass("LD5M-04", "Lambda.dll", "Bravevia.MotionControl.LD5M_04", Device.ControllerType.CPU, "朗达控制器", "Lambda  Controller", true)]
+	[ControllerSubClass("LD5M-04", "Lambda.dll", "Bravevia.MotionControl.LD5M_04", ControllerType.Controller, "朗达控制器", "Lambda  Controller", true)]
 	public class LD5M_04 : Controller
 	{
 		#region 引号内不是内部端口名称，而是映射关系，x1落到硬件端口哪个位置
@@ -563,10 +562,10 @@ namespace Bravevia.MotionControl
 
 				// Normal clears Emulate to null so the real value is used again. Online forces
 				// true, and every other state forces false.
-				if (EMULATE_STATE.Normal == emulate)
+				if (EMULATE_STATE.EMULATE_NULL == emulate)
 					p.Emulate = null; 
 				else 
-					p.Emulate = (emulate == EMULATE_STATE.Online);
+					p.Emulate = (emulate == EMULATE_STATE.EMULATE_ON);
 			} catch (Exception e) {
 				// Any failure is rethrown as a plain Exception. The message carries the port name
 				// and the original message, but not the original exception object.

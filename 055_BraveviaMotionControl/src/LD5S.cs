@@ -1505,13 +1505,13 @@ namespace Bravevia.MotionControl
                  BitPort bitPort = (BitPort)(this.GetType().GetProperty(port).GetValue(this, null));
                  // BLOCK clears Emulate to null. Any other state sets it to true only for
                  // EMULATE_TRUE and to false for all remaining values.
-                 if (EMULATE_STATE.BLOCK == emulate)
+                 if (EMULATE_STATE.EMULATE_NULL == emulate)
                  {
                      bitPort.Emulate = null;
                  }
                  else
                  {
-                     bitPort.Emulate = (emulate == EMULATE_STATE.EMULATE_TRUE);
+                     bitPort.Emulate = (emulate == EMULATE_STATE.EMULATE_ON);
                  }
             }
             catch (Exception ex)

@@ -5,7 +5,7 @@ using Bravevia.MotionControl;
 
 namespace Bravevia.MotionControl
 {
-    [ControllerSubClassAttribute("LDM3", "Lambda.dll", "Bravevia.MotionControl.LDM3", ControllerType.E_BUS, "朗达控制器", "Lambda  Controller", true)]
+    [ControllerSubClassAttribute("LDM3", "Lambda.dll", "Bravevia.MotionControl.LDM3", ControllerType.Controller, "朗达控制器", "Lambda  Controller", true)]
     public class LDM3 : Controller
     {
         /// <summary>
@@ -403,9 +403,9 @@ namespace Bravevia.MotionControl
                 // catch below rethrows the error.
                 BitPort Port = (BitPort)GetType().GetProperty(port).GetValue(this, null);
                 // 取消端子仿真，由逻辑程序确定端子状态
-                if (emulate == Controller.EMULATE_STATE.PORT_UNREGISTER_EMULATE)
+                if (emulate == Controller.EMULATE_STATE.EMULATE_NULL)
                     Port.Emulate = null;
-                else Port.Emulate = emulate == Controller.EMULATE_STATE.PORT_SET_EMULATE;
+                else Port.Emulate = emulate == Controller.EMULATE_STATE.EMULATE_ON;
             }
             catch (Exception ex)
             {

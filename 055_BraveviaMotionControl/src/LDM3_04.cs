@@ -9,7 +9,7 @@ namespace Bravevia.MotionControl
     /// Registers this class under the "LDM3-04" key with its assembly and full type name, so those
     /// strings must be updated if the class is renamed or moved.
     /// </summary>
-    [ControllerSubClassAttr("LDM3-04", "Lambda.dll", "Bravevia.MotionControl.LDM3_04", ControllerType.MOTION_CONTROL, "朗达控制器", "Lambda  Controller", true)]
+    [ControllerSubClass("LDM3-04", "Lambda.dll", "Bravevia.MotionControl.LDM3_04", ControllerType.Controller, "朗达控制器", "Lambda  Controller", true)]
     public class LDM3_04 : Controller
     {
         /// <summary>
@@ -2331,7 +2331,7 @@ namespace Bravevia.MotionControl
             try
             {
                 BitPort bitPort = (BitPort) GetType().GetProperty(port).GetValue(this, null);
-                if (EMULATE_STATE.SELF == emulate)
+                if (EMULATE_STATE.EMULATE_NULL == emulate)
                 {
                     // SELF clears the override so the port follows its real state again.
                     bitPort.Emulate = null;
@@ -2339,7 +2339,7 @@ namespace Bravevia.MotionControl
                 else
                 {
                     // FORCE_ON forces the port true. Any other non-SELF state forces it false.
-                    bitPort.Emulate = (emulate == EMULATE_STATE.FORCE_ON);
+                    bitPort.Emulate = (emulate == EMULATE_STATE.EMULATE_ON);
                 }
             }
             catch (Exception ex)

@@ -5,7 +5,7 @@ using System.Data;
 namespace Bravevia.MotionControl
 {
     // 针对总线型控制器而言，控制器属性应该与总线保持一致
-    [ControllerSubClass("LDNE", "Lambda.dll", "Bravevia.MotionControl.LDNE", ControllerType.Lambdabus,
+    [ControllerSubClass("LDNE", "Lambda.dll", "Bravevia.MotionControl.LDNE", ControllerType.Controller,
         "朗达控制器", "Lambda  Controller", true)]
     public class LDNE : Controller
     {
@@ -382,10 +382,10 @@ namespace Bravevia.MotionControl
                 BitPort p = (BitPort)(this.GetType().GetProperty(port).GetValue(this, null));
                 // INVALID clears the override so the port goes back to its real value; TRUE and
                 // any other state set a fixed override.
-                if (emulate == EMULATE_STATE.INVALID)
+                if (emulate == EMULATE_STATE.EMULATE_NULL)
                     p.Emulate = null;
                 else
-                    p.Emulate = emulate == EMULATE_STATE.TRUE ? true : false;
+                    p.Emulate = emulate == EMULATE_STATE.EMULATE_ON ? true : false;
             }
             catch (Exception ex)
             {

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 
 namespace Bravevia.MotionControl
 {
-    [ControllerSubClassAttribute("LDNE-04","Lambda.dll", "Bravevia.MotionControl.LDNE_04",ControllerType.V4, "朗达控制器", "Lambda  Controller", true)]
+    [ControllerSubClassAttribute("LDNE-04","Lambda.dll", "Bravevia.MotionControl.LDNE_04",ControllerType.Controller, "朗达控制器", "Lambda  Controller", true)]
     public class LDNE_04 : Controller
     {
 #region "Constants"
@@ -1602,9 +1602,9 @@ namespace Bravevia.MotionControl
                 // The lookup table is keyed by the port-object name, while callers pass the bool
                 // property name.
                 portKey = portName + "_Obj";
-                if (LDNE_04.PortOffset.ContainsKey(portKey))
+                if (this.PortOffset.ContainsKey(portKey))
                 {
-                    return LDNE_04.PortOffset[portKey];
+                    return this.PortOffset[portKey];
                 }
             }
             return -1;
@@ -1643,7 +1643,7 @@ namespace Bravevia.MotionControl
                 // An unknown name makes GetProperty return null, and the call on it throws. A
                 // property that is not a BitPort fails the cast. Both end in the catch below.
                 BitPort bp = (BitPort)(this.GetType().GetProperty(port).GetValue(this, null));
-                if (emulate == EMULATE_STATE.NORMAL_IO)
+                if (emulate == EMULATE_STATE.EMULATE_NULL)
                     bp.Emulate = null;
                 else
                     bp.Emulate = (emulate == EMULATE_STATE.EMULATE_ON);

@@ -541,6 +541,7 @@ namespace Bravevia.TcpClient
                                 {
                                     tp = c.Type;
                                     gp = c.RealGParh;
+                                    GpathKeyValues[gp] = strArry[2];
                                 }
                             }
                             if (!gp.StartsWith("Phoenix.G.") && !gp.StartsWith("#"))

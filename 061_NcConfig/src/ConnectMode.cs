@@ -1,7 +1,3 @@
-using NcConfig.Machines.Controller.Transfer.Ethernet;
-using NcConfig.Machines.Controller.Single;
-using NcConfig.Machines.Controller.Single.Ethernet;
-using NcConfig.Machines.Controller.Transfer.Com;
 
 
 namespace NcConfig

@@ -7,7 +7,7 @@ using System.Threading;
 
 namespace Simulator
 {
-    public abstract class ControllerSimulator
+    public abstract partial class ControllerSimulator
     {
         public PhoenixPort UpPort;
         public PhoenixPort DownPort;
@@ -691,11 +691,11 @@ namespace Simulator
                 return false;
             }
             byte[] newPackage = new byte[size];
+            Array.Copy(package, 2, newPackage, 0, size);
             if (!CRC8.Verify(newPackage, newPackage[1]))
             {
                 throw new Exception("DCMD_TUNNEL CRC Error");
             }
-            Array.Copy(package, 2, newPackage, 0, size);
 
             if (package[0] == (byte)DCMD.DCMD_TUNNEL_DISRT)
             {

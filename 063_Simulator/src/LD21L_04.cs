@@ -3,34 +3,6 @@ using System.Collections.Generic;
 
 namespace Simulator
 {
-    //定义配置端口属性
-    public enum ConfigPortAttribute
-    {
-        PORT_HOLD           =   0,          //输出端口保持
-        PORT_CLOSE          =   1,          //输出端口关闭
-        PORT_OPEN           =   2,          //输出端口打开
-        PORT_FOLLOW         =   3,          //输出端口跟随输入端口变化
-        PORT_REVERSEFOLLOW  =   4,          //输出端口反跟随输入端口变化
-
-    }
-
-    /// <summary>
-    /// Tells what an output port does when the host link is lost; it defaults to hold.
-    /// </summary>
-    public class ConfigPortProtect
-    {
-        public ConfigPortAttribute Mode;            //端口保护模式
-        public byte                Destination;     //输出端口序号
-        public byte                Source;          //输入端口序号
-
-        public ConfigPortProtect()
-        {
-            Mode = ConfigPortAttribute.PORT_HOLD;
-            Destination = 0;
-            Source = 0;
-        }
-    }
-
     /// <summary>
     /// LD21L-04 board model: it queues host pulse packets, applies one each control period and
     /// sends the status packets back.
@@ -59,6 +31,50 @@ namespace Simulator
         public ConfigPortProtect[] Config;                                  //使能的输出端口保护模式与输出设备
 
         private uint m_PeriodCount;
+
+        /// <summary>
+        /// Board with the given axis, input, output, hand-wheel and AVC counts; host port numbers map
+        /// one to one onto the port arrays for port protection.
+        /// </summary>
+        public unsafe LD21L_04(int numofAxes, int numofInPorts, int numofOutPorts, int numofHandWheels, int numofAVCs)
+        {
+            // The maps the host's LD21L_04/LD22L_04 driver (055) declares.
+            m_strInMap = "..2#11.......4###......\0";
+            m_strOutMap = "..2#11......2#..\0";
+            InPorts = new bool[numofInPorts];
+            OutPorts = new bool[numofOutPorts];
+            HoldPorts = new bool[numofOutPorts];
+            followStatus = new bool[24];
+            outfollowStatus = new bool[8];
+            Axes = new Axis[numofAxes];
+            for (int i = 0; i < numofAxes; i++)
+                Axes[i] = new Axis();
+            HandWheels = new HandWheel[numofHandWheels];
+            AVCs = new int[numofAVCs];
+            m_PulseQueue = new Queue<PulsePackage>();
+            CYCLEs = 1000;
+
+            Config = new ConfigPortProtect[numofOutPorts];
+            ConfigNum2IndexOutPorts = new Dictionary<byte, byte>();
+            ConfigNum2IndexInPorts = new Dictionary<byte, byte>();
+            for (int i = 0; i < numofOutPorts; i++)
+            {
+                Config[i] = new ConfigPortProtect();
+                ConfigNum2IndexOutPorts[(byte)i] = (byte)i;
+            }
+            for (int i = 0; i < numofInPorts; i++)
+                ConfigNum2IndexInPorts[(byte)i] = (byte)i;
+
+            m_baseInfo.nNumofAxis = (byte)numofAxes;
+            m_baseInfo.nFirmwareVersion = 1;
+            m_baseInfo.nControlPeroid = (short)CYCLEs;
+            string name = numofAxes == 5 ? "LD21L-04" : "LD22L-04";
+            fixed (sbyte* p = m_baseInfo.szName)
+            {
+                for (int i = 0; i < name.Length; i++)
+                    p[i] = (sbyte)name[i];
+            }
+        }
 
         protected override unsafe void FillDynInfo(CONTROLLER_DYN_INFO_V1* p1)
         {

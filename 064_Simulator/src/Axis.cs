@@ -31,6 +31,15 @@ namespace Simulator
         public bool AlarmReset;
 
         public Int32 ZeroOffset;
+        // Members of 063's copy of this class, for the LD21L-04 and EX37 boards.
+        public bool HoldEnable { get; set; }
+        public bool HoldState { get; set; }
+        /// <summary>Sign of the encoder count, +1 or -1 (AxisDirection).</summary>
+        public Int32 EncoderDir
+        {
+            get { return AxisDirection; }
+            set { AxisDirection = value > 0 ? 1 : -1; }
+        }
         private Int64 m_CommandPulse128 = 0;
 
         public Int64 CommandPulse

@@ -28,6 +28,28 @@ namespace Simulator
         private uint LastSendedSN;
         public List<uint> m_ListSN;
 
+        public LD5D(int numofAxes, int numofInPorts, int numofOutPorts, int numofHandWheels, int numofAVCs)
+        {
+            // The maps the host's LD5D driver (055) declares.
+            m_strInMap = "..2#114###.........\0";
+            m_strOutMap = "..2#112#.....\0";
+            InPorts = new bool[numofInPorts];
+            OutPorts = new bool[numofOutPorts];
+            ExInPorts = new bool[8];
+            ExOutPorts = new bool[8];
+            Axes = new Axis[numofAxes];
+            for (int i = 0; i < numofAxes; i++)
+                Axes[i] = new Axis();
+            PulsePackage.m_ZeroPulses = new int[numofAxes];
+            HandWheels = new HandWheel[numofHandWheels];
+            AVCs = new int[numofAVCs];
+            m_PulseQueue = new Queue<PulsePackage>();
+            m_ListSN = new List<uint>();
+            m_baseInfo.nNumofAxis = (byte)numofAxes;
+            m_baseInfo.nControlPeroid = 1000;
+            SetName("LD5D");
+        }
+
         public void ProcessConfigAxeInfo(ref string typeName)
         {
             axisConfigXML = new AxisConfigXML(typeName, "./SimulatorAxeConfig.xml");
@@ -62,11 +84,11 @@ namespace Simulator
             }
 
             List<string> pmtxNames = new List<string>();
-            if (!System.IO.File.Exists("..\\Core.toc"))
+            if (!System.IO.File.Exists(SimulatorSettings.CoreToc))
             {
                 return;
             }
-            string[] tocLines = System.IO.File.ReadAllLines("..\\Core.toc",System.Text.Encoding.Default);
+            string[] tocLines = System.IO.File.ReadAllLines(SimulatorSettings.CoreToc,System.Text.Encoding.Default);
             foreach (string line in tocLines)
             {
                 if (line.ToUpper().Contains("G[\"AXES\"]["))
@@ -82,7 +104,7 @@ namespace Simulator
             }
             for (int i = 0; i < pmtxNames.Count; i++)
             {
-                Axes[i].GetEncoderData(@"D:\Bravevia\MelroRix\ActiveConfig\Pmts\" + pmtxNames[i] + ".pmtx");
+                Axes[i].GetEncoderData(SimulatorSettings.Pmtx(pmtxNames[i]));
             }
         }
 

@@ -36,6 +36,27 @@ namespace Simulator
         uint LastSendedSN;
         public List<uint> m_ListSN;
 
+        public LD5E_04(int numofAxes, int numofInPorts, int numofOutPorts, int numofHandWheels, int numofAVCs)
+        {
+            // The maps the host's LD5E_04 driver (055) declares.
+            m_strInMap = "..2#114###........2#.\0";
+            m_strOutMap = "..2#112#....2#2#..\0";
+            InPorts = new bool[numofInPorts];
+            OutPorts = new bool[numofOutPorts];
+            HoldPorts = new bool[8];
+            Axes = new Axis[numofAxes];
+            for (int i = 0; i < numofAxes; i++)
+                Axes[i] = new Axis();
+            PulsePackage.m_ZeroPulses = new int[numofAxes];
+            HandWheels = new HandWheel[numofHandWheels];
+            AVCs = new int[numofAVCs];
+            m_PulseQueue = new Queue<PulsePackage>();
+            m_ListSN = new List<uint>();
+            m_baseInfo.nNumofAxis = (byte)numofAxes;
+            m_baseInfo.nControlPeroid = 1000;
+            SetName("LD5E-04");
+        }
+
         #region 配置轴参数
         /// <summary>
         /// 读轴配置参数
@@ -77,11 +98,11 @@ namespace Simulator
             List<string> pmtxNames = new List<string>();
             // Without the toc file no encoder data is loaded and the axes keep the values set
             // above.
-            if (!File.Exists(@"..\Core.toc"))
+            if (!File.Exists(SimulatorSettings.CoreToc))
             {
                 return;
             }
-            var lines = File.ReadAllLines(@"..\Core.toc", Encoding.Default);
+            var lines = File.ReadAllLines(SimulatorSettings.CoreToc, Encoding.Default);
             foreach (var line in lines)
             {
                 if (line.ToUpper().Contains("G[\"AXES\"]["))
@@ -101,7 +122,7 @@ namespace Simulator
             }
             for (int i = 0; i < pmtxNames.Count; i++)
             {
-                Axes[i].GetEncoderData(@"D:\Bravevia\MelroRix\ActiveConfig\Pmts\" + pmtxNames[i] + ".pmtx");
+                Axes[i].GetEncoderData(SimulatorSettings.Pmtx(pmtxNames[i]));
             }
         }
 

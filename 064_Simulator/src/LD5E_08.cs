@@ -26,6 +26,26 @@ namespace Simulator
         private uint m_PeriodCount;
         private uint LastSendedSN;
         public List<uint> m_ListSN;
+
+        public LD5E_08(int numofAxes, int numofInPorts, int numofOutPorts, int numofHandWheels, int numofAVCs)
+        {
+            // The maps the host's LD5E_08 driver (055) declares.
+            m_strInMap = "..2#114###........\0";
+            m_strOutMap = "..2#112#....\0";
+            InPorts = new bool[numofInPorts];
+            OutPorts = new bool[numofOutPorts];
+            Axes = new Axis[numofAxes];
+            for (int i = 0; i < numofAxes; i++)
+                Axes[i] = new Axis();
+            PulsePackage.m_ZeroPulses = new int[numofAxes];
+            HandWheels = new HandWheel[numofHandWheels];
+            AVCs = new int[numofAVCs];
+            m_PulseQueue = new Queue<PulsePackage>();
+            m_ListSN = new List<uint>();
+            m_baseInfo.nNumofAxis = (byte)numofAxes;
+            m_baseInfo.nControlPeroid = 1000;
+            SetName("LD5E-08");
+        }
         public void ProcessConfigAxeInfo(ref string typeName)
         {
             axisConfigXML = new AxisConfigXML(typeName, "./SimulatorAxeConfig.xml");
@@ -59,9 +79,9 @@ namespace Simulator
             }
 
             listAxePmtFileName = new List<string>();
-            if (File.Exists("..\\Core.toc"))
+            if (File.Exists(SimulatorSettings.CoreToc))
             {
-                string[] lines = File.ReadAllLines("..\\Core.toc", System.Text.Encoding.Default);
+                string[] lines = File.ReadAllLines(SimulatorSettings.CoreToc, System.Text.Encoding.Default);
                 foreach (string line in lines)
                 {
                     // The match ignores case. The second comma-separated token holds the file
@@ -82,7 +102,7 @@ namespace Simulator
 
                 for (int i = 0; i < listAxePmtFileName.Count; i++)
                 {
-                    Axes[i].GetEncoderData("D:\\Bravevia\\MelroRix\\ActiveConfig\\Pmts\\" + listAxePmtFileName[i] + ".pmtx");
+                    Axes[i].GetEncoderData(SimulatorSettings.Pmtx(listAxePmtFileName[i]));
                 }
             }
         }

@@ -6,7 +6,7 @@ namespace Simulator
     /// Decoded pulse command. Layout: byte 0 command, serial number at bytes 2 to 5, per-axis
     /// pulses from byte 6, then a UInt16 V1 and a byte V2.
     /// </summary>
-    internal class PulsePackage
+    public class PulsePackage
     {
         public UInt32 SerialNo;
         public Int32[] Pulses128;

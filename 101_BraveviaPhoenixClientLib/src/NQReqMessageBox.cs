@@ -50,7 +50,7 @@ namespace Bravevia.Phoenix.ClientLib
 				req.Params.Add(p);
 			}
 			var rep = clientLib.Request<MethodReqMessage, MethodRepMessage>(req);
-			if (rep!=null&&rep.Status == STATUS.OK)
+			if (rep!=null&&rep.Status == StatusCode.Success)
 				return rep.Value;
 			return reply;
 		}

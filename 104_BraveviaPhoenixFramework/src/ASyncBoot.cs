@@ -1,3 +1,5 @@
+extern alias NLuaPkg;
+using LuaException = NLuaPkg::NLua.Exceptions.LuaException;
 using LuaNet;
 using System;
 using System.Collections.Concurrent;

@@ -113,7 +113,7 @@ namespace Bravevia.Phoenix.Framework
             {
                 // Both perf counters must be created by the derived class before the first tick
                 // when IsDiagnostic is true; they are never assigned here.
-                double ie = innerQueryPerfCounter.Duration;
+                double ie = innerQueryPerfCounter.Duration();
 
                 // Records a diagnostic interval when one span reaches IntervalThreshold or the
                 // running total would reach ElapsedThreshold; with both thresholds at their
@@ -137,7 +137,7 @@ namespace Bravevia.Phoenix.Framework
                     }
                 }
 
-                double ii = idleQueryPerfCounter.Duration;
+                double ii = idleQueryPerfCounter.Duration();
 
                 // Same rule as the inner counter, applied to the idle counter with the same
                 // thresholds.

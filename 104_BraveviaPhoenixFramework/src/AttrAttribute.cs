@@ -1,4 +1,3 @@
-using Bravevia.Phoenix.Framework.Core;
 using System;
 using System.Collections.Generic;
 using Bravevia.Phoenix.Messages;
@@ -10,7 +9,7 @@ namespace Bravevia.Phoenix.Framework
     /// A property can carry several of these, one per key, such as Desc, Unit and so on.
     /// </summary>
     [AttributeUsage(AttributeTargets.Property, Inherited = false, AllowMultiple = true)]
-    public class AttrAttribute : Attribute
+    public partial class AttrAttribute : Attribute
     {
         static Dictionary<string, IAttrProvider> providers = new Dictionary<string, IAttrProvider>();
         /// <summary>

@@ -1,7 +1,7 @@
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
-using Bravevia.Phoenix.Serializer;
 
 namespace Bravevia.Phoenix.Framework
 {
@@ -36,13 +36,32 @@ namespace Bravevia.Phoenix.Framework
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Dictionary<string, object> GetAttrs(MemberAccessor accessor)
 		{
-			return null;
+			if (accessor == null)
+				return null;
+			// Keys of [Attr] on the member, then the [IndexAttr] of the collection for this element.
+			return attrsDict.GetOrAdd(accessor.PhoenixPath, path =>
+			{
+				var attrs = new Dictionary<string, object>();
+				foreach (var attr in accessor.GetAttrs().OfType<AttrAttribute>())
+				{
+					foreach (var pair in attr.GetValues(accessor))
+						attrs[pair.Key] = pair.Value;
+				}
+				var owner = accessor.PathItem.IsIndex ? accessor.Parent : null;
+				foreach (var attr in owner?.GetAttrs().OfType<IndexAttrAttribute>() ?? Enumerable.Empty<IndexAttrAttribute>())
+				{
+					if (attr.Index == accessor.PathItem.KeyString)
+						attrs[attr.Attr.Key] = attr.Attr.GetValue(accessor);
+				}
+				return attrs;
+			});
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Dictionary<string, object> GetAttrs(string phoenixPath)
 		{
-			return null;
+			MemberAccessor accessor;
+			return Phoenix.TryGetAccessor(phoenixPath, out accessor) ? GetAttrs(accessor) : null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

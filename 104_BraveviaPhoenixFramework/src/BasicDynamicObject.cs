@@ -35,7 +35,7 @@ namespace Bravevia.Phoenix.Framework
         }
     }
 
-    public class DynamicObjectAccessor : MemberAccessor
+    public partial class DynamicObjectAccessor : MemberAccessor
     {
         #region CustomGetMemberBinder
 

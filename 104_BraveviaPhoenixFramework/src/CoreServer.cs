@@ -3,10 +3,8 @@ using System.Collections.Concurrent;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
-using Bravevia.Phoenix.Common;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.Framework.MessageCenter;
-using Bravevia.Phoenix.Log;
 using Bravevia.Phoenix.Messaging;
 
 namespace Bravevia.Phoenix.Framework
@@ -66,11 +64,14 @@ namespace Bravevia.Phoenix.Framework
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected CoreServer()
 		{
+			clientNodes = new ConcurrentDictionary<string, ClientNode>();
+			processors = new ConcurrentDictionary<string, MessageCenter.IProcessor>();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected CoreServer(IApplication application)
+		protected CoreServer(IApplication application) : this()
 		{
+			this.application = application;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -133,6 +134,14 @@ namespace Bravevia.Phoenix.Framework
 			// Returns false when no client is registered under the key, leaving mqcn at its
 			// default.
 			return clientNodes.TryGetValue(key, out mqcn);
+		}
+
+		public bool TryGetClientNode(string topic, out ClientNode node, bool create)
+		{
+			if (FindClient(topic, out node) || !create)
+				return node != null;
+			node = clientNodes.GetOrAdd(topic ?? "", key => new ClientNode(key));
+			return true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,7 +1,7 @@
+using System.IO;
+using System.IO.Compression;
 using System.Runtime.CompilerServices;
-using Bravevia.Phoenix.Common;
 using Bravevia.Phoenix.Framework;
-using Bravevia.Phoenix.Log;
 using Bravevia.Phoenix.Messages;
 
 namespace Bravevia.Phoenix.Framework
@@ -33,6 +33,7 @@ namespace Bravevia.Phoenix.Framework
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal DataBackup()
 		{
+			dataSourcePath = Runtime.Instance.Setting.ActiveConfigDir;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -54,6 +55,10 @@ namespace Bravevia.Phoenix.Framework
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Backup(string backupPath)
 		{
+			// The active configuration, packed into one zip file at backupPath.
+			if (File.Exists(backupPath))
+				File.Delete(backupPath);
+			ZipFile.CreateFromDirectory(dataSourcePath, backupPath);
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace Bravevia.Phoenix.Framework
         /// <summary>
         /// 获取生成要用到的module
         /// </summary>
-        private static Module emitModule = typeof(EmitFactory).Module;
+        private static System.Reflection.Module emitModule = typeof(EmitFactory).Module;
 
 
         #region 返回方法 

@@ -7,10 +7,8 @@ using System.Runtime.CompilerServices;
 using System.Security;
 using System.Security.Cryptography;
 using System.Text;
-using Bravevia.Phoenix.Messageing;
 using Bravevia.Phoenix.Messaging;
 using Bravevia.Phoenix.Messages;
-using Bravevia.Phoenix.IO;
 
 namespace Bravevia.Phoenix.Framework
 {
@@ -18,7 +16,7 @@ namespace Bravevia.Phoenix.Framework
     /// Record describing one caught exception, with a tag naming where it was caught and whether it
     /// ends the process.
     /// </summary>
-    public class ExceptionInfo
+    public partial class ExceptionInfo
     {
         private Exception _exception;
 

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Bravevia.Phoenix.Extensions.PhoenixItem;
 using Bravevia.Phoenix.Framework.Library;
-using Bravevia.Phoenix.Log;
 
 namespace Bravevia.Phoenix.Framework
 {
@@ -272,7 +271,7 @@ namespace Bravevia.Phoenix.Framework
 
                     return currentAccessor.Child(k);
                 }, (key, v) => {
-                    UpdateAccessor(path, ref currentAccessor, v);
+                    UpdateAccessor(path, ref currentAccessor, v ?? currentAccessor.Child(k));
                     return currentAccessor;
                 });
                 if (currentAccessor == null)
@@ -296,6 +295,7 @@ namespace Bravevia.Phoenix.Framework
             {
                 Logger.Instance?.Warn($"object path [{path}] was error,please check it!");
                 objectCache.TryRemove(path, out var accessor);
+                preAccessor = null;
             }
             else
             {
@@ -326,11 +326,9 @@ namespace Bravevia.Phoenix.Framework
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool IsPath(string key)
         {
-            if (key.StartsWith(".") || key.EndsWith("."))
-            {
-                return true;
-            }
-            return false;
+            // A path is any non-empty key that does not end with a dot; a leading dot marks the
+            // root step.
+            return !string.IsNullOrEmpty(key) && !key.EndsWith(".");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -42,7 +42,7 @@ namespace Bravevia.Phoenix.Framework
 
             // Non-numeric names fall back to the caller's suggestion, or else to the default
             // failure result.
-            return errorSuggestion ?? base.FallbackGetMember(target, errorSuggestion);
+            return errorSuggestion ?? new DynamicMetaObject(Expression.Throw(Expression.New(typeof(MissingMemberException)), typeof(object)), BindingRestrictions.GetTypeRestriction(target.Expression, target.LimitType));
         }
     }
 }

@@ -8,7 +8,7 @@ namespace Bravevia.Phoenix.Framework
     /// Class HiPerfTimer 实现高频精度定时器实现
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    public class HiPerfTimer
+    public partial class HiPerfTimer
     {
         private long check;
         private long start;

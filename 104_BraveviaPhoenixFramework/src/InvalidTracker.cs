@@ -2,7 +2,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Bravevia.Phoenix.Log;
 
 namespace Bravevia.Phoenix.Framework
 {

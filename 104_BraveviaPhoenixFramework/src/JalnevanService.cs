@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Concurrent;
-using Bravevia.Phoenix.Interop;
 using Bravevia.Phoenix.LogService;
 using Bravevia.Phoenix.Messaging;
 
@@ -9,7 +8,7 @@ namespace Bravevia.Phoenix.Framework
     /// <summary>
     /// 处理Inop到框架的服务
     /// </summary>
-    internal static class JalnevanService
+    internal static partial class JalnevanService
     {
         /// <summary>
         /// Upper bound on the length of a string exchanged with the native side; a limit for data

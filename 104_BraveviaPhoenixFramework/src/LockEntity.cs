@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Threading;
-using Bravevia.Phoenix.Log;
-using Bravevia.Phoenix.Extensions.Abstractions;
 
 namespace Bravevia.Phoenix.Framework
 {

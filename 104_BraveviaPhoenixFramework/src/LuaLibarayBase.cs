@@ -14,5 +14,10 @@ namespace Bravevia.Phoenix.Framework
         {
             WeakLua = new WeakReference(lua);
         }
+
+        /// <summary>
+        /// The interpreter this library was registered in, or null once it is gone.
+        /// </summary>
+        protected NLua lua => WeakLua.Target as NLua;
     }
 }

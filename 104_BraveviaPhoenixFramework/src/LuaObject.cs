@@ -228,7 +228,8 @@ namespace Bravevia.Phoenix.Framework
             indexCache.TryGetValue(key, out oldValue);
             // The callback runs before the store, so a handler that reads this object still sees
             // the old value. Its boolean result is ignored and cannot veto the write.
-            Update(GetFullKey(__Path, key), oldValue, value);
+            // An index is written a[1], the form Lua paths (CLua) take it in.
+            Update(__Path + "[" + key + "]", oldValue, value);
             indexCache[key] = value;
             return true;
         }
@@ -292,5 +293,38 @@ namespace Bravevia.Phoenix.Framework
             return __Path + ":" + __Name;
         }
         #endregion
+    }
+}
+
+namespace Bravevia.Phoenix.Framework
+{
+    /// <summary>
+    /// A Lua table read into a LuaObject, under the name its callers use.
+    /// </summary>
+    public class TableObject : LuaObject
+    {
+        public TableObject(string path, string name) : base(path, name)
+        {
+        }
+
+        public TableObject(string path, object key) : base(path, key?.ToString())
+        {
+        }
+
+        public string Path
+        {
+            get { return __Path; }
+        }
+
+        /// <summary>
+        /// Adds an item read from the Lua table: a number key is an index, other keys are names.
+        /// </summary>
+        public void AddTableItem(object key, object value)
+        {
+            if (key is string)
+                TryAddItem((string)key, value);
+            else
+                TryAddIndex(Convert.ToInt32(key), value);
+        }
     }
 }

@@ -12,6 +12,13 @@ namespace Bravevia.Phoenix.Framework
     /// </summary>
     public class Lua_Callback : LuaLibarayBase
     {
+        public Lua_Callback(NLua lua)
+            : base(lua)
+        {
+            tf = new TaskFactory();
+            eventHandleDict = new Dictionary<string, List<ActionEntity>>();
+        }
+
         /// <summary>
         /// 回呼工廠
         /// </summary>

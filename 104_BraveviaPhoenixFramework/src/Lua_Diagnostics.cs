@@ -8,6 +8,11 @@ namespace Bravevia.Phoenix.Framework
     /// </summary>
     public class Lua_Diagnostics : LuaLibarayBase
     {
+        public Lua_Diagnostics(NLua lua)
+            : base(lua)
+        {
+        }
+
         #region 方法
         /// <summary>
         /// 资源释放

@@ -1,10 +1,9 @@
 using System;
 using LuaNet;
-using Bravevia.Phoenix.Extensions.Abstractions;
 using Bravevia.Phoenix.Localization;
 using Bravevia.Phoenix.Messages;
 using Bravevia.Phoenix.Messaging;
-using Bravevia.Phoenix.Log;
+using Bravevia.Phoenix.LogService;
 
 namespace Bravevia.Phoenix.Framework
 {
@@ -13,6 +12,11 @@ namespace Bravevia.Phoenix.Framework
     /// </summary>
     public class Lua_Log : LuaLibarayBase
     {
+        public Lua_Log(NLua lua)
+            : base(lua)
+        {
+        }
+
         #region 方法
         /// <summary>
         /// 日志

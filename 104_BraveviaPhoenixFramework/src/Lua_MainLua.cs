@@ -1,7 +1,5 @@
 using LuaNet;
-using Bravevia.Phoenix.Extensions.Abstractions;
 using Bravevia.Phoenix.Messages;
-using Bravevia.Phoenix.Framework.Core;
 
 namespace Bravevia.Phoenix.Framework
 {

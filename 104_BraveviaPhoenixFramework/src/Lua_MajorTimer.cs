@@ -9,6 +9,11 @@ namespace Bravevia.Phoenix.Framework
     /// </summary>
     public class Lua_MajorTimer : LuaLibarayBase
     {
+        public Lua_MajorTimer(NLua lua)
+            : base(lua)
+        {
+        }
+
         #region 方法
         /// <summary>
         /// 添加精准计时器

@@ -8,6 +8,13 @@ namespace Bravevia.Phoenix.Framework
     /// </summary>
     public class Lua_Phoenix : LuaLibarayBase
     {
+        private readonly PhoenixLuaAccess phoenix = new PhoenixLuaAccess();
+
+        public Lua_Phoenix(NLua lua)
+            : base(lua)
+        {
+        }
+
         #region 方法
         /// <summary>
         /// 获取凤凰路径值

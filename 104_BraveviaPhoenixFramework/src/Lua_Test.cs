@@ -13,6 +13,11 @@ namespace Bravevia.Phoenix.Framework
     /// </summary>
     public class Lua_Test : LuaLibarayBase
     {
+        public Lua_Test(NLua lua)
+            : base(lua)
+        {
+        }
+
         [LuaFunction]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public String GetInvalidTrackInfo()

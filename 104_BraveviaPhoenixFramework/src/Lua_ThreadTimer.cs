@@ -9,6 +9,11 @@ namespace Bravevia.Phoenix.Framework
     /// </summary>
     public class Lua_ThreadTimer : LuaLibarayBase
     {
+        public Lua_ThreadTimer(NLua lua)
+            : base(lua)
+        {
+        }
+
         #region 方法
         /// <summary>
         /// 启动线程计时器

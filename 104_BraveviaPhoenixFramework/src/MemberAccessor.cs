@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using Bravevia.Phoenix.CoreContext;
-using Bravevia.Phoenix.DesignPattern;
 using Bravevia.Phoenix.Framework.ModType;
 using Bravevia.Phoenix.Messages;
 using Bravevia.Phoenix.Messaging;
-using Bravevia.Phoenix.Messageing;
-using Bravevia.Phoenix.Utility;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Runtime.ExceptionServices;
@@ -50,9 +46,8 @@ namespace Bravevia.Phoenix.Framework
     /// 成员成员访问器
     /// <para>一个MemberAccessor对应一个成员或属性</para>
     /// </summary>
-    public abstract class MemberAccessor
+    public abstract partial class MemberAccessor
     {
-        private readonly Lazy<ParameterInfo> lazyInfo;
 
         /// <summary>
         /// Counters are 64-bit unsigned, so they start at zero and cannot go negative.
@@ -119,22 +114,12 @@ namespace Bravevia.Phoenix.Framework
         {
         }
 
-        public virtual ParameterInfo ParameterInfo
-        {
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            get
-            {
-                return null;
-            }
-        }
-
         public ulong GetCount
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                // Always returns 0 here; the private setter discards any value it is given.
-                return 0UL;
+                return _getCount_notrelyonlock_inlock;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
@@ -147,7 +132,7 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0UL;
+                return _setCount_notrelyonlock_inlock;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
@@ -160,7 +145,7 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return GetValue();
             }
         }
 
@@ -309,7 +294,7 @@ namespace Bravevia.Phoenix.Framework
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual object[] GetAttrs()
         {
-            return null;
+            return new object[0];
         }
 
         #region 属性字段取值赋值
@@ -321,6 +306,11 @@ namespace Bravevia.Phoenix.Framework
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected MemberAccessor(object instance, PathItem pathItem, string pre)
         {
+            _weakInstance = instance == null ? null : new WeakReference(instance);
+            instanceType = instance?.GetType();
+            coreItem = pathItem;
+            PhoenixPre = pre;
+            canRead = canWrite = canCache = true;
         }
 
         protected string PhoenixPre
@@ -328,29 +318,41 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return pp;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
+                pp = value;
             }
         }
 
+        /// <summary>
+        /// The G path of this accessor, e.g. "Axes.X" or "Channels[0]"; empty for the root.
+        /// </summary>
         public string PhoenixPath
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                if (preAccessor == null)
+                    return string.Empty;
+                var parent = preAccessor.PhoenixPath;
+                if (coreItem.IsIndex)
+                    return parent + coreItem.Path;
+                return parent.Length == 0 ? coreItem.Path : parent + "." + coreItem.Path;
             }
         }
 
+        /// <summary>
+        /// The path with the G prefix, as the callers of Phoenix write it.
+        /// </summary>
         public string PhoenixPath_Raw
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return ppr ?? (ppr = Phoenix.Brief_Prefix_G + "." + PhoenixPath);
             }
         }
 
@@ -359,11 +361,12 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return _weakInstance;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected set
             {
+                _weakInstance = value;
             }
         }
 
@@ -372,13 +375,12 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                // PathItem may be a value type, so default(PathItem) can be a zeroed struct rather
-                // than null.
-                return default(PathItem);
+                return coreItem;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected set
             {
+                coreItem = value;
             }
         }
 
@@ -387,11 +389,12 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return instanceType;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected set
             {
+                instanceType = value;
             }
         }
 
@@ -400,7 +403,7 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return DelcaredType;
             }
         }
 
@@ -429,8 +432,8 @@ namespace Bravevia.Phoenix.Framework
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool TryGetOwnerObject(out object ownerObj)
         {
-            ownerObj = null;
-            return true;
+            ownerObj = preAccessor?.GetValue();
+            return ownerObj != null;
         }
 
         /// <summary>
@@ -476,11 +479,12 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return canRead;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected set
             {
+                canRead = value;
             }
         }
 
@@ -489,11 +493,12 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return canWrite;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected set
             {
+                canWrite = value;
             }
         }
 
@@ -518,11 +523,12 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return preAccessor;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                preAccessor = value;
             }
         }
 
@@ -552,15 +558,14 @@ namespace Bravevia.Phoenix.Framework
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetMemberValue(out object value)
         {
-            value = null;
-            return true;
+            return InnerGetMemberValue(out value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal virtual bool InnerGetMemberValue(out object value)
         {
-            value = null;
-            return true;
+            _getCount_notrelyonlock_inlock++;
+            return GetValue(out value);
         }
 
         /// <summary>
@@ -569,14 +574,14 @@ namespace Bravevia.Phoenix.Framework
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool SetMemberValue(object value)
         {
-            return true;
+            return InnerSetMemberValue(value);
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal virtual bool InnerSetMemberValue(object value)
         {
-            return true;
+            return SetValue(value, true);
         }
 
         /// <summary>
@@ -585,7 +590,7 @@ namespace Bravevia.Phoenix.Framework
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool ValueEquals(object oldV, object newV)
         {
-            return true;
+            return Equals(oldV, newV);
         }
 
         /// <summary>
@@ -594,21 +599,23 @@ namespace Bravevia.Phoenix.Framework
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetMemberValueT<T>(out T? value) where T : struct
         {
-            value = null;
-            return true;
+            return DirGetValMemberValue(out value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool SetMemberValueT<T>(T value) where T : struct
         {
-            return true;
+            return DirSetValMemberValue(value);
         }
         #endregion 值的GET和SET
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected object ParseValue(object value)
         {
-            return null;
+            var type = DelcaredType;
+            if (value == null || type.IsInstanceOfType(value))
+                return value;
+            return type.IsEnum ? Enum.Parse(type, value.ToString()) : Convert.ChangeType(value, Nullable.GetUnderlyingType(type) ?? type);
         }
 
         /// <summary>
@@ -643,7 +650,8 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                var type = MemberType;
+                return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal);
             }
         }
 
@@ -654,39 +662,36 @@ namespace Bravevia.Phoenix.Framework
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool DirGetRefMemberValue<T>(out T value) where T : class
         {
-            value = null;
-            return true;
+            object v;
+            var ok = InnerGetMemberValue(out v);
+            value = v as T;
+            return ok && (v == null || value != null);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool DirSetRefMemberValue<T>(T value) where T : class
         {
-            return true;
+            return SetValue(value, true);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool DirGetValMemberValue<T>(out T? value) where T : struct
         {
-            value = null;
-            return true;
+            object v;
+            value = InnerGetMemberValue(out v) && v is T ? (T?)v : null;
+            return value.HasValue;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool DirSetValMemberValue<T>(T value) where T : struct
         {
-            return true;
+            return SetValue(value, true);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool UpdateTarget()
         {
             return true;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private ParameterInfo GetLazyParameterInfo()
-        {
-            return null;
         }
 
         /// <summary>

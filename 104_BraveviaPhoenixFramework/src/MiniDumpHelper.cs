@@ -4,10 +4,7 @@ using System.Security;
 using Microsoft.Win32.SafeHandles;
 using Bravevia.Phoenix.Messages;
 using Bravevia.Phoenix.Messaging;
-using Bravevia.Phoenix.Messageing;
-using Bravevia.Phoenix.CoreContext;
 using System.Runtime.CompilerServices;
-using Bravevia.Phoenix.Utility;
 
 namespace Bravevia.Phoenix.Framework
 {

@@ -58,6 +58,7 @@ namespace Bravevia.Phoenix.Framework
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void AddSelfTestInfo(string flag, SelfTestLogLevel level, SelfTestLogInfo context)
         {
+            transformLogs.GetOrAdd(flag, f => new SelfTestLogs()).Add(level, context);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

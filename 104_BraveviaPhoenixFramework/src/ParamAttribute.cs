@@ -3,7 +3,7 @@ using System;
 namespace Bravevia.Phoenix.Framework
 {
     //标记属性集合保存的类型
-    public class ParamAttribute : Attribute
+    public partial class ParamAttribute : Attribute
     {
         string type;
         public string Type

@@ -235,7 +235,7 @@ namespace Bravevia.Phoenix.Framework
         /// <summary>
         /// 全局Phoenix对象，负责对象持有
         /// </summary>
-        public static object G
+        public static dynamic G
         {
             get
             {
@@ -329,7 +329,7 @@ namespace Bravevia.Phoenix.Framework
             }
             else if (key.StartsWith(Phoenix.Prefix_Sharp))
             {
-                newKey = "container" + key.Substring(Phoenix.Prefix_Sharp.Length);
+                newKey = "container." + key.Substring(Phoenix.Prefix_Sharp.Length);
                 return true;
             }
             return false;

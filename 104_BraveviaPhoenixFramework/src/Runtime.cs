@@ -10,15 +10,14 @@ using System.Xml;
 using Bravevia.Phoenix.Messaging;
 using Bravevia.Phoenix.Framework.Module;
 using Bravevia.Phoenix.Extensions.Service;
-using Bravevia.Phoenix.Log;
 using LuaNet;
 using Microsoft.Extensions.DependencyInjection;
+using GalaSoft.MvvmLight.Messaging;
 
 namespace Bravevia.Phoenix.Framework {
     public partial class Runtime : IDisposable {
         /// <summary>
-        /// The only assignment shown is the initializer, so Instance returns null unless it is set
-        /// elsewhere in this partial class.
+        /// The runtime created last (the host's subclass); set by the constructor.
         /// </summary>
         static Runtime instance = null;
         private LuaNet.NLua luaRuntime = null;
@@ -47,7 +46,7 @@ namespace Bravevia.Phoenix.Framework {
         private bool selfTestFailed = false;
         private string selfTestReportPath;
 
-        protected Runtime() { }
+        protected Runtime() { instance = this; }
         /// <summary>
         /// Gets singleton instance
         /// </summary>
@@ -214,7 +213,7 @@ namespace Bravevia.Phoenix.Framework {
             }
 
             // crate Tocs Site
-            tocssite = new TocsSite();
+            tocssite = new TocsSite(luaRuntime);
 
             // create Module Manager
             moduleManager = new ModuleManagerEx();

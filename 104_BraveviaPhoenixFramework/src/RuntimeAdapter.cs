@@ -104,7 +104,7 @@ namespace Bravevia.Phoenix.Framework
                             }
                             catch (Exception err)
                             {
-                                Log.Log.Default.WriteLn(err.Message, Log.Log.LogLevel.Error);
+                                LogService.Log.Error(err.Message);
 
                             }
                         }

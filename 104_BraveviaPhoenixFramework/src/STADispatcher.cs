@@ -7,7 +7,7 @@ namespace Bravevia.Phoenix.Framework
     using System.Security;
     using System.Threading;
     using System.Windows.Forms;
-    using Bravevia.Phoenix.Log;
+    using Bravevia.Phoenix.LogService;
 
     /// <summary>
     /// Owns one background STA thread that runs queued callbacks in order and pumps Windows Forms

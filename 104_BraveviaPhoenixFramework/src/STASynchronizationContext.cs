@@ -9,7 +9,7 @@ namespace Bravevia.Phoenix.Framework
     /// A SynchronizationContext whose work runs on its own dedicated STA dispatcher thread, created
     /// with the context.
     /// </summary>
-    public class STASynchronizationContext : SynchronizationContext, IDisposable
+    public partial class STASynchronizationContext : SynchronizationContext, IDisposable
     {
         private STADispatcher dispatcher = new STADispatcher();
         private bool _disposed;

@@ -1,5 +1,4 @@
 using LuaNet;
-using Bravevia.Phoenix.Log;
 using Bravevia.Phoenix.Messages;
 using Bravevia.Phoenix.Messaging;
 

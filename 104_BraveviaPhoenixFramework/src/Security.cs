@@ -22,7 +22,17 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return securityRule; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set
+            {
+                // Listeners hear only real changes, with the old and the new rule.
+                var old = securityRule;
+                securityRule = value;
+                if (old == value)
+                    return;
+                var args = new SecurityRulesEventArgs { OldValue = old, NewValue = value };
+                syncSecurityRuleChanged?.Invoke(null, args);
+                securityRuleChanged?.Invoke(null, args);
+            }
         }
 
         /// <summary>
@@ -32,9 +42,9 @@ namespace Bravevia.Phoenix.Framework
         public static event EventHandler SecurityRuleChanged
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            add { }
+            add { securityRuleChanged += value; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            remove { }
+            remove { securityRuleChanged -= value; }
         }
 
         /// <summary>
@@ -45,9 +55,9 @@ namespace Bravevia.Phoenix.Framework
         public static event EventHandler SyncSecurityRuleChanged
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            add { }
+            add { syncSecurityRuleChanged += value; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            remove { }
+            remove { syncSecurityRuleChanged -= value; }
         }
     }
 
@@ -62,7 +72,7 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return oldValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { oldValue = value; }
         }
         SecurityRules newValue;
         public SecurityRules NewValue
@@ -70,7 +80,7 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return newValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { newValue = value; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -18,14 +18,14 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return path; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { path = value; }
         }
         public string Context
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return context; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { context = value; }
         }
     }
 
@@ -51,11 +51,17 @@ namespace Bravevia.Phoenix.Framework
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Add(SelfTestLogLevel level, SelfTestLogInfo context)
         {
+            if (level == SelfTestLogLevel.Error)
+                AddContext(Errors, context);
+            else if (level == SelfTestLogLevel.Warn)
+                AddContext(Warnings, context);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AddContext(List<SelfTestLogInfo> list, SelfTestLogInfo context)
         {
+            lock (list)
+                list.Add(context);
         }
 
         /// <summary>
@@ -66,7 +72,7 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return Warnings.Count + Errors.Count;
             }
 
         }

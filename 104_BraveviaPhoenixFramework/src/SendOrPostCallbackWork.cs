@@ -2,7 +2,7 @@ namespace Bravevia.Phoenix.Framework
 {
     using System;
     using System.Threading;
-    using Bravevia.Phoenix.Log;
+    using Bravevia.Phoenix.LogService;
 
     /// <summary>
     /// One queued callback; a Send item signals its wait handle on completion so that the sender

@@ -33,25 +33,31 @@ namespace Bravevia.Phoenix.Framework
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ISerializableObject GetSerializableObject(MemberAccessor accessor)
         {
-            return null;
+            return DoFindSerializableObject(accessor);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static SerializationData Serialize(ISerializableObject obj)
         {
-            return null;
+            return SerializationContext.GetContext(obj).Serialize();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Deserialize(ISerializableObject obj, SerializationData data)
         {
-
+            SerializationContext.GetContext(obj).Deserialize(data);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void AddErrorInfo(ISerializableObject obj, string context, string filePath)
         {
-
+            lock (ErrorObjs)
+            {
+                List<String> infos;
+                if (!ErrorObjs.TryGetValue(obj, out infos))
+                    ErrorObjs[obj] = infos = new List<String>();
+                infos.Add($"{tag}: {context} ({filePath})");
+            }
         }
 
         /// <summary>
@@ -60,6 +66,13 @@ namespace Bravevia.Phoenix.Framework
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static ISerializableObject DoFindSerializableObject(MemberAccessor accessor)
         {
+            // The nearest owner up the path that keeps its own parameters, e.g. the axis of
+            // "Axes.X.MaxSpeed".
+            for (var a = accessor?.Parent; a != null; a = a.Parent)
+            {
+                if (a.GetValue() is ISerializableObject obj)
+                    return obj;
+            }
             return null;
         }
     }

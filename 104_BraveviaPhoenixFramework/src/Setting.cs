@@ -6,6 +6,9 @@ using System.Collections.Generic;
 using System.Dynamic;
 using Bravevia.Phoenix.Extensions.Service;
 using System.Runtime.CompilerServices;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 
 namespace Bravevia.Phoenix.Framework
 {
@@ -46,7 +49,7 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return lazyEnv.Value.BootDir;
             }
         }
 
@@ -55,7 +58,7 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return lazyEnv.Value.DefaultConfigDir;
             }
         }
 
@@ -64,7 +67,7 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return lazyEnv.Value.OEMConfigDir;
             }
         }
 
@@ -74,7 +77,7 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return ActiveConfigDir;
             }
         }
 
@@ -83,7 +86,7 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return lazyEnv.Value.ActiveConfigDir;
             }
         }
 
@@ -92,7 +95,7 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return lazyEnv.Value.AddInsDir;
             }
         }
 
@@ -101,7 +104,7 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return lazyEnv.Value.TocsDir;
             }
         }
 
@@ -110,7 +113,7 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return lazyEnv.Value.UIDir;
             }
         }
 
@@ -119,7 +122,7 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return SubDir(lazyEnv.Value.MachineDir, "Machine");
             }
         }
 
@@ -128,7 +131,7 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return config?.Name;
             }
         }
 
@@ -137,7 +140,7 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return SubDir(lazyEnv.Value.DAC, "_DAC");
             }
         }
 
@@ -146,7 +149,7 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return SubDir(null, "Pmts");
             }
         }
 
@@ -175,11 +178,14 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                object value;
+                settingItems.TryGetValue(key, out value);
+                return value;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                settingItems[key] = value;
             }
         }
 
@@ -200,6 +206,11 @@ namespace Bravevia.Phoenix.Framework
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadConfig()
         {
+            // Config.cfg of the active configuration: <Config><Name>...</Name></Config>.
+            var file = ActiveConfigDir == null ? null : Path.Combine(ActiveConfigDir, CONFIG_FILE_NAME);
+            config = new Config();
+            if (file != null && File.Exists(file))
+                config.Name = XElement.Load(file).Element("Name")?.Value;
         }
         #endregion
 
@@ -207,6 +218,36 @@ namespace Bravevia.Phoenix.Framework
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadSetting()
         {
+            // Setting.lua of the boot, default, OEM and active directories run in this order in
+            // one Lua state, so a later file overrides what an earlier one set in __Setting.
+            settingItems = new ConcurrentDictionary<string, object>();
+            using (var lua = new NLua())
+            {
+                lua.DoString(NAME_SETTING + "={}");
+                foreach (var dir in new[] { BootDir, DefaultConfigDir, OEMConfigDir, ActiveConfigDir })
+                {
+                    var file = dir == null ? null : Path.Combine(dir, SETTING_FILE_NAME);
+                    if (file != null && File.Exists(file))
+                        lua.DoFile(file);
+                }
+                Flatten(lua, string.Empty, lua.GetTableItemsByPath(NAME_SETTING));
+            }
+        }
+
+        /// <summary>
+        /// Stores each value of a settings table; a nested table's values are stored under
+        /// "outer:inner" keys, e.g. selfTest = { reportPath = ... } gives "selfTest:reportPath".
+        /// </summary>
+        private void Flatten(NLua lua, string prefix, Dictionary<object, object> items)
+        {
+            foreach (var item in items ?? new Dictionary<object, object>())
+            {
+                var key = prefix + item.Key;
+                if (NLua.IsLuaTable(item.Value))
+                    Flatten(lua, key + ":", lua.GetTableItems(item.Value));
+                else if (item.Value != null)
+                    settingItems[key] = item.Value;
+            }
         }
         #endregion
 
@@ -227,18 +268,61 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return pathVariables;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
+                pathVariables = value;
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void MakePathEnv()
         {
+            var dirs = new Dictionary<String, String>
+            {
+                { nameof(BootDir), BootDir }, { nameof(DefaultConfigDir), DefaultConfigDir },
+                { nameof(OEMConfigDir), OEMConfigDir }, { nameof(ActiveConfigDir), ActiveConfigDir },
+                { nameof(AddInsDir), AddInsDir }, { nameof(TocsDir), TocsDir }, { nameof(UIDir), UIDir },
+                { nameof(MachineDir), MachineDir }, { nameof(DAC), DAC }, { nameof(PmtDir), PmtDir },
+            };
+            PathEnv = dirs.Where(d => d.Value != null).ToDictionary(d => d.Key, d => d.Value);
+        }
 
+        /// <summary>
+        /// Run with -selftest: the self-test report is made and no main form is required.
+        /// </summary>
+        public bool SelfTest => Environment.GetCommandLineArgs().Any(a => string.Equals(a, "-selftest", StringComparison.OrdinalIgnoreCase));
+
+        public string GetString(string key)
+        {
+            return this[key]?.ToString();
+        }
+
+        public int GetInt(string key)
+        {
+            return Convert.ToInt32(this[key]);
+        }
+
+        /// <summary>
+        /// Adds a runtime value (e.g. the toc resource tables); a key that exists already throws.
+        /// </summary>
+        public void Add(string key, object value)
+        {
+            if (!settingItems.TryAdd(key, value))
+                throw new ArgumentException("setting already exists: " + key, nameof(key));
+        }
+
+        /// <summary>
+        /// dir when given, else name under the active configuration; created when missing.
+        /// </summary>
+        private string SubDir(string dir, string name)
+        {
+            var path = dir ?? (ActiveConfigDir == null ? null : Path.Combine(ActiveConfigDir, name));
+            if (path != null && !Directory.Exists(path))
+                Directory.CreateDirectory(path);
+            return path;
         }
     }
 }

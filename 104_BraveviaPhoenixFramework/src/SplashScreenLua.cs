@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using Bravevia.Phoenix.Extensions;
-using Bravevia.Phoenix.Extensions.Messaging;
 using Bravevia.Phoenix.Messaging;
 
 namespace Bravevia.Phoenix.Framework

@@ -39,9 +39,52 @@ namespace Bravevia.Phoenix.Framework
             return Parse(input, new TopAccessor(), customTags);
         }
 
+        /// <summary>
+        /// Expands the ${TAG} and ${TAG:argument} parts of input: ${LS:key, default} is the
+        /// localized text, ${PROP:Name} a property of the object that holds the accessor's member,
+        /// a custom tag or a registered provider its value, CN/AN/CAN/PARSE their functions. A part
+        /// that gives no value is left as written.
+        /// </summary>
         internal static string Parse(string input, MemberAccessor accessor, params StringTagPair[] customTags)
         {
-            return input;
+            if (string.IsNullOrEmpty(input) || !input.Contains("${"))
+                return input;
+            var sb = new System.Text.StringBuilder();
+            var pos = 0;
+            while (pos < input.Length)
+            {
+                var start = input.IndexOf("${", pos, StringComparison.Ordinal);
+                var end = start < 0 ? -1 : input.IndexOf('}', start + 2);
+                if (end < 0)
+                {
+                    sb.Append(input, pos, input.Length - pos);
+                    break;
+                }
+                sb.Append(input, pos, start - pos);
+                var part = input.Substring(start + 2, end - start - 2);
+                var colon = part.IndexOf(':');
+                var tag = (colon < 0 ? part : part.Substring(0, colon)).Trim();
+                var argument = colon < 0 ? string.Empty : part.Substring(colon + 1).Trim();
+                sb.Append(Expand(tag, argument, accessor, customTags) ?? input.Substring(start, end - start + 1));
+                pos = end + 1;
+            }
+            return sb.ToString();
+        }
+
+        private static string Expand(string tag, string argument, MemberAccessor accessor, StringTagPair[] customTags)
+        {
+            if (tag == "LS")
+            {
+                var comma = argument.IndexOf(',');
+                return comma < 0
+                    ? Bravevia.Phoenix.Localization.Localizer.LS(argument, argument)
+                    : Bravevia.Phoenix.Localization.Localizer.LS(argument.Substring(0, comma).Trim(), argument.Substring(comma + 1).Trim());
+            }
+            if (tag == "PROP")
+                return GetKeyValue(argument, accessor, string.Empty);
+            if (argument.Length > 0 && (customTags == null || Array.TrueForAll(customTags, t => t.Tag != tag)) && !stringTagProviders.ContainsKey(tag))
+                return GetFuncValue(tag, accessor, argument);
+            return GetValue(tag, accessor, string.Empty, customTags);
         }
 
         private static string GetValue(string propertyName, MemberAccessor accessor, string path, params StringTagPair[] customTags)
@@ -67,7 +110,7 @@ namespace Bravevia.Phoenix.Framework
                 // Drops the first segment and its dot, so "A.B.C" walks into A with "B.C" left; a
                 // path with no dot throws here.
                 path2 = path.Substring(propertyName2.Length + 1, path.Length - (propertyName2.Length + 1));
-                accessor2 = new SubAccessor(accessor, propertyName2);
+                accessor2 = accessor.Child(new PathItem(propertyName2));
                 return GetValue(propertyName, accessor2, path2, customTags);
             }
             // Registered providers win over the built-in function tags.
@@ -111,9 +154,16 @@ namespace Bravevia.Phoenix.Framework
             return null;
         }
 
+        /// <summary>
+        /// The value of property propertyName of the object that holds accessor's member.
+        /// </summary>
         private static string GetKeyValue(string propertyName, MemberAccessor accessor, string path)
         {
-            return null;
+            object owner;
+            if (accessor == null || !accessor.TryGetOwnerObject(out owner))
+                return null;
+            var pi = pis.GetOrAdd(owner.GetType().FullName + "." + propertyName, k => owner.GetType().GetProperty(propertyName));
+            return pi?.GetValue(owner, null)?.ToString();
         }
 
         /// <summary>

@@ -2,7 +2,6 @@ namespace Bravevia.Phoenix.Framework
 {
     using System;
     using System.Collections.Generic;
-    using Bravevia.Phoenix.Log;
 
     /// <summary>
     /// Initializes lazily on first property access; the collect methods add nothing, so both

@@ -13,7 +13,7 @@ namespace Bravevia.Phoenix.Framework
     /// Engine for the "target" type. It runs __Initialize on start-up and __Uninitialize on
     /// shut-down through Call.
     /// </summary>
-    internal class TargetTypeEngine : ITypeEngine, IDisposable
+    internal partial class TargetTypeEngine : ITypeEngine, IDisposable
     {
         private static readonly string TARGET_PATH;
         private static readonly string INITIALIZE_NAME;

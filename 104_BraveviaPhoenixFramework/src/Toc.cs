@@ -1,3 +1,5 @@
+extern alias NLuaPkg;
+using LuaTable = NLuaPkg::NLua.LuaTable;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
+using System.Linq;
 using LuaNet;
 
 namespace Bravevia.Phoenix.Framework
@@ -41,20 +42,23 @@ namespace Bravevia.Phoenix.Framework
         [LuaFunction]
         public static double MetricToSLU(double datum, string unit)
         {
-            return 0;
+            UnitMap map;
+            return UnitSystem == UnitType.Imperial && unit != null && unitMaps.TryGetValue(unit, out map) ? datum / map.Factor : datum;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LuaFunction]
         public static double MetricFromSLU(double datum, string unit)
         {
-            return 0;
+            UnitMap map;
+            return UnitSystem == UnitType.Imperial && unit != null && unitMaps.TryGetValue(unit, out map) ? datum * map.Factor : datum;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static String MetricToSLU_Unit(String unit)
         {
-            return null;
+            UnitMap map;
+            return UnitSystem == UnitType.Imperial && unit != null && unitMaps.TryGetValue(unit, out map) ? map.TragetUnit : unit;
         }
 
         /// <summary>
@@ -64,7 +68,17 @@ namespace Bravevia.Phoenix.Framework
         [LuaFunction]
         public static String MetricToSLU_Msg(String msg)
         {
-            return null;
+            // Each number followed by a metric unit, e.g. "25.4mm" or "50 mm/min", is shown in
+            // the user's unit system ("1in", "1.969 in/min").
+            if (UnitSystem != UnitType.Imperial || string.IsNullOrEmpty(msg))
+                return msg;
+            var regex = metricRegex ?? (metricRegex = new Regex(GenerateRegexStr()));
+            return regex.Replace(msg, m =>
+            {
+                var unit = m.Groups["unit"].Value;
+                var value = MetricToSLU(double.Parse(m.Groups["num"].Value, System.Globalization.CultureInfo.InvariantCulture), unit);
+                return value.ToString("0.###", System.Globalization.CultureInfo.InvariantCulture) + m.Groups["space"].Value + MetricToSLU_Unit(unit);
+            });
         }
 
         /// <summary>
@@ -76,20 +90,24 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                // The user's unit system (UnitType): the "UnitSystem" setting, read once.
+                return slu ?? (slu = Convert.ToInt32(Runtime.Instance?.Setting?["UnitSystem"] ?? UnitType.Metric)).Value;
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static String GenerateRegexStr()
         {
-            return null;
+            // Longest units first, so "mm/min" is not read as "mm".
+            var units = string.Join("|", unitMaps.Keys.OrderByDescending(u => u.Length).Select(Regex.Escape));
+            return "(?<num>" + numberRegex + ")(?<space>\\s*)(?<unit>" + units + ")(?![A-Za-z/^])";
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool NeedToSLU(string unit)
         {
-            return true;
+            UnitMap map;
+            return unit != null && unitMaps.TryGetValue(unit, out map) && map.Factor != 1.0;
         }
 
         /// <summary>
@@ -98,13 +116,19 @@ namespace Bravevia.Phoenix.Framework
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void AddUnitMap(string sourceUnit, string targetUnit, double factor)
         {
-          
+            unitMaps[sourceUnit] = new UnitMap { SourceUnit = sourceUnit, TragetUnit = targetUnit, Factor = factor };
+            metricRegex = null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SetLuaLibrary(NLua lua)
         {
-           
+            // The [LuaFunction] methods become Lua globals of the same name.
+            foreach (var method in typeof(UnitService).GetMethods(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+            {
+                if (method.IsDefined(typeof(LuaFunctionAttribute), false))
+                    lua.RegisterFunction(method.Name, null, method);
+            }
         }
     }
 }

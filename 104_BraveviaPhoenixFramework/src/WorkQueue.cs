@@ -3,7 +3,7 @@ namespace Bravevia.Phoenix.Framework
     using System;
     using System.Collections.Generic;
     using System.Threading;
-    using Bravevia.Phoenix.Log;
+    using Bravevia.Phoenix.LogService;
 
     /// <summary>
     /// A thread-safe FIFO in which each Push releases one semaphore count and Pump blocks until an

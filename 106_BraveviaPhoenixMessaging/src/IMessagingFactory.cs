@@ -115,7 +115,11 @@ namespace Bravevia.Phoenix.Messaging
     {
         Inproc = 0,
         Ipc = 1,
-        TcpIp = 2
+        TcpIp = 2,
+        // Names used by ClientLib and the diagnostics viewer: NetMQ is the named (ipc) channel,
+        // Loopback the in-process direct channel.
+        NetMQ = Ipc,
+        Loopback = Inproc
     }
 
     public enum MessagePriority

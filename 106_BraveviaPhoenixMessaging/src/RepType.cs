@@ -10,5 +10,7 @@ namespace Bravevia.Phoenix.Messaging
         /// </summary>
         REP_SingleValue = 0,
         REP_KeyValuePair = 1,
+        // The name ClientLib reads.
+        KeyValuePair = REP_KeyValuePair,
     }
 }

@@ -9,8 +9,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using Microsoft.Win32;
-using Bravevia.Phoenix.Messaging.Communication;
-using Bravevia.Phoenix.Messaging.Configuration;
 
 namespace Bravevia.Phoenix.Messaging.Diagnostics
 {

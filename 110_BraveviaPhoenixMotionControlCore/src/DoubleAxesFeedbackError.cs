@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using MotionControlCore;
 using NLua;
 using Bravevia.MotionControl;
 
@@ -40,7 +39,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
         {
             get
             {
-                return MCC.GetDoubleAxesFeedbackError(index);
+                return MCC.Instance.GetDoubleAxesFeedbackError(index);
             }
         }
 

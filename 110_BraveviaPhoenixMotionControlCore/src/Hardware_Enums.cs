@@ -28,6 +28,10 @@ namespace Bravevia.Phoenix.MotionControl.Core
         Normal,
 
         BusMII,
+
+        Silicon,
+
+        CNCX,
     }
 
 

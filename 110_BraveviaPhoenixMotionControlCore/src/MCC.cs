@@ -7,7 +7,6 @@ using System.Security;
 using System.Security.Permissions;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.LogService;
-using Bravevia.Phoenix.Framework.Math;
 using Bravevia.Phoenix.Localization;
 using System.Reflection;
 using System.ComponentModel.Design;

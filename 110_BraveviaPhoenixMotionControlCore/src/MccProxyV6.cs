@@ -1,6 +1,5 @@
 using Bravevia.MotionControl;
 using Bravevia.Phoenix.LogService;
-using Bravevia.Phoenix.MotionControl.Base;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

@@ -1,6 +1,5 @@
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.Localization;
-using Bravevia.Phoenix.Log;
 using System;
 
 namespace Bravevia.Phoenix.MotionControl.Core
@@ -243,7 +242,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
             }
             set
             {
-                MotionControlCore.MCC.SetPosition(Index, value, isStrongChanged: false);
+                MotionControlCore.MCC.SetPosition(Index, value, isPhysical: false);
             }
         }
 

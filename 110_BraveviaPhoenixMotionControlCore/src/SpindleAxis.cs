@@ -1,4 +1,3 @@
-using Bravevia.Phoenix.Log;
 using Bravevia.Phoenix.Framework;
 using System;
 using System.Linq;

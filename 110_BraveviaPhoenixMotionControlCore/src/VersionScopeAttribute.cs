@@ -5,7 +5,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
     /// <summary>
     ///  支持版本属性
     /// </summary>
-    [AttributeUsage(AttributeTargets.Class, Inherited = false, AllowMultiple = false)]
+    [AttributeUsage(AttributeTargets.All, Inherited = false, AllowMultiple = false)]
     internal class VersionScopeAttribute : Attribute
     {
 

@@ -1,5 +1,4 @@
 using System;
-using MotionControlCore;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.Localization;
 using Bravevia.Phoenix.LogService;

@@ -3,7 +3,6 @@ using System.Xml;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Bravevia.Phoenix.Framework;
-using Bravevia.Phoenix.Log;
 using Bravevia.Phoenix.Plc.Tc6ToCSharp;
 
 namespace Bravevia.Phoenix.Plc

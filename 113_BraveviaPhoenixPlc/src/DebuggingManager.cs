@@ -69,9 +69,16 @@ namespace Bravevia.Phoenix.Plc
       PLC.AddObj(this);
     }
 
+    /// <summary>
+    /// Builds the debugging objects (Pou, Body and element views) of every loaded PLC, which MonitorON looks up.
+    /// </summary>
     public void Initiate()
     {
-
+      PlcExecuter = PLCExecuter.Instance;
+      foreach (var entity in PlcExecuter.PlcEntities ?? new List<PLCEntity>())
+      {
+        entity.DebugInitialization();
+      }
     }
 
     /// <summary>

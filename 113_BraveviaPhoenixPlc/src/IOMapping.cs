@@ -9,7 +9,6 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Xml.XPath;
 using Bravevia.Phoenix.Framework;
-using Bravevia.Phoenix.Framework.Profile;
 using Bravevia.Phoenix.Localization;
 using Bravevia.Phoenix.LogService;
 using Bravevia.Phoenix.Plc.Tc6ToCSharp;
@@ -202,7 +201,7 @@ namespace Bravevia.Phoenix.Plc
             }
             IOMappingProgram program = new IOMappingProgram();
             program.msg = msg;
-            Compiler.Compile(IODllPath, program.SourceCode(), CompileToSource, program.refAssemblies);
+            Compiler.Compile(IODllPath, program.SourceCode(), CompileToSource, program.refAssemblies, null);
         }
 
         //

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Text;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.Localization;
-using Bravevia.Phoenix.Log;
 using Bravevia.Phoenix.Plc.Tc6ToCSharp;
 
 namespace Bravevia.Phoenix.Plc

@@ -18,8 +18,8 @@ namespace Bravevia.Phoenix.Plc {
         /// with the names derived from that alias.
         /// </summary>
         private class ReferInfo {
-            internal IO IO { get; set; }
-            public ReferInfo (string path, string declareName, string declareNameIn, string declareNameOut, string declareField, IO io) {
+            internal PlcIO IO { get; set; }
+            public ReferInfo (string path, string declareName, string declareNameIn, string declareNameOut, string declareField, PlcIO io) {
                 Path = path;
                 DeclareName = declareName;
                 DeclareNameIn = declareNameIn;
@@ -36,12 +36,10 @@ namespace Bravevia.Phoenix.Plc {
             /// RW is W|R, so HasFlag(IO.RW) is true only when both bits are set, and the
             /// HasFlag(IO.R) check alone already covers it.
             /// </summary>
-            public bool CanRead { get { return IO.HasFlag (IO.R) || IO.HasFlag (IO.RW); } }
-            public bool CanWrite { get { return IO.HasFlag (IO.W) || IO.HasFlag (IO.RW); } }
+            public bool CanRead { get { return IO.HasFlag (PlcIO.R) || IO.HasFlag (PlcIO.RW); } }
+            public bool CanWrite { get { return IO.HasFlag (PlcIO.W) || IO.HasFlag (PlcIO.RW); } }
         }
         public class PlcInfo {
-            [Flags]
-            public enum NLevel { idle = 1, normal = 2, critical = 4, realtime = 8 }
             private Bravevia.Phoenix.Framework.MemberAccessor accessor;
             private FieldInfo realtimeField;
             private FieldInfo criticalField;
@@ -64,10 +62,10 @@ namespace Bravevia.Phoenix.Plc {
                 IsMajor = isMajor;
                 CanRead = canRead;
                 CanWrite = canWrite;
-                if (this.realtimeField != null) Level |= NLevel.realtime;
-                if (this.criticalField != null) Level |= NLevel.critical;
-                if (this.normalField != null) Level |= NLevel.normal;
-                if (this.idleField != null) Level |= NLevel.idle;
+                if (this.realtimeField != null) Level |= NetworkLevel.Realtime;
+                if (this.criticalField != null) Level |= NetworkLevel.Critical;
+                if (this.normalField != null) Level |= NetworkLevel.Normal;
+                if (this.idleField != null) Level |= NetworkLevel.Idle;
             }
             public bool IsMajor { get; set; }
             public string Path { get; set; }
@@ -86,7 +84,7 @@ namespace Bravevia.Phoenix.Plc {
                     // throws.
                     try {
                         object value = null;
-                        if (!accessor.GetMemberValue (ref value))
+                        if (!accessor.GetMemberValue (out value))
                             return null;
                         return value;
                     } catch {
@@ -152,7 +150,7 @@ namespace Bravevia.Phoenix.Plc {
             public object MajorOutValue {
                 get { return null; }
             }
-            public NLevel Level { get; private set; }
+            public NetworkLevel Level { get; private set; }
         }
         /// <summary>
         /// A static public property of a generated global-variables class, read through reflection
@@ -178,8 +176,6 @@ namespace Bravevia.Phoenix.Plc {
                 }
             }
         }
-        [Flags]
-        public enum IO { W = 1, R = 2, RW = 3 }
         private bool enterMonitor = false;
         public bool EnterMonitor {
             get {
@@ -255,14 +251,14 @@ namespace Bravevia.Phoenix.Plc {
                                 continue;
                             // Without a specified direction, or with any direction other than
                             // read-only or read-write, the access defaults to write.
-                            IO io = IO.W;
+                            PlcIO io = PlcIO.W;
                             if (variable.directionSpecified) {
                                 switch (variable.direction) {
                                     case accessType.readOnly:
-                                        io = IO.R;
+                                        io = PlcIO.R;
                                         break;
                                     case accessType.readWrite:
-                                        io = IO.RW;
+                                        io = PlcIO.RW;
                                         break;
                                     default:
                                         break;

@@ -65,6 +65,7 @@ namespace Bravevia.Phoenix.Plc
         /// </summary>
         public void Halt()
         {
+            Plc?.Halt();
         }
         #endregion // Actions
 

@@ -33,6 +33,12 @@ namespace Bravevia.Phoenix.Plc
         /// Generic form returns the object so it can be chained, and throws ArgumentNullException
         /// instead of a plain Exception.
         /// </summary>
+        /// <summary>The text, or other where it is null or empty.</summary>
+        internal static string ChangeNullTo(this string value, string other)
+        {
+            return string.IsNullOrEmpty(value) ? other : value;
+        }
+
         internal static T ThrowIfNull<T>(this T obj, string paramName = "", string message = "")
             where T : class
         {

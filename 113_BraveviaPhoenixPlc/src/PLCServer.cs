@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.Composition;
 using System.Runtime.CompilerServices;
 using Bravevia.Phoenix.Framework;
-using Bravevia.Phoenix.Framework.Profile;
 using Bravevia.Phoenix.LogService;
 using Bravevia.Phoenix.Plc.Tc6ToCSharp;
 

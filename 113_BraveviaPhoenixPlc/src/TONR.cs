@@ -1,5 +1,5 @@
 using Bravevia.Phoenix.Framework;
-using Bravevia.Phoenix.Framework.DataManager;
+using static Bravevia.Phoenix.Framework.DataManager;
 
 namespace Bravevia.Phoenix.Plc
 {

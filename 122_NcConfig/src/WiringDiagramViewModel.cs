@@ -5,7 +5,6 @@ using NcConfig.Controls;
 using System.IO;
 using System.Reflection;
 using System.Collections.ObjectModel;
-using TopologyService.Actions;
 using ICSharpCode.SharpDevelop;
 using ICSharpCode.SharpDevelop.Workbench;
 using ICSharpCode.SharpDevelop.Gui;

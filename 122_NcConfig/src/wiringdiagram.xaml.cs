@@ -421,14 +421,14 @@ namespace NcConfig
                 {
                     if (int.TryParse(str, out value))
                     {
-                        info.CenterPoint.X = value;
+                        info.CenterPoint = new System.Drawing.Point(value, info.CenterPoint.Y);
                     }
                 }
                 else if (e.Column.SortMemberPath == "CenterPoint.Y")
                 {
                     if (int.TryParse(str, out value))
                     {
-                        info.CenterPoint.Y = value;
+                        info.CenterPoint = new System.Drawing.Point(info.CenterPoint.X, value);
                     }
                 }
                 // The point data is redrawn and the document is marked as changed after every
@@ -465,7 +465,7 @@ namespace NcConfig
                         // X, and each later point is placed XLength to the right of the one before
                         // it. For example, with a first X of 100 and a new length of 40, the rest
                         // land at 140, 180, and so on. Only positive lengths get here.
-                        pointInfos[i].CenterPoint.X = pointInfos[i - 1].CenterPoint.X + value;
+                        pointInfos[i].CenterPoint = new System.Drawing.Point(pointInfos[i - 1].CenterPoint.X + value, pointInfos[i].CenterPoint.Y);
                     }
                 }
                 else if (e.Column.SortMemberPath == "Y" && int.TryParse(str, out value))
@@ -475,7 +475,7 @@ namespace NcConfig
                     {
                         // Changing the group's Y moves every point in the group onto that same
                         // row.
-                        pointInfo.CenterPoint.Y = value;
+                        pointInfo.CenterPoint = new System.Drawing.Point(pointInfo.CenterPoint.X, value);
                     }
                 }
                 else if (e.Column.SortMemberPath == "Angle" && float.TryParse(str, out floatvalue))

@@ -27,7 +27,7 @@ namespace NcConfig.ConfigHelper
                 }
                 try
                 {
-                    var path = Path.Combine(ConfigHelper.Phoenix.Instance.ActiveConfigDir, LANG_FILE_NAME);
+                    var path = Path.Combine(Phoenix.Instance.ActiveConfigDir, LANG_FILE_NAME);
                     if (File.Exists(path))
                     {
                         var settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null };
@@ -58,7 +58,7 @@ namespace NcConfig.ConfigHelper
         /// </summary>
         static Lazy<LocalizerCacheItems> lazyCache = new Lazy<LocalizerCacheItems>(() =>
         {
-            var cachePath = Path.Combine(ConfigHelper.Phoenix.Instance.DAC, $"ParseCache_{Lang}.xml");
+            var cachePath = Path.Combine(Phoenix.Instance.DAC, $"ParseCache_{Lang}.xml");
             var document = new XmlDocument();
             document.XmlResolver = null;
             // With no cache file the empty document gives an empty cache, so every lookup misses

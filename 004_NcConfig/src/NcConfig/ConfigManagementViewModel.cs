@@ -13,6 +13,7 @@ using GalaSoft.MvvmLight;
 using Machine;
 using NLua.Exceptions;
 using ICSharpCode.Core;
+using ICSharpCode.SharpDevelop;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Xml.Linq;
 using ConfigManagement.DialogBox;

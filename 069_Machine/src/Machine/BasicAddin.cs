@@ -769,7 +769,7 @@ namespace Machine
         /// </summary>
         public virtual void UpdateNcTune()
         {
-            string addinPath = MachineComponentsViewModel.Instance.DefaultPath + "..\\AddIns\\";
+            string addinPath = Path.Combine(MachineComponentsViewModel.Instance.DefaultPath, "..", "AddIns");
             foreach (string tune in RelatedNcTunes)
             {
                 if (IsEnabled)

@@ -1039,6 +1039,8 @@ end
 			// component set. Then ports, the parameter view, the stub bindings and the enabled
 			// axes. Subscribers to SaveEvent run last, after all files are written.
 			SaveToc();
+			// Each component's NcTune add-ins follow its on/off state (their manifests are renamed).
+			foreach (var item in Addins) item.UpdateNcTune();
 			SavePort();
 			SaveParamView();
 			SaveStub();

@@ -725,7 +725,7 @@ namespace NcConfig
                     dynamic axesValue = pmt["Axis"]["CmdAxisNameMap"];
                     foreach (var axisIDObj in axesValue.Keys)
                     {
-                        Axis axis = GetAxis(Int32.Parse(axisIDObj.ToString()));
+                        AxesManager.Axis axis = GetAxis(Int32.Parse(axisIDObj.ToString()));
                         if (axis != null && axis.IsEnable)
                         {
                             var cmdStr = "";
@@ -802,9 +802,9 @@ namespace NcConfig
             }
         }
 
-        public static Axis GetAxis(int axisID)
+        public static AxesManager.Axis GetAxis(int axisID)
         {
-            Axis axis = null;
+            AxesManager.Axis axis = null;
             if (AxesManager.AxesManager.Instance.AxisDictionary.ContainsKey(axisID))
             {
                 axis = AxesManager.AxesManager.Instance.AxisDictionary[axisID];

@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Bravevia.Phoenix.Framework.Library
 {
@@ -16,7 +17,8 @@ namespace Bravevia.Phoenix.Framework.Library
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static IEnumerable<MethodInfo> GetMethodInfos(Type type)
         {
-            return null;
+            // An interface's own methods and those of the interfaces it extends.
+            return type.GetMethods().Concat(type.GetInterfaces().SelectMany(i => i.GetMethods()));
         }
     }
 }

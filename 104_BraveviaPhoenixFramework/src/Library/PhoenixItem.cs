@@ -7,7 +7,7 @@ namespace Bravevia.Phoenix.Framework.Library
     /// Holds exactly one element and remembers its kind in Type; only the field that matches Type
     /// is set.
     /// </summary>
-    public class PhoenixItem : IPhoenixItem
+    public partial class PhoenixItem : IPhoenixItem
     {
         public PhoenixItemType Type { get; private set; }
 
@@ -95,10 +95,10 @@ namespace Bravevia.Phoenix.Framework.Library
             Parent = parent;
             switch (parent)
             {
-                case IPhoenixContainer container:
+                case PhoenixContainer container:
                     container.Add(this);
                     break;
-                case IPhoenixObject obj:
+                case PhoenixObject obj:
                     // A reference may be placed in a container but never directly inside an
                     // object.
                     if (Type == PhoenixItemType.Reference)
@@ -123,7 +123,7 @@ namespace Bravevia.Phoenix.Framework.Library
                 // The root is addressed by its own Key, and every other item adds one "/name"
                 // segment per level, for example "root/a/b".
                 return Parent is null
-                    ? this.GetRoot().Key
+                    ? (this.GetRoot() as PhoenixItem)?.Key
                     : $"{Parent.Path}/{FildSubItemName(Parent, this)}";
             }
         }

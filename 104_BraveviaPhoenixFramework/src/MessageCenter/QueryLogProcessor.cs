@@ -36,7 +36,7 @@ namespace Bravevia.Phoenix.Framework.MessageCenter
         {
             var req = reqMessage as QueryLogReqMessage;
             var rsp = new QueryLogRepMessage();
-            rsp.MsgID = req.MsgID;
+            rsp.Id = req.Id;
             return rsp;
         }
         #endregion

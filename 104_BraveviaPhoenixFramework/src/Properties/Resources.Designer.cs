@@ -48,6 +48,16 @@ namespace Bravevia.Phoenix.Framework.Properties {
         }
         
         /// <summary>
+        ///   Looks up a resource of type System.Byte[] (inspect.lua).
+        /// </summary>
+        internal static byte[] inspect_lua {
+            get {
+                object obj = ResourceManager.GetObject("inspect_lua", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to TOC &quot;{0}&quot; must be Tocs! Not support other value!.
         /// </summary>
         internal static string Log_RecoverException {

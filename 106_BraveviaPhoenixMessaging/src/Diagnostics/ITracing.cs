@@ -20,6 +20,7 @@ namespace Bravevia.Phoenix.Messaging.Diagnostics
         Error = 3,
         Warning = 2,
         Info = 1,
-        Verbose = 0
+        Verbose = 0,
+        Trace = Verbose
     }
 }

@@ -24,7 +24,7 @@ namespace Bravevia.Phoenix.Messaging.DirectChannel
 		{
 			// Tracing is forced off for every channel built by this factory.
 			mqConfig = new MQConfig(endPoint) { TracingLevel = TracingLevel.Off };
-			var model = RuntimeTypeModel.Create(endPoint.Identity);
+			var model = RuntimeTypeModel.Create();
 			serializer = new ProtobufSerializer(model);
 			// The matrix keeps its own diagnostic server; CreateMQDiagnosticServer returns a
 			// separate instance with the same config.

@@ -1,4 +1,3 @@
-using Device;
 using System;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.Localization;

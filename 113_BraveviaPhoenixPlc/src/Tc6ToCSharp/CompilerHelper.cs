@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Bravevia.Phoenix.IO.Log;
 using System.CodeDom;
 using Bravevia.Phoenix.Plc.Tc6ToCSharp;
 

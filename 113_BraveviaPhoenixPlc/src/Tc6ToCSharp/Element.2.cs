@@ -173,6 +173,24 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
 			}
 		}
 
+		/// <summary>
+		/// Puts an element made by merging in place of the ones it stands for: it takes their inputs and outputs,
+		/// and they list it as well.
+		/// </summary>
+		protected void Wire(IEnumerable<Element> pointIns, IEnumerable<Element> pointOuts)
+		{
+			foreach (var e in pointIns.ToList())
+			{
+				if (!PointIns.Contains(e)) PointIns.Add(e);
+				if (!e.PointOuts.Contains(this)) e.PointOuts.Add(this);
+			}
+			foreach (var e in pointOuts.ToList())
+			{
+				if (!PointOuts.Contains(e)) PointOuts.Add(e);
+				if (!e.PointIns.Contains(this)) e.PointIns.Add(this);
+			}
+		}
+
 		public virtual void FillPointOut(Element element)
 		{
 			if (!PointOuts.Contains(element))

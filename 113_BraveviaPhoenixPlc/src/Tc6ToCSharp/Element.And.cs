@@ -8,6 +8,13 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp {
 		/// </summary>
 		private static ulong NewID = 100000000;
 
+		public And(Ladder ladder, Element current, Element previous)
+			: base(ladder, NewID++, current.Y) {
+			Previous = previous;
+			Current = current;
+			Wire(previous.PointIns, current.PointOuts);
+		}
+
 		public Element Previous {
 			get;
 			set;

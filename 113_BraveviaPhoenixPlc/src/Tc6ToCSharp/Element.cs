@@ -52,6 +52,13 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
         public RET RET { get; set; }
 
         private static ulong NewID = (ulong)600000000;
+
+        public EndReturn(Ladder ladder, Element previous, Element ret)
+            : base(ladder, NewID++, ret.Y)
+        {
+            Previous = previous;
+            RET = (RET)ret;
+        }
     }
 
     public sealed class RET : Element

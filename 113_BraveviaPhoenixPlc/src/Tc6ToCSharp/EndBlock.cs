@@ -14,6 +14,29 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
         private static ulong NewID = 400000000;//400000000;
         private LocalVar instance;
 
+        /// <summary>
+        /// Stands for the block and the inputs folded into it: variables wired to its inputs are parameters, other
+        /// inputs are power flows; its power outputs (a coil or contact after it) now come from this element.
+        /// </summary>
+        public EndBlock(Ladder ladder, Element block)
+            : base(ladder, NewID++, block.Y)
+        {
+            Current = (Block)block;
+            InputPower = new Dictionary<Element, string>();
+            InputParameter = new List<Element>();
+            foreach (var kv in Current.Input)
+            {
+                if (kv.Key is InVariable || kv.Key is InOutVariable)
+                    InputParameter.Add(kv.Key);
+                else
+                    InputPower.Add(kv.Key, kv.Value);
+            }
+            OutputParameter = Current.PointOuts.Where(e => e is OutVariable || e is InOutVariable).ToList();
+            var powerOuts = Current.PointOuts.Except(OutputParameter).ToList();
+            IsExistOutputPower = powerOuts.Count > 0;
+            Wire(new Element[0], powerOuts);
+        }
+
         public Block Current { get; set; }
         public bool IsExistOutputPower { get; set; }
         public Dictionary<Element, string> InputPower { get; set; }
@@ -150,6 +173,15 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
                 lines.Add("}");
                 lineId.Add(Current.ID);
                 debuginglines.Add("}");
+                debuginglineId.Add(Current.ID);
+            }
+            // The element after the block takes the output its connection names, e.g. a coil after a TON takes Q.
+            var powerOut = PointOuts.FirstOrDefault(e => !(e is Block) && !string.IsNullOrEmpty(e.FormalParameter));
+            if (IsExistOutputPower && powerOut != null)
+            {
+                lines.Add(string.Format("bool b{0} = {1}.{2};", ID, instance.DeclareName, powerOut.FormalParameter));
+                lineId.Add(Current.ID);
+                debuginglines.Add(string.Format("bool b{0} = {1}.{2};", ID, instance.DeclareName, powerOut.FormalParameter));
                 debuginglineId.Add(Current.ID);
             }
             GenerateDebuggingCode(debuginglines, debuginglineId);

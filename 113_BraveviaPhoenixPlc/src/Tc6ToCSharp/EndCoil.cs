@@ -8,6 +8,13 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
     public sealed class EndCoil : Element
     {
         private static ulong NewID = 500000000;//500000000;
+
+        public EndCoil(Ladder ladder, Element previous, Element coil)
+            : base(ladder, NewID++, coil.Y)
+        {
+            Previous = previous;
+            Coil = (Coil)coil;
+        }
         public Element Previous { get; set; }
         public Coil Coil { get; set; }
 

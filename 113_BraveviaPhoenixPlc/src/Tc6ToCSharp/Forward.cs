@@ -12,6 +12,14 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
         /// Produces b{ID} for a contact from the power b{Previous.ID} that feeds it.
         /// </summary>
         private static ulong NewID = 300000000;//300000000;
+
+        public Forward(Ladder ladder, Element current, Element previous)
+            : base(ladder, NewID++, current.Y)
+        {
+            Previous = previous;
+            Current = current;
+            Wire(previous.PointIns, current.PointOuts);
+        }
         public Element Previous { get; set; }
         public Element Current { get; set; }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Bravevia.Phoenix.Log;
 
 namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
 {
@@ -64,7 +63,7 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
                                             // Locals whose type is another known function block
                                             // are left out here, so they are not declared as plain
                                             // local variables.
-                                            if (derived == null || !Program.curProgram.FBs.ContainsKey(derived.name))
+                                            if (derived == null || !Program.curProgram.FBs.ContainsKey(PLC.GetPouClassName(Program.FileName, derived.name, true)))
                                             {
                                                 AddLocalVar(PouName, var);
                                             }

@@ -1,4 +1,3 @@
-using Bravevia.Phoenix.Severity;
 
 namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
 {

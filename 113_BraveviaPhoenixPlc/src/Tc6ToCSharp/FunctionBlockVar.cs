@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Bravevia.Phoenix.Severity;
 using System.Xml.Serialization;
 
 namespace Bravevia.Phoenix.Plc.Tc6ToCSharp

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Bravevia.Phoenix.Log;
 
 namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
 {

@@ -64,7 +64,7 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
                                     // A variable whose derived type names a function block of the
                                     // current program is left out here, so it never becomes a
                                     // plain local variable.
-                                    if (var.type.Item is dataTypeDerived && Program.curProgram.FBs.ContainsKey((var.type.Item as dataTypeDerived).name))
+                                    if (var.type.Item is dataTypeDerived && Program.curProgram.FBs.ContainsKey(PLC.GetPouClassName(Program.FileName, (var.type.Item as dataTypeDerived).name, true)))
                                     {
                                         continue;
                                     }

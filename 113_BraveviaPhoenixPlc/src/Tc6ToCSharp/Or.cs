@@ -13,6 +13,13 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
         /// IDs for generated Or elements start here, apart from the other generated element kinds.
         /// </summary>
         private static ulong NewID = 200000000;
+
+        public Or(Ladder ladder, List<Element> children)
+            : base(ladder, NewID++, children[0].Y)
+        {
+            Children = new List<Element>(children);
+            children.ForEach(c => Wire(c.PointIns, c.PointOuts));
+        }
         public List<Element> Children { get; set; }
 
         public override void GenerateCode(List<string> lines, List<ulong> lineId, List<string> debuginglines, List<ulong> debuginglineId, NetworkLevel level)

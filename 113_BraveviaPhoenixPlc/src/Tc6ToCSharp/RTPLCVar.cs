@@ -1,4 +1,3 @@
-using Bravevia.Phoenix.Framework.Platform.Reflection;
 using System;
 using System.Collections.Generic;
 using System.Reflection;

@@ -1,6 +1,3 @@
-using Bravevia.Phoenix.Framework.AST;
-using Bravevia.Phoenix.Framework.Configuration;
-using Bravevia.Phoenix.Framework.Platform.Reflection;
 using System;
 using System.Reflection;
 using System.Xml.Serialization;

@@ -4,10 +4,10 @@ using NcConfig.ConfigHelper.Services.Adapter;
 using NcTools.Interface.Service;
 using Bravevia.Phoenix.ConfigService;
 using Bravevia.Phoenix.Framework;
-using Phoenix = Bravevia.Phoenix.Framework.Authentication;
-
 namespace NcConfig.ConfigHelper.Services
 {
+    using Phoenix = Bravevia.Phoenix.Framework.Authentication;
+
     /// <summary>
     /// 权限服务提供者
     /// </summary>

@@ -1,13 +1,11 @@
 using System.Collections.Generic;
-using NcConfig.ConfigHelper.PhoenixAuthentication;
 using NcTools.Interface.Service;
 
 namespace NcConfig.ConfigHelper.Services
 {
   /// <summary>
-  /// Thin facade: every member forwards to the Phoenix singleton in
-  /// NcConfig.ConfigHelper.PhoenixAuthentication, with no caching, so each read reflects that
-  /// instance's current state.
+  /// Thin facade: every member forwards to the NcConfig.Phoenix singleton, with no caching, so
+  /// each read reflects that instance's current state.
   /// </summary>
   class NcToolsService : INcToolsService
   {

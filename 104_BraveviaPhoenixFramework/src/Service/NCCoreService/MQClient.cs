@@ -1,4 +1,3 @@
-using Bravevia.Phoenix.Log;
 using Bravevia.Phoenix.Messaging;
 using LuaNet;
 using System;

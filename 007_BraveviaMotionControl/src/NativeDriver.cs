@@ -1,0 +1,186 @@
+// Stand-in for the motion-control kernel driver and its board (a device, not rebuilt here).
+// It keeps the blocks the driver would share in process memory: the adapter, the buses listed in
+// Buses, one controller block per model (ports read back what was written), the PLC switch area
+// and the user space. App packets are taken and never answered; requests it does not know leave
+// their block as it was sent.
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace Bravevia.MotionControl
+{
+    public unsafe class NativeDriver
+    {
+        /// <summary>Models on each bus of the stand-in board, e.g. { { "LD5S", "WH301_SS" } }.</summary>
+        public static string[][] Buses { get; set; } = new string[0][];
+
+        private readonly Dictionary<string, IntPtr> blocks = new Dictionary<string, IntPtr>();
+        private string deviceName;
+
+        /// <summary>True when the board knows the request; others are left as they were sent.</summary>
+        internal bool DeviceIoControl(FNAP_HEADER* header)
+        {
+            string name = header->FnapName;
+            // The app thread and the caller's thread both send requests.
+            lock (blocks)
+            {
+                switch (header->Function)
+                {
+                    case "FnapConfigure":
+                        Configure(header, name);
+                        return true;
+                    case "FnapWriteAppInfo":
+                        ((FNAP_APP_INFO*)header)->Ret = blocks.ContainsKey(name);
+                        return true;
+                    case "FnapReadSetting":
+                        ((FNAP_SETTING_DATA*)header)->Ret = true;
+                        return true;
+                }
+                return false;
+            }
+        }
+
+        private void Configure(FNAP_HEADER* header, string name)
+        {
+            if (deviceName == null)
+            {
+                deviceName = name;
+                ADAPTER* adapter = Alloc<ADAPTER>(1);
+                adapter->nNumofBus = (byte)Buses.Length;
+                ((FNAP_ADAPTER_CONFIGURE*)header)->Adapter = adapter;
+                ((FNAP_ADAPTER_CONFIGURE*)header)->PlcInternalMap = Alloc<int>(CONTROLLER.MaxBitPorts);
+                return;
+            }
+            if (name == deviceName + ".RTCNC.RTMCC")
+            {
+                FNAP_MCC_CONFIGURE* mcc = (FNAP_MCC_CONFIGURE*)header;
+                mcc->SW = Alloc<MCC_SW>(1);
+                mcc->SW->NumOfController = mcc->NumOfController;
+                mcc->SW->NumOfAxis = mcc->NumOfAxis;
+                mcc->Axes = Alloc<MCC_AXIS>(Math.Max(mcc->NumOfAxis, 1));
+                mcc->FeedbackFifo = Alloc<RingBufferEx>(1);
+                return;
+            }
+            if (name.StartsWith(deviceName + ".RTCNC.") && name.Contains("Issuer"))
+            {
+                FNAP_ISSUER_CONFIGURE* issuer = (FNAP_ISSUER_CONFIGURE*)header;
+                issuer->SW = Alloc<byte>(issuer->SWSize);
+                issuer->Axes = Alloc<byte>(Math.Max(issuer->AxisSize * issuer->NumOfAxis, 1));
+                return;
+            }
+            if (name == deviceName + ".RTPLC")
+            {
+                RTPLC.PLC_SW* sw = Alloc<RTPLC.PLC_SW>(1);
+                sw->plcData = Alloc<RTPLC.PLCData>(1);
+                sw->bitPorts = Alloc<bool>(RTPLC.BitSWPortsCount);
+                sw->analogPorts = Alloc<double>(RTPLC.AnalogSWPortsCount);
+                ((RTPLC.FNAP_PLC_CONFIGURE*)header)->PLCSW = sw;
+                return;
+            }
+
+            string busPrefix = deviceName + ".Adapter.Bus";
+            int busNo, ctrlNo;
+            string[] parts = name.Substring(Math.Min(name.Length, busPrefix.Length)).Split(new[] { ".Controller" }, StringSplitOptions.None);
+            if (!name.StartsWith(busPrefix) || !int.TryParse(parts[0], out busNo) || busNo >= Buses.Length)
+            {
+                return;
+            }
+            if (parts.Length == 1)
+            {
+                BUS* bus = Alloc<BUS>(1);
+                bus->nBusNo = (byte)busNo;
+                bus->nNumofController = (byte)Math.Min(Buses[busNo].Length, BUS.MaxControllers);
+                for (int i = 0; i < bus->nNumofController; i++)
+                {
+                    CopyText(Buses[busNo][i], bus->szTypeNames + i * BUS.TypeNameLength);
+                }
+                ((FNAP_BUS_CONFIGURE*)header)->Bus = bus;
+            }
+            else if (int.TryParse(parts[1], out ctrlNo) && ctrlNo < Buses[busNo].Length)
+            {
+                IntPtr block;
+                if (!blocks.TryGetValue(name, out block))
+                {
+                    block = (IntPtr)NewController(Buses[busNo][ctrlNo]);
+                    blocks.Add(name, block);
+                }
+                ((FNAP_CONTROLLER_CONFIGURE*)header)->Controller = (CONTROLLER*)block;
+            }
+        }
+
+        private static CONTROLLER* NewController(string typeName)
+        {
+            CONTROLLER* c = Alloc<CONTROLLER>(1);
+            CopyText(typeName, c->szTypeName);
+            int axisNum;
+            string inMap, outMap, synOutMap;
+            global::Device.Config.GetAxisNum(typeName, out axisNum, out inMap, out outMap, out synOutMap);
+            c->nNumofAxis = (byte)axisNum;
+            c->bOnline = true;
+            c->pBitPortIn = Alloc<PortAttributes>(CONTROLLER.MaxBitPorts);
+            c->pBitPortOut = Alloc<PortAttributes>(CONTROLLER.MaxBitPorts);
+            for (int i = 0; i < CONTROLLER.MaxBitPorts; i++)
+            {
+                c->pBitPortIn[i].Emulate = 0xFF;
+                c->pBitPortOut[i].Emulate = 0xFF;
+            }
+            c->pInPortBit = Alloc<InPortBit>(CONTROLLER.MaxBitPorts);
+            c->pAnalogIn = Alloc<Analog>(CONTROLLER.MaxAnalogPorts);
+            c->pAnalogOut = Alloc<Analog>(CONTROLLER.MaxAnalogPorts);
+            return c;
+        }
+
+        /// <summary>Zeroed memory that lives as long as the process, as the driver's shared blocks do.</summary>
+        private static T* Alloc<T>(int count) where T : unmanaged
+        {
+            int size = sizeof(T) * count;
+            byte* p = (byte*)Marshal.AllocHGlobal(size);
+            for (int i = 0; i < size; i++)
+            {
+                p[i] = 0;
+            }
+            return (T*)p;
+        }
+
+        private static void CopyText(string text, byte* target)
+        {
+            byte[] bytes = System.Text.Encoding.ASCII.GetBytes(text);
+            Marshal.Copy(bytes, 0, (IntPtr)target, Math.Min(bytes.Length, BUS.TypeNameLength - 1));
+        }
+    }
+}
+
+namespace Bravevia.MotionControl
+{
+    /// <summary>Native calls of the driver library, served by the stand-in board.</summary>
+    internal static unsafe class NativeMethods
+    {
+        private static readonly byte[] userSpace = new byte[256];
+
+        public static void CopyMemory(IntPtr destination, IntPtr source, int length)
+        {
+            Buffer.MemoryCopy((void*)source, (void*)destination, length, length);
+        }
+
+        /// <summary>Writes len bytes of the board's user space at addr; type 1 is the integer area.</summary>
+        public static bool SetUserSpace(byte type, byte addr, byte* values, byte len)
+        {
+            if (addr + len > userSpace.Length)
+            {
+                return false;
+            }
+            Marshal.Copy((IntPtr)values, userSpace, addr, len);
+            return true;
+        }
+
+        public static bool GetUserSpace(byte type, byte addr, byte* values, byte len)
+        {
+            if (addr + len > userSpace.Length)
+            {
+                return false;
+            }
+            Marshal.Copy(userSpace, addr, (IntPtr)values, len);
+            return true;
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Windows;
+using System.Windows.Media;
+
+namespace NcConfig.Controls
+{
+    public static class VisualTreeExtensions
+    {
+        /// <summary>The first descendant of the type in the visual tree (depth first), or null.</summary>
+        public static T FindVisualChild<T>(this DependencyObject parent) where T : DependencyObject
+        {
+            if (parent == null)
+                return null;
+            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(parent); i++)
+            {
+                var child = VisualTreeHelper.GetChild(parent, i);
+                var found = child as T ?? child.FindVisualChild<T>();
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+    }
+}

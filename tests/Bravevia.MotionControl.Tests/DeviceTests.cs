@@ -1,0 +1,90 @@
+using System;
+using Bravevia.MotionControl;
+using Xunit;
+
+namespace Bravevia.MotionControl.Tests
+{
+    /// <summary>Controllers built by the bus of the stand-in board from the model dlls.</summary>
+    [Collection("board")]
+    public class DeviceTests
+    {
+        internal static Device Create(string name, params string[] models)
+        {
+            NativeDriver.Buses = new[] { models };
+            return new Device(name);
+        }
+
+        private static Device Open(string name, params string[] models)
+        {
+            Device device = Create(name, models);
+            device.Open();
+            return device;
+        }
+
+        [Fact]
+        public void LambdaControllerMapsNamedBitAndReadsEmulatedValue()
+        {
+            Controller ctrl = Open("DevLambda", "LD5S").Adapter.Buses[0].Controllers[0];
+
+            Assert.Equal("Bravevia.MotionControl.LD5S", ctrl.GetType().FullName);
+            Assert.Equal(5, ctrl.NumofAxis);
+            Assert.Equal(48 + 3, ctrl.GetPortOffset("X03"));
+            Assert.Equal(-1, ctrl.GetPortOffset("SX03"));
+
+            BitPort x03 = ctrl.GetBitPort("X03");
+            Assert.False(x03.Value);
+            ctrl.SetPortEmulate("X03_Obj", Controller.EMULATE_STATE.EMULATE_ON);
+            Assert.True(x03.Value);
+            Assert.True((bool)ctrl.GetType().GetProperty("X03").GetValue(ctrl, null));
+            ctrl.SetPortEmulate("X03_Obj", Controller.EMULATE_STATE.EMULATE_OFF);
+            Assert.False(x03.Value);
+            ctrl.SetPortEmulate("X03_Obj", Controller.EMULATE_STATE.EMULATE_NULL);
+            Assert.Null(x03.Emulate);
+        }
+
+        [Fact]
+        public void OutputPortsReadBackAndUnknownPortsFail()
+        {
+            Controller ctrl = Open("DevOut", "LD21L-04").Adapter.Buses[0].Controllers[0];
+
+            BitPort y00 = ctrl.GetBitPort("Y00");
+            y00.Value = true;
+            Assert.True((bool)ctrl.GetType().GetProperty("Y00").GetValue(ctrl, null));
+            Assert.Equal("200016", y00.Address);
+
+            Exception e = Assert.Throws<Exception>(() => ctrl.SetPortEmulate("Z99_Obj", Controller.EMULATE_STATE.EMULATE_ON));
+            Assert.StartsWith("设置Z99_Obj失败", e.Message);
+            Assert.Throws<Exception>(() => ctrl.GetBitPort("Y00_Obj"));
+            Assert.Equal(PortType.OUT_BIT_PORT, ctrl.GetPortType("Y00"));
+            Assert.NotNull(ctrl.GetApp("Latch"));
+            Assert.NotNull(ctrl.GetApp("ServoMonitor"));
+            Assert.Null(ctrl.GetApp("NoSuchApp"));
+        }
+
+        [Fact]
+        public void UnsupportedModelLeavesItsSlotEmpty()
+        {
+            PhoenixBus bus = Open("DevMixed", "WH301_SS", "ZZ99").Adapter.Buses[0];
+
+            Assert.Equal(2, bus.NumofActiveController);
+            Assert.Equal("Bravevia.MotionControl.WH301_SS", bus.Controllers[0].GetType().FullName);
+            Assert.Null(bus.Controllers[1]);
+        }
+
+        [Fact]
+        public void BoardWithoutLicenceDataStaysUnregistered()
+        {
+            Device device = Create("DevReg", "LD5S");
+            Device.RegisterInfoArgs seen = null;
+            device.OpenedEventHandler += (s, e) => seen = e;
+            device.Open();
+
+            Assert.False(seen.IsBoardMatched);
+            Assert.True(device.RegInfo.IsLimited);
+            Assert.True(device.RegInfo.IsExpired);
+            device.RegInfo.Register("0123-4567");
+            Assert.False(device.RegInfo.IsSucceed);
+            Assert.True(device.RegInfo.IsExpired);
+        }
+    }
+}

@@ -1,0 +1,83 @@
+using System;
+using System.IO;
+using LuaNet;
+using Xunit;
+
+namespace Bravevia.Phoenix.MotionControl.Core.Tests
+{
+    /// <summary>
+    /// MCC over the native core stand-in and two axes X, Y mapped by the Adapter table of one controller
+    /// (channel 0 -> axis 0, channel 1 -> axis 1, channel 2 unused).
+    /// </summary>
+    public class CoreFixture : IDisposable
+    {
+        private readonly string root = Path.Combine(Path.GetTempPath(), "mcc-" + Guid.NewGuid().ToString("N"));
+
+        public CoreFixture()
+        {
+            TestHost.Start(root);
+            using (var lua = new CLua())
+            {
+                CLuaDLL.DoString(lua.LuaState, "Core = { Adapter = { NumOfController = 1, [0] = { Map = { [0] = 0, [1] = 1, [2] = -1 } } } }");
+                CLuaDLL.GetGlobal(lua.LuaState, "Core");
+                MotionControlCore.Axes[0] = new PhysicalAxis("X", 0);
+                MotionControlCore.Axes[1] = new PhysicalAxis("Y", 1);
+                MotionControlCore.MCC.Initialization(lua.LuaState);
+                Initialized = MotionControlCore.Axes.Initialization(lua);
+            }
+        }
+
+        public bool Initialized { get; private set; }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(root, true); } catch (IOException) { }
+        }
+    }
+
+    public class CoreTests : IClassFixture<CoreFixture>
+    {
+        private readonly CoreFixture fixture;
+
+        public CoreTests(CoreFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        [Fact]
+        public void AxesInitializeFromTheLuaTableAndReportAPositionWrittenToTheCore()
+        {
+            Assert.True(fixture.Initialized);
+            Assert.Equal(2, MotionControlCore.Axes.Length);
+            Assert.Equal(1, MotionControlCore.Axes[1].TargetIndex);
+            Assert.Equal(0, MotionControlCore.Axes[1].ControlIndex);
+
+            MotionControlCore.Axes[1].RawPosition = 12.5;
+
+            Assert.Equal(12.5, MotionControlCore.MCC.GetPosition(1));
+            Assert.Equal(12.5, MotionControlCore.Axes[1].Position);
+            Assert.Equal(12500, MotionControlCore.Axes[1].FeedBackPulse);
+        }
+
+        [Fact]
+        public void AnAxisParameterChangeReachesTheCore()
+        {
+            MotionControlCore.Axes[0].PerPulse = 0.002;
+
+            Assert.Equal(0.002, MotionControlCore.Axes[0].FeedBackPerPulse);
+            MotionControlCore.Axes[0].FeedBackPulse = 100;
+            Assert.Equal(0.2, MotionControlCore.Axes[0].RawPosition, 9);
+            Assert.Equal(0.001, MotionControlCore.Axes[1].FeedBackPerPulse);
+        }
+
+        [Fact]
+        public void AxesInitializeOnlyOnce()
+        {
+            using (var lua = new CLua())
+            {
+                Assert.False(MotionControlCore.Axes.Initialization(lua));
+            }
+            Assert.Equal(1, MotionControlCore.Axes[1].TargetIndex);
+        }
+    }
+}

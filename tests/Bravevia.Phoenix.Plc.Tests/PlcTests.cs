@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Xml.Linq;
+using Bravevia.Phoenix.Plc.Tc6ToCSharp;
+using Xunit;
+
+namespace Bravevia.Phoenix.Plc.Tests
+{
+    /// <summary>One PLC built by PLCExecuter from Data/Rung.plc (contact Start -> coil Lamp, and Start -> TON T1 (100 ms) -> coil Done).</summary>
+    public class PlcFixture : IDisposable
+    {
+        public readonly string Root = Path.Combine(Path.GetTempPath(), "plc-" + Guid.NewGuid().ToString("N"));
+
+        public PlcFixture()
+        {
+            TestHost.Start(Root);
+            var plc = Path.Combine(Root, "Rung.plc");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Rung.plc"), plc);
+            PLCExecuter.Instance.Initialize(new[] { plc }, new Dictionary<string, string>());
+            PLCExecuter.Instance.Build();
+        }
+
+        public void Dispose()
+        {
+            PLCExecuter.Instance.PLCServer.EN = false;
+            try { Directory.Delete(Root, true); } catch (IOException) { }
+        }
+    }
+
+    public class PlcTests : IClassFixture<PlcFixture>
+    {
+        private readonly PlcFixture fixture;
+
+        public PlcTests(PlcFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        [Fact]
+        public void OneScanSetsTheCoilFromTheContactAndTheTimerAfterItsTime()
+        {
+            Assert.True(PLCExecuter.Instance.Built);
+            Assert.NotNull(PLCExecuter.Instance.IOMapping.Mapping);
+            var entity = PLCExecuter.Instance.PlcEntities.Single();
+            var globals = entity.Plc.GetType().Assembly.GetType("CSPLC_Rung.GlobalVars");
+            Func<string, bool> get = name => (bool)globals.GetProperty("Global_" + name).GetValue(null);
+
+            globals.GetProperty("Global_Start").SetValue(null, true);
+            entity.ScanOnNormal(false);
+            Assert.True(get("Lamp"));
+            Assert.False(get("Done"));
+
+            Thread.Sleep(150);
+            entity.ScanOnNormal(false);
+            Assert.True(get("Done"));
+
+            globals.GetProperty("Global_Start").SetValue(null, false);
+            entity.ScanOnNormal(false);
+            Assert.False(get("Lamp"));
+            Assert.False(get("Done"));
+        }
+
+        [Fact]
+        public void ServerStartsAndStopsThePlcForALoggedInClient()
+        {
+            var server = OpenServer();
+            using (var client = new TcpClient())
+            {
+                client.Connect(IPAddress.Loopback, server.Setting.ConnectPort);
+                var stream = client.GetStream();
+                Assert.Equal("Success", Send(stream, "Login", server.Setting.Password).Attribute("Success")?.Value);
+
+                Assert.Equal("Success", Send(stream, "StartPLC").Attribute("Success")?.Value);
+                Assert.True(PLCExecuter.Instance.IsRunning);
+
+                Assert.Equal("Success", Send(stream, "StopPLC").Attribute("Success")?.Value);
+                Assert.False(PLCExecuter.Instance.IsRunning);
+            }
+        }
+
+        [Fact]
+        public void ServerRefusesCommandsBeforeLoginWrongPasswordsAndUnknownCodes()
+        {
+            var server = OpenServer();
+            using (var client = new TcpClient())
+            {
+                client.Connect(IPAddress.Loopback, server.Setting.ConnectPort);
+                var stream = client.GetStream();
+                Assert.Equal("客户端未登录，请登录", Send(stream, "StartPLC").Attribute("Fail")?.Value);
+                Assert.Equal("密码错误", Send(stream, "Login", server.Setting.Password + "x").Attribute("Fail")?.Value);
+                Assert.Equal("未知PLC通讯命令", Send(stream, "Reboot").Attribute("Fail")?.Value);
+                Assert.False(PLCExecuter.Instance.IsRunning);
+            }
+        }
+
+        [Theory]
+        [InlineData("<contact localId='2'><position x='0' y='0'/><connectionPointIn><connection refLocalId='1'/></connectionPointIn><variable>Nowhere</variable></contact>")]
+        [InlineData("<block localId='2' typeName='TON' instanceName='T1'><position x='0' y='0'/></block><block localId='3' typeName='TON' instanceName='T1'><position x='0' y='1'/></block>")]
+        [InlineData("<contact localId='2'><position x='0' y='0'/><connectionPointIn><connection refLocalId='1'/></connectionPointIn><variable>A</variable></contact><coil localId='3'><position x='0' y='0'/><connectionPointIn><connection refLocalId='2'/></connectionPointIn><variable>true</variable></coil>")]
+        public void ConverterRejectsARungItCannotTranslate(string items)
+        {
+            XNamespace ns = "http://www.plcopen.org/xml/tc6_0201";
+            var xml = XElement.Parse(string.Format(
+                "<project xmlns='{0}'><types><pous><pou name='P' pouType='program'><body WorksheetName='N'><LD><leftPowerRail localId='1'><position x='0' y='0'/></leftPowerRail>{1}</LD>" +
+                "<addData><data name='scanInterval' handleUnknown='preserve'><scanInterval level='Normal'/></data></addData></body></pou></pous></types>" +
+                "<instances><configurations><configuration name='C'><globalVars><variable name='A'><type><BOOL/></type></variable></globalVars></configuration></configurations></instances></project>",
+                ns.NamespaceName, items));
+            var file = Path.Combine(fixture.Root, "Bad.plc");
+            xml.Save(file);
+
+            var sb = new StringBuilder();
+            Assert.False(Program.Build(new KeyValuePair<string, project>(file, Program.GetProject(file)), sb));
+            Assert.Equal(0, sb.Length);
+        }
+
+        private static PLCServer OpenServer()
+        {
+            var server = PLCExecuter.Instance.PLCServer;
+            server.EN = false;
+            server.Setting.ConnectPort = FreePort();
+            server.Setting.TransferPort = FreePort();
+            server.EN = true;
+            return server;
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>Sends &lt;CMD CODE=".." PASSWORD=".."/&gt; as a command packet and reads the answer's CMD element.</summary>
+        private static XElement Send(NetworkStream stream, string code, string password = null)
+        {
+            var cmd = new XElement("CMD", new XAttribute("CODE", code));
+            if (password != null)
+                cmd.Add(new XAttribute("PASSWORD", password));
+            var body = Encoding.Unicode.GetBytes(cmd.ToString());
+            var header = ReplySocket.HeaderToBytes(new Header(body.Length, (int)DataClassification.DataString));
+            stream.Write(header, 0, header.Length);
+            stream.Write(body, 0, body.Length);
+
+            stream.ReadTimeout = 10000;
+            var answerHeader = ReplySocket.BytesToHeader(Read(stream, header.Length));
+            return XElement.Parse(Encoding.Unicode.GetString(Read(stream, answerHeader.Length)));
+        }
+
+        private static byte[] Read(NetworkStream stream, int length)
+        {
+            var buffer = new byte[length];
+            for (int read = 0; read < length;)
+            {
+                int n = stream.Read(buffer, read, length - read);
+                if (n == 0)
+                    throw new IOException("connection closed");
+                read += n;
+            }
+            return buffer;
+        }
+    }
+}
