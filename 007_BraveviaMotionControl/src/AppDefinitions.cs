@@ -188,10 +188,11 @@ namespace Bravevia.MotionControl
 
     public enum LAMBDA_PLC_ERROR
     {
-        PLC_PKG_NOERROR,
-        PLC_PKG_ERROR_DATA,
-        PLC_PKG_ERROR_INVALID_PACKAGE,
-        PLC_PACKET_OVERTIME,
+        // Byte 3 of the controller's PLC answer; simulator 063 answers 3 to a data packet without data.
+        PLC_PKG_NOERROR = 0,
+        PLC_PKG_ERROR_DATA = 3,
+        PLC_PKG_ERROR_INVALID_PACKAGE = 1,
+        PLC_PACKET_OVERTIME = 4,
         PLC_FILE_CRC_ERROR,
         PLC_IS_WORKING,
         // Names ControllerApp (005) reads; OPEN, PARM and UNZIP are never set by LambdaPLC.

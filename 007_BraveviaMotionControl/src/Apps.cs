@@ -66,7 +66,8 @@ namespace Bravevia.MotionControl
     /// <summary>Minimal pulse width of the pulse outputs; ReturnValue is the last width the controller reported.</summary>
     public class MinPulseWidth : PacketApp
     {
-        private const ushort CODE = 0x3101;
+        // Not 0x3101: that is LambdaPLC's config packet.
+        private const ushort CODE = 0x3301;
 
         public MinPulseWidth(Controller controller) : base(controller, "MinPulseWidth")
         {

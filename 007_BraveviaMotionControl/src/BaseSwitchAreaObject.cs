@@ -7,7 +7,7 @@ namespace Bravevia.MotionControl
     unsafe public abstract class BaseSwitchAreaObject<T>
         where T : unmanaged
     {
-        internal T* Pointer
+        public T* Pointer
         {
             get;
             private set;

@@ -64,6 +64,9 @@ namespace Bravevia.MotionControl
 
         public bool Online => block->bOnline;
 
+        /// <summary>The link of the controller's adapter reports no error.</summary>
+        public bool IsConnected => Owner.Owner.ErrorCode == 0;
+
         public byte FirmwareVersion => block->nFirmwareVersion;
 
         public byte FirmwareMinorVersion => block->nFirmwareMinorVersion;

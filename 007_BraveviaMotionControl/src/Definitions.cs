@@ -36,6 +36,8 @@ namespace Bravevia.MotionControl
         OUT_ANALOG_PORT = 4,
         INTER_BIT_PORT = 5,
         INTER_DM_BIT_PORT = 6,
+        BitOut = OUT_BIT_PORT,
+        AnalogOut = OUT_ANALOG_PORT,
     }
 
     public enum ControllerType

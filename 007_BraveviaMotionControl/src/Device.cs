@@ -6,7 +6,7 @@ namespace Bravevia.MotionControl
     /// The motion-control device: every request of the adapter, the buses, the controllers and the
     /// realtime kernel objects goes through its DeviceIoControl to the driver.
     /// </summary>
-    public unsafe class Device
+    public unsafe partial class Device
     {
         private readonly NativeDriver driver = new NativeDriver();
         private ADAPTER* adapter;

@@ -1,20 +1,21 @@
 // Stand-in for the motion-control kernel driver and its board (a device, not rebuilt here).
 // It keeps the blocks the driver would share in process memory: the adapter, the buses listed in
 // Buses, one controller block per model (ports read back what was written), the PLC switch area
-// and the user space. App packets are taken and never answered; requests it does not know leave
-// their block as it was sent.
+// and the user space. App packets are taken; only firmware image blocks are answered (acknowledged);
+// requests it does not know leave their block as it was sent.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 namespace Bravevia.MotionControl
 {
-    public unsafe class NativeDriver
+    public unsafe partial class NativeDriver
     {
         /// <summary>Models on each bus of the stand-in board, e.g. { { "LD5S", "WH301_SS" } }.</summary>
         public static string[][] Buses { get; set; } = new string[0][];
 
         private readonly Dictionary<string, IntPtr> blocks = new Dictionary<string, IntPtr>();
+        private readonly Dictionary<string, Queue<byte[]>> answers = new Dictionary<string, Queue<byte[]>>();
         private string deviceName;
 
         /// <summary>True when the board knows the request; others are left as they were sent.</summary>
@@ -31,12 +32,48 @@ namespace Bravevia.MotionControl
                         return true;
                     case "FnapWriteAppInfo":
                         ((FNAP_APP_INFO*)header)->Ret = blocks.ContainsKey(name);
+                        AnswerFirmwareBlock(name, (FNAP_APP_INFO*)header);
+                        return true;
+                    case "FnapReadAppInfo":
+                        ReadAnswer(name, (FNAP_APP_INFO*)header);
                         return true;
                     case "FnapReadSetting":
                         ((FNAP_SETTING_DATA*)header)->Ret = true;
+                        TakeSetting(name, (FNAP_SETTING_DATA*)header);
                         return true;
                 }
-                return false;
+                return IssuerRequest(header, name);
+            }
+        }
+
+        /// <summary>
+        /// The board takes a firmware image block by block (frames 0xFF00/0xFF01/0xFF02, two halves each) and
+        /// acknowledges each whole block with its frame id and error byte 0.
+        /// </summary>
+        private void AnswerFirmwareBlock(string name, FNAP_APP_INFO* info)
+        {
+            ushort frame = (ushort)(info->Data[1] | (info->Data[2] << 8));
+            if (!info->Ret || info->Length < 4 || frame < 0xFF00 || frame > 0xFF02 || info->Data[3] != 1)
+            {
+                return;
+            }
+            Queue<byte[]> queue;
+            if (!answers.TryGetValue(name, out queue))
+            {
+                answers[name] = queue = new Queue<byte[]>();
+            }
+            queue.Enqueue(new byte[] { 4, info->Data[1], info->Data[2], 0 });
+        }
+
+        private void ReadAnswer(string name, FNAP_APP_INFO* info)
+        {
+            Queue<byte[]> queue;
+            info->Ret = answers.TryGetValue(name, out queue) && queue.Count > 0;
+            if (info->Ret)
+            {
+                byte[] answer = queue.Dequeue();
+                info->Length = answer.Length;
+                Marshal.Copy(answer, 0, (IntPtr)info->Data, answer.Length);
             }
         }
 
@@ -66,6 +103,7 @@ namespace Bravevia.MotionControl
                 FNAP_ISSUER_CONFIGURE* issuer = (FNAP_ISSUER_CONFIGURE*)header;
                 issuer->SW = Alloc<byte>(issuer->SWSize);
                 issuer->Axes = Alloc<byte>(Math.Max(issuer->AxisSize * issuer->NumOfAxis, 1));
+                ConfigureIssuer(issuer, name);
                 return;
             }
             if (name == deviceName + ".RTPLC")

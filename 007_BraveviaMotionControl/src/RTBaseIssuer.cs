@@ -44,14 +44,15 @@ namespace Bravevia.MotionControl {
             }
             
         }
-        internal SWIncrease SW { get; private set; }
-        internal SWIncreaseAxis[] SWAxes { get; private set; }
+        public SWIncrease SW { get; private set; }
+        public SWIncreaseAxis[] SWAxes { get; private set; }
 
         /// <summary>Binds the issuer to a channel and maps its switch areas.</summary>
         internal unsafe void Configure(int channelId, int numOfAxis)
         {
             FNAP_ISSUER_CONFIGURE fnap = FNAP_ISSUER_CONFIGURE.Send(Owner.Owner, FnapName, channelId, numOfAxis, sizeof(INCREASEISSUER_CONFIG), sizeof(INCREASEISSUER_AXIS));
             AxisCount = numOfAxis;
+            UpFifo = fnap.UpFifo;
             SW = new SWIncrease((INCREASEISSUER_CONFIG*)fnap.SW);
             SWAxes = new SWIncreaseAxis[numOfAxis];
             for (int i = 0; i < numOfAxis; i++)
@@ -259,14 +260,15 @@ namespace Bravevia.MotionControl {
             }
 
         }
-        internal SWJog SW { get; private set; }
-        internal SWJogAxis[] SWAxes { get; private set; }
+        public SWJog SW { get; private set; }
+        public SWJogAxis[] SWAxes { get; private set; }
 
         /// <summary>Binds the issuer to a channel and maps its switch areas.</summary>
         internal unsafe void Configure(int channelId, int numOfAxis)
         {
             FNAP_ISSUER_CONFIGURE fnap = FNAP_ISSUER_CONFIGURE.Send(Owner.Owner, FnapName, channelId, numOfAxis, sizeof(JOGISSUER_CONFIG), sizeof(JOGISSUER_AXIS));
             AxisCount = numOfAxis;
+            UpFifo = fnap.UpFifo;
             SW = new SWJog((JOGISSUER_CONFIG*)fnap.SW);
             SWAxes = new SWJogAxis[numOfAxis];
             for (int i = 0; i < numOfAxis; i++)

@@ -40,6 +40,13 @@ namespace Bravevia.MotionControl
             issuer.Configure(channelId, numOfAxis);
             return issuer;
         }
+
+        public RTHandWheelIssuer BindHandwheelIssuer(int channelId, int numOfAxis)
+        {
+            RTHandWheelIssuer issuer = new RTHandWheelIssuer(this, FnapName + ".HandwheelIssuer" + channelId);
+            issuer.Configure(channelId, numOfAxis);
+            return issuer;
+        }
     }
 
     /// <summary>Base of the realtime command issuers; requests go to the kernel object FnapName.</summary>
@@ -56,6 +63,22 @@ namespace Bravevia.MotionControl
         public virtual int ChannelId => -1;
 
         public virtual int State => 0;
+
+        /// <summary>The kernel's up-buffer of the issuer (entries for the host), bound with its switch areas.</summary>
+        public unsafe RingBufferEx* UpFifo { get; protected set; }
+
+        /// <summary>Maps the issuer's axes (index in the channel) to the controller's axes.</summary>
+        public unsafe bool Map(int[] map, int axisCount)
+        {
+            FNAP_ISSUER_MAP fnap = new FNAP_ISSUER_MAP { AxisCount = Math.Min(axisCount, FNAP_ISSUER_MAP.MaxAxes) };
+            for (int i = 0; i < fnap.AxisCount && i < map.Length; i++)
+            {
+                fnap.Map[i] = map[i];
+            }
+            FNAP_HEADER.Initialize(out fnap.Header, sizeof(FNAP_ISSUER_MAP), sizeof(FNAP_ISSUER_MAP), FnapName, "FnapMap");
+            Owner.Owner.DeviceIoControl(&fnap.Header);
+            return fnap.Ret;
+        }
 
         /// <summary>Sends Lua-style setting text to the issuer; msg is the kernel's error text when it fails.</summary>
         public virtual unsafe bool ReadSetting(string code, out string msg)

@@ -51,14 +51,15 @@ namespace Bravevia.MotionControl
         public unsafe double* ConditionEndPos { get; private set; }
         public unsafe bool* PortSign { get; private set; }
         public unsafe RingBufferEx* DownFifo { get; private set; }
-        internal SWNccmd SW { get; private set; }
-        internal SWNccmdAxis[] SWAxes { get; private set; }
+        public SWNccmd SW { get; private set; }
+        public SWNccmdAxis[] SWAxes { get; private set; }
 
         /// <summary>Binds the issuer to a channel and maps its switch areas.</summary>
         internal unsafe void Configure(int channelId, int numOfAxis)
         {
             FNAP_ISSUER_CONFIGURE fnap = FNAP_ISSUER_CONFIGURE.Send(Owner.Owner, FnapName, channelId, numOfAxis, sizeof(NccmdIssuer_SW), sizeof(NccmdIssuer_Axis));
             AxisCount = numOfAxis;
+            UpFifo = fnap.UpFifo;
             SW = new SWNccmd((NccmdIssuer_SW*)fnap.SW);
             SWAxes = new SWNccmdAxis[numOfAxis];
             for (int i = 0; i < numOfAxis; i++)

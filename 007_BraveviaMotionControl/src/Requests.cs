@@ -39,6 +39,7 @@ namespace Bravevia.MotionControl
         public int AxisSize;
         public void* SW;
         public void* Axes;
+        public RingBufferEx* UpFifo;
 
         public static FNAP_ISSUER_CONFIGURE Send(Device device, string fnapName, int channelId, int numOfAxis, int swSize, int axisSize)
         {

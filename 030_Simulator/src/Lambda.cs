@@ -26,6 +26,32 @@ namespace Simulator
         private uint LastSendedSN;
         public List<uint> m_ListSN = new List<uint>();
 
+        /// <summary>
+        /// LD22E-04 board: 32 bus-servo axes, 38 inputs (X00-X37), 18 outputs (Y00-Y17), 48 follow
+        /// status bits (in-map bytes 31-36) and 16 follow control bits (out-map bytes 29-30).
+        /// </summary>
+        public Lambda(string typeName)
+        {
+            m_strInMap = new string('.', 35) + "\0";
+            m_strOutMap = new string('.', 29) + "\0";
+            InPorts = new bool[38];
+            OutPorts = new bool[18];
+            Axes = new Axis[32];
+            for (int i = 0; i < Axes.Length; i++)
+                Axes[i] = new Axis();
+            PulsePackage.m_ZeroPulses = new int[Axes.Length];
+            HandWheels = new HandWheel[1];
+            AVCs = new int[1];
+            followStatus = new bool[48];
+            followCtrl = new bool[16];
+            m_PulseQueue = new Queue<PulsePackage>();
+            servos = new List<MIIServo>();
+            sortedServos = new List<MIIServo>();
+            m_baseInfo.nNumofAxis = (byte)Axes.Length;
+            m_baseInfo.nControlPeroid = (short)CYCLEs;
+            SetName(typeName);
+        }
+
         protected unsafe override void FillDynInfo(CONTROLLER_DYN_INFO_V1* p1)
         {
             p1->nTotalTime = m_nTimerInterval * m_nTimerCount * 1000L;
@@ -766,6 +792,22 @@ namespace Simulator
             }
         }
 
+        /// <summary>Latch answer of one axis (as 057's): its code, the encoder position and a 32-axis level mask, the axis bit set when the port latched high.</summary>
+        private unsafe byte[] GetLatchPackage(bool edge, int axisIndex)
+        {
+            byte[] package = new byte[1 + 1 + 2 + 4 + 4 + 1];
+            fixed (byte* p = package)
+            {
+                p[0] = (byte)UCMD.UCMD_INTERNAL_CMD;
+                p[1] = (byte)package.Length;
+                *(ushort*)(p + 2) = (ushort)((int)CMD_APPINFO.Pnn_Latch_Axis0 + axisIndex);
+                *(int*)(p + 4) = (int)Axes[axisIndex].EncoderPulse;
+                if (edge)
+                    *(uint*)(p + 8) = 1u << axisIndex;
+            }
+            return package;
+        }
+
         public List<MIIServo> servos;
         public void CreateServos(byte[] ids)
         {
@@ -955,7 +997,7 @@ namespace Simulator
                 }
             }
 
-            byte[] respFacts = new byte[1 + 1 + 1 + 1 + 4];
+            byte[] respFacts = new byte[1 + 1 + 1 + 1 + 4 + 1];   // + the CRC byte (as 037)
             fixed (byte* p = respFacts)
             {
                 *p = package[0];
@@ -1023,6 +1065,7 @@ namespace Simulator
         }
     }
 
+#if !SIMULATOR_M2 // repeats of 037's M2ServoCmd.cs and M2DownPackage.cs, which SimulatorM2 builds
     #region 外部调用
     public class M2DownMainCmd : M2Cmd
     {
@@ -1067,4 +1110,5 @@ namespace Simulator
         }
     }
     #endregion
+#endif
 }

@@ -114,7 +114,7 @@ namespace Simulators.Tests
                 BitConverter.GetBytes(9u).CopyTo(m2, 0);                                     // serial, axis 0, type 0
                 new M2DownCmd_SV_ON().CmdData.CopyTo(m2, 6);
                 sim.Send((byte)MII_U_D_CMD.M2CMD, m2);
-                byte[] answer = sim.Read((byte)MII_U_D_CMD.M2CMD_FEEDBACK);
+                byte[] answer = Lambda22ESimulatorTests.ReadServoAnswer(sim);
                 Assert.Equal(9u, BitConverter.ToUInt32(answer, 2));
                 Assert.Equal(new M2DownCmd_SV_ON().Cmd, answer[8]);
                 Assert.Equal(0x08, answer[10] & 0x08);                                       // servo on

@@ -6,9 +6,12 @@ namespace Simulator
     // The files name them but hold no numbers. Taken from the host code (007): an APPINFO code carries
     // the application in its high byte (PLC 0x31: 0x3101/0x3102; latch 0x11: 0x11nn; encoder 0x10:
     // 0x10nn; bus servo 0x30) and a broadcast carries it in the low byte (0x0011, 0x0010, port
-    // protection 0x0013); the SYSINFO update codes are 0xFF00-0xFF02 and GETOUTMAP is 8. The byte
-    // commands are chosen here (but 0x06, the latch answer of 057): the periodic ones lie in 0x20-0x3F or are 0x71, the codes PhoenixPort
-    // may drop under backlog.
+    // protection 0x0013, PWM 0x0016); SYSINFO update 0xFF00-0xFF02 and controller base info 0x62
+    // are the frames of 007's FirmWareUpdate (the other SYSINFO codes are chosen). From the
+    // simulators: an APPINFO package and its answers are 0x06 (the read-encoder answer is
+    // DCMD_APPINFO in 030 and 0x06 in 037, a latch answer UCMD_INTERNAL_CMD in 026 and 0x06 in 057).
+    // The other byte commands are chosen here: the periodic ones lie in 0x20-0x3F or are 0x71, the
+    // codes PhoenixPort may drop under backlog.
 
     /// <summary>Commands of a package from the host to a controller (byte 0).</summary>
     public enum DCMD : byte
@@ -19,7 +22,7 @@ namespace Simulator
         DCMD_OUTMAP_INFO = 0x04,
         DCMD_SYNOUTMAP_INFO = 0x05,
         DCMD_SYSINFO = 0x10,
-        DCMD_APPINFO = 0x11,
+        DCMD_APPINFO = 0x06,
         DCMD_UPKERNELINFO = 0x06,
         DCMD_PULSE = 0x20,
         DCMD_PULSE128 = 0x21,
@@ -45,7 +48,7 @@ namespace Simulator
         UCMD_UPKERNELINFO = 0x06,
         UCMD_LATCH = 0x13,
         UCMD_COMMON_INFO = 0x14,
-        UCMD_INTERNAL_CMD = 0x15,
+        UCMD_INTERNAL_CMD = 0x06,
         UCMD_FEEDBACK = 0x20,
         UCMD_AXEINFO = 0x21,
         UCMD_INMAP = 0x71,
@@ -57,7 +60,7 @@ namespace Simulator
     /// <summary>Sub-commands of DCMD_SYSINFO / UCMD_SYSINFO (bytes 2-3).</summary>
     public enum CMD_SYSINFO : ushort
     {
-        Pnn_BASE_INFO = 1,
+        Pnn_BASE_INFO = 0x62,
         Pnn_DYN_INFO = 2,
         Pnn_INMAP_INFO = 3,
         Pnn_OUTMAP_INFO = 4,
@@ -107,14 +110,14 @@ namespace Simulator
         Pnn_APP_BUSSERVO_INIT = 0x3001,
         Pnn_APP_PLC_CONFIG = 0x3101,
         Pnn_APP_PLC_DATA = 0x3102,
-        Pnn_APP_PHX_CYCLE = 0x3201,
+        Pnn_APP_PHX_CYCLE = 0x3202,
     }
 
     /// <summary>EX45A's APPINFO codes (low byte, byte 2 of the package).</summary>
     public enum ControllerCMD_APPINFO : ushort
     {
         APPEX45A_CONFIGPORTPROTECT = CMD_APPINFO.Pnn_Port_Protect,
-        APPEX45A_PWM = 0x0015,
+        APPEX45A_PWM = 0x0016,
     }
 
     /// <summary>EX45A's up commands.</summary>

@@ -1,0 +1,235 @@
+// Stand-in (continued): the command issuers of the realtime CNC kernel on the stand-in board.
+// Each issuer gets its switch areas and an up-buffer of 16-byte entries laid out as the NC protocol's
+// NcNotify (code 1 = Notify; message 0 = Start, 10 = Stopped; then the reason). A jog or step run
+// is taken as a move of the asked axis (through the issuer's map) and recorded in Moves; a step
+// moves by the Distance of that axis, which the issuer's setting text gives
+// ("Axes = { [1] = { Distance = 2.5, ... } }", 1-based). A step ends at once; a jog runs until it is
+// run with direction 0 or aborted. The NC issuer keeps the state it was last set to (RUN, PAUSE,
+// STOP, ABORT) in its state word, where the parse pipeline follows it. Nothing moves on its own.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
+
+namespace Bravevia.MotionControl
+{
+    /// <summary>A manual move the stand-in board was asked for.</summary>
+    public struct IssuerMove
+    {
+        public string Issuer;
+        public int Axis;
+        public int Direction;
+        public double Distance;
+    }
+
+    public unsafe partial class NativeDriver
+    {
+        /// <summary>Moves asked of the stand-in board's jog and step issuers, oldest first.</summary>
+        public static List<IssuerMove> Moves { get; } = new List<IssuerMove>();
+
+        private const int UpEntrySize = 16;
+        private readonly Dictionary<string, IssuerBlock> issuers = new Dictionary<string, IssuerBlock>();
+
+        private class IssuerBlock
+        {
+            public Type AxisType;
+            public byte* Axes;
+            public int NumOfAxis;
+            public int* State;
+            public RingBufferEx* Up;
+            public int[] Map = new int[0];
+        }
+
+        private void ConfigureIssuer(FNAP_ISSUER_CONFIGURE* fnap, string name)
+        {
+            var block = new IssuerBlock { Axes = (byte*)fnap->Axes, NumOfAxis = fnap->NumOfAxis };
+            RingBufferEx* up = Alloc<RingBufferEx>(1);
+            up->DataLen = UpEntrySize;
+            up->Count = 64;
+            up->Data = Alloc<byte>(UpEntrySize * up->Count);
+            fnap->UpFifo = block.Up = up;
+            if (name.Contains(".NccmdIssuer"))
+            {
+                NccmdIssuer_SW* sw = (NccmdIssuer_SW*)fnap->SW;
+                sw->NccmdIssuerState = block.State = Alloc<int>(1);
+                sw->UpFifo = up;
+                sw->DownFifo = Alloc<RingBufferEx>(1);
+                sw->ChannelId = fnap->ChannelId;
+                sw->IsActive = true;
+            }
+            else
+            {
+                // Jog, step and handwheel config blocks: IsActive, ChannelId, then (after the fields of
+                // each kind) State, whose offset the block's type gives.
+                Type config = name.Contains(".JogIssuer") ? typeof(JOGISSUER_CONFIG)
+                    : name.Contains(".IncreaseIssuer") ? typeof(INCREASEISSUER_CONFIG) : typeof(HANDWHEELISSUER_CONFIG);
+                block.AxisType = name.Contains(".JogIssuer") ? typeof(JOGISSUER_AXIS)
+                    : name.Contains(".IncreaseIssuer") ? typeof(INCREASEISSUER_AXIS) : null;
+                block.State = (int*)((byte*)fnap->SW + (int)Marshal.OffsetOf(config, "State"));
+            }
+            issuers[name] = block;
+        }
+
+        private bool IssuerRequest(FNAP_HEADER* header, string name)
+        {
+            IssuerBlock block;
+            if (!issuers.TryGetValue(name, out block))
+            {
+                return false;
+            }
+            switch (header->Function)
+            {
+                case "FnapSetState":
+                    *block.State = ((FNAP_NCCMDISSUER_CTRLSTATE*)header)->State;
+                    ((FNAP_NCCMDISSUER_CTRLSTATE*)header)->Ret = true;
+                    return true;
+                case "FnapSetG00Frp":
+                case "FnapSetGXXFrp":
+                case "FnapSetFrp":
+                case "FnapMap":
+                case "FnapEnter":
+                    // The result field follows each request's own fields; these answer success.
+                    SetResult(header, true);
+                    if (header->Function == "FnapMap")
+                    {
+                        FNAP_ISSUER_MAP* map = (FNAP_ISSUER_MAP*)header;
+                        block.Map = new int[map->AxisCount];
+                        for (int i = 0; i < map->AxisCount; i++)
+                        {
+                            block.Map[i] = map->Map[i];
+                        }
+                    }
+                    if (header->Function == "FnapEnter")
+                    {
+                        *block.State = 1;
+                    }
+                    return true;
+                case "FnapRun":
+                    Run(block, name, (FNAP_JOG_RUN*)header);
+                    return true;
+                case "FnapLeave":
+                case "FnapAbort":
+                    SetResult(header, true);
+                    if (*block.State != 0)
+                    {
+                        *block.State = 0;
+                        Notify(block, 10, header->Function == "FnapAbort" ? 3 : 0);
+                    }
+                    return true;
+            }
+            return false;
+        }
+
+        private void Run(IssuerBlock block, string name, FNAP_JOG_RUN* run)
+        {
+            run->Ret = run->Index >= 0 && run->Index < block.NumOfAxis;
+            if (!run->Ret)
+            {
+                return;
+            }
+            bool step = name.Contains(".IncreaseIssuer");
+            if (run->Direction == 0)
+            {
+                if (*block.State != 0)
+                {
+                    *block.State = 0;
+                    Notify(block, 10, 0);
+                }
+                return;
+            }
+            double distance = step ? *(double*)(block.Axes + run->Index * Marshal.SizeOf(block.AxisType) + (int)Marshal.OffsetOf(block.AxisType, "Distance")) : 0;
+            lock (Moves)
+            {
+                Moves.Add(new IssuerMove
+                {
+                    Issuer = name,
+                    Axis = run->Index < block.Map.Length ? block.Map[run->Index] : run->Index,
+                    Direction = run->Direction,
+                    Distance = distance,
+                });
+            }
+            *block.State = 1;
+            Notify(block, 0, 0);
+            if (step)
+            {
+                *block.State = 0;
+                Notify(block, 10, 0);
+            }
+        }
+
+        /// <summary>Takes the per-axis values of the setting text into the issuer's axis blocks.</summary>
+        private void TakeSetting(string name, FNAP_SETTING_DATA* fnap)
+        {
+            IssuerBlock block;
+            if (!issuers.TryGetValue(name, out block) || block.AxisType == null)
+            {
+                return;
+            }
+            string text = Marshal.PtrToStringAnsi((IntPtr)fnap->LuaString);
+            foreach (Match axis in Regex.Matches(text, @"\[(\d+)\]\s*=\s*\{([^{}]*)\}"))
+            {
+                int index = int.Parse(axis.Groups[1].Value) - 1;
+                if (index < 0 || index >= block.NumOfAxis)
+                {
+                    continue;
+                }
+                byte* item = block.Axes + index * Marshal.SizeOf(block.AxisType);
+                foreach (Match pair in Regex.Matches(axis.Groups[2].Value, @"(\w+)\s*=\s*([^,\s]+)"))
+                {
+                    var field = block.AxisType.GetField(pair.Groups[1].Value);
+                    double number;
+                    if (field == null)
+                    {
+                        continue;
+                    }
+                    byte* target = item + (int)Marshal.OffsetOf(block.AxisType, field.Name);
+                    if (field.FieldType == typeof(double) && double.TryParse(pair.Groups[2].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+                    {
+                        *(double*)target = number;
+                    }
+                    else if (field.FieldType == typeof(bool))
+                    {
+                        *(bool*)target = pair.Groups[2].Value == "true";
+                    }
+                }
+            }
+        }
+
+        private static void SetResult(FNAP_HEADER* header, bool value)
+        {
+            switch (header->Function)
+            {
+                case "FnapSetG00Frp":
+                case "FnapSetGXXFrp":
+                    ((FNAP_NCCMDISSUER_FRP*)header)->Ret = value;
+                    break;
+                case "FnapSetFrp":
+                    ((FNAP_JOG_FRP*)header)->Ret = value;
+                    break;
+                case "FnapMap":
+                    ((FNAP_ISSUER_MAP*)header)->Ret = value;
+                    break;
+                case "FnapEnter":
+                case "FnapLeave":
+                case "FnapAbort":
+                    // Only the handwheel issuer's requests carry a result; the others are the bare header.
+                    if (header->FnapName.Contains(".HandwheelIssuer"))
+                    {
+                        ((FNAP_ISSUER_RESULT*)header)->Ret = value;
+                    }
+                    break;
+            }
+        }
+
+        private static void Notify(IssuerBlock block, int message, int reason)
+        {
+            RingBufferEx* up = block.Up;
+            int* entry = (int*)(up->Data + up->WriteIndex * up->DataLen);
+            entry[0] = 1;
+            entry[1] = message;
+            entry[2] = reason;
+            up->WriteIndex = (up->WriteIndex + 1) % up->Count;
+        }
+    }
+}
