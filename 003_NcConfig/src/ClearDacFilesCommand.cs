@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using ICSharpCode.Core;
 using ICSharpCode.SharpDevelop;
 
@@ -12,6 +14,14 @@ namespace NcConfig
     /// </summary>
     public class ClearDacFilesCommand : AbstractCommand
     {
+        private readonly List<DacFileType> clearTypes = new List<DacFileType>();
+
+        /// <summary>Clears only generated files of the added types (a name part such as "x.hmi.dac"); none added: all.</summary>
+        public void AddClearType(DacFileType type)
+        {
+            clearTypes.Add(type);
+        }
+
         public override void Run()
         {
             string dac = Phoenix.Instance?.DAC;
@@ -19,6 +29,8 @@ namespace NcConfig
                 return;
             foreach (string file in Directory.GetFiles(dac, "*", SearchOption.AllDirectories))
             {
+                if (clearTypes.Count > 0 && !Path.GetFileName(file).Split('.').Skip(1).Any(p => clearTypes.Any(t => string.Equals(p, t.ToString(), StringComparison.OrdinalIgnoreCase))))
+                    continue;
                 try
                 {
                     File.SetAttributes(file, FileAttributes.Normal);
@@ -30,6 +42,15 @@ namespace NcConfig
                 }
             }
         }
+    }
+
+    /// <summary>Kinds of generated files in the _DAC folder (HMI, G tags, G variables, nominal data).</summary>
+    public enum DacFileType
+    {
+        hmi,
+        gtag,
+        gvar,
+        nom
     }
 
     /// <summary>ClearDacFilesCommand that also tells the user, in the output pad, that the generated files were cleared.</summary>

@@ -10,7 +10,6 @@ using System.Text.RegularExpressions;
 using Toc.Project.AddIn.Command;
 using System.Windows.Controls;
 using Toc.Project.AddIn.ViewModel;
-using NcConfig.Base.Model;
 using ICSharpCode.SharpDevelop;
 using ICSharpCode.Core;
 using NcConfig.Controls.Tree;
@@ -270,8 +269,9 @@ namespace UI.AddIn
         private string GetAddInString(string path, string node, bool isLastNode = true)
         {
             string nodeStr = "";
-            // Only the last built item is returned. An empty list makes the index throw.
-            var nodeList = AddInTree.BuildItems<string>(path, node, true);
+            // The items of the node's own path (e.g. /NcConfig/UI/Config/Enable); only the last built item is
+            // returned. An empty list makes the index throw.
+            var nodeList = AddInTree.BuildItems<string>(path + "/" + node, node, true);
             nodeStr = nodeList[0];
             nodeStr = nodeList[nodeList.Count - 1];
             return nodeStr;

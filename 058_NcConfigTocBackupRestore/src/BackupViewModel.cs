@@ -408,7 +408,7 @@ namespace NcConfig.TocBackupRestore
                 {
                     // No password means no encryption. Level 9 is the strongest deflate setting.
                     s.Password = null;
-                    s.SetComment(null);
+                    s.SetComment(string.Empty); // SharpZipLib 1.4 refuses a null comment
                     s.SetLevel(9); //最高压缩级别
 
                     foreach (var item in this.Model.FileSystemItems)

@@ -1,4 +1,3 @@
-using ConfigHelper;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -57,7 +56,7 @@ namespace NcConfig.TocBackupRestore
             FileInfo appFile = new FileInfo(Assembly.GetExecutingAssembly().Location);
             // WinMerge is expected under AddIns\NcConfig\Tools\WinMerge, one level above the
             // SharpDevelop data directory.
-            var path = Path.Combine((string)SD.PropertyService.DataDirectory, @"..", @"AddIns\NcConfig\Tools\WinMerge\WinMergeU.exe");
+            var path = Path.Combine((string)SD.PropertyService.DataDirectory, @"..", "AddIns", "NcConfig", "Tools", "WinMerge", "WinMergeU.exe");
             if (!File.Exists(path))
             {
                 MessageBox.Show(string.Format(ResourceService.GetString(@"NcConfig.Toc.Compare.FailedToOpenTool"), path), "NcConfig");
@@ -68,7 +67,7 @@ namespace NcConfig.TocBackupRestore
             WinMergeFullPath = file.FullName;
 
             // 临时目录
-            TempDirectory = appFile.DirectoryName + @"\Temp";
+            TempDirectory = Path.Combine(appFile.DirectoryName, "Temp");
 
             // 记住当前用户语言
             string userSid = WindowsIdentity.GetCurrent().User.ToString();

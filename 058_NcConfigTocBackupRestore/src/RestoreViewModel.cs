@@ -481,7 +481,8 @@ namespace NcConfig.TocBackupRestore
 
 		/// <summary>
 		/// Runs on a thread-pool thread, so property changes and page jumps are raised from that
-		/// thread. Only OverrideMerge does any work; any other setting goes to the failed page.
+		/// thread. OverrideMerge copies the backup over the target; CleanMerge also deletes what the backup lacks; any
+		/// other setting goes to the failed page.
 		/// </summary>
 		public void AutoMergeFileAsyn()
 		{
@@ -492,9 +493,10 @@ namespace NcConfig.TocBackupRestore
 					ProgressValue = 0;
 					StateMessage = "";
 
-					if (OverrideMerge)
+					if (OverrideMerge || CleanMerge)
 					{
 						List<FileItem> backupFileList = null;
+						List<FileItem> targetFileList = null;
 
 						if (!Directory.Exists(Model.TargetDirectory))
 						{
@@ -508,14 +510,16 @@ namespace NcConfig.TocBackupRestore
 						if (Model.IsBinToc)
 						{
 							string pattern = @"\A" + Model.TocName + @"\.[\S\s]*";
-							SearchFileItem(Model.TargetDirectory, Model.TargetDirectory, pattern, false);
+							targetFileList = SearchFileItem(Model.TargetDirectory, Model.TargetDirectory, pattern, false);
 						}
 						else
 						{
-							SearchFileItem(Model.TargetDirectory, Model.TargetDirectory, @"[\S\s]*", true);
+							targetFileList = SearchFileItem(Model.TargetDirectory, Model.TargetDirectory, @"[\S\s]*", true);
 						}
 
 						CopyToTarget(backupFileList, Model.TargetDirectory);
+						if (CleanMerge)
+							DeleteSubtraction(backupFileList, targetFileList);
 						TocBackupRestoreWizard.Instance.TryJumpWizardPage("RestoreFinishPage", true);
 					}
 					else

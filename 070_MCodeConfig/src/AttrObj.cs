@@ -133,6 +133,8 @@ namespace MCodeConfig
 
         public IModModel Parent { get; set; }
 
+        public ObjStatus Status { get; set; }
+
         public event PropertyChangedEventHandler PropertyChanged;
         internal void OnPropertyChanged(string name)
         {

@@ -80,8 +80,8 @@ namespace MCodeConfig
             mCodeManager = this;
             machineViewModel = MachineComponentsViewModel.Instance;
 
-            UsersDefineSourcePath = Path.Combine(TocService.BootDir, "UsersDefine\\");
-            UsersDefineDestPath = Path.Combine(TocService.OEMDir, "UsersDefine\\");
+            UsersDefineSourcePath = Path.Combine(TocService.BootDir, "UsersDefine") + Path.DirectorySeparatorChar;
+            UsersDefineDestPath = Path.Combine(TocService.OEMDir, "UsersDefine") + Path.DirectorySeparatorChar;
             UsersDefineModFile = System.IO.Path.Combine(this.UsersDefineDestPath, "UsersDefine.mod");
             UsersDefineNcprogFile = Path.Combine(this.UsersDefineDestPath, "MCode.ncprog");
             UsersDefineTocFile = Path.Combine(this.UsersDefineDestPath, "UsersDefine.toc");
@@ -588,7 +588,7 @@ namespace MCodeConfig
         {
             // Cleared first so the message view shows only this parse's errors.
             TaskService.BuildMessageViewCategory.ClearText();
-            AntlrInputStream str = CharStreams.fromstring(content);
+            var str = CharStreams.fromstring(content);
             ZuaLexer lexer = new ZuaLexer(str);
             CommonTokenStream tokens = new CommonTokenStream(lexer);
 

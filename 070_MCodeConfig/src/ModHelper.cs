@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
+using ICSharpCode.Core;
+using ModEditor.AddIn;
 
 namespace MCodeConfig
 {
@@ -69,7 +71,7 @@ namespace MCodeConfig
             // The item itself is left out so that its current name never counts as a duplicate.
             List<IModModel> except = new List<IModModel>() { modModel };
             List<IModModel> list = null;
-            ModViewModel mvm = modModel is ModModel ? modModel.MainViewModel as ModViewModel : null;
+            IModViewModel mvm = modModel is ModModel ? modModel.MainViewModel as IModViewModel : null;
             if (mvm != null)
             {
                 list = mvm.Mods.ToList()
@@ -133,6 +135,14 @@ namespace MCodeConfig
                 b = false;
             }
             return b;
+        }
+
+        //获得成员类型的描述文字 (MemberTypeEnum name); a name without a resource is shown as it is
+        internal string GetModTypeDesc(string type)
+        {
+            string id = "NcConfig.ModEditor.MemberType." + type;
+            string desc = ResourceService.GetString(id);
+            return desc == id ? type : desc;
         }
 
         //获得属性的描述文字

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
+using System.Linq;
+using ModEditor.AddIn;
 
 namespace MCodeConfig
 {
@@ -105,5 +107,36 @@ namespace MCodeConfig
         }
 
         public bool HasItems { get;}
+
+        MemberType memberTypeSelectedItem;
+        /// <summary>
+        /// The member's kind in the mod editor; SetMemberType derives it from the attributes.
+        /// </summary>
+        public MemberType MemberTypeSelectedItem
+        {
+            get { return memberTypeSelectedItem; }
+            set
+            {
+                memberTypeSelectedItem = value;
+                OnPropertyChanged("MemberTypeSelectedItem");
+            }
+        }
+
+        /// <summary>
+        /// Param=Control or Machine gives a control or machine parameter, Port=In or Out an input or output port,
+        /// a Dyn attribute a dynamic member; anything else is a normal member.
+        /// </summary>
+        internal void SetMemberType()
+        {
+            string param = Attrs.FirstOrDefault(a => a.Key == "Param")?.Value;
+            string port = Attrs.FirstOrDefault(a => a.Key == "Port")?.Value;
+            MemberTypeEnum type = param == "Control" ? MemberTypeEnum.ControlParameter
+                : param == "Machine" ? MemberTypeEnum.MachineParameter
+                : port == "In" ? MemberTypeEnum.InPort
+                : port == "Out" ? MemberTypeEnum.OutPort
+                : Attrs.Any(a => a.Key == "Dyn") ? MemberTypeEnum.Dyn
+                : MemberTypeEnum.NormalMember;
+            MemberTypeSelectedItem = new MemberType(type);
+        }
     }
 }

@@ -90,6 +90,8 @@ namespace MCodeConfig
         /// </summary>
         public object MainViewModel { get; set; }
 
+        public ObjStatus Status { get; set; }
+
         ICommand onEditBeginCommand;
         public ICommand OnEditBeginCommand
         {
@@ -254,7 +256,7 @@ namespace MCodeConfig
             if (this.MainViewModel != null)
             {
                 // Only a ModViewModel owner is marked; a null owner or any other type is ignored.
-                if (this.MainViewModel is ModViewModel mod)
+                if (this.MainViewModel is NcConfig.Controls.ViewModel mod)
                 {
                     mod.IsModified = true;
                 }

@@ -23,7 +23,7 @@ namespace MCodeConfig
     /// View model for one module XML file: parses it into a tree, tracks edits, and rebuilds and
     /// writes the file on save.
     /// </summary>
-    public sealed class ModViewModel : ViewModel
+    public sealed class ModViewModel : ViewModel, IModViewModel
     {
         ObservableCollection<IModBranchNode> mods;
         bool isModified = false;

@@ -1,11 +1,9 @@
-using MCodeConfigCommon;
 using System;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 using System.Windows;
 using System.ComponentModel;
 using GalaSoft.MvvmLight.CommandWpf;
-using MCodeConfig.ViewModel;
 
 namespace MCodeConfig
 {
@@ -25,6 +23,13 @@ namespace MCodeConfig
 		ICommand OnEditBeginCommand { get; }
 		ICommand OnEditorEndCommand { get; }
 		object MainViewModel { get; set; }
+		ObjStatus Status { get; set; }
+	}
+
+	/// <summary>The view model of a mod file (MCodeConfig's and ModEditor's): its top-level mods.</summary>
+	public interface IModViewModel
+	{
+		ObservableCollection<IModBranchNode> Mods { get; }
 	}
 
 	public interface IModBranchNode
@@ -40,7 +45,8 @@ namespace MCodeConfig
 	{
 		Mod = 0,
 		Member = 1,
-		Items = 2
+		Items = 2,
+		Properties = 3
 	}
 
 	/// <summary>
@@ -56,6 +62,15 @@ namespace MCodeConfig
 		String = 4,
 		Item = 5,
 		Index = 6
+	}
+
+	/// <summary>Edit state of a node or attribute (ModEditor): unchanged, added, modified or deleted.</summary>
+	public enum ObjStatus
+	{
+		Normal = 0,
+		Add = 1,
+		Modify = 2,
+		Delete = 3
 	}
 
 	/// <summary>

@@ -1,4 +1,3 @@
-using MCodeConfig.Model;
 using System;
 using System.Windows.Controls;
 

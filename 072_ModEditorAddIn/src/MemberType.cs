@@ -13,7 +13,7 @@ namespace ModEditor.AddIn
         /// <summary>
         /// Looked up by the enum member's name on every read.
         /// </summary>
-        public string TypeDesc { get { return ModHelper.Instance.GetModTypeDesc(this.Type.ToString()); } }
+        public string TypeDesc { get { return MCodeConfig.ModHelper.Instance.GetModTypeDesc(this.Type.ToString()); } }
 
         /// <summary>
         /// List controls display ToString, so items show their description, not the enum name.
@@ -21,6 +21,17 @@ namespace ModEditor.AddIn
         public override string ToString()
         {
             return this.TypeDesc;
+        }
+
+        /// <summary>Two member types are the same kind when their types are equal (a list's item selects its kind).</summary>
+        public override bool Equals(object obj)
+        {
+            return obj is MemberType other && other.Type == this.Type;
+        }
+
+        public override int GetHashCode()
+        {
+            return this.Type.GetHashCode();
         }
     }
 }

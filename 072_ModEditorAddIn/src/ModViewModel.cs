@@ -24,7 +24,7 @@ namespace ModEditor.AddIn
     /// <summary>
     /// Mod UserControl view model.
     /// </summary>
-    public sealed class ModViewModel : NcConfig.Controls.ViewModel
+    public sealed class ModViewModel : NcConfig.Controls.ViewModel, IModViewModel
     {
         #region [Properties]
 
@@ -595,7 +595,7 @@ namespace ModEditor.AddIn
                         }
                         // The mod name becomes an element name, which is why it must pass
                         // NameIsValid before CreateElement, which would otherwise throw.
-                        var modElement = doc.CreateElement(modModel.Name);
+                        var modElement = doc.CreateElement(baseModel.Name);
                         root.AppendChild(modElement);
 
                         foreach (var subModel in baseModel.Children)

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Threading.Tasks;
 using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
 using Bravevia.IMotion.Servo;
 using Bravevia.IMotion.Lib;
 using Bravevia.IMotion.Data;
@@ -19,7 +20,7 @@ namespace Bravevia.IMotion.UI
         {
             get
             {
-                return ((Target)AppService.TrialRunTarget).Driver;
+                return ((BaseTarget)AppService.TrialRunTarget).Driver;
             }
         }
         Dictionary<byte, TrialRunStatus> trialRunStatus = new Dictionary<byte, TrialRunStatus>();

@@ -195,7 +195,7 @@ namespace Bravevia.IMotion.UI
                 // These rows are hidden unless they are the currency manager's current row.
                 row.Visible = (row.Index == currencyManagerPosition);
             }
-            else if (!parameter.Enabled && parameter.Driver != null && parameter.Driver.DeviceType != Servo.DriverType.UNKNOWN)
+            else if (!parameter.Enabled && parameter.Driver != null && parameter.Driver.DeviceType != Lib.DeviceType.UnKnown)
             {
                 row.CellStyles.Default.Background = new global::DevComponents.DotNetBar.SuperGrid.Style.Background(System.Drawing.Color.Red);
                 row.ReadOnly = true;

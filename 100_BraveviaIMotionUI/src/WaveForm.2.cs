@@ -1,7 +1,6 @@
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Charts;
 using DevComponents.DotNetBar.SuperGrid;
-using DevComponents.DotNetBar.SuperGrid.Primitives;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -454,7 +453,7 @@ namespace Bravevia.IMotion.UI
         #region 图表设置
         public void btnSetup_Click(object sender, EventArgs e)
         {
-            var configForm = new ChartSettingForm(formConfig);
+            var configForm = new WaveSettingForm(formConfig);
             if (DialogResult.OK == configForm.ShowDialog())
             {
                 // The new settings are applied to the chart before they are saved.
@@ -474,7 +473,7 @@ namespace Bravevia.IMotion.UI
 
             var waveShowSum = formConfig.MaxShowSum;
             var wavePickSum = formConfig.MaxPickSum;
-            SetSeriesProperty(waveShowSum: waveShowSum, wavePickSum: wavePickSum);
+            SetSeriesProperty(screenCapacity: waveShowSum, dataCapacity: wavePickSum);
             chartControl1.Refresh();
 
             // The classification columns are shown only in classified vertical mode.

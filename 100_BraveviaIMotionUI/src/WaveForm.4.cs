@@ -12,16 +12,10 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using System.Runtime.CompilerServices;
 using System.Drawing;
-using DevComponents.AdvTree;
 using DevComponents.DotNetBar.Charts;
-using Bravevia.IMotion.Lib.Servo.Controller;
-using DevComponents.DotNetBar.Rendering;
 using System.Net.Sockets;
 using System.Drawing.Imaging;
-using DevComponents.Editors.DateTimeAdv;
 using Application = System.Windows.Forms.Application;
-using MouseEventArgs = DevComponents.DotNetBar.Charts.MouseEventArgs;
-using Bravevia.IMotion.Lib.Servo;
 namespace Bravevia.IMotion.UI
 {
     public partial class WaveForm:BusinessForm, IReserveModeChanged, IReserveDisonnected
@@ -43,7 +37,7 @@ namespace Bravevia.IMotion.UI
         /// linq查询包装枚举获取键值对
         /// <para>展示使用</para>
         /// </summary>
-        internal static void SetEnumData<T>(ComboBox comboBox)
+        internal static void LoadEnum<T>(ComboBox comboBox)
             where T : Enum
         {
             // Convert.ChangeType to byte throws an OverflowException for any enum member below 0
@@ -156,7 +150,7 @@ namespace Bravevia.IMotion.UI
             /// <summary>
             /// 公共配置项<description 名称,address 地址,type 数据类型>
             /// </summary>
-            public List<(string description, uint address, byte type)> NormalItems { get; set; } = new List<(string description, uint address, byte type)>();
+            public List<(string name, uint address, byte dataBits)> NormalItems { get; set; } = new List<(string name, uint address, byte dataBits)>();
             /// <summary>
             /// 自定义表达式
             /// </summary>

@@ -3,20 +3,14 @@ using DevComponents.DotNetBar.Charts;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
-using DevComponents.DotNetBar.Validator;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Bravevia.IMotion.Lib;
-using Bravevia.IMotion.Lib.Log;
-using Bravevia.IMotion.Lib.Setting;
 using Bravevia.IMotion.Servo;
 using Bravevia.IMotion.Data;
 using DevComponents.Editors;
 using System;
-using DevComponents.DotNetBar.Keyboard;
 using System.Linq;
-using DevComponents.DotNetBar.SuperGrid.Classification;
-using DevComponents.IntelliSense;
 
 namespace Bravevia.IMotion.UI
 {

@@ -17,7 +17,6 @@ using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
 using Color = System.Drawing.Color;
 using DevComponents.Editors;
-using TabStrip = DevComponents.DotNetBar.TabStrip;
 using ButtonItem = DevComponents.DotNetBar.ButtonItem;
 using SaveFileDialog = System.Windows.Forms.SaveFileDialog;
 using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
@@ -32,7 +31,6 @@ namespace Bravevia.IMotion.UI
         #region 属性
 
         private bool isMonitoring; //是否正在监控
-        private Status status;
         private WaveMeasureForm MeasureForm;
         private readonly List<NormalGridItem> normalGridItem = new List<NormalGridItem>(); //标准变量Grid中数据
         private readonly BindingList<CustomWaveMonitorItem> customMonitorItems = new BindingList<CustomWaveMonitorItem>();
@@ -42,7 +40,7 @@ namespace Bravevia.IMotion.UI
         /// Axis ranges chosen in the settings dialog, keyed by string. Min and max are kept as
         /// object because their value type is not fixed here.
         /// </summary>
-        private readonly Dictionary<string, (object min, object max)> chartAxesYRanges = new Dictionary<string, (object min, object max)>(); //设置界面保存图表范围
+        private readonly Dictionary<string, (object minimum, object maximum)> chartAxesYRanges = new Dictionary<string, (object minimum, object maximum)>(); //设置界面保存图表范围
 
         /// <summary>
         /// Always the first chart container; the as-cast yields null if that container is not a

@@ -19,5 +19,18 @@ namespace NcConfig.Controls
             }
             return null;
         }
+
+        /// <summary>All descendants of the type in the visual tree (depth first).</summary>
+        public static System.Collections.Generic.IEnumerable<T> FindVisualChildren<T>(this DependencyObject parent) where T : DependencyObject
+        {
+            for (int i = 0; parent != null && i < VisualTreeHelper.GetChildrenCount(parent); i++)
+            {
+                var child = VisualTreeHelper.GetChild(parent, i);
+                if (child is T t)
+                    yield return t;
+                foreach (var found in child.FindVisualChildren<T>())
+                    yield return found;
+            }
+        }
     }
 }

@@ -94,6 +94,12 @@ namespace ICSharpCode.SharpDevelop.Gui
 		}
 	}
 
+	/// <summary>The output pad's class (the pad showing the message categories); add-ins find its pad by this name.</summary>
+	public class CompilerMessageView : Workbench.AbstractPadContent
+	{
+		public override object Control { get { return null; } }
+	}
+
 	public class TextEventArgs : EventArgs
 	{
 		public TextEventArgs(string text) { Text = text; }

@@ -164,6 +164,15 @@ namespace ICSharpCode.SharpDevelop.Workbench
 		internal void RegisterView(IViewContent view) { views.Add(view); }
 		internal void UnregisterView(IViewContent view) { views.Remove(view); }
 
+		/// <summary>Loads the file's text from disk again into its views.</summary>
+		public void ReloadFromDisk()
+		{
+			foreach (IViewContent view in views)
+				using (Stream s = File.OpenRead(FileName))
+					view.Load(this, s);
+			IsDirty = false;
+		}
+
 		public void SaveToDisk()
 		{
 			IViewContent view = CurrentView;

@@ -16,7 +16,7 @@ namespace DocumentRiskCheck
     {
         private const string IO_FILE_PATH = "IOFilePath";
         private const string DAC_DIR_PATH = "DAC";
-        private const string PACK_UP_PATH = @"PackUp\PackUp.cfg";
+        private static readonly string PACK_UP_PATH = Path.Combine("PackUp", "PackUp.cfg");
         private const string PLC_DLL_PATH = "MelroRix.plc.dll";
         private const string MODS_DLL_PATH = "Mods.dll";
 
@@ -142,7 +142,8 @@ namespace DocumentRiskCheck
                     // Only the first two of the three UTF-8 mark bytes (EF BB BF) are compared.
                     if (header[0] == 0xEF && header[1] == 0xBB)
                     {
-                        return Encoding.UTF8;
+                        // An instance of its own: where the system code page is UTF-8 (Mono), Encoding.UTF8 is Encoding.Default.
+                        return new UTF8Encoding(true);
                     }
                     if (header[0] == 0xFE && header[1] == 0xFF)
                     {

@@ -235,7 +235,7 @@ namespace Toc.Project.AddIn.Command
 			bool res = true;
 
 			string error = "";
-			if (!TocService.Instance.CheckTocName(fileName, ref error))
+			if (!TocService.Instance.CheckTocName(fileName, out error))
 			{
 				dialog.ErrorTips = error;
 				res = false;

@@ -3,7 +3,6 @@ using GalaSoft.MvvmLight.Command;
 using ICSharpCode.Core;
 using ICSharpCode.SharpDevelop;
 using NcConfig.ConfigHelper.Toc;
-using NcConfig.WpfUserControl;
 using Toc.Project.AddIn.ViewModel;
 using System;
 using System.Windows;

@@ -1,3 +1,4 @@
+using NcConfig;
 using NcConfig.ConfigHelper.Toc;
 using NcConfig.Controls;
 using System.Collections.Generic;

@@ -156,7 +156,7 @@ namespace Toc.Project.AddIn.ViewModel
                 string error = "";
                 // CheckTocName runs last, so error is filled only when every earlier test has
                 // passed.
-                if (!string.IsNullOrEmpty(TocName) == true && TocService.Instance.SortedTocsNameList.IndexOf(TocName) < 0  && TocFileTempleteList.Count(t => t.IsChecked == true) > 0 && TocService.Instance.CheckTocName(TocName, ref error) == true)
+                if (!string.IsNullOrEmpty(TocName) == true && TocService.Instance.SortedTocsNameList.IndexOf(TocName) < 0  && TocFileTempleteList.Count(t => t.IsChecked == true) > 0 && TocService.Instance.CheckTocName(TocName, out error) == true)
                 {
                     if (Directory.Exists(Path.Combine(TocService.OEMDir, TocName)) == false && Directory.Exists(Path.Combine(TocService.BootDir, TocName)) == false && Directory.Exists(Path.Combine(TocService.DefaultDir, TocName)) == false)
                     {

@@ -4,17 +4,11 @@ using ICSharpCode.Core;
 using ICSharpCode.SharpDevelop;
 using NcConfig;
 using NcConfig.ConfigHelper;
-using NcConfig.ConfigHelper.Common;
-using NcConfig.ConfigHelper.UserMessage;
 using NcConfig.ConfigHelper.Toc;
-using NcConfig.ConfigHelper.Toc.Helper;
 using NcConfig.Controls.Tree;
 using NcTools.ExternalLibrary;
-using Toc.Project.AddIn.Properties;
 using Toc.Project.AddIn.Library;
-using Toc.Project.AddIn.Library.Store;
 using ICSharpCode.SharpDevelop.Project;
-using NcTools.Collections;
 
 namespace Toc.Project.AddIn.ViewModel
 {

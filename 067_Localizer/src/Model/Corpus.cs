@@ -412,8 +412,8 @@ namespace Localizer.Model
                     else
                     {
                         // The key is missing in this language on one side. It counts as LostKey
-                        // only if sourceCorpus has it in no language at all.
-                        if (!sourceCorpus.ResourceItems.ContainsKey(key))
+                        // only if targetCorpus has it in no language at all.
+                        if (!targetCorpus.ResourceItems.ContainsKey(key))
                         {
                             type |= MatchResult.LostKey;
                         }

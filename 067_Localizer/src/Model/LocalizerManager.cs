@@ -240,14 +240,14 @@ namespace Localizer.Model
 
         /// <summary>
         /// Writes one file per language, for example tag "en" gives
-        /// "&lt;ResourceFolder&gt;\StringResources.en.Resx".
+        /// "&lt;ResourceFolder&gt;\StringResources.en.resx", the file Localizer.LS reads.
         /// </summary>
         public void SaveLocalCorpus()
         {
             string filePathWithoutExtension = Path.Combine(this.ResourceFolder, this.ResourceName);
             foreach (var item in LocalCorpus.ResourceCollections)
             {
-                string resourceFile = filePathWithoutExtension + "." + item.Key + ".Resx";
+                string resourceFile = filePathWithoutExtension + "." + item.Key + Corpus.RES_FILE_EXT;
 
                 Dictionary<string, ResourceCollection> resourceCollections = new Dictionary<string, ResourceCollection>()
                 {

@@ -14,6 +14,7 @@ namespace ModEditor.AddIn.UserControls
             // object reference
             viewModel.EditorPanel = this;
             InitializeComponent();
+            this.treeList.SelectedItemChanged += viewModel.OnSelectedItemCommand;
         }
 
         /// <summary>

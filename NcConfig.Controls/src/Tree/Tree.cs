@@ -140,9 +140,9 @@ namespace NcConfig.Controls.Tree
                 n.IsExpanded = false;
         }
 
-        public void ExpandNodeByLabel(string label)
+        public void ExpandNodeByLabel(params string[] labels)
         {
-            foreach (var n in ListData.Where(n => n.Label == label))
+            foreach (var n in ListData.Where(n => labels.Contains(n.Label)))
                 n.IsExpanded = true;
         }
 

@@ -5,14 +5,33 @@
 namespace System.Windows
 {
 #if CORE
-    public class RoutedEventArgs : EventArgs { }
+    public class RoutedEventArgs : EventArgs
+    {
+        public object Source { get; set; }
+        public object OriginalSource { get; set; }
+        public bool Handled { get; set; }
+    }
 
     public delegate void RoutedEventHandler(object sender, RoutedEventArgs e);
+
+    public enum Visibility { Visible, Hidden, Collapsed }
+
+    public class UIElement
+    {
+        public Visibility Visibility { get; set; }
+        public bool IsEnabled { get; set; } = true;
+        public bool Focus() => false;
+        public event Input.MouseButtonEventHandler MouseRightButtonDown;
+    }
 #else
-    public class FrameworkElement
+    public class FrameworkElement : UIElement
     {
         public object Parent { get; set; }
         public event RoutedEventHandler Loaded;
+        public object DataContext { get; set; }
+        public Controls.ContextMenu ContextMenu { get; set; }
+        public double Width { get; set; }
+        public double Height { get; set; }
     }
 
     public enum MessageBoxButton { OK, OKCancel, YesNoCancel = 3, YesNo = 4 }
@@ -30,3 +49,92 @@ namespace System.Windows
     }
 #endif
 }
+
+#if CORE
+namespace System.Windows.Input
+{
+    public class MouseButtonEventArgs : RoutedEventArgs { }
+
+    public delegate void MouseButtonEventHandler(object sender, MouseButtonEventArgs e);
+
+    public class RoutedCommand { }
+
+    public sealed class ExecutedRoutedEventArgs : RoutedEventArgs { }
+
+    public sealed class CanExecuteRoutedEventArgs : RoutedEventArgs
+    {
+        public bool CanExecute { get; set; }
+    }
+}
+
+namespace System.Windows.Media
+{
+    public abstract class Brush { }
+
+    public sealed class SolidColorBrush : Brush { }
+
+    public static class Brushes
+    {
+        public static SolidColorBrush Green { get; } = new SolidColorBrush();
+        public static SolidColorBrush OrangeRed { get; } = new SolidColorBrush();
+    }
+}
+#else
+namespace System.Windows.Controls
+{
+    using System.Collections.Generic;
+    using System.Windows.Input;
+
+    public class Control : FrameworkElement
+    {
+        public event MouseButtonEventHandler MouseDoubleClick;
+    }
+
+    public class ContentControl : Control
+    {
+        public object Content { get; set; }
+    }
+
+    public class UserControl : ContentControl { }
+
+    public class ItemCollection : List<object>
+    {
+        public new int Add(object item)
+        {
+            base.Add(item);
+            return Count - 1;
+        }
+    }
+
+    public class ItemsControl : Control
+    {
+        public ItemCollection Items { get; } = new ItemCollection();
+    }
+
+    public class HeaderedItemsControl : ItemsControl
+    {
+        public object Header { get; set; }
+    }
+
+    public class TreeView : ItemsControl { }
+
+    public class TreeViewItem : HeaderedItemsControl
+    {
+        public bool IsExpanded { get; set; }
+        public bool IsSelected { get; set; }
+        public event RoutedEventHandler Expanded;
+    }
+
+    public class MenuBase : ItemsControl { }
+
+    public class ContextMenu : MenuBase { }
+
+    public class MenuItem : HeaderedItemsControl
+    {
+        public event RoutedEventHandler Click;
+    }
+
+    public class Separator : Control { }
+}
+#endif
+

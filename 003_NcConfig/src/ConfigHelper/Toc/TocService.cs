@@ -435,9 +435,10 @@ namespace NcConfig.ConfigHelper.Toc
 			var ret = new Dictionary<string, string>();
 			items.Values.ToList().ForEach(obj => {
 				NLua.LuaTable tb = obj as NLua.LuaTable;
-				if (tb != null && ((tb != null) && (tb[0] != null) && (tb[1] != null))) {
-					string nTocName = tb[0].ToString();
-					string nTocPath = tb[1].ToString();
+				// An entry is {"Name", dir} (CreateTocsLuaFile): Lua's indexes start at 1.
+				if (tb != null && ((tb != null) && (tb[1] != null) && (tb[2] != null))) {
+					string nTocName = tb[1].ToString();
+					string nTocPath = tb[2].ToString();
 					if (!ret.ContainsKey(nTocName)) {
 						nTocPath = Path.GetFullPath(nTocPath); //Tocs.lua中都是相对路径，统一为绝对路径
 						ret.Add(nTocName, nTocPath);
