@@ -106,7 +106,10 @@ namespace Bravevia.Phoenix.Framework
         {
             // Waits on every ASyncInfo handle in the process, across all ASyncBoot instances; an
             // event that is never set blocks indefinitely.
-            ManualResetEvent.WaitAll(ASyncInfo.WaitHandles);
+            // With nothing pushed there is nothing to wait for (WaitAll refuses an empty array).
+            var handles = ASyncInfo.WaitHandles;
+            if (handles.Length > 0)
+                ManualResetEvent.WaitAll(handles);
             if (this.InnerException != null)
             {
                 var e = InnerException;

@@ -1,11 +1,18 @@
+using System;
+using System.IO;
+using System.Xml;
+using System.Xml.Serialization;
+using Bravevia.Phoenix.Extensions.Service;
+
 namespace Bravevia.Phoenix.Framework {
     /// <summary>
     /// Framework startup bootstrapper
     /// </summary>
-    public class Bootstrapper {
+    public class Bootstrapper : IRunTimeEnv {
+        public const string FILE_NAME = "Bootstrapper.cfg";
 
         /// <summary>
-        /// Only BootDir has no setter, and nothing shown assigns _bootDir, so it stays null.
+        /// BootDir has no setter: Deserialize sets it to the program's folder.
         /// </summary>
         private string _bootDir;
         private string _defaultConfigDir;
@@ -19,8 +26,7 @@ namespace Bravevia.Phoenix.Framework {
         private string _shell;
 
         /// <summary>
-        /// The shared instance and the lock exist but are never used in the code shown; Deserialize
-        /// does not touch them.
+        /// The instance read once by Deserialize.
         /// </summary>
         private static Bootstrapper bootstrapper = null;
         private static object lockObj = new object();
@@ -137,7 +143,29 @@ namespace Bravevia.Phoenix.Framework {
         /// </summary>
         /// <returns>A bootstrapper instance</returns>
         public static Bootstrapper Deserialize() {
-            return null;
+            lock (lockObj) {
+                if (bootstrapper == null) {
+                    // Bin\Bootstrapper.cfg beside the program: <Bootstrapper><DefaultConfigDir>..</DefaultConfigDir>...;
+                    // relative folders are taken from the program's folder (BootDir).
+                    string bootDir = AppDomain.CurrentDomain.BaseDirectory;
+                    Bootstrapper read;
+                    using (XmlReader reader = XmlReader.Create(Path.Combine(bootDir, FILE_NAME), new XmlReaderSettings { IgnoreComments = true, IgnoreWhitespace = true })) {
+                        read = (Bootstrapper)new XmlSerializer(typeof(Bootstrapper)).Deserialize(reader);
+                    }
+                    Func<string, string> full = dir => string.IsNullOrEmpty(dir) ? null : Path.GetFullPath(Path.Combine(bootDir, dir));
+                    read._bootDir = bootDir;
+                    read._defaultConfigDir = full(read._defaultConfigDir);
+                    read._oemconfigDir = full(read._oemconfigDir);
+                    read._activeConfigDir = full(read._activeConfigDir);
+                    read._addinsDir = full(read._addinsDir);
+                    read._tocsDir = full(read._tocsDir);
+                    read._uiDir = full(read._uiDir);
+                    read._machineDir = full(read._machineDir);
+                    read._dac = full(read._dac);
+                    bootstrapper = read;
+                }
+                return bootstrapper;
+            }
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Runtime.CompilerServices;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Bravevia.Phoenix.Framework;
@@ -30,12 +31,17 @@ namespace Bravevia.Phoenix.Framework
 		/// </summary>
 		private static bool? enable;
 
+		private static readonly object instanceLock = new object();
+
+		private System.Threading.Timer publishTimer;
+
 		public string Name
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				// The endpoint ClientLib connects to: {NetMQ, "MELRORIXSVC"}.
+				return "MELRORIXSVC";
 			}
 		}
 
@@ -44,7 +50,10 @@ namespace Bravevia.Phoenix.Framework
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				lock (instanceLock)
+				{
+					return instance ?? (instance = new CoreServer(Runtime.Instance?.Application));
+				}
 			}
 		}
 
@@ -77,21 +86,30 @@ namespace Bravevia.Phoenix.Framework
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AttachDefaultProcessors()
 		{
+			Attach(new InterfaceMethodProcessor());
+			Attach(new QueryLogProcessor());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void SetExecuter()
 		{
+			// Requests are answered on the messaging thread; Execute(action) hands work to the UI thread.
+			mqServer.SetExecuter(callback => callback(null));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnTimer(object sender, EventArgs e)
 		{
+			foreach (var node in clientNodes.Values)
+			{
+				node.Update();
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Attach(MessageCenter.IProcessor processor)
 		{
+			processors[processor.Indentity] = processor;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -107,22 +125,57 @@ namespace Bravevia.Phoenix.Framework
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void Execute(SendOrPostCallback action)
 		{
+			if (application != null)
+			{
+				application.SendMajor(action, null);
+			}
+			else
+			{
+				action(null);
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private RepMessage OnTaskQueueReceiveReady(ReqMessage message)
 		{
-			return null;
+			var processor = processors.Values.FirstOrDefault(p => p.Types != null && p.Types.Contains(message.GetType()));
+			if (processor == null)
+			{
+				return new ErrorRepMessage { Id = message.Id, Status = -1, Error = "no processor for " + message.GetType().Name };
+			}
+			try
+			{
+				return processor.Process(message, mqServer);
+			}
+			catch (Exception ex)
+			{
+				return new ErrorRepMessage { Id = message.Id, Status = -1, Error = ex.Message };
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Run()
 		{
+			if (mqServer != null)
+			{
+				return;
+			}
+			AttachDefaultProcessors();
+			mqServer = new MQFactory(new EndPoint { Type = ConnectionType.NetMQ, Identity = Name }).CreateServer<IMonitoredMQServer>();
+			mqServer.LoadMessageMetaData(processors.Values.SelectMany(p => p.Types ?? new Type[0]));
+			SetExecuter();
+			mqServer.TaskExecute += OnTaskQueueReceiveReady;
+			mqServer.Connected += OnConnected;
+			mqServer.DisConnected += OnDisconnected;
+			mqServer.RunAsync();
+			// The client nodes' publish processors are polled every 100 ms.
+			publishTimer = new System.Threading.Timer(o => OnTimer(this, EventArgs.Empty), null, 100, 100);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Publish(PubMessage message)
 		{
+			mqServer?.Publish(message);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -140,38 +193,63 @@ namespace Bravevia.Phoenix.Framework
 		{
 			if (FindClient(topic, out node) || !create)
 				return node != null;
-			node = clientNodes.GetOrAdd(topic ?? "", key => new ClientNode(key));
-			return true;
+			node = new ClientNode(topic ?? "");
+			AddClient(topic, node);
+			return FindClient(topic, out node);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void AddClient(string topic, ClientNode node)
 		{
+			if (clientNodes.TryAdd(topic ?? "", node))
+			{
+				node.Published += OnPublish;
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnPublish(object sender, PubEventArgs e)
 		{
+			Publish(e.Message);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void RemoveClient(string topic, ClientNode node)
 		{
+			ClientNode removed;
+			if (clientNodes.TryRemove(topic ?? "", out removed))
+			{
+				removed.Published -= OnPublish;
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Execute(Action action)
 		{
+			Execute(state => action());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Terminate()
 		{
+			publishTimer?.Dispose();
+			publishTimer = null;
+			mqServer?.Terminate();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Dispose()
 		{
+			Terminate();
+			mqServer?.Dispose();
+			mqServer = null;
+			lock (instanceLock)
+			{
+				if (instance == this)
+				{
+					instance = null;
+				}
+			}
 		}
 	}
 }

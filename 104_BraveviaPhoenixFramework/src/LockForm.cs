@@ -186,6 +186,12 @@ namespace Bravevia.Phoenix.Framework
             return default(int);
         }
 
+        /// <summary>Locks with a message only (no unlock key, no time-out).</summary>
+        public static int Show(string msg)
+        {
+            return Show(null, -1, msg);
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [LuaFunction]
         public static void Close(int id)

@@ -7,10 +7,19 @@ namespace Bravevia.Phoenix.Framework
     /// The runtime's periodic timer: every Period milliseconds it raises Tick, then Elapsed, on a
     /// pool thread. A tick that is still running when the next is due makes that one skip.
     /// </summary>
-    public class MultimediaTimer : IDisposable
+    public class MultimediaTimer : AbstractDiagnosticsTimer, IDisposable
     {
         private Timer timer;
         private int running;
+        private readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+        private double lastTick;
+
+        /// <summary>Measures each tick's handler time and the interval between ticks; a tick over a (positive) threshold counts as overflow.</summary>
+        public override bool IsDiagnostic { get; set; }
+
+        public override double ElapsedThreshold { get; set; }
+
+        public override double IntervalThreshold { get; set; }
 
         public uint Resolution { get; private set; } = 1;
 
@@ -48,6 +57,7 @@ namespace Bravevia.Phoenix.Framework
         {
             if (Interlocked.Exchange(ref running, 1) == 1)
                 return;
+            double start = clock.Elapsed.TotalMilliseconds;
             try
             {
                 Tick?.Invoke(this, EventArgs.Empty);
@@ -55,6 +65,14 @@ namespace Bravevia.Phoenix.Framework
             }
             finally
             {
+                if (IsDiagnostic)
+                {
+                    IntervalTime = start - lastTick;
+                    ElapsedTime = clock.Elapsed.TotalMilliseconds - start;
+                    if ((ElapsedThreshold > 0 && ElapsedTime > ElapsedThreshold) || (IntervalThreshold > 0 && IntervalTime > IntervalThreshold))
+                        OverflowCount++;
+                }
+                lastTick = start;
                 running = 0;
             }
         }

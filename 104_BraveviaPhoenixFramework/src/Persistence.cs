@@ -46,6 +46,11 @@ namespace Bravevia.Phoenix.Framework
 
         public string Name { get; protected set; }
 
+        /// <summary>
+        /// Description of the object (its settings page shows it).
+        /// </summary>
+        public string Desc { get; set; }
+
         public virtual bool Load
         {
             set

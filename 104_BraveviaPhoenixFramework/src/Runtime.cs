@@ -124,6 +124,8 @@ namespace Bravevia.Phoenix.Framework {
             // yet.
             RaiseCreating();
             luaRuntime = new NLua();
+            // The tocs read the settings through the main Lua state (TocsSite adds its tables there).
+            luaRuntime.RuntimeEnv = setting;
             // Replaces Lua's built-in tostring with a CLR method; it is registered before the
             // inspect script runs so that script sees the replacement.
             luaRuntime.RegisterFunction("tostring", typeof(LuaNet.NLua).GetMethod("GetActString", new Type[] { typeof(object) }));
@@ -157,8 +159,6 @@ namespace Bravevia.Phoenix.Framework {
                     // An empty path, or one still holding the unexpanded placeholder token, falls
                     // back to a fixed file under the boot directory.
                     if (string.IsNullOrEmpty(selfTestReportPath) || selfTestReportPath.Contains("%_startingpath_%")) {
-                        // Bootstrapper.Deserialize returns null in the code shown, so this BootDir
-                        // access throws; the catch below turns that into a message box.
                         selfTestReportPath = Path.Combine(Bootstrapper.Deserialize().BootDir, @"steup\TestCaseExport\selftest.xml");
                     }
 

@@ -110,9 +110,12 @@ namespace Bravevia.Phoenix.Framework
                         }
                     });
                     _host = b.Build();
+                    // The host's services are the process's: Setting resolves IRunTimeEnv through
+                    // ServiceProducer, Resolve goes through CurrentIContainerProvider.Default.
+                    ServiceProducer.Instance.Service = _host.Services;
+                    CurrentIContainerProvider.Default = new HostProvider(_host.Services);
                 }
-                // Provider forwards to CurrentIContainerProvider.Default rather than to _host, so
-                // resolution depends on that default being set up elsewhere.
+                // Provider forwards to CurrentIContainerProvider.Default (the host's services, set above).
                 Provider = new PhoenixDelegate();
                 // Set last, so a throw from building the host leaves isCreated false and Build may
                 // be tried again.
@@ -131,6 +134,13 @@ namespace Bravevia.Phoenix.Framework
             {
                 return CurrentIContainerProvider.Default.Resolve<T>();
             }
+        }
+
+        private class HostProvider : IContainerProvider
+        {
+            private readonly IServiceProvider services;
+            public HostProvider(IServiceProvider services) { this.services = services; }
+            public T Resolve<T>() { return (T)services.GetService(typeof(T)); }
         }
 
         /// <summary>

@@ -9,10 +9,6 @@ namespace Bravevia.Phoenix.Framework
     /// </summary>
     public static class ScriptBootstrapper
     {
-        /// <summary>
-        /// Boot, OnBootCompleted and CallFunction have empty bodies, so these fields are never set
-        /// or read.
-        /// </summary>
         static bool isBooted = false;
         static ASyncBoot asyncBoot;
         /// <summary>
@@ -21,6 +17,14 @@ namespace Bravevia.Phoenix.Framework
         /// <param name="lua"></param>
         public static void Boot(LuaNet.NLua lua)
         {
+            // Boot scripts (the tocs' "script" file sets) may run parts on the STA worker:
+            // CLR.ASync.Push(name, code), CLR.ASync.Wait(name), CLR.ASync.WaitAll().
+            mainLua = lua;
+            trace = lua;
+            asyncBoot = new ASyncBoot();
+            LUA_CLR.RegistFunctionsWithTag(lua, typeof(ASyncBoot), asyncBoot, "ASync");
+            // The splash's text and progress: CLR.Splash.ChangeSplashText(text), CLR.Splash.ChangeSplashProgress(percent).
+            LUA_CLR.RegistFunctionsWithTag(lua, typeof(SplashScreenLua), "Splash");
         }
 
         static object trace;
@@ -31,6 +35,14 @@ namespace Bravevia.Phoenix.Framework
         /// </summary>
         public static void OnBootCompleted()
         {
+            if (isBooted || mainLua == null)
+            {
+                return;
+            }
+            // Everything the boot scripts pushed has run; then the [Dyn] values of the modules they made are restored.
+            asyncBoot.WaitAll();
+            isBooted = true;
+            DataManager.DynManager.Load();
         }
 
         /// <summary>
@@ -41,6 +53,8 @@ namespace Bravevia.Phoenix.Framework
         /// <param name="args"></param>
         public static void CallFunction(string tocName, string name, object[] args = null)
         {
+            // The function name of a toc's script: <tocName>.<name> in the main Lua state.
+            mainLua.CallFunction(string.IsNullOrEmpty(tocName) ? name : tocName + "." + name, args ?? new object[0]);
         }
     }
 }

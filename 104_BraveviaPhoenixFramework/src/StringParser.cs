@@ -29,7 +29,7 @@ namespace Bravevia.Phoenix.Framework
             return Parse(input, new TopAccessor());
         }
 
-        internal static string Parse(string input, MemberAccessor accessor)
+        public static string Parse(string input, MemberAccessor accessor)
         {
             return Parse(input, accessor, null);
         }

@@ -57,9 +57,12 @@ namespace Bravevia.Phoenix.Framework
         [MethodImpl(MethodImplOptions.NoInlining)]
         public object[] Call(string funcName, object[] param)
         {
-            // Always returns null, so the callers in this file see an empty list and __Initialize
-            // and __Uninitialize do nothing.
-            return null;
+            // Target.<funcName> of the tocs' scripts in the main Lua state; null when there is none.
+            var lua = Runtime.Instance?.MainLua;
+            var path = TARGET_PATH + "." + funcName;
+            if (lua == null || lua.GetFunction(path) == null)
+                return null;
+            return lua.CallFunction(path, param ?? new object[0]);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadStub()

@@ -71,11 +71,11 @@ namespace Bravevia.Phoenix.UI.Interactions
         /// </summary>
         public static bool IsGPath(string path)
         {
-            if (path.StartsWith(Phoenix.Framework.Phoenix.Prefix_G))
+            if (path.StartsWith(global::Bravevia.Phoenix.Framework.Phoenix.Prefix_G))
             {
                 return true;
             }
-            if (path.StartsWith(Phoenix.Framework.Phoenix.Prefix_Sharp))
+            if (path.StartsWith(global::Bravevia.Phoenix.Framework.Phoenix.Prefix_Sharp))
             {
                 return true;
             }
@@ -84,13 +84,13 @@ namespace Bravevia.Phoenix.UI.Interactions
 
         public static string GetGPath(string path)
         {
-            if (path.StartsWith(Phoenix.Framework.Phoenix.Prefix_G))
+            if (path.StartsWith(global::Bravevia.Phoenix.Framework.Phoenix.Prefix_G))
             {
-                return path.Substring(Phoenix.Framework.Phoenix.Prefix_G.Length);
+                return path.Substring(global::Bravevia.Phoenix.Framework.Phoenix.Prefix_G.Length);
             }
-            if (path.StartsWith(Phoenix.Framework.Phoenix.Prefix_Sharp))
+            if (path.StartsWith(global::Bravevia.Phoenix.Framework.Phoenix.Prefix_Sharp))
             {
-                return path.Substring(Phoenix.Framework.Phoenix.Prefix_Sharp.Length);
+                return path.Substring(global::Bravevia.Phoenix.Framework.Phoenix.Prefix_Sharp.Length);
             }
             // Returns an empty string when neither prefix matches, the same result as a prefix
             // with nothing after it.

@@ -252,12 +252,12 @@ namespace Bravevia.Phoenix.UI.Interactions
             try
             {
                 Trace.WriteLine("[UI] Begin build Style...");
-                var uri = new Uri(@"pack://application:,,,/Bravevia.Phoenix.UI.Interactions;component/Themes/Generic.xaml", UriKind.RelativeOrAbsolute);
+                var uri = new System.Uri(@"pack://application:,,,/Bravevia.Phoenix.UI.Interactions;component/Themes/Generic.xaml", UriKind.RelativeOrAbsolute);
 
                 Application.Current.Resources.MergedDictionaries.Add(
                     new ResourceDictionary() { Source = uri });
 
-                uri = new Uri(@"pack://application:,,,/Bravevia.Phoenix.UI.Controls;component/Theme/Generic.xaml", UriKind.RelativeOrAbsolute);
+                uri = new System.Uri(@"pack://application:,,,/Bravevia.Phoenix.UI.Controls;component/Theme/Generic.xaml", UriKind.RelativeOrAbsolute);
 
                 Application.Current.Resources.MergedDictionaries.Add(
                     new ResourceDictionary() { Source = uri });
@@ -361,7 +361,7 @@ namespace Bravevia.Phoenix.UI.Interactions
             {
                 // The pack URI takes the form assembly;component/path, with resourcesPath relative
                 // to the assembly root.
-                var uri = new Uri(@"pack://application:,,,/" + assemblyName + ";component/" + resourcesPath, UriKind.RelativeOrAbsolute);
+                var uri = new System.Uri(@"pack://application:,,,/" + assemblyName + ";component/" + resourcesPath, UriKind.RelativeOrAbsolute);
                 
                 Application.Current.Resources.MergedDictionaries.Add(
                     new ResourceDictionary() { Source = uri });

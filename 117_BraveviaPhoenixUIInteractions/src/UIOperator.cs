@@ -153,7 +153,7 @@ namespace Bravevia.Phoenix.UI.Interactions
             return Math.Round(num, idp);
         }
 
-        public static void SetLuaUIOperator(NLua lua)
+        public static void SetLuaUIOperator(LuaNet.NLua lua)
         {
             if (lua == null)
             {

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Interactivity;
 using System.Windows.Interop;
-using Bravevia.Phoenix.FrameworkElementServices;
 using Bravevia.Phoenix.LogService;
 
 namespace Bravevia.Phoenix.UI.Interactions

@@ -28,9 +28,13 @@ namespace App
         }
         public void Launch()
         {
-            // Frames must be built before Run is called.
-            UIFrames.Build();
-            UIFrames.Run();
+            // The engines are launched on a worker thread; the frames are built and shown on the UI
+            // thread, once the program's message loop runs. Frames must be built before Run is called.
+            Runtime.Instance.Application.PostMajor(state =>
+            {
+                UIFrames.Build();
+                UIFrames.Run();
+            }, null);
         }
         public void Terminate() { }
         public void Uninitialize(AutoResetEvent uninitEvent)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using Bravevia.Phoenix.Messaging;
 
 namespace Bravevia.Phoenix.Framework.MessageCenter
 {
@@ -12,7 +13,7 @@ namespace Bravevia.Phoenix.Framework.MessageCenter
             IMsgInterceptror de;
             if (delegates.TryGetValue(t, out de))
                 return de;            
-            de = new NQMonitorInterceptor(t, mqServer);
+            de = new NQMessageInterceptor(t, mqServer);
             delegates.GetOrAdd(t, de);
             return de;
         }      

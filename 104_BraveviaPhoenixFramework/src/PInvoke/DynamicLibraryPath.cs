@@ -7,12 +7,12 @@ namespace Bravevia.Phoenix.Framework.PInvoke
     /// Lets the native loader find the product's own native libraries, which sit in the DAC
     /// directory rather than beside the executable.
     /// </summary>
-    internal static class DynamicLibraryPath
+    public static class DynamicLibraryPath
     {
         /// <summary>
         /// Puts the directory holding dllName (DAC or the base directory) first on PATH.
         /// </summary>
-        internal static void RegisterPathForDll(string dllName)
+        public static void RegisterPathForDll(string dllName)
         {
             var dirs = new[] { Runtime.Instance?.Setting?.DAC, AppDomain.CurrentDomain.BaseDirectory };
             foreach (var dir in dirs)

@@ -5,7 +5,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
 using NLua;
-using Bravevia.Phoenix.Framework.WPF.Controls;
 
 namespace Bravevia.Phoenix.UI.Interactions.Controls
 {

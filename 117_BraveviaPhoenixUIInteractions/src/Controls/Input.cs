@@ -231,7 +231,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
         {
             if (HasModal())
             {
-                Log.Warning(Phoenix.UI.Interactions.Properties.Resources.HaveDialogNotOprete, null);
+                Log.Warning(global::Bravevia.Phoenix.UI.Interactions.Properties.Resources.HaveDialogNotOprete, null);
                 return CDialogResult.None.ToString();
             }
             if ((page == null) || string.IsNullOrWhiteSpace(page.ToString()))
@@ -288,7 +288,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
         {
             if (HasModal())
             {
-                Log.Warning(Phoenix.UI.Interactions.Properties.Resources.HaveDialogNotOprete, null);
+                Log.Warning(global::Bravevia.Phoenix.UI.Interactions.Properties.Resources.HaveDialogNotOprete, null);
                 return CDialogResult.None.ToString();
             }
             if (string.IsNullOrEmpty(page))
@@ -423,7 +423,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
             }
             catch
             {
-                Log.Warning(Phoenix.UI.Interactions.Properties.Resources.FilterTypeError, null);
+                Log.Warning(global::Bravevia.Phoenix.UI.Interactions.Properties.Resources.FilterTypeError, null);
                 return null;
             }
         }
@@ -440,7 +440,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
                 }
                 else
                 {
-                    dialog.Filter = $"{Phoenix.UI.Interactions.Properties.Resources.AllFile}(*.*)|*.*";
+                    dialog.Filter = $"{(global::Bravevia.Phoenix.UI.Interactions.Properties.Resources.AllFile)}(*.*)|*.*";
                 }
                 string path = @"D:\NcFiles";
                 if (!string.IsNullOrWhiteSpace(iniDir))
@@ -478,7 +478,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
             }
             catch
             {
-                Log.Warning(Phoenix.UI.Interactions.Properties.Resources.FileDialogError, null);
+                Log.Warning(global::Bravevia.Phoenix.UI.Interactions.Properties.Resources.FileDialogError, null);
                 return null;
             }
         }
@@ -529,13 +529,13 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
             {
                 if ((key == null) && !interval.HasValue)
                 {
-                    Log.Warning(Phoenix.UI.Interactions.Properties.Resources.IntervalAndKeyIsNull, null);
+                    Log.Warning(global::Bravevia.Phoenix.UI.Interactions.Properties.Resources.IntervalAndKeyIsNull, null);
                 }
                 else
                 {
                     if (string.IsNullOrWhiteSpace(text))
                     {
-                        text = string.Format(Phoenix.UI.Interactions.Properties.Resources.PleaseCloseKey, string.IsNullOrWhiteSpace(key) ? "Alt+F4" : key);
+                        text = string.Format(global::Bravevia.Phoenix.UI.Interactions.Properties.Resources.PleaseCloseKey, string.IsNullOrWhiteSpace(key) ? "Alt+F4" : key);
                     }
                     // Only one lock window at a time: a second request while one is open is
                     // ignored.

@@ -9,7 +9,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
   using System.Windows.Input;
   using System.Windows.Markup;
 
-  using Scripts;
+  using static Bravevia.Phoenix.UI.Interactions.Scripts;
 
   using Bravevia.Phoenix.Framework;
   using Bravevia.Phoenix.LogService;
@@ -217,7 +217,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
       base.OnInitialized(e);
       try
       {
-        if (Controls.UIFrames.IsInDesignerMode)
+        if (UIFrames.IsInDesignerMode)
         {
           DesignerModeInitialized();
         }

@@ -1,0 +1,3 @@
+-- Settings of the runtime (Setting["key"]); the default, OEM and active configurations' Setting.lua may override them.
+__Setting.period = 10                     -- runtime timer period, ms
+__Setting.UIMainFilePath = "Main.xaml"    -- the main window, under UIDir

@@ -1,0 +1,8 @@
+-- The UI's Lua state (Scripts.Lua): functions the screens call by path.
+Scripts = Scripts or {}
+Scripts.Auto = Scripts.Auto or {}
+
+-- Start button of a channel: the tocs' Target.Auto.ProcessStart in the main Lua state.
+function Scripts.Auto.ProcessStart(channel)
+    return CLR.MainLua.Call("Target.Auto.ProcessStart", channel)
+end

@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Bravevia.Phoenix;
+using Bravevia.Phoenix.ClientLib;
+using Bravevia.Phoenix.Extensions.Service;
+using Bravevia.Phoenix.Framework;
+using CommonServiceLocator;
+using Xunit;
+
+namespace Startup.Tests
+{
+    /// <summary>
+    /// The UI thread of the tests: work posted to it is kept (the WPF frames cannot run under Mono),
+    /// work sent to it runs at once.
+    /// </summary>
+    public class HeldContext : SynchronizationContext
+    {
+        public readonly ConcurrentQueue<SendOrPostCallback> Posted = new ConcurrentQueue<SendOrPostCallback>();
+        public override void Post(SendOrPostCallback d, object state) { Posted.Enqueue(d); }
+        public override void Send(SendOrPostCallback d, object state) { d(state); }
+    }
+
+    /// <summary>
+    /// The program started once per test process (as App.OnStartup does) with the data files in the output folder.
+    /// </summary>
+    public class StartedProgram : IDisposable
+    {
+        public readonly HeldContext UiThread = new HeldContext();
+        public readonly Bootstrapper Bootstrapper = new Bootstrapper();
+        public int Shutdowns;
+
+        public StartedProgram()
+        {
+            Bootstrapper.Start(new[] { "-prompt" }, new HostApplication(UiThread, () => Shutdowns++));
+        }
+
+        public void Dispose()
+        {
+            Bootstrapper.Stop();
+        }
+    }
+
+    public class StartupTests : IClassFixture<StartedProgram>
+    {
+        readonly StartedProgram program;
+
+        public StartupTests(StartedProgram program)
+        {
+            this.program = program;
+        }
+
+        [Fact]
+        public void Start_ReadsTheConfiguration_BootsTheRuntime_AndRunsTheTocScript()
+        {
+            var runtime = Runtime.Instance;
+            var setting = runtime.Setting;
+            var boot = AppDomain.CurrentDomain.BaseDirectory;
+
+            // Bootstrapper.cfg: folders relative to the program's folder; Config.cfg and Setting.lua read.
+            Assert.Equal(Path.GetFullPath(Path.Combine(boot, "Config", "Active")) + Path.DirectorySeparatorChar, setting.ActiveConfigDir);
+            Assert.Equal(Path.GetFullPath(Path.Combine(boot, "UI")), setting.UIDir);
+            Assert.Equal("Default", setting.ConfigName);
+            Assert.Equal(10, setting.GetInt("period"));
+            Assert.Equal("Main.xaml", setting.GetString("UIMainFilePath"));
+
+            Assert.True(runtime.IsCreated && runtime.IsInitialized && runtime.IsLaunched);
+            Assert.Same(setting, runtime.MainLua.RuntimeEnv);
+            // The toc's script ran in the main Lua state, and the target engine called its Target.__Initialize.
+            Assert.Equal(true, runtime.MainLua["Plugin.Loaded"]);
+            Assert.Equal(true, runtime.MainLua["Plugin.Initialized"]);
+            Assert.NotNull(setting["file_set"]);
+            // The UI engine's frames wait for the UI thread's message loop; no second loop ran them.
+            Assert.Single(program.UiThread.Posted, d => d.Method.DeclaringType.FullName.StartsWith("App.UIEngine"));
+        }
+
+        [Fact]
+        public void TheMefCatalogOfTheProgramFolder_YieldsTheUiAndPlcEngines()
+        {
+            var engines = ServiceLocator.Current.GetAllInstances<ITypeEngine>().ToList();
+
+            Assert.Contains(engines, e => e.Type == "ui" && e.GetType().FullName == "App.UIEngine");
+            Assert.Contains(engines, e => e.Type == "plc" && e.GetType().FullName == "Bravevia.Phoenix.Plc.PLCTypeEngine");
+        }
+
+        public class Spindle
+        {
+            public double Speed { get; set; }
+        }
+
+        [Fact]
+        public void ClientLibCalls_AreAnsweredByTheRunningCoreServer()
+        {
+            var spindle = new Spindle { Speed = 1200 };
+            Phoenix.SetObject("G.StartupSpindle", spindle);
+            var client = ClientLibFactory.Create();
+            var deadline = DateTime.UtcNow.AddSeconds(20);
+            while (client.State != CommState.Online && DateTime.UtcNow < deadline)
+                Thread.Sleep(50);
+            Assert.Equal(CommState.Online, client.State);
+
+            var phoenix = client.GetRequiredService<IPhoenix>();
+            Assert.Equal(1200.0, phoenix.Get<double>("G.StartupSpindle.Speed"));
+            phoenix.Set("G.StartupSpindle.Speed", 800.5);
+            Assert.Equal(800.5, spindle.Speed);
+
+            // A path the core does not hold comes back as the server's error.
+            var ex = Assert.Throws<InvalidOperationException>(() => phoenix.Get<double>("G.StartupSpindle.None"));
+            Assert.Contains("G.StartupSpindle.None", ex.Message);
+        }
+    }
+}
