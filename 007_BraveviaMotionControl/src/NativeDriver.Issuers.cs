@@ -33,7 +33,7 @@ namespace Bravevia.MotionControl
 
         private class IssuerBlock
         {
-            public Type AxisType;
+            public bool Step;
             public byte* Axes;
             public int NumOfAxis;
             public int* State;
@@ -60,13 +60,9 @@ namespace Bravevia.MotionControl
             }
             else
             {
-                // Jog, step and handwheel config blocks: IsActive, ChannelId, then (after the fields of
-                // each kind) State, whose offset the block's type gives.
-                Type config = name.Contains(".JogIssuer") ? typeof(JOGISSUER_CONFIG)
-                    : name.Contains(".IncreaseIssuer") ? typeof(INCREASEISSUER_CONFIG) : typeof(HANDWHEELISSUER_CONFIG);
-                block.AxisType = name.Contains(".JogIssuer") ? typeof(JOGISSUER_AXIS)
-                    : name.Contains(".IncreaseIssuer") ? typeof(INCREASEISSUER_AXIS) : null;
-                block.State = (int*)((byte*)fnap->SW + (int)Marshal.OffsetOf(config, "State"));
+                block.Step = name.Contains(".IncreaseIssuer");
+                block.State = name.Contains(".JogIssuer") ? &((JOGISSUER_CONFIG*)fnap->SW)->State
+                    : block.Step ? &((INCREASEISSUER_CONFIG*)fnap->SW)->State : &((HANDWHEELISSUER_CONFIG*)fnap->SW)->State;
             }
             issuers[name] = block;
         }
@@ -128,7 +124,7 @@ namespace Bravevia.MotionControl
             {
                 return;
             }
-            bool step = name.Contains(".IncreaseIssuer");
+            bool step = block.Step;
             if (run->Direction == 0)
             {
                 if (*block.State != 0)
@@ -138,7 +134,7 @@ namespace Bravevia.MotionControl
                 }
                 return;
             }
-            double distance = step ? *(double*)(block.Axes + run->Index * Marshal.SizeOf(block.AxisType) + (int)Marshal.OffsetOf(block.AxisType, "Distance")) : 0;
+            double distance = step ? ((INCREASEISSUER_AXIS*)block.Axes)[run->Index].Distance : 0;
             lock (Moves)
             {
                 Moves.Add(new IssuerMove
@@ -162,7 +158,7 @@ namespace Bravevia.MotionControl
         private void TakeSetting(string name, FNAP_SETTING_DATA* fnap)
         {
             IssuerBlock block;
-            if (!issuers.TryGetValue(name, out block) || block.AxisType == null)
+            if (!issuers.TryGetValue(name, out block) || block.Axes == null || name.Contains(".HandwheelIssuer") || name.Contains(".NccmdIssuer"))
             {
                 return;
             }
@@ -174,26 +170,48 @@ namespace Bravevia.MotionControl
                 {
                     continue;
                 }
-                byte* item = block.Axes + index * Marshal.SizeOf(block.AxisType);
                 foreach (Match pair in Regex.Matches(axis.Groups[2].Value, @"(\w+)\s*=\s*([^,\s]+)"))
                 {
-                    var field = block.AxisType.GetField(pair.Groups[1].Value);
+                    double* target = block.Step ? StepValue((INCREASEISSUER_AXIS*)block.Axes + index, pair.Groups[1].Value)
+                        : JogValue((JOGISSUER_AXIS*)block.Axes + index, pair.Groups[1].Value);
                     double number;
-                    if (field == null)
+                    if (target != null && double.TryParse(pair.Groups[2].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
                     {
-                        continue;
-                    }
-                    byte* target = item + (int)Marshal.OffsetOf(block.AxisType, field.Name);
-                    if (field.FieldType == typeof(double) && double.TryParse(pair.Groups[2].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
-                    {
-                        *(double*)target = number;
-                    }
-                    else if (field.FieldType == typeof(bool))
-                    {
-                        *(bool*)target = pair.Groups[2].Value == "true";
+                        *target = number;
                     }
                 }
             }
+        }
+
+        private static double* StepValue(INCREASEISSUER_AXIS* axis, string key)
+        {
+            switch (key)
+            {
+                case "Distance": return &axis->Distance;
+                case "Velocity": return &axis->Velocity;
+                case "MaxVelocity": return &axis->MaxVelocity;
+                case "StartupVelocity": return &axis->StartupVelocity;
+                case "Acceleration": return &axis->Acceleration;
+                case "Deceleration": return &axis->Deceleration;
+                case "Jerk": return &axis->Jerk;
+                case "AccChangeTime": return &axis->AccChangeTime;
+            }
+            return null;
+        }
+
+        private static double* JogValue(JOGISSUER_AXIS* axis, string key)
+        {
+            switch (key)
+            {
+                case "Velocity": return &axis->Velocity;
+                case "MaxVelocity": return &axis->MaxVelocity;
+                case "StartupVelocity": return &axis->StartupVelocity;
+                case "Acceleration": return &axis->Acceleration;
+                case "Deceleration": return &axis->Deceleration;
+                case "Jerk": return &axis->Jerk;
+                case "AccChangeTime": return &axis->AccChangeTime;
+            }
+            return null;
         }
 
         private static void SetResult(FNAP_HEADER* header, bool value)

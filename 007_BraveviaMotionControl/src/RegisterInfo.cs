@@ -56,6 +56,12 @@ namespace Bravevia.MotionControl
             Update();
         }
 
+        /// <summary>Registers with the code (NcTune's registration dialog sets it); the board checks it.</summary>
+        public string RegCode
+        {
+            set { Register(value); }
+        }
+
         /// <summary>Hands the register code to the board, which checks it.</summary>
         public void Register(string code)
         {

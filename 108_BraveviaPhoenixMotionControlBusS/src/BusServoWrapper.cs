@@ -1,17 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
-using Bravevia.Phoenix.Framework.Status;
 using Bravevia.Phoenix.MotionControl.Core;
-using Bravevia.Phoenix.MotionControl.Core.Enum;
 using Bravevia.Phoenix.Framework;
-using Bravevia.Phoenix.Framework.MemoryHelper;
-using Bravevia.Phoenix.Framework.Log;
-using Bravevia.Phoenix.Framework.Localization;
 using Bravevia.Phoenix.MotionControl.BusServo.WiseAdj;
-using Bravevia.Phoenix.MotionControl.Framework;
-using Bravevia.Phoenix.Framework.CommTool;
-using Bravevia.Phoenix.Framework.Utils;
-using Bravevia.Phoenix.MotionControl.Core.IOCTL;
 
 #pragma warning disable 162
 namespace Bravevia.Phoenix.MotionControl.BusServo

@@ -56,6 +56,7 @@ namespace Bravevia.Phoenix.MotionControl.BusServo
     {
         //载入成功
         ServoparamLibraryLoadSucceed = 0 ,
+        SERVOPARAM_LIBRARY_LOAD_RESULT_OK = ServoparamLibraryLoadSucceed,
         //载入失败-打开文件失败
         ServoparamLibraryOpenFailed ,
         //载入失败-数据太长

@@ -2,9 +2,7 @@ using System;
 using System.Threading;
 using Bravevia.Phoenix.MotionControl.Core;
 using Bravevia.Phoenix.MotionControl.Core.Spindle;
-using Bravevia.Phoenix.Framework.Attributes;
 using Bravevia.Phoenix.LogService;
-using Bravevia.Phoenix.Utils;
 
 
 namespace Bravevia.Phoenix.MotionControl.BusServo {

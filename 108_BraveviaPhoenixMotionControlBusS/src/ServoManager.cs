@@ -22,7 +22,7 @@ namespace Bravevia.Phoenix.MotionControl.BusServo
         /// The constructor is private, so this lazy value is the only instance.
         /// </summary>
         private static Lazy<ServoManager> lazyServoManager = new Lazy<ServoManager>(() => { return new ServoManager(); });
-        private enum SERVO_REG_RESULT
+        public enum SERVO_REG_RESULT
         {
             SERVO_REG_OK = 0,
             SERVO_REG_SERVO_DISCONNECTED = 1,

@@ -184,7 +184,7 @@ namespace Bravevia.Phoenix.MotionControl.BusServo
             return b;
         }
 
-        public bool GetParamValueById(int id, ref int value, bool refresh)
+        public bool GetParamValueById(int id, ref int value, bool refresh = true)
         {
             return paramNative.GetParamValueById(id, ref value, refresh);
         }

@@ -1,12 +1,6 @@
 using Bravevia.Phoenix.Plc;
-using Bravevia.Phoenix.MotionControl.Framework;
-using Bravevia.Phoenix.Framework.Status;
-using Bravevia.Phoenix.MotionControl.Core.IOCTL;
 using System.Runtime.CompilerServices;
 
-using Bravevia.Phoenix.Framework.Log;
-using Bravevia.Phoenix.Framework.Localization;
-using Bravevia.Phoenix.Framework.Utils;
 
 namespace Bravevia.Phoenix.MotionControl.BusServo
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Runtime.InteropServices;
+using Bravevia.Phoenix.MotionControl.Core;
 
 namespace Bravevia.Phoenix.MotionControl.BusServo
 {
@@ -446,7 +447,7 @@ namespace Bravevia.Phoenix.MotionControl.BusServo
 
             // The bytes are reversed after reading, so callers get the high byte first; for
             // example a 2-byte read of 0x34,0x12 comes back as 0x12,0x34.
-            dataOut = dataOut.Reverse().ToArray();
+            dataOut = dataOut.AsEnumerable().Reverse().ToArray();
 
             return (SDO_ERRCODE)ret;
         }
@@ -464,7 +465,7 @@ namespace Bravevia.Phoenix.MotionControl.BusServo
         {
             // The caller's high-byte-first data is reversed back into the drive's byte order
             // before sending.
-            byte[] dataByte = dataToWrite.Reverse().ToArray();
+            byte[] dataByte = dataToWrite.AsEnumerable().Reverse().ToArray();
             // Resizing after the reverse pads or cuts at the high end; for example {0x12,0x34}
             // with size 4 is sent as 0x34,0x12,0,0.
             Array.Resize( ref dataByte,size);

@@ -61,14 +61,35 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         }
 
         /// <summary>
+        /// An array of its own: length items, read and written in place.
+        /// </summary>
+        public ArrayData(int length)
+            : this(length, null, null, null)
+        {
+            T[] items = new T[length];
+            this.get = index => items[index];
+            this.set = (index, value) => { items[index] = value; return true; };
+        }
+
+        public T[] ToArray()
+        {
+            T[] items = new T[Length];
+            for (int i = 0; i < items.Length; i++)
+            {
+                items[i] = get(i);
+            }
+            return items;
+        }
+
+        /// <summary>
         /// length
         /// </summary>
         public int Length
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return length; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            private set { }
+            private set { length = value; }
         }
 
         /// <summary>

@@ -8,17 +8,19 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     using System.Dynamic;
     using System.Runtime.CompilerServices;
     using System.Threading;
+    using System.Linq;
     using System.Threading.Tasks;
     using Bravevia.Phoenix.Framework;
     using Bravevia.Phoenix.MotionControl.Channel.Diagnostics;
     using Bravevia.Phoenix.MotionControl.Channel.Motions;
     using Bravevia.Phoenix.MotionControl.Core;
+    using Bravevia.Phoenix.MotionControl.ParseEngine;
     using Bravevia.Phoenix.NcCore;
 
     /// <summary>
     /// 通道
     /// </summary>
-    public class Channel : DynamicObject, IContainer, IDisposable, ISerializableObject, IChannelDiagnosticData<ChannelSnapshot>
+    public partial class Channel : DynamicObject, IContainer, IDisposable, ISerializableObject, IChannelDiagnosticData<ChannelSnapshot>
     {
         /// <summary>
         /// Lock object reserved for channel state transitions.
@@ -49,9 +51,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         public event EventHandler<ChannelStateChangedEventArgs> StateChanged
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            add { }
+            add { stateChanged += value; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            remove { }
+            remove { stateChanged -= value; }
         }
         /// <summary>
         /// 获取或设置当前通道状态。
@@ -59,9 +61,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         public ChannelState State
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return default(ChannelState); }
+            get { return state; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected set { }
+            protected set { state = value; }
         }
         private EventHandler<ChannelStateChangedEventArgs> stateChanged;
         /// <summary>
@@ -70,6 +72,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void EnterEstop()
         {
+            estopManager.Add(Name);
         }
 
         /// <summary>
@@ -78,6 +81,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void LeaveEstop()
         {
+            estopManager.Remove(Name);
         }
         /// <summary>
         /// Backing value for DriverEstopOn; the parameter metadata below restricts it to 0 or 1.
@@ -91,22 +95,63 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void OnStateChanged(object sender, ChannelStateChangedEventArgs e)
         {
+            stateChanged?.Invoke(sender, e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual ChannelState InferTaskState()
         {
-            return default(ChannelState);
+            // An emergency stop and a lock outrank what the tasks do; among the tasks the busiest wins.
+            if (estopManager.HasEstop)
+                return ChannelState.Estopped;
+            if (interlock.IsLocked)
+                return ChannelState.Lock;
+            ChannelState inferred = ChannelState.Idle;
+            foreach (ITask task in tasks)
+            {
+                ChannelState taskState;
+                switch (task.State)
+                {
+                    case TaskState.Stopping: taskState = ChannelState.Stopping; break;
+                    case TaskState.Starting: taskState = ChannelState.Starting; break;
+                    case TaskState.Running:
+                    case TaskState.Busy: taskState = ChannelState.Running; break;
+                    case TaskState.Pausing: taskState = ChannelState.Pausing; break;
+                    case TaskState.Paused: taskState = ChannelState.Paused; break;
+                    default: continue;
+                }
+                if (Priority(taskState) > Priority(inferred))
+                    inferred = taskState;
+            }
+            return inferred;
+        }
+
+        private static int Priority(ChannelState value)
+        {
+            return Array.IndexOf(new[] { ChannelState.Idle, ChannelState.Paused, ChannelState.Pausing, ChannelState.Starting, ChannelState.Running, ChannelState.Stopping }, value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void Task_StateChanged(object sender, TaskStateChangedArgs e)
         {
+            UpdateChannelState();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void UpdateChannelState()
         {
+            ChannelStateChangedEventArgs args = null;
+            lock (stateLocker)
+            {
+                ChannelState newState = InferTaskState();
+                if (newState != state)
+                {
+                    args = new ChannelStateChangedEventArgs(state, newState);
+                    state = newState;
+                }
+            }
+            if (args != null)
+                OnStateChanged(this, args);
         }
 
         /// <summary>
@@ -118,6 +163,20 @@ namespace Bravevia.Phoenix.MotionControl.Channel
             // Name has a private setter, so this constructor is the only place in this class where
             // the channel name is assigned.
             Name = name;
+            state = ChannelState.Idle;
+            mode = Modes.Auto;
+            items = new Dictionary<string, object>();
+            tasks = new List<ITask>();
+            estopManager = new EstopManager();
+            estopManager.EstopChanged += OnEstopChanged;
+            estopSource = new EstopSource(estopManager);
+            Interlock = new Interlock();
+            axes = new Axis[0];
+            ParseEngineSettings = new Dictionary<Motions.MotionType, ParseEngineSettingItem>
+            {
+                { Motions.MotionType.Jog, new ParseEngineSettingItem(typeof(JogEngine), name + ".Jog") },
+                { Motions.MotionType.Increase, new ParseEngineSettingItem(typeof(IncreaseEngine), name + ".Increase") },
+            };
         }
 
         /// <summary>
@@ -130,9 +189,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         public Channel.ChannelType Type
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return default(Channel.ChannelType); }
+            get { return type; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal set { }
+            internal set { type = value; }
         }
 
         /// <summary>
@@ -151,6 +210,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Initialization(LuaNet.NLua lua, string path)
         {
+            configLua = lua;
+            Initialization(new NLuaConfig(lua), path);
         }
 
         /// <summary>
@@ -159,6 +220,26 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void Initialization(INLua lua, string path)
         {
+            // <path> = { Type = "NC" | "MC", Index = n, Map = "0,1,2", Mode = "Auto", Motions = { "Jog", ... } }
+            Type = string.Equals(lua[path + ".Type"] as string, "MC", StringComparison.OrdinalIgnoreCase) ? ChannelType.MC : ChannelType.NC;
+            Index = Convert.ToInt32(lua[path + ".Index"] ?? 0);
+            mapstring = Convert.ToString(lua[path + ".Map"] ?? string.Empty);
+            var map = mapstring.Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToArray();
+            Axes = map.Select(i => i < MotionControlCore.Axes.Length ? MotionControlCore.Axes[i] : throw new ArgumentException(path + ".Map: no axis " + i)).ToArray();
+            revMap = map;
+            mode = lua[path + ".Mode"] as string ?? mode;
+            for (int i = 1; lua[path + ".Motions[" + i + "]"] is string motion; i++)
+            {
+                System.Type motionType = System.Type.GetType(motion) ?? typeof(Channel).Assembly.GetType(typeof(ITask).Namespace + "." + motion, true);
+                IComponent component = (IComponent)(motionType.GetConstructor(new[] { typeof(string) }) != null
+                    ? Activator.CreateInstance(motionType, motion) : Activator.CreateInstance(motionType));
+                Add(component, motion);
+                var init = motionType.GetMethod("Initialization", System.Type.EmptyTypes)
+                    ?? motionType.GetMethod("Initialization", new[] { typeof(LuaNet.NLua), typeof(string) });
+                init?.Invoke(component, init.GetParameters().Length == 0 ? null : new object[] { configLua, path + "." + motion });
+                (component as ITaskIssuer)?.BindIssuer(Index, Axes.Length);
+            }
+            UpdateChannelState();
         }
 
 
@@ -191,6 +272,12 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void OnEstopChanged(object sender, EsotpChangedEventArgs e)
         {
+            UpdateChannelState();
+        }
+
+        private void OnInterlockChanged(object sender, EventArgs e)
+        {
+            UpdateChannelState();
         }
 
         #region 实现对动态实例的索引访问
@@ -205,9 +292,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         public object this[string name]
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return GetItem(name); }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { SetItem(name, value); }
         }
 
         #endregion
@@ -216,9 +303,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         public object Tag
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return tag; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { tag = value; }
         }
 
         private string name;
@@ -228,9 +315,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         public string Name
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return name; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            private set { }
+            private set { name = value; }
         }
 
         private int index;
@@ -242,11 +329,12 @@ namespace Bravevia.Phoenix.MotionControl.Channel
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                index = value;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return index;
             }
         }
 
@@ -256,21 +344,21 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         public Axis[] Axes
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return axes; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected set { }
+            protected set { axes = value; }
         }
 
         private Axis[] axes;
         /// <summary>
         /// 放弃
         /// </summary>
-        public bool Abort { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public bool Abort { [MethodImpl(MethodImplOptions.NoInlining)] set { foreach (ITask task in tasks.ToArray()) task.Abort = value; } }
 
         /// <summary>
         /// 停止
         /// </summary>
-        public bool Stop { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public bool Stop { [MethodImpl(MethodImplOptions.NoInlining)] set { foreach (ITask task in tasks.ToArray()) task.Stop = value; } }
 
         /// <summary>
         /// 暂停
@@ -455,11 +543,16 @@ namespace Bravevia.Phoenix.MotionControl.Channel
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return interlock;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal set
             {
+                if (interlock != null)
+                    interlock.Changed -= OnInterlockChanged;
+                interlock = value;
+                interlock.Changed += OnInterlockChanged;
+                UpdateChannelState();
             }
         }
 
@@ -471,11 +564,12 @@ namespace Bravevia.Phoenix.MotionControl.Channel
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return estopSource;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal set
             {
+                estopSource = value;
             }
         }
 
@@ -508,7 +602,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return revMap;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected set
@@ -545,6 +639,16 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Dispose(bool disposing)
         {
+            if (disposed)
+                return;
+            disposed = true;
+            if (disposing)
+            {
+                foreach (IComponent component in components.ToArray())
+                    component.Dispose();
+                components.Clear();
+                tasks.Clear();
+            }
         }
 
         /// <summary>
@@ -553,6 +657,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void Dispose()
         {
+            Dispose(true);
         }
 
         /// <summary>
@@ -572,7 +677,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return mapstring;
             }
         }
 
@@ -618,7 +723,12 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         [MethodImpl(MethodImplOptions.NoInlining)]
         private object GetItem(string name)
         {
-            return null;
+            // A component added under the name comes first, then the dynamic items.
+            IComponent component = components.FirstOrDefault(c => c.Site?.Name == name);
+            if (component != null)
+                return component;
+            object value;
+            return items.TryGetValue(name, out value) ? value : null;
         }
 
         /// <summary>
@@ -627,11 +737,13 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetItem(string name, object value)
         {
+            items[name] = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChannelInner_StateChanged(object sender, TaskStateChangedArgs e)
         {
+            UpdateChannelState();
         }
 
         /// <summary>
@@ -640,6 +752,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RemoveItem(string name)
         {
+            items.Remove(name);
         }
 
         /// <summary>
@@ -662,6 +775,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool TrySetMember(SetMemberBinder binder, object value)
         {
+            SetItem(binder.Name, value);
             return true;
         }
 
@@ -671,6 +785,14 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Add(IComponent component, string name)
         {
+            component.Site = new ChannelSite(this, component, name);
+            components.Add(component);
+            ITask task = component as ITask;
+            if (task != null)
+            {
+                tasks.Add(task);
+                task.StateChanged += Task_StateChanged;
+            }
         }
 
         /// <summary>
@@ -679,6 +801,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Add(IComponent component)
         {
+            Add(component, null);
         }
 
         /// <summary>
@@ -689,7 +812,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return new ComponentCollection(components.ToArray());
             }
         }
 
@@ -699,6 +822,16 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Remove(IComponent component)
         {
+            if (!components.Remove(component))
+                return;
+            ITask task = component as ITask;
+            if (task != null)
+            {
+                task.StateChanged -= Task_StateChanged;
+                tasks.Remove(task);
+            }
+            component.Site = null;
+            UpdateChannelState();
         }
 
         /// <summary>
@@ -709,7 +842,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(ChannelSnapshot);
+                return GetDiagnosticData();
             }
         }
 
@@ -719,7 +852,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ChannelSnapshot GetDiagnosticData()
         {
-            return default(ChannelSnapshot);
+            channelSnapshot = new ChannelSnapshot { State = State, Mode = Mode };
+            return channelSnapshot;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -745,10 +879,21 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         public string Mode
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return mode; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                // The mode changes only to a known mode and only while the channel is idle; a
+                // ModeChanging handler may still refuse it.
+                if (value == mode || !CheckMode(value))
+                    return;
+                var changing = new ChannelModeChangingEventArgs(mode, value) { CanChange = State == ChannelState.Idle };
+                modeChanging?.Invoke(this, changing);
+                if (!changing.CanChange)
+                    return;
+                string oldMode = mode;
+                mode = value;
+                modeChanged?.Invoke(this, new ChannelModeChangedEventArgs(oldMode, value));
             }
         }
 
@@ -759,9 +904,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         public event EventHandler<ChannelModeChangingEventArgs> ModeChanging
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            add { }
+            add { modeChanging += value; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            remove { }
+            remove { modeChanging -= value; }
         }
         private EventHandler<ChannelModeChangedEventArgs> modeChanged;
         /// <summary>
@@ -770,9 +915,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         public event EventHandler<ChannelModeChangedEventArgs> ModeChanged
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            add { }
+            add { modeChanged += value; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            remove { }
+            remove { modeChanged -= value; }
         }
 
         #region 消息虚方法
@@ -801,7 +946,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool CheckMode(string mode) {
-            return true;
+            return mode == Modes.Auto || mode == Modes.Jog || mode == Modes.Inc || mode == Modes.HW || mode == Modes.Home;
         }
         #endregion
 

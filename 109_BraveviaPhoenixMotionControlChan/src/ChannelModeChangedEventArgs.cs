@@ -27,8 +27,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// 获取修改前的通道工作模式。
         /// </summary>
         public string OldValue {
-            get { return null; }
+            get { return _oldValue; }
             private set{
+                _oldValue = value;
             }
         }
 
@@ -36,9 +37,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// 获取修改后的通道工作模式。
         /// </summary>
         public string NewValue {
-            get { return null; }
+            get { return _newValue; }
             private set{
-                
+                _newValue = value;
             }
         }
         #endregion

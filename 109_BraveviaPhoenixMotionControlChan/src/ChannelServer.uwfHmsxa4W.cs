@@ -1,11 +1,9 @@
 using Bravevia.Phoenix.MotionControl.Core;
-using Bravevia.Phoenix.MotionControl.Infrastructure;
 using Bravevia.Phoenix.MotionControl.ParseEngine;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using Bravevia.Phoenix.Framework;
-using Bravevia.Phoenix.Log;
 using Bravevia.Phoenix.Plc;
 
 namespace Bravevia.Phoenix.MotionControl.Channel
@@ -50,7 +48,22 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         /// <summary>
         /// 线程紧急停止
         /// </summary>
-        Estopped
+        Estopped,
+        /// <summary>
+        /// 互锁（通道被锁定）
+        /// </summary>
+        Lock,
+        /// <summary>
+        /// 手轮点动
+        /// </summary>
+        JoggingHWG,
+        // Names the other parts use for the same states.
+        Ready = Idle, IDLE = Idle, Standby = Idle, Success = Idle, Closed = Idle, Enable = Idle, Reset = Idle,
+        Stop = Idle, STOP = Idle, Stopped = Idle, Stoped = Idle, Interrupt = Idle, FRestart = Idle,
+        ReadyForAuto = Idle, M_CchanReady = Idle, AXIS_ASSIGN_OK = Idle, SERVOSETTED = Idle, ERROR = Invalid,
+        Run = Running, RUN = Running, Runing = Running, Moving = Running, Machining = Running,
+        PreprocessExecuted = Running, AutomaticCoding = Running, Auto = Running,
+        PausePressed = Paused, Stoping = Stopping, EStop = Estopped, EStopReset = Estopped,
     }
     /// <summary>
     /// Steps of an emergency stop, separate from ChannelState.Estopping and Estopped.
@@ -81,65 +94,4 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         event EventHandler<OffsetChangedArgs> OffsetChanged;
     }
 
-
-    /// <summary>
-    /// 刀补
-    /// </summary>
-    public class CutterCompensations : SerializableObjectBase
-    {
-
-        /// <summary>
-        /// Count starts at 0 and has a private setter; nothing shown here changes it.
-        /// </summary>
-        public int Count { get; private set; } = 0;
-
-        /// <summary>
-        /// The indexer ignores index and always returns null, whatever Count or Compensations hold.
-        /// </summary>
-        public CutterCompensation this[int index] => null;
-
-        /// <summary>
-        /// Initialization ignores lua and path and always returns true.
-        /// </summary>
-        public bool Initialization(LuaNet.NLua lua, string path)
-        {
-            return true;
-        }
-
-        /// <summary>
-        /// 备份刀长索引
-        /// </summary>
-        public int LengthIndex { get; set; }                
-
-        /// <summary>
-        /// 目前长度
-        /// </summary>
-        public double CurrentLength { get; }
-
-        /// <summary>
-        /// 目前长度磨损
-        /// </summary>
-        public double CurrentLengthWear { get; }
-
-        /// <summary>
-        /// 备份半径索引
-        /// </summary>
-        public int DiameterIndex { get; set; }                       
-
-        /// <summary>
-        /// 目前半径
-        /// </summary>
-        public double CurrentDiameter { get;}
-
-        /// <summary>
-        /// 目前半径磨损
-        /// </summary>
-        public double CurrentDiameterWear { get;}
-
-        /// <summary>
-        /// [可序列化属性]刀补列表
-        /// </summary>
-        [SerializableCollection]
-        public List<CutterCompensation> Compensations{get;set;}
-    }
 }

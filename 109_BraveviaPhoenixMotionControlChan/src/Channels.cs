@@ -3,7 +3,6 @@ using System.Collections;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Bravevia.Phoenix.Framework;
-using Bravevia.Phoenix.Log;
 
 namespace Bravevia.Phoenix.MotionControl.Channel {
     public  class Channels {
@@ -41,6 +40,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
             // The callback first runs after 60000 ms, then every 60000 ms, on a thread-pool
             // thread. It must not assume the caller's thread.
             delayTimer = new Timer( OnDelayTimerElapsed, null, 60000, 60000 );
+            Chs = new Hashtable();
         }
 
         /// <summary>
@@ -57,13 +57,14 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         }
 
         public Channel this[int index] {
-            get { return null; }
+            get { return Chs[index] as Channel; }
             set {
+                Chs[index] = value;
             }
         }
         public int Count {
             get {
-                return 0;
+                return Chs.Count;
             }
         }
 

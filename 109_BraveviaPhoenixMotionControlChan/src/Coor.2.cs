@@ -2,7 +2,6 @@ using System;
 using LuaNet;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.MotionControl.Core;
-using Bravevia.Phoenix.MotionControl.Infrastructure;
 
 namespace Bravevia.Phoenix.MotionControl.Channel {
     /// <summary>
@@ -183,11 +182,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// <returns>坐标值。</returns>
         public double WorkOriginToMachOrigin(int index) {
             CheckIndex(index);
-            var site = Site;
-            var mach = site.MachCoor;
-            // Machine-space position of the work origin: machine origin minus the total offset
-            // (base plus delta). Example: origin 100, offset 20, delta 0.5 gives 79.5.
-            return mach.Origin[index] - (Offset[index] + OffsetDelta[index]);
+            // Machine-space position of the work origin: the machine origin (0 in machine space)
+            // minus the total offset (base plus delta). Example: offset 20, delta 0.5 gives -20.5.
+            return -(Offset[index] + OffsetDelta[index]);
         }
 
         /// <summary>
@@ -236,22 +233,6 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// </summary>
         /// <param name="index">轴的系统编号。</param>
         private void CheckIndex(int index) {
-        }
-
-        /// <summary>
-        /// 执行扩展动作。
-        /// </summary>
-        /// <param name="index">轴的系统编号。</param>
-        /// <returns>扩展值。</returns>
-        private double GetExtend(int index) {
-            CheckIndex(index);
-
-            var type = (ActAxis.Config)Site.Axises[index].Hardware;
-            // With UseExtend the work coordinate is returned as is; otherwise the base offset (not
-            // the delta) is removed.
-            return type.UseExtend
-                ? WorkCoor[index]
-                : WorkCoor[index] - Offset[index];
         }
 
         /// <summary>

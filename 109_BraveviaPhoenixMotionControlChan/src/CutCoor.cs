@@ -5,7 +5,6 @@ using System.Dynamic;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.MotionControl.Channel.Motions;
 using Bravevia.Phoenix.MotionControl.Core;
-using Bravevia.Phoenix.MotionControl.Infrastructure;
 using Bravevia.Phoenix.MotionControl.Protocol;
 
 namespace Bravevia.Phoenix.MotionControl.Channel

@@ -30,6 +30,16 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         /// <param name="source"></param>
         public void Add(string source)
         {
+            bool first;
+            lock (locker)
+            {
+                if (estopList.Contains(source))
+                    return;
+                estopList.Add(source);
+                first = estopList.Count == 1;
+            }
+            if (first)
+                RaiseEstopChanged(true);
         }
 
         /// <summary>
@@ -38,11 +48,21 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         /// <param name="source"></param>
         public void Remove(string source)
         {
+            bool last;
+            lock (locker)
+            {
+                if (!estopList.Remove(source))
+                    return;
+                last = estopList.Count == 0;
+            }
+            if (last)
+                RaiseEstopChanged(false);
         }
 
         public bool Contains(string source)
         {
-            return true;
+            lock (locker)
+                return estopList.Contains(source);
         }
 
         /// <summary>
@@ -52,9 +72,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         {
             add
             {
+                estopChanged_ += value;
             }
             remove
             {
+                estopChanged_ -= value;
             }
         }
 
@@ -65,13 +87,15 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         {
             get
             {
-                return true;
+                lock (locker)
+                    return estopList.Count > 0;
             }
         }
 
         public override string ToString()
         {
-            return null;
+            lock (locker)
+                return string.Join(",", estopList);
         }
 
         /// <summary>
@@ -80,6 +104,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         /// <param name="newValue"></param>
         private void RaiseEstopChanged(bool newValue)
         {
+            estopChanged_?.Invoke(this, new EsotpChangedEventArgs(!newValue, newValue));
         }
     }
 
@@ -109,9 +134,10 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         /// </summary>
         public bool OldValue
         {
-            get { return true; }
+            get { return oldValue; }
             set
             {
+                oldValue = value;
             }
         }
 
@@ -120,9 +146,10 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         /// </summary>
         public bool NewValue
         {
-            get { return true; }
+            get { return newValue; }
             set
             {
+                newValue = value;
             }
         }
     }

@@ -28,9 +28,13 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         /// <returns></returns>
         public bool this[string name]
         {
-            get { return true; }
+            get { return estopManager.Contains(name); }
             set
             {
+                if (value)
+                    estopManager.Add(name);
+                else
+                    estopManager.Remove(name);
             }
         }
     }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -20,6 +21,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         private Dictionary<string, LockItem> lockItems;
 
         /// <summary>
+        /// Raised when a lock is set or released (the channels sharing the interlock update their state).
+        /// </summary>
+        internal event EventHandler Changed;
+
+        /// <summary>
         /// 设置联锁信息
         /// </summary>
         /// <param name="name">名称</param>
@@ -27,6 +33,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         /// <param name="source">锁源头</param>
         public void Register(string name, string desc = "", string source = "")
         {
+            lock (lockItems)
+            {
+                if (!lockItems.ContainsKey(name))
+                    lockItems.Add(name, new LockItem(name, desc, source));
+            }
         }
 
         /// <summary>
@@ -36,6 +47,14 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         {
             set
             {
+                if (!value)
+                    return;
+                lock (lockItems)
+                {
+                    foreach (var item in lockItems.Values)
+                        item.State = false;
+                }
+                Changed?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -46,7 +65,15 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         {
             get
             {
-                return true;
+                lock (lockItems)
+                {
+                    foreach (var item in lockItems.Values)
+                    {
+                        if (item.State)
+                            return true;
+                    }
+                }
+                return false;
             }
         }
 
@@ -55,7 +82,10 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         /// </summary>
         internal bool IsLockedWarning(string channelName)
         {
-            return true;
+            bool locked = IsLocked;
+            if (locked)
+                LogService.Log.Warning(channelName + ": " + ToString());
+            return locked;
         }
 
         /// <summary>
@@ -65,6 +95,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         {
             set
             {
+                Register(value);
             }
         }
 
@@ -77,10 +108,15 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         {
             get
             {
-                return true;
+                lock (lockItems)
+                    return lockItems.TryGetValue(name, out var item) && item.State;
             }
             set
             {
+                Register(name);
+                lock (lockItems)
+                    lockItems[name].State = value;
+                Changed?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -105,7 +141,16 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         /// <returns>字符串</returns>
         public override string ToString()
         {
-            return null;
+            lock (lockItems)
+            {
+                var locked = new List<string>();
+                foreach (var item in lockItems.Values)
+                {
+                    if (item.State)
+                        locked.Add(item.Name);
+                }
+                return string.Join(",", locked);
+            }
         }
     }
 }

@@ -11,12 +11,34 @@ namespace Bravevia.Phoenix.MotionControl.Channel
   /// </summary>
   public class MCChannel : Channel
   {
+    public MCChannel(string name) : base(name)
+    {
+    }
+
+    /// <summary>
+    /// The channel's auto task (the first MCAuto added to it).
+    /// </summary>
+    private MCAuto Auto
+    {
+      get
+      {
+        foreach (var component in Components)
+        {
+          if (component is MCAuto auto)
+            return auto;
+        }
+        return null;
+      }
+    }
+
     /// <summary>
     /// 初始化是创建
     /// </summary>
     /// <param name="index"></param>
     public void Initialization(int index)
     {
+      Index = index;
+      Type = ChannelType.MC;
     }
 
     /// <summary>
@@ -24,39 +46,39 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     /// </summary>
     public override void Dispose()
     {
+      base.Dispose();
     }
 
     #region 属性
     /// <summary>
     /// 获取 自动加工状态
     /// </summary>
-    public TaskState AutoTaskState { get { return default(TaskState); } }
+    public TaskState AutoTaskState { get { return Auto?.State ?? TaskState.Idle; } }
 
     /// <summary>
     /// 获取自动加工解释器状态
     /// </summary>
-    public IssuerState AutoIssuerState { get { return default(IssuerState); } }
+    public IssuerState AutoIssuerState { get { return Auto?.IssuerState ?? default(IssuerState); } }
 
     /// <summary>
-    /// Always returns true, so callers testing for an abnormal stop never see one from this class.
+    /// Whether the auto task last stopped after running all its code (true while there is none).
     /// </summary>
-    public bool IsStopNormal { get { return true; } }
+    public bool IsStopNormal { get { return Auto?.IsStoppedNormal ?? true; } }
 
     /// <summary>
-    /// The getter always returns null and the setter discards its value, so a directory written
-    /// here is not read back; callers must handle a null directory.
+    /// 获取或设置 程序目录
     /// </summary>
-    public string ProgDir { get { return null; } set { } }
+    public string ProgDir { get { return progDir; } set { progDir = value; } }
 
     /// <summary>
-    /// Like ProgDir, reads always yield null and writes are ignored.
+    /// 获取或设置 内存代码（自动任务的Code）
     /// </summary>
-    public string Code { get { return null; } set { } }
+    public string Code { get { return Auto?.Code; } set { if (Auto != null) Auto.Code = value; } }
 
     /// <summary>
     /// 获取或设置 空程倍率
     /// </summary>
-    public double G00Frp { get { return 0; } set { } }
+    public double G00Frp { get { return g00Frp; } set { g00Frp = value; } }
 
     /// <summary>
     /// 获取或设置 允许用户手动设置的空程倍率上限值。
@@ -68,7 +90,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     [Attr("Format", "%f0")]
     [Attr("Check", "{LE = 100, GE = 200}")]
     [Attr("Tag", "Manufacturer,MC")]
-    public double MaxG00Frp { get { return 0; } set { } }
+    public double MaxG00Frp { get { return maxG00Frp; } set { maxG00Frp = value; } }
 
     /// <summary>
     /// 获取或设置 切削倍率
@@ -78,17 +100,17 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     /// <summary>
     /// 设置一个值：该值指示是否发出启动代码的指令。
     /// </summary>
-    public bool StartCode { set { } }
+    public bool StartCode { set { if (Auto != null) Auto.StartCode = value; } }
 
     /// <summary>
     /// 获取或设置 程序号
     /// </summary>
-    public int ProgNo { get { return 0; } set { } }
+    public int ProgNo { get { return progNo; } set { progNo = value; } }
 
     /// <summary>
     /// 设置一个值：该值指示是否启动。
     /// </summary>
-    public bool Start { set { } }
+    public bool Start { set { if (Auto != null) Auto.Start = value; } }
 
     /// <summary>
     /// 获取公共程序目录
@@ -98,17 +120,17 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     /// <summary>
     /// 设置一个值：该值指示是否停止
     /// </summary>
-    public bool Stop { set { } }
+    public bool Stop { set { if (Auto != null) Auto.Stop = value; } }
 
     /// <summary>
     /// 设置一个值：该值指示是否强行终止所有工艺动作，并复位。
     /// </summary>
-    public bool Abort { set { } }
+    public bool Abort { set { if (Auto != null) Auto.Abort = value; } }
 
     /// <summary>
     /// 获取轴
     /// </summary>
-    public Axis Axis { get { return null; } }
+    public Axis Axis { get { return Axes.Length > 0 ? Axes[0] : null; } }
     #endregion
 
     #region 事件处理程序
@@ -122,8 +144,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
 
     #region 字段
     /// <summary>
-    /// These backing fields are neither read nor written by the shown property accessors; the
-    /// properties return constants instead.
+    /// Backing fields of the rate, program number and directory properties.
     /// </summary>
     private double g00Frp;
     private int progNo;

@@ -32,7 +32,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// <param name="component">与 <see cref="ISite"/> 相关联的组件。</param>
         /// <param name="name">与 <see cref="ISite"/> 关联的名称。</param>
         public ChannelSite(IContainer container, IComponent component, string name) {
-           
+            _container = container;
+            _component = component;
+            _name = name;
         }
 
 
@@ -44,9 +46,10 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// </summary>
         public virtual IComponent Component {
             get {
-                return null;
+                return _component;
             }
             private set{
+                _component = value;
             }
         }
 
@@ -55,9 +58,10 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// </summary>
         public virtual IContainer Container {
             get {
-                return null;
+                return _container;
             }
             private set{
+                _container = value;
             }
         }
 
@@ -74,9 +78,10 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// </summary>
         public string Name {
             get {
-               return null;
+               return _name;
             }
             set {
+                _name = value;
             }
         }
         #endregion

@@ -6,10 +6,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
     using System.Dynamic;
     using Bravevia.Phoenix.Framework;
     using Bravevia.Phoenix.Localization;
-    using Log;
     using LuaNet;
-    using MotionControl.Infrastructure;
-    using MotionControl.ParseEngine.Data;
 
     /// <summary>
     /// 工件坐标系对象。

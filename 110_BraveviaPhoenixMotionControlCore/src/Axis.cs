@@ -1413,7 +1413,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
                 return this.CommMode_Obj.Value;
             }
 
-            internal set
+            set
             {
                 // Writing the current value again is skipped.
                 if(CommMode_Obj.Value == value)

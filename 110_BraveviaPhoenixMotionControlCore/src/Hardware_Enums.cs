@@ -64,6 +64,11 @@ namespace Bravevia.Phoenix.MotionControl.Core
         /// 无效的模式
         /// </summary>
         Invalid = 0xff,
+
+        // The names the bus servo library uses for the same modes.
+        MOTION_VELOCITY = Velocity,
+        MOTION_POSING = Posing,
+        MOTION_INVALIDD = Invalid,
     }
 
 
@@ -119,7 +124,15 @@ namespace Bravevia.Phoenix.MotionControl.Core
         /// <summary>
         /// 主轴
         /// </summary>
-        Spindle
+        Spindle,
+
+        /// <summary>
+        /// 虚拟轴 (081's name; no axis of 110 is one)
+        /// </summary>
+        Virtual,
+
+        // Names other parts use for the same types.
+        Rotate = Rotary, Sp = Spindle,
     }
 
 }

@@ -7,7 +7,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
     /// Wraps the device registration info and relays its servo-registration event to local
     /// subscribers.
     /// </summary>
-    internal class ServoRegTransfer
+    public class ServoRegTransfer
     {
         public event Action RegisterServoActionHandler;
         RegisterInfo regInfo;

@@ -581,7 +581,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
             {
                 // Issuer must be a CIssuer here as well. Error text from the real-time issuer
                 // comes back through msg.
-                return ((CIssuer)(this.Issuer)).ReadSetting(settingData, ref msg);
+                return ((CIssuer)(this.Issuer)).ReadSetting(settingData, out msg);
             }
             return true;
         }

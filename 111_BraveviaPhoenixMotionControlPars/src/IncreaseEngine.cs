@@ -1,5 +1,4 @@
 using LuaNet;
-using NC;
 using System;
 using Bravevia.Phoenix;
 using Bravevia.Phoenix.LogService;

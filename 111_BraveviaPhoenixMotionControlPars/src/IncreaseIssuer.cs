@@ -601,7 +601,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
 
             // On the V5 path nothing is read and the result is true with msg left empty. On the
             // real-time path, msg carries whatever ReadSetting writes into it.
-            return DeviceProxy.IsV5 || this.Issuer.ReadSetting(settingData, ref msg);
+            return DeviceProxy.IsV5 || this.Issuer.ReadSetting(settingData, out msg);
         }
 
         /// <summary>

@@ -127,7 +127,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                         this.StartPump();
                         // IsStarting is true when StartPump has not yet brought the pump to
                         // Running, and false if it was already running.
-                        if (this.State != PumpState.Running)
+                        if (this.State != ParseEngineState.Running)
                             this.IsStarting = true;
                         else
                             this.IsStarting = false;

@@ -6,7 +6,6 @@ using Bravevia.Phoenix.MotionControl.ParseEngine.Properties;
 using Bravevia.Phoenix.MotionControl.Core;
 using Bravevia.Phoenix.MotionControl.Protocol;
 using Bravevia.Phoenix.NcCore;
-using Bravevia.Phoenix.NcCore.Internal.DeviceProxy;
 
 namespace Bravevia.Phoenix.MotionControl.ParseEngine
 {
@@ -538,7 +537,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
             }
             else
             {
-                return Issuer.ReadSetting(settingData, ref msg);
+                return Issuer.ReadSetting(settingData, out msg);
             }
         }
 

@@ -6,10 +6,11 @@ using Bravevia.MotionControl;
 using Bravevia.Phoenix.NcCore;
 using Bravevia.Phoenix.MotionControl.Protocol;
 using Bravevia.Phoenix.Localization;
-using LogService = Bravevia.Phoenix.LogService.Log;
 
 namespace Bravevia.Phoenix.MotionControl.ParseEngine
 {
+    using LogService = Bravevia.Phoenix.LogService.Log;
+
     /// <summary>
     /// 解释引擎的代理类型，作用主要是封装v5和v6的区别
     /// </summary>
@@ -241,7 +242,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                 // On V6 machining, the issuer pointer is written into the Lua global __setting as
                 // a number. BindIssuer must have run first, because Issuer is only assigned there.
                 var model = $@"__setting={{
-                                CmdBroker={{NccmdIssuerSW = {(uint)this.Issuer.SW.Pointer}}};
+                                CmdBroker={{NccmdIssuerSW = {(ulong)this.Issuer.SW.Pointer}}};
                             }};";
                 LuaNet.CLuaDLL.DoString(this.peLua.LuaState, model);
 
@@ -361,6 +362,40 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
         public int GetState()
         {
             return this.getState(this.lastWorkerAddress);
+        }
+
+        public PEDSC PEDiagnosis()
+        {
+            var dsc = new PEDSC();
+            this.peDiagnosis?.Invoke(this.lastWorkerAddress, ref dsc);
+            return dsc;
+        }
+
+        /// <summary>
+        /// On V6 the issuer diagnoses itself; on V5 the native hook does.
+        /// </summary>
+        public NCCMD_DSC NccmdDiagnosis()
+        {
+            var dsc = new NCCMD_DSC();
+            if (DeviceProxy.IsV5)
+            {
+                this.nccmdDiagnosis?.Invoke(this.lastWorkerAddress, ref dsc);
+                return dsc;
+            }
+            var rt = this.Issuer.Diagnosis();
+            dsc.State = rt.State;
+            dsc.PECtrCmd = rt.PECtrCmd;
+            dsc.WriteNotify = rt.WriteNotify;
+            dsc.ReadNotify = rt.ReadNotify;
+            dsc.UpFifoFreeCount = rt.UpFifoFreeCount;
+            dsc.UpFifoCount = rt.UpFifoCount;
+            dsc.DownFifoFreeCount = rt.DownFifoFreeCount;
+            dsc.DownFifoCount = rt.DownFifoCount;
+            dsc.IsMccActive = rt.IsMccActive;
+            dsc.CurFrp = rt.CurFrp;
+            dsc.UserG00Frp = rt.UserG00Frp;
+            dsc.UserGXXFrp = rt.UserGXXFrp;
+            return dsc;
         }
 
         /// <summary>
@@ -526,7 +561,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
             {
                 if (taskType == TaskType.Machining)
                 {
-                    return this.Issuer.Pause(reason);
+                    return this.Issuer.Pause((PauseReason)reason);
                 }
                 else if (taskType == TaskType.Simulation)
                 {

@@ -166,18 +166,19 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
             lock (lockObject)
             {
                 Tracing.Info($"TaskEngine.{Name}.Start,enter lockobject");
-                if (!CheckStart()) return false;
+                if (!CheckStart(type)) return false;
                 SetAdapter(adapter);
                 return StartWork(type);
             }
         }
         
-        private bool CheckStart()
+        private bool CheckStart(TaskType type)
         {
             // Start requires both the inferred State and the pipeline itself to be idle.
             if (State != ParseEngineState.Idle) return false;
             if (!IsPipelineIdle) return false;
-            SetPeConfiguration();
+            // The configuration is for the task about to start (taskType still holds the last one).
+            parseEngine.SetPeConfiguration(type);
             return true;
         }
 

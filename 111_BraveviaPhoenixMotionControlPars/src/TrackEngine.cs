@@ -1,4 +1,3 @@
-using Device;
 using Bravevia.Phoenix.MotionControl.Core;
 using System;
 using System.Reflection;
@@ -11,7 +10,6 @@ using Bravevia.Phoenix.MotionControl.Protocol;
 using Bravevia.Phoenix.LogService;
 using Bravevia.Phoenix.MotionControl.ParseEngine.Properties;
 using System.IO;
-using Bravevia.Phoenix.MotionControl.Infrastructure;
 
 namespace Bravevia.Phoenix.MotionControl.ParseEngine
 {
@@ -74,6 +72,11 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
         /// 声明的通道名称
         /// </summary>
         private string name { get; set; }
+
+        /// <summary>
+        /// The object (channel) the engine works for.
+        /// </summary>
+        public object Host { get; set; }
 
         #endregion
 

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Bravevia.Phoenix.MotionControl.Core;
-using Bravevia.Phoenix.Log;
 
 namespace Bravevia.Phoenix.MotionControl.QEC
 {
@@ -200,7 +199,8 @@ namespace Bravevia.Phoenix.MotionControl.QEC
         MON_TRQ  = 11,
 		MON_OMN1      = 14,
 		MON_OMN2      = 15,
-		MON_INVALID = 255
+		MON_INVALID = 255,
+		MON_NUL = MON_INVALID
     }
     #endregion
 

@@ -34,6 +34,13 @@ namespace Bravevia.Phoenix.Plc
 
         public T LocalValue { get; protected set; }
 
+        /// <summary>The PLC port the mapping names ("#" marks an indexed port), its address and its info (index).</summary>
+        public string Portname { get; set; }
+
+        public int Address { get; set; }
+
+        public int Info { get; set; }
+
         public bool IsMapped
         {
             get

@@ -1,10 +1,6 @@
 using System;
-using Bravevia.Phoenix.MotionControl.Framework;
-using Bravevia.Phoenix.MotionControl.Core.IOCTL;
 using System.Runtime.CompilerServices;
 
-using Bravevia.Phoenix.Framework.Log;
-using Bravevia.Phoenix.Framework.Localization;
 
 namespace Bravevia.Phoenix.MotionControl.BusServo.WiseAdj
 {

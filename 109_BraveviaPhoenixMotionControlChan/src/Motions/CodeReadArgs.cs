@@ -25,8 +25,21 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         /// <param name="code"></param>
         public CodeReadArgs(nint code)
         {
-
+            Code = code;
         }
+
+        /// <summary>
+        /// 构造函数（指令块的大小和块号）
+        /// </summary>
+        public CodeReadArgs(int size, int blockNum)
+        {
+            Size = size;
+            BlockNum = blockNum;
+        }
+
+        public int Size { get; }
+
+        public int BlockNum { get; }
     }
 
     /// <summary>
@@ -38,7 +51,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         /// 构造函数
         /// </summary>
         /// <param name="code"></param>
-        public ReadTrackNodeRaisedEventArgs(nint code)
+        public ReadTrackNodeRaisedEventArgs(nint code) : base(code)
         {
 
         }
@@ -54,9 +67,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         /// <summary>
         /// Callers must handle a null result. The shown body always returns null.
         /// </summary>
-        public Protocol.TrackNode GetNcNode()
+        public unsafe Protocol.TrackNode GetNcNode()
         {
-            return null;
+            return Code == 0 ? default(Protocol.TrackNode) : *(Protocol.TrackNode*)Code;
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         /// <returns></returns>
         public object GetPropertyValue(string propertyName)
         {
-            return this.values.GetValueOrDefault(propertyName);
+            return this.values.TryGetValue(propertyName, out var value) ? value : null;
         }
         /// <summary>
         /// 设置自定义属性的值

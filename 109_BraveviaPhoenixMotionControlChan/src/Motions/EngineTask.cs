@@ -1,7 +1,4 @@
-using Bravevia.Phoenix.Framework.Common;
 using Bravevia.Phoenix.MotionControl.Protocol;
-using Bravevia.Phoenix.Log;
-using Bravevia.Phoenix.MotionControl.FileParse;
 using System.Runtime.CompilerServices;
 
 namespace Bravevia.Phoenix.MotionControl.Channel.Motions
@@ -77,7 +74,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
           
 
-            return true;
+            return engine.Pause(reason);
         }
         public bool Continue
         {

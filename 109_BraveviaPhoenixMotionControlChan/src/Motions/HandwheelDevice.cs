@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
-using Bravevia.Phoenix.NcData;
 using Bravevia.Phoenix.Framework;
-using Bravevia.Phoenix.NcLog;
 using Bravevia.Phoenix.Localization;
 using Bravevia.Phoenix.NcCore;
 using Bravevia.Phoenix.Plc;

@@ -1,7 +1,6 @@
 using System;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.MotionControl.ParseEngine;
-using Bravevia.Phoenix.MotionControl.ParseEngine.Protocol;
 using Bravevia.Phoenix.NcCore;
 using LuaNet;
 
@@ -20,7 +19,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         [VersionScopeAttribute(Scope.V2_0_0_0_Lastest)]
         public override void BindIssuer(int channelId, int numOfAxis)
         {
-            
+            // Initialization made the engine; binding it to the channel's issuer lets it run.
+            this.Engine.BindIssuer(channelId, numOfAxis);
+            this.Engine.Initialize(new CLua());
         }
 
         /// <summary>
@@ -60,10 +61,13 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         [Obsolete]
         public double UserDistance
         {
-            // The getter always returns 0 and the setter discards its value, so this Obsolete step
-            // distance has no effect on motion.
-            get { return 0; }
-            set { }
+            // The step distance of every axis of the channel.
+            get { return this[0].Distance; }
+            set
+            {
+                for (int i = 0; i < (this.Channel?.Axes.Length ?? 0); i++)
+                    this[i].Distance = value;
+            }
         }
 
         /// <summary>
@@ -73,9 +77,19 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         /// <returns></returns>
         public InnerIncreases this[int index]
         {
-            // Always null for every index, so callers must check for null before use.
-            get { return null; }
+            // One per axis, kept with its settings.
+            get
+            {
+                lock (this.items)
+                {
+                    if (!this.items.TryGetValue(index, out var item))
+                        this.items.Add(index, item = new InnerIncreases(this, index, Name + "[" + index + "]"));
+                    return item;
+                }
+            }
         }
+
+        private readonly System.Collections.Generic.Dictionary<int, InnerIncreases> items = new System.Collections.Generic.Dictionary<int, InnerIncreases>();
 
         /////////////////////////////////////
 
@@ -84,7 +98,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         /// </summary>
         /// <value><c>true</c> if abort; otherwise, <c>false</c>.</value>
         public override bool Abort
-        { set { } }
+        { set { if (value) this.Engine.Abort(); } }
 
         /////////////////////////////////////
 
@@ -93,7 +107,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         /// </summary>
         /// <value><c>true</c> if stop; otherwise, <c>false</c>.</value>
         public override bool Stop
-        { set { } }
+        { set { if (value) this.Engine.Stop(); } }
 
         /////////////////////////////////////
 
@@ -102,9 +116,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         /// </summary>
         public override double Frp
         {
-            // Reads always give 0 and writes are dropped.
-            get { return 0; }
-            set { }
+            get { return this.Engine.GetFrp(); }
+            set { this.Engine.SetFrp(value); }
         }
 
         /////////////////////////////////////
@@ -125,7 +138,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 
         protected override void Dispose(bool disposing)
         {
-           
+            this.Engine?.Dispose();
         }
 
         public virtual bool Load { set { } }
@@ -156,10 +169,24 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
             return true;
         }
 
+        /// <summary>
+        /// Hands the axes' step settings to the engine as setting text
+        /// ("Axes = { [1] = { Distance = 2.5, Velocity = ... }, ... }", 1-based), which its issuer reads.
+        /// </summary>
         [VersionScopeAttribute(Scope.V2_0_0_0_Lastest)]
         public void UpdateSettingData()
         {
-
+            var text = new System.Text.StringBuilder("Axes = { ");
+            lock (this.items)
+            {
+                foreach (var item in this.items.Values)
+                {
+                    text.AppendFormat(System.Globalization.CultureInfo.InvariantCulture,
+                        "[{0}] = {{ Distance = {1}, Velocity = {2}, StartupVelocity = {3}, Acceleration = {4}, Deceleration = {5}, Jerk = {6}, AccChangeTime = {7} }}, ",
+                        item.Index + 1, item.Distance, item.Velocity, item.StartupVelocity, item.Acceleration, item.Deceleration, item.Jerk, item.AccChangeTime);
+                }
+            }
+            this.Engine.SettingData = text.Append("}").ToString();
         }
     }
 }

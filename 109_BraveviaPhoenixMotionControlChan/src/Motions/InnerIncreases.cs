@@ -31,6 +31,10 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         /// </summary>
         public InnerIncreases(Increase site, int index, string name)
         {
+            Site = site;
+            Index = index;
+            Name = name;
+            pRunLocker = new object();
         }
 
         public Increase Site { get; private set; }
@@ -54,10 +58,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             get
             {
-                return 0;
+                return startupVelocity;
             }
             set
             {
+                startupVelocity = value;
             }
         }
 
@@ -72,10 +77,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             get
             {
-                return 0;
+                return velocity;
             }
             set
             {
+                velocity = value;
             }
         }
 
@@ -93,10 +99,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             get
             {
-                return 0;
+                return distance;
             }
             set
             {
+                distance = value;
             }
         }
 
@@ -110,10 +117,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             get
             {
-                return 0;
+                return acceleration;
             }
             set
             {
+                acceleration = value;
             }
         }
 
@@ -127,10 +135,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             get
             {
-                return 0;
+                return deceleration;
             }
             set
             {
+                deceleration = value;
             }
         }
 
@@ -144,10 +153,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             get
             {
-                return 0;
+                return jerk;
             }
             set
             {
+                jerk = value;
             }
         }
 
@@ -161,10 +171,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             get
             {
-                return 0;
+                return accChangeTime;
             }
             set
             {
+                accChangeTime = value;
             }
         }
 
@@ -176,6 +187,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             set
             {
+                if (value)
+                    RunStep(MotionDirection.Negative);
             }
         }
 
@@ -201,6 +214,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             set
             {
+                if (value)
+                    RunStep(MotionDirection.Positive);
             }
         }
 
@@ -211,10 +226,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             get
             {
-                return 0;
+                return frp;
             }
             set
             {
+                frp = value;
             }
         }
 
@@ -247,17 +263,24 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 
 
         /// <summary>
-        /// RunStep and TryBeginStep form the private step sequence. TryBeginStep always reports
-        /// success as shown.
+        /// RunStep and TryBeginStep form the private step sequence: a step starts only once the
+        /// previous one is over.
         /// </summary>
-        private void RunStep()
+        private void RunStep(MotionDirection direction)
         {
-
+            lock (pRunLocker)
+            {
+                if (!TryBeginStep() || !CheckPrecondition(direction) || !CheckLimit(direction, Index))
+                    return;
+                // The step takes the axes' current setting (distance, velocity ...) with it.
+                Site.UpdateSettingData();
+                Site.Engine.Run(Index, direction);
+            }
         }
 
         private bool TryBeginStep()
         {
-            return true;
+            return Site.Engine.IsIdle;
         }
     }
 }

@@ -39,7 +39,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         /// </summary>
         public InnerJogs(Jog site, int index, string name)
         {
-            
+            Site = site;
+            Index = index;
+            Name = name;
         }
 
         /// <summary>
@@ -65,12 +67,14 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             set
             {
+                Site.Engine.Run(Index, value ? MotionDirection.Negative : MotionDirection.None);
             }
         }
         public bool P
         {
             set
             {
+                Site.Engine.Run(Index, value ? MotionDirection.Positive : MotionDirection.None);
             }
         }
 

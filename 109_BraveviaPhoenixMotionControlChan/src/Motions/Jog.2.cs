@@ -1,7 +1,6 @@
 using System;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.MotionControl.ParseEngine;
-using Bravevia.Phoenix.MotionControl.ParseEngine.Protocol;
 using Bravevia.Phoenix.NcCore;
 using LuaNet;
 
@@ -18,7 +17,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         [VersionScopeAttribute(Scope.V2_0_0_0_Lastest)]
         public override void BindIssuer(int channelId, int numOfAxis)
         {
-
+            // Initialization made the engine; binding it to the channel's issuer lets it run.
+            this.Engine.BindIssuer(channelId, numOfAxis);
+            this.Engine.Initialize(new CLua());
         }
 
 		/// <summary>
@@ -47,8 +48,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 		/// <returns></returns>
 		public InnerJogs this[int index]
 		{
-			// Returns null for any index.
-			get { return null; }
+			// Each access builds a new InnerJogs over the current engine.
+			get { return new InnerJogs(this, index, Name + "[" + index + "]"); }
 		}
 
 		/////////////////////////////////////
@@ -58,7 +59,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 		/// </summary>
 		/// <value><c>true</c> if abort; otherwise, <c>false</c>.</value>
 		public override bool Abort
-		{ set{} }
+		{ set { if (value) this.Engine.Abort(); } }
 
 		/////////////////////////////////////
 
@@ -67,7 +68,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 		/// </summary>
 		/// <value><c>true</c> if stop; otherwise, <c>false</c>.</value>
 		public override bool Stop
-		{ set{} }
+		{ set { if (value) this.Engine.Run(0, Protocol.MotionDirection.None); } }
 
 		/////////////////////////////////////
 		/// <summary>
@@ -75,9 +76,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 		/// </summary>
 		public override double Frp
 		{
-			// Always 0; assigned values are not kept.
-			get { return 0; }
-			set {}
+			get { return this.Engine.GetFrp(); }
+			set { this.Engine.SetFrp(value); }
 		}
         ///////////////////////////////////////
         /// <summary>
@@ -125,7 +125,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 
 		protected override void Dispose(bool disposing)
 		{
-			
+			this.Engine?.Dispose();
 		}
 
 		public virtual bool Load { set { } }

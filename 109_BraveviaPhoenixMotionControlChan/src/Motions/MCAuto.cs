@@ -35,7 +35,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         /// <summary>
         /// 所属通道对象
         /// </summary>
-        public Channel OwnerChannel => (Channel)Owner.Parent;
+        public Channel OwnerChannel => (Channel)Site?.Container;
 
         /// <summary>
         /// 任务状态.
@@ -58,11 +58,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         /// <summary>
         /// 任务状态.
         /// </summary>
-        public TaskState TaskState { get; }
+        public TaskState TaskState => State;
         /// <summary>
         /// 发送器状态.
         /// </summary>
-        public Bravevia.Phoenix.MotionControl.Protocol.IssuerState IssuerState { get; }
+        public Bravevia.Phoenix.MotionControl.Protocol.IssuerState IssuerState => AutoTask?.IssuerState ?? default(Bravevia.Phoenix.MotionControl.Protocol.IssuerState);
         /// <summary>
         /// <para>返回快速进给倍率. (100.0%~0.0%, 单位%, 只读).</para>
         /// <para>对于手动模式,请使用<see cref="MCManual.Frp" />设置.</para>
@@ -72,27 +72,27 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         /// <summary>
         /// 启动: True.
         /// </summary>
-        public bool Start { set { } }
+        public bool Start { set { if (value) AutoTask.Start = true; } }
         /// <summary>
         /// 启动, Code属性有效.
         /// </summary>
-        public bool StartCode { set { } }
+        public bool StartCode { set { if (!value) return; if (Code != null) TaskInfo.Code = Code; AutoTask.StartCode = true; } }
         /// <summary>
         /// 暂停.
         /// </summary>
-        public bool Stop { set { } }
+        public bool Stop { set { if (value) AutoTask.Stop = true; } }
         /// <summary>
         /// <para>终止.</para>
         /// </summary>
-        public bool Abort { set { } }
+        public bool Abort { set { if (value) AutoTask.Abort = true; } }
         /// <summary>
         /// <para>装载文件路径.</para>
         /// </summary>
-        public string LoadFile { set { } }
+        public string LoadFile { set { FilePath = value; AutoTask.LoadFile = value; } }
         /// <summary>
         /// 卸载. 装载文件的结果.
         /// </summary>
-        public bool Unload { set { } }
+        public bool Unload { set { if (value) AutoTask.Unload = true; } }
 
         #region IComponent implementation
 
@@ -118,15 +118,12 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         [Bravevia.Phoenix.NcCore.VersionScope(Bravevia.Phoenix.NcCore.Scope.All)]
         public void BindIssuer(int channelId, int numOfAxis)
         {
-            // Task and AutoTask must refer to the same EngineTask; the private BindIssuer reads
-            // AutoTask, so it has to be assigned before that call.
-            Task = AutoTask = new EngineTask(channelId);
-            // This attaches the dispatch handler. It does so only when OwnerChannel is non-null,
-            // and OwnerChannel casts Owner.Parent, so Owner must already be set or this throws.
+            // The private BindIssuer reads AutoTask, so it has to be assigned before that call.
+            AutoTask = new EngineTask(channelId, numOfAxis);
+            State = TaskState.Idle;
+            // This attaches the dispatch and state handlers. It does so only when OwnerChannel is
+            // non-null, that is once the task is added to its channel (Site).
             BindIssuer();
-            // The interpolation period is pushed after binding; it is read through
-            // OwnerChannel.Machine.System.Parameters, which must all be non-null at this point.
-            AutoTask.TmPeriodT = OwnerChannel.Machine.System.Parameters.InterpolatePeriod; //将插补周期下发到底层，供其使用。
         }
 
         public bool Initialization()
@@ -164,6 +161,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
                 // Subscribing again without Dispose would register the handler twice, and each
                 // executed line would then raise NcCmdDispatch twice.
                 AutoTask.NccmdDispatch += AutoTask_NccmdDispatch;
+                AutoTask.StateChanged += AutoTask_StateChanged;
             }
         }
 
@@ -214,6 +212,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         /// </summary>
         private void AutoTask_StateChanged(object sender, TaskStateChangedArgs e)
         {
+            IsStoppedNormal = IssuerState == Protocol.IssuerState.StopNormal;
+            State = e.NewValue;
             RaiseTaskStateChanged(e.OldValue, e.NewValue);
         }
 

@@ -56,7 +56,19 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 		/// <summary>
 		/// 获取通道
 		/// </summary>
-		public virtual Channel Channel { get { return null; }  }
+		public virtual Channel Channel { get { return Site?.Container as Channel; }  }
+
+        /// <summary>
+        /// 终止 / 停止运动
+        /// </summary>
+        public abstract bool Abort { set; }
+
+        public abstract bool Stop { set; }
+
+        /// <summary>
+        /// 进给倍率
+        /// </summary>
+        public abstract double Frp { get; set; }
 
         /// <summary>
         /// 获取运动控制状态

@@ -1,28 +1,9 @@
 using System;
 using System.Runtime.ExceptionServices;
-using Bravevia.Phoenix.Core;
-using Bravevia.Phoenix.Log;
-using Bravevia.Phoenix.MotionControl.Channel.CommAddress;
-using Bravevia.Phoenix.MotionControl.Channel.Config;
-using Bravevia.Phoenix.MotionControl.Channel.Parser.Cmd;
-using Bravevia.Phoenix.MotionControl.Channel.Queue;
 using Bravevia.Phoenix.MotionControl.Core;
-using Bravevia.Phoenix.MotionControl.Core.Clrs;
-using Bravevia.Phoenix.MotionControl.Core.FileStorage;
-using Bravevia.Phoenix.MotionControl.Core.MotionValue;
-using Bravevia.Phoenix.MotionControl.Core.Variable;
-using Bravevia.Phoenix.MotionControl.Parser.Objects.Cmd;
-using Bravevia.Phoenix.MotionControl.Parser.Objects.Expr;
 using Bravevia.Phoenix.MotionControl.Protocol;
-using Bravevia.Phoenix.MotionControl.Protocol.CommStru;
-using Bravevia.Phoenix.MotionControl.Protocol.IoStru;
-using Bravevia.Phoenix.MotionControl.Protocol.WSFile;
-using PhoenixLog = Bravevia.Phoenix.Log.Log;
-using FCmd = Bravevia.Phoenix.MotionControl.Parser.Objects.Cmd.FutureCmd;
 using System.Timers;
-using Bravevia.Phoenix.MotionControl.Channel.ConstVariable;
 using T = System.Timers;
-using NC = Bravevia.Phoenix.MotionControl.Channel.Log.UICommands.NoTargetCmds;
 
 namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 {

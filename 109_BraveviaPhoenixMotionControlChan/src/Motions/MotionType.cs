@@ -7,6 +7,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 		/// </summary>
 		Auto = 1,
 		Manual = 2,
-		Track = 3
+		Track = 3,
+		Jog = 4,
+		Increase = 5
 	}
 }

@@ -10,6 +10,16 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 		Running = 3,
 		Pausing = 4,
 		Paused = 5,
-		Stopping = 6
+		Stopping = 6,
+		Busy = 7,
+		Aborted = 8,
+		Lock = 9,
+		// Names the other parts use for the same states.
+		Free = Idle,
+		Ready = Idle,
+		Stop = Idle,
+		Stopped = Idle,
+		Moving = Running,
+		Abort = Aborted
 	}
 }

@@ -7,6 +7,16 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
     /// </summary>
     public class TaskStateChangedArgs : EventArgs
     {
+        public TaskStateChangedArgs()
+        {
+        }
+
+        public TaskStateChangedArgs(TaskState oldValue, TaskState newValue)
+        {
+            OldValue = oldValue;
+            NewValue = newValue;
+        }
+
         public TaskState OldValue { get; set; }
         public TaskState NewValue { get; set; }
 		public bool IsReversePause { get; set; }

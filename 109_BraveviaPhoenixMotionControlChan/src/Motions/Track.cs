@@ -5,15 +5,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
     using System.ComponentModel;
     using Bravevia.Phoenix.Framework;
     using Bravevia.Phoenix.Localization;
-    using Bravevia.Phoenix.Log;
-    using Bravevia.Phoenix.MotionControl.Core.Messenger;
-    using Bravevia.Phoenix.MotionControl.Core.Modularization;
-    using Bravevia.Phoenix.MotionControl.Core.NC.Rc.WinInteropEvents;
-    using Bravevia.Phoenix.MotionControl.Core.NcSystemDevice;
-    using Bravevia.Phoenix.MotionControl.Infrastructure.ErrorCodes;
     using Bravevia.Phoenix.MotionControl.ParseEngine;
     using Bravevia.Phoenix.NcCore;
-    using LogEventArgs = Bravevia.Phoenix.MotionControl.Core.Messenger.LogEventArgs;
 
     /// <summary>
     /// Implementing IComponent lets a container site this track, which is why Site and Disposed are

@@ -939,6 +939,30 @@ namespace Bravevia.Phoenix.MotionControl.Core.Spindle
             }
         }
 
+        /// <summary>
+        /// How the speed-reached state is found: 0 from the measured speed (FeedbackRev within
+        /// SMaxReachThreshhold of S), 1 the drive's own signal in velocity mode, which the drive
+        /// reports through the same measured speed here.
+        /// </summary>
+        [Param(Categories.Control)]
+        public int SpeedReachGetMethod { get; set; }
+
+        /// <summary>
+        /// Speed (r/min) up to which the spindle counts as stopped.
+        /// </summary>
+        [Param(Categories.Control)]
+        public int ZeroReachThreshhold { get; set; } = 10;
+
+        public bool SpeedReached
+        {
+            get { return Math.Abs(Math.Abs(FeedbackRev) - S) <= SMaxReachThreshhold; }
+        }
+
+        public bool ZeroSpeedReached
+        {
+            get { return Math.Abs(FeedbackRev) <= ZeroReachThreshhold; }
+        }
+
         [Param(Categories.Control)]
         [Attr(Params.Name, "${LS:Param.EnableDelayTime, 主轴开关使能延时}")]
         [Attr(Params.Desc, "${LS:Param.EnableDelayTime_Desc, 主轴开关使能延时。}")]

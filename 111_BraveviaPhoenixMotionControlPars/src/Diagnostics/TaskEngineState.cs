@@ -1,5 +1,4 @@
 using Bravevia.Phoenix.MotionControl.Protocol;
-using Bravevia.Phoenix.NcCore.Encryption;
 using System.Runtime.InteropServices;
 
 namespace Bravevia.Phoenix.MotionControl.ParseEngine.Diagnostics

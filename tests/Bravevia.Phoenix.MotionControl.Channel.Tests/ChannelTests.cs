@@ -1,0 +1,158 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Linq;
+using Bravevia.MotionControl;
+using Bravevia.Phoenix.MotionControl.Channel.Motions;
+using Bravevia.Phoenix.MotionControl.Core;
+using Xunit;
+
+namespace Bravevia.Phoenix.MotionControl.Channel.Tests
+{
+    /// <summary>
+    /// An MC channel of three axes made from its Lua configuration on an opened (stand-in) device, with an
+    /// auto task, a jog and a step motion.
+    /// </summary>
+    public class ChannelFixture : IDisposable
+    {
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "chan-" + Guid.NewGuid().ToString("N"));
+
+        public ChannelFixture()
+        {
+            Directory.CreateDirectory(Dir);
+            NativeDriver.Buses = new string[0][];
+            new Device("ChanDev").Open();
+            // The motion-control core of a V6 controller reads its size from Core.toc.init beside it.
+            File.WriteAllText(Path.Combine(Path.GetDirectoryName(typeof(MCC).Assembly.Location), "Core.toc.init"), "Mcc = { NumOfController = 1, NumOfAxis = 3 }");
+            foreach (var name in new[] { "X", "Y", "Z" })
+                MotionControlCore.Axes[MotionControlCore.Axes.Length] = new PhysicalAxis(name, MotionControlCore.Axes.Length);
+            Lua = new LuaNet.NLua();
+            Lua.DoString("C1 = { Type = 'MC', Index = 0, Map = '0,1,2', Motions = { 'MCAuto', 'Jog', 'Increase' } }");
+            Channel = new MCChannel("C1");
+            Channel.Initialization(Lua, "C1");
+        }
+
+        public LuaNet.NLua Lua { get; }
+
+        public MCChannel Channel { get; }
+
+        public string Program(string name, string code)
+        {
+            string file = Path.Combine(Dir, name);
+            File.WriteAllText(file, code);
+            return file;
+        }
+
+        public void Dispose()
+        {
+            Channel.Dispose();
+            try { Directory.Delete(Dir, true); } catch (IOException) { }
+        }
+    }
+
+    public class ChannelTests : IClassFixture<ChannelFixture>
+    {
+        private readonly ChannelFixture fixture;
+
+        public ChannelTests(ChannelFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        private BlockingCollection<ChannelState> Watch()
+        {
+            var states = new BlockingCollection<ChannelState>();
+            fixture.Channel.StateChanged += (s, e) => states.Add(e.NewValue);
+            return states;
+        }
+
+        private static ChannelState Next(BlockingCollection<ChannelState> states)
+        {
+            ChannelState state;
+            Assert.True(states.TryTake(out state, 10000), "no state change");
+            return state;
+        }
+
+        [Fact]
+        public void AProgramRunsFromReadyToRunningAndBackWhenTheCoreReportsTheEnd()
+        {
+            var states = Watch();
+            var auto = (MCAuto)fixture.Channel["MCAuto"];
+            Assert.Equal(ChannelState.Ready, fixture.Channel.State);
+
+            auto.LoadFile = fixture.Program("part.nc", "G01 X10 F1000\nG04 P0.3\nM30\nG01 X20\n");
+            auto.Start = true;
+
+            Assert.Equal(ChannelState.Running, Next(states));
+            Assert.Equal(ChannelState.Running, fixture.Channel.State);
+            Assert.Equal(ChannelState.Ready, Next(states));
+            Assert.True(auto.IsStoppedNormal);
+            Assert.EndsWith("part.nc", auto.TaskInfo.FileName);
+        }
+
+        [Fact]
+        public void AStopDuringARunEndsItThroughTheChannelsIssuer()
+        {
+            var states = Watch();
+            var auto = (MCAuto)fixture.Channel["MCAuto"];
+
+            auto.LoadFile = fixture.Program("long.nc", "G04 P20\nM30\n");
+            auto.Start = true;
+            Assert.Equal(ChannelState.Running, Next(states));
+            fixture.Channel.Stop = true;
+
+            Assert.Equal(ChannelState.Ready, Next(states));
+            Assert.False(auto.IsStoppedNormal);
+            Assert.Equal(Protocol.IssuerState.StopCommand, auto.IssuerState);
+        }
+
+        [Fact]
+        public void AJogAndAStepReachTheBoardAsMovesOfTheAskedAxisAndDistance()
+        {
+            var jog = (Jog)fixture.Channel["Jog"];
+            var step = (Increase)fixture.Channel["Increase"];
+            int before;
+            lock (NativeDriver.Moves)
+                before = NativeDriver.Moves.Count;
+
+            jog[1].P = true;
+            jog[1].P = false;
+            step[2].Distance = 2.5;
+            step[2].N = true;
+
+            IssuerMove[] moves;
+            lock (NativeDriver.Moves)
+                moves = NativeDriver.Moves.Skip(before).ToArray();
+            Assert.Equal(2, moves.Length);
+            Assert.Contains(".JogIssuer0", moves[0].Issuer);
+            Assert.Equal(1, moves[0].Axis);
+            Assert.Equal(1, moves[0].Direction);
+            Assert.Contains(".IncreaseIssuer0", moves[1].Issuer);
+            Assert.Equal(2, moves[1].Axis);
+            Assert.Equal(-1, moves[1].Direction);
+            Assert.Equal(2.5, moves[1].Distance);
+        }
+
+        [Fact]
+        public void AnEstopOutranksALockAndBothOutrankTheTasks()
+        {
+            var channel = fixture.Channel;
+            channel.Interlock["Door"] = true;
+            channel.EnterEstop();
+            Assert.Equal(ChannelState.Estopped, channel.State);
+
+            channel.LeaveEstop();
+            Assert.Equal(ChannelState.Lock, channel.State);
+            Assert.Equal("Auto", channel.Mode);
+            channel.Mode = "Jog";
+            Assert.Equal("Auto", channel.Mode);
+
+            channel.Interlock.Reset = true;
+            channel.Mode = "Jog";
+            Assert.Equal("Jog", channel.Mode);
+            channel.Mode = "Nowhere";
+            Assert.Equal("Jog", channel.Mode);
+            channel.Mode = "Auto";
+        }
+    }
+}
