@@ -25,7 +25,7 @@ namespace Bravevia.Phoenix.Framework
         /// The whole file in memory, so the file is not held open; writable decides whether the
         /// returned stream may be changed.
         /// </summary>
-        public static Stream AtomicReadEx(string path, bool writable)
+        public static Stream AtomicReadEx(string path, bool writable = false)
         {
             return new MemoryStream(File.ReadAllBytes(path), writable);
         }

@@ -88,6 +88,7 @@ namespace Bravevia.Phoenix.Framework
 		{
 			Attach(new InterfaceMethodProcessor());
 			Attach(new QueryLogProcessor());
+			Attach(new SubUnSubLogProcessor(this));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -59,6 +59,8 @@ namespace Bravevia.Phoenix.Framework
         {
             this.label = new Label();
             this.SuspendLayout();
+            this.label.Dock = DockStyle.Fill;
+            this.label.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.label.MouseMove += new MouseEventHandler(this.Label_MouseMove);
             this.Controls.Add(this.label);
             this.ResumeLayout(false);
@@ -83,6 +85,7 @@ namespace Bravevia.Phoenix.Framework
             {
                 public UpdateEventHandler(UpdateType type)
                 {
+                    UpdateType = type;
                 }
 
                 public UpdateType UpdateType { get; set; }
@@ -97,6 +100,8 @@ namespace Bravevia.Phoenix.Framework
 
             public NotifyDictionary()
             {
+                lockObj = new object();
+                dict = new SortedDictionary<TKey, TValue>();
             }
 
             public int Count
@@ -104,48 +109,69 @@ namespace Bravevia.Phoenix.Framework
                 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
                 get
                 {
-                    return default(int);
+                    lock (lockObj)
+                        return dict.Count;
                 }
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public KeyValuePair<TKey, TValue> LastOrDefault()
             {
-                return default(KeyValuePair<TKey, TValue>);
+                lock (lockObj)
+                    return System.Linq.Enumerable.LastOrDefault(dict);
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public void Add(TKey key, TValue value)
             {
+                lock (lockObj)
+                    dict.Add(key, value);
+                RaiseUpdateChanged(UpdateType.Add);
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public bool ContainsKey(TKey key)
             {
-                return true;
+                lock (lockObj)
+                    return dict.ContainsKey(key);
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public bool Remove(TKey key)
             {
-                return true;
+                bool removed;
+                lock (lockObj)
+                    removed = dict.Remove(key);
+                if (removed)
+                    RaiseUpdateChanged(UpdateType.Remove);
+                return removed;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public bool TryGetValue(TKey key, out TValue value)
             {
-                value = default(TValue);
-                return default(bool);
+                lock (lockObj)
+                    return dict.TryGetValue(key, out value);
+            }
+
+            internal List<TKey> Ids()
+            {
+                lock (lockObj)
+                    return new List<TKey>(dict.Keys);
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public void Clear()
             {
+                lock (lockObj)
+                    dict.Clear();
+                RaiseUpdateChanged(UpdateType.Remove);
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             void RaiseUpdateChanged(UpdateType type)
             {
+                UpdateChanged?.Invoke(this, new UpdateEventHandler(type));
             }
         }
 
@@ -183,7 +209,13 @@ namespace Bravevia.Phoenix.Framework
         [LuaFunction]
         public static int Show(string hotKey, int timeOut, string caption)
         {
-            return default(int);
+            // No hot key: only Close(id) ends the lock.
+            var entity = new LockEntity { Id = System.Threading.Interlocked.Increment(ref ID), TimeOut = timeOut, Caption = caption };
+            if (!string.IsNullOrEmpty(hotKey))
+                entity.HotKey = hotKey;
+            entity.TimeOutChanged += LockEntity_TimeOutChanged;
+            lockDics.Add(entity.Id, entity);
+            return entity.Id;
         }
 
         /// <summary>Locks with a message only (no unlock key, no time-out).</summary>
@@ -196,37 +228,86 @@ namespace Bravevia.Phoenix.Framework
         [LuaFunction]
         public static void Close(int id)
         {
+            LockEntity entity;
+            if (lockDics.TryGetValue(id, out entity) && lockDics.Remove(id))
+                entity.Dispose();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [LuaFunction]
         public static void CloseAll()
         {
+            LockEntity entity;
+            foreach (var id in lockDics.Ids())
+            {
+                if (lockDics.TryGetValue(id, out entity))
+                    entity.Dispose();
+            }
+            lockDics.Clear();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Terminal(object sender, EventArgs e)
         {
+            CloseAll();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void LockDics_UpdateChanged(object sender, EventArgs e)
         {
+            // The window belongs to the thread that showed it; changes from other threads go there.
+            var form = innerLockForm;
+            if (form != null && form.InvokeRequired)
+            {
+                form.BeginInvoke(new EventHandler(LockDics_UpdateChanged), sender, e);
+                return;
+            }
+            // The newest lock (highest id) gives the caption and the unlock key.
+            var last = lockDics.LastOrDefault().Value;
+            if (last == null)
+            {
+                form?.Close();
+                return;
+            }
+            if (form == null)
+            {
+                innerLockForm = form = new InnerLockForm { FormBorderStyle = FormBorderStyle.None, WindowState = FormWindowState.Maximized, TopMost = true, ShowInTaskbar = false, KeyPreview = true };
+                form.KeyUp += InnerLockForm_KeyUp;
+                form.FormClosed += InnerLockForm_FormClosed;
+            }
+            form.Caption = last.Caption;
+            if (!form.Visible)
+                form.Show();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void InnerLockForm_FormClosed(object sender, FormClosedEventArgs e)
         {
+            if (ReferenceEquals(innerLockForm, sender))
+                innerLockForm = null;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void LockEntity_TimeOutChanged(object sender, EventArgs e)
         {
+            // A new time-out restarts the countdown of that lock.
+            LockEntity entity;
+            if (lockDics.TryGetValue(((LockEntity.TimeOutEventArgs)e).Id, out entity) && entity.TimeOut > 0)
+                entity.Run();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void InnerLockForm_KeyUp(object sender, KeyEventArgs e)
         {
+            // The hot key of the newest lock (e.g. "Control+Shift+L") unlocks it.
+            var last = lockDics.LastOrDefault().Value;
+            if (last?.hotKeys == null)
+                return;
+            Keys keys = Keys.None;
+            foreach (var key in last.hotKeys)
+                keys |= key;
+            if (e.KeyData == keys)
+                Close(last.Id);
         }
     }
 }

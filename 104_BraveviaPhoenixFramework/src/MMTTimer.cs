@@ -61,9 +61,9 @@ namespace Bravevia.Phoenix.Framework
             timeProc = OnMMTTimer;
 
             NativeMethods.TIMECAPS tc = new NativeMethods.TIMECAPS();
-            NativeMethods.timeGetDevCaps(tc, Marshal.SizeOf(tc));
+            NativeMethods.timeGetDevCaps(out tc, Marshal.SizeOf(tc));
             // Failure to raise the system timer resolution is only logged; the timer still starts.
-            uint res = NativeMethods.timeBeginPeriod(resolution);
+            uint res = (uint)NativeMethods.timeBeginPeriod(resolution);
             if (res == NativeMethods.TIMERR_NOCANDO)
                 Debug.WriteLine("Resolution " + resolution + " out of range");
 

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Threading;
 using Bravevia.Phoenix.Extensions;
 using Bravevia.Phoenix.Extensions.PhoenixItem;
@@ -47,9 +48,31 @@ namespace Bravevia.Phoenix.Framework
             return new Sampler(path, interval);
         }
 
+        /// <summary>
+        /// The metadata of the member at path, from its [Attr]/[Param] texts (${...} expanded).
+        /// </summary>
         public IPhoenixMetaData GetMetaData(string path)
         {
-            throw new NotSupportedException("no metadata of " + path);
+            MemberAccessor accessor;
+            if (!Phoenix.TryGetAccessor(path, out accessor))
+                throw new ArgumentException("no Phoenix item " + path, nameof(path));
+            var attrs = AttrService.GetAttrs(accessor);
+            Func<string, string> text = key =>
+            {
+                object found;
+                return attrs.TryGetValue(key, out found) ? Convert.ToString(found, CultureInfo.InvariantCulture) : null;
+            };
+            int precision;
+            return Library.PhoenixPropertyOption.Build(o =>
+            {
+                o.Name = text(AttrAttribute.NAME);
+                o.Description = text(AttrAttribute.DESC);
+                o.Unit = text(AttrAttribute.UNIT);
+                o.Tag = text(AttrAttribute.TAG);
+                o.CheckStr = text(AttrAttribute.CHECK);
+                o.Precision = int.TryParse(text(AttrAttribute.PRECISION), out precision) ? precision : 0;
+                o.Mode = accessor.GetAttrs().OfType<DynAttribute>().Any() ? PhoenixPropertyMode.PPM_DYN : PhoenixPropertyMode.PPM_DEFAULT;
+            });
         }
 
         private static T ConvertTo<T>(object value)

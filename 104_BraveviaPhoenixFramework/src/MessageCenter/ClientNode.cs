@@ -11,6 +11,8 @@ namespace Bravevia.Phoenix.Framework.MessageCenter
         public ClientNode(string topic)
         {
             this.publishProcessors = new ConcurrentDictionary<string, IPublishProcessor>();            
+            // Each client's log publication; it publishes once the client subscribes (SubUnSubLogReqMessage).
+            this.publishProcessors[LogPublishProcessor.TAG] = new LogPublishProcessor();
         }
         
         public event EventHandler<PubEventArgs> Published;

@@ -1,6 +1,7 @@
 using System;
 using Bravevia.Phoenix.LogService;
 using Bravevia.Phoenix.Messages;
+using Bravevia.Phoenix.Messaging;
 
 namespace Bravevia.Phoenix.Framework.MessageCenter
 {
@@ -11,6 +12,8 @@ namespace Bravevia.Phoenix.Framework.MessageCenter
 
         private int lastTick;
         private LogPubMessageEx pubMessage;
+        private bool subscribed;
+        private readonly object sync = new object();
 
         public string Name
         {
@@ -32,30 +35,50 @@ namespace Bravevia.Phoenix.Framework.MessageCenter
             logNode.Source = logItem.Source;
             logNode.Text = logItem.Text;
             logNode.IsHistory = false;
-            logNode.CreatTime = logItem.Monent.ToString();
-            this.pubMessage.LogNode.Add(logNode);
+            logNode.CreateTime = logItem.Monent.ToString();
+            lock (this.sync)
+                this.pubMessage.Logs.Add(logNode);
         }
 
+        /// <summary>
+        /// From now on the product's log entries are published to this client.
+        /// </summary>
         public void SubLog()
         {
+            Log.LogItemCallBack -= OnLogCallback;
+            Log.LogItemCallBack += OnLogCallback;
+            this.subscribed = true;
         }
 
         public void UnSubLog()
         {
+            this.subscribed = false;
+            Log.LogItemCallBack -= OnLogCallback;
         }
 
         public bool Update(int tick)
         {
+            if (!this.subscribed)
+                return false;
             if (this.lastTick == 0)
                 this.lastTick = tick;
-            if (tick - this.lastTick < 100 && this.pubMessage.LogNode.Count == 0)
+            if (tick - this.lastTick < 100 && this.pubMessage.Logs.Count == 0)
                 return false;            
+            this.lastTick = tick;
             return true;
         }
 
+        /// <summary>
+        /// The entries gathered since the last publication; the next ones go into a new message.
+        /// </summary>
         public PubMessage GetMessage()
         {
-            return pubMessage;
+            lock (this.sync)
+            {
+                var message = pubMessage;
+                this.pubMessage = new LogPubMessageEx();
+                return message;
+            }
         }
         #endregion
     }

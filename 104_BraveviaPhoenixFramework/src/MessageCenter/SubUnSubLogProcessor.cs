@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using Bravevia.Phoenix.Messaging;
+using Bravevia.Phoenix.Messages;
 
 using Bravevia.Phoenix.Framework.MessageCenter;
 
@@ -39,17 +40,14 @@ namespace Bravevia.Phoenix.Framework.MessageCenter
         {
             var req = reqMessage as SubUnSubLogReqMessage;
             var rsp = new SubUnSubLogRepMessage();
-            rsp.MsgID = req.MsgID;
+            rsp.Id = req.Id;
 
-            if(req.Sub)
+            if(req.PublishingLogEnabled)
             {
                 if (!this.AddLogSubscribe(this.publisher, req.Topic))
                 {
-                    rsp.Error = new MethodError()
-                    {
-                        ErrorType = ErrorType.SubcribeFailed,
-                        Message = "订阅 日志 话题失败！",
-                    };
+                    rsp.Status = -1;
+                    rsp.Error = "订阅 日志 话题失败！";
                 }
             }
             else
@@ -60,14 +58,23 @@ namespace Bravevia.Phoenix.Framework.MessageCenter
         }
         #endregion
 
+        /// <summary>
+        /// The client node of topic publishes the log from now on (its LogPublishProcessor).
+        /// </summary>
         private bool AddLogSubscribe(IPublisher publisher, string topic)
         {
-            return true;
+            ClientNode node;
+            var logPublisher = publisher.TryGetClientNode(topic, out node, true) ? node.GetPublishNode(LogPublishProcessor.TAG) as LogPublishProcessor : null;
+            logPublisher?.SubLog();
+            return logPublisher != null;
         }
 
         private bool RemoveLogSubscribe(IPublisher publisher, string topic)
         {
-            return true;
+            ClientNode node;
+            var logPublisher = publisher.TryGetClientNode(topic, out node, false) ? node.GetPublishNode(LogPublishProcessor.TAG) as LogPublishProcessor : null;
+            logPublisher?.UnSubLog();
+            return logPublisher != null;
         }
     }
 }

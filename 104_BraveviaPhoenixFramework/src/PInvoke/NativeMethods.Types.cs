@@ -15,6 +15,20 @@ namespace Bravevia.Phoenix.Framework.PInvoke
         internal delegate void WaitOrTimerDelegate(IntPtr parameter, bool timerOrWaitFired);
 
         /// <summary>
+        /// timeBeginPeriod: the resolution is out of range.
+        /// </summary>
+        internal const uint TIMERR_NOCANDO = 97;
+
+        [System.Runtime.InteropServices.DllImport("Winmm")]
+        internal static extern uint timeSetEvent(int delay, uint resolution, TimeProc timeProc, IntPtr user, uint fuEvent);
+
+        /// <summary>
+        /// completionEvent IntPtr.Zero: returns at once, without waiting for a running callback.
+        /// </summary>
+        [System.Runtime.InteropServices.DllImport("kernel32")]
+        internal static extern bool DeleteTimerQueueTimer(IntPtr timerQueue, IntPtr timer, IntPtr completionEvent);
+
+        /// <summary>
         /// dwFlags of MoveFileEx.
         /// </summary>
         [Flags]
@@ -29,4 +43,13 @@ namespace Bravevia.Phoenix.Framework.PInvoke
             FailIfNotTrackable = 32
         }
     }
+
+    // fuEvent of timeSetEvent (winmm) and Flags of CreateTimerQueueTimer (kernel32), as MMTTimer and QueueTimer pass them.
+    internal enum TimerEventType : uint { TIME_ONESHOT = 0, TIME_PERIODIC = 1 }
+
+    internal enum TimerEventCallback : uint { TIME_CALLBACK_FUNCTION = 0 }
+
+    internal enum TimerQueueExecution : uint { WT_EXECUTEINTIMERTHREAD = 0x20 }
+
+    internal enum TimerQueueOptions : uint { WT_EXECUTELONGFUNCTION = 0x10 }
 }
