@@ -128,7 +128,8 @@ namespace ControllerApp
         /// <summary>
         /// 失败
         /// </summary>
-        Failed = 4
+        Failed = 4,
+        Success = Succeed
     }
 
     /// <summary>
@@ -163,7 +164,8 @@ namespace ControllerApp
         /// <summary>
         /// 手动更新
         /// </summary>
-        Manual=1
+        Manual=1,
+        Automatic = Auto
     }
 
     #region 端口防护接口
@@ -470,6 +472,10 @@ namespace ControllerApp
         /// 步骤出错
         /// </summary>
         StepError = 5,
+        /// <summary>
+        /// 获取版本失败
+        /// </summary>
+        GetVersionFailed = 6,
         /// <summary>
         /// 无效的控制器
         /// </summary>

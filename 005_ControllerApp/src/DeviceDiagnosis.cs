@@ -1,7 +1,6 @@
 using NLua;
 using System;
 using System.Collections.Generic;
-using Bravevia.MotionControl.Device;
 using Bravevia.Phoenix.DeviceManager;
 using Bravevia.Phoenix.LogService;
 using Bravevia.Phoenix.MotionControl.Core;

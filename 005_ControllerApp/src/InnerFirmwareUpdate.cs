@@ -125,7 +125,7 @@ namespace ControllerApp
             get
             {
                 if (updater == null) { return StepState.IDLE; }
-                return updater.Step;
+                return (StepState)updater.Step;
             }
         }
 

@@ -389,7 +389,7 @@ namespace ControllerApp
 
             // Only the remaining slots are configured on the controller. The axis is addressed by
             // its TargetIndex within that controller.
-            this.servoMonitors[axis.ControlIndex].SetOption(axis.TargetIndex, slot, (byte)option);
+            this.servoMonitors[axis.ControlIndex].SetOption(axis.TargetIndex, (MONITOR_SLOT)slot, (byte)option);
             this.IsMonitor[axis.Index, (int)slot] = true;
 
             return ErrorCode.None;
@@ -426,7 +426,7 @@ namespace ControllerApp
                 return ErrorCode.InvalidSlot;
             }
 
-            data = this.servoMonitors[axis.ControlIndex].GetLastData(axis.TargetIndex, slot);
+            data = this.servoMonitors[axis.ControlIndex].GetLastData(axis.TargetIndex, (MONITOR_SLOT)slot);
             return ErrorCode.None;
         }
         #endregion

@@ -64,16 +64,12 @@ namespace Distribute
         }
 	}
 
-    static class NativeMethods
+    static partial class NativeMethods
     {
-        [DllImport("DistributeImp", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern bool Initiate(IntPtr lua);
-        [DllImport("DistributeImp", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern IntPtr GetAdjust();
-        [DllImport("DistributeImp", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern void SetSwitchSingle(bool enable, int group);
-        [DllImport("DistributeImp", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern void SetSwitchAll(bool enable);
+        internal static partial bool Initiate(IntPtr lua);
+        internal static partial IntPtr GetAdjust();
+        internal static partial void SetSwitchSingle(bool enable, int group);
+        internal static partial void SetSwitchAll(bool enable);
     }
 
 }

@@ -1,5 +1,3 @@
-using Device.Devices;
-using Bravevia.MotionControl.Device;
 using System;
 
 namespace ServoDriverRS232

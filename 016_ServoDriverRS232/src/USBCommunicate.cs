@@ -1,6 +1,3 @@
-using Device.Devices;
-using ServoDriverRegister.Codes.Communication;
-using Bravevia.MotionControl.Device;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -64,6 +64,16 @@ namespace Bravevia.Phoenix.MotionControl.BusServo
             IsDisconnecting = true;
             ServiceNative.Disconnect();
         }
+
+        /// <summary>The drive's servo is on (ControllerApp Absolute waits for it).</summary>
+        public bool IsSVON => Comm.IsSvon();
+
+        public void Connect() => ServiceNative.Connect();
+
+        public void Disconnect() => ServiceNative.Disconnect();
+
+        /// <summary>Marks a disconnection made on purpose (an encoder reset of ControllerApp Absolute), as at exit.</summary>
+        public void SetDisconnectState(bool isDisconnecting) => IsDisconnecting = isDisconnecting;
     }
 
     /// <summary>The automatic tuning of a drive (Yaskawa drives tune themselves on request).</summary>

@@ -1,0 +1,9 @@
+namespace ControllerApp
+{
+    /// <summary>Values of Axis.CommMode, the link between controller and servo: 0 pulses, 1 bus; a virtual axis has no drive.</summary>
+    public static class CommMode
+    {
+        public const int PareCommMode = 0;
+        public const int Virtual = 2;
+    }
+}
