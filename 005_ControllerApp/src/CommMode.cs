@@ -4,6 +4,8 @@ namespace ControllerApp
     public static class CommMode
     {
         public const int PareCommMode = 0;
+        /// <summary>The drive reports no servo data (pulse link); 066 LoadFactorMonitor skips such axes.</summary>
+        public const int Unknown = PareCommMode;
         public const int Virtual = 2;
     }
 }

@@ -321,7 +321,9 @@ namespace ControllerApp
         /// <summary>
         /// 写入状态
         /// </summary>
-        WRITTING = 3
+        WRITTING = 3,
+        // 079's name of the same step.
+        Idle = IDLE,
     }
     #endregion
 
@@ -495,7 +497,9 @@ namespace ControllerApp
         /// <summary>
         /// 未知错误
         /// </summary>
-        UnknowError = -1
+        UnknowError = -1,
+        // Names 079 (FirmwareUpdate) uses for the same errors.
+        TimeOut = Overtime, WriteError = WritePacketError, FirmwareFileNameWrong = FirmwareFileNameInvalid, MajorVersionUncompatible = MajorVersionIncompatible,
     }
     #region 端口映射器
     public delegate System.Collections.Generic.Dictionary<int, double> Function();

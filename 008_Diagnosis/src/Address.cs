@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Collections.Generic;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.Localization;
-using Bravevia.Phoenix.Log;
 using System.Text;
 
 namespace Diagnosis

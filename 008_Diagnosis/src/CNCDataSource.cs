@@ -487,7 +487,7 @@ namespace Diagnosis
         /// to that directory and kept when their extension matches one of the patterns, for example
         /// ".plc".
         /// </summary>
-        internal static List<string> GetTocFile(string[] patterns)
+        internal static List<string> GetTocFile(params string[] patterns)
         {
             var tocs = LuaRuntime.MainLua.GetTableItemsByPath("Tocs.__TocFiles");
             Dictionary<string, string> tocDir = new Dictionary<string, string>();

@@ -4,8 +4,6 @@ using System.Text;
 using System.Xml.Linq;
 using System.IO;
 using Bravevia.Phoenix.Framework;
-using Bravevia.Phoenix.Framework.Diagnosis;
-using Bravevia.Phoenix.Log;
 using Bravevia.Phoenix.Localization;
 using System.Windows.Threading;
 

@@ -107,7 +107,7 @@ td {
             content.AppendLine("</tr>");
         }
         //添加td标签；即table表格列开始样式
-        internal static void AddTd(int colspan, string clas, string width)
+        internal static void AddTd(int colspan = -1, string clas = null, string width = null)
         {
             content.Append("<td");
             if (colspan > 0)

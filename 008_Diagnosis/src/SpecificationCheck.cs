@@ -4,9 +4,6 @@ using System.Xml.Linq;
 using System.IO;
 using System.Runtime.InteropServices;
 using Bravevia.Phoenix.Framework;
-using Bravevia.Phoenix.Framework.Const;
-using Bravevia.Phoenix.Framework.Diagnosis;
-using Bravevia.Phoenix.Log;
 using Bravevia.Phoenix.Localization;
 
 namespace Diagnosis

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.Localization;
-using Bravevia.Phoenix.Log;
 using Bravevia.Phoenix.UI.Interactions;
 
 namespace Diagnosis

@@ -170,7 +170,7 @@ namespace Diagnosis
         {
             // The help window follows the same pattern as ShowDiagnosis, clearing helpSystem when
             // it closes.
-            var appIcon = new BitmapImage(new Uri("pack://application:,,,/Diagnosis;component/Images/melrorix.ico", UriKind.RelativeOrAbsolute));
+            var appIcon = new BitmapImage(new System.Uri("pack://application:,,,/Diagnosis;component/Images/melrorix.ico", UriKind.RelativeOrAbsolute));
             helpSystem = new BaseWindow("Diagnosis.MainPage", new MainPage(), Localizer.LS("Diagnosis.HeathDefaultWindowTitle", "健康系统"), appIcon);
             helpSystem.Closed += (sender, e) =>
             {

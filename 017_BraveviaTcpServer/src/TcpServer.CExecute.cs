@@ -7,6 +7,7 @@ namespace Bravevia.TcpServer
     using Bravevia.Phoenix.Localization;
     using Bravevia.Tcp;
     using Bravevia.Phoenix.UI.Interactions;
+    using Phoenix = Bravevia.Phoenix.Framework.Phoenix;
 
     public class CExecute
     {

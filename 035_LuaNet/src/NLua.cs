@@ -120,6 +120,18 @@ public class NLua : IDisposable
         // Paths without brackets, such as "a.b.c", go straight to the NLua indexer.
         if (fullPath.IndexOf('[') == -1 && fullPath.IndexOf(']') == -1)
         {
+            // A missing table on the way gives null, as a missing last name does (NLua itself
+            // raises "attempt to index a nil value" there).
+            int dot = fullPath.LastIndexOf('.');
+            if (dot > 0)
+            {
+                var parent = GetObject(fullPath.Substring(0, dot));
+                if (parent == null)
+                {
+                    return null;
+                }
+                (parent as LuaBase)?.Dispose();
+            }
             return lua[fullPath];
         }
 

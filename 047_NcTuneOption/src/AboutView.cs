@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Effects;
 using NcTune.DialogBox;
-using NcTune.Common.Mvvm;
 using ICSharpCode.Core;
 using ICSharpCode.SharpDevelop;
 

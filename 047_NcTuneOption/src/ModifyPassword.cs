@@ -4,7 +4,6 @@ using ICSharpCode.SharpDevelop;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.UI.Controls;
 using NcTune.DialogBox;
-using NcTune.Common.Mvvm;
 using NcTune.Delegate;
 using Bravevia.Phoenix.LogService;
 

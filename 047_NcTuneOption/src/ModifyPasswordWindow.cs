@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using NcTune.DialogBox;
-using NcTune.Common.Mvvm;
 using Bravevia.Phoenix.LogService;
 using ICSharpCode.Core;
 using ICSharpCode.SharpDevelop;

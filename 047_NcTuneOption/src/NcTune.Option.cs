@@ -1,7 +1,6 @@
 using ICSharpCode.Core;
 using ICSharpCode.SharpDevelop;
 using NcTune.DialogBox;
-using NcTune.Common.Mvvm;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.UI.Controls;
 using Bravevia.Phoenix.LogService;

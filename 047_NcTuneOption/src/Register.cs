@@ -3,7 +3,6 @@ using System.Windows;
 using ICSharpCode.Core;
 using ICSharpCode.SharpDevelop;
 using NcTune.DialogBox;
-using NcTune.Common.Mvvm;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.LogService;
 

@@ -5,7 +5,6 @@ using System.Windows;
 using ICSharpCode.Core;
 using ICSharpCode.SharpDevelop;
 using NcTune.DialogBox;
-using NcTune.Common.Mvvm;
 using Bravevia.Phoenix.Framework;
 using NcTune.Delegate;
 using Bravevia.Phoenix.LogService;

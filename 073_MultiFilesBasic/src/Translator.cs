@@ -4,7 +4,6 @@ using Bravevia.Phoenix.LogService;
 using System.Xml.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using Bravevia.Phoenix.Services;
 using Bravevia.Phoenix.Localization;
 using System.Linq;
 

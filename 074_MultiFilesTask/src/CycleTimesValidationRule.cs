@@ -5,6 +5,7 @@ using MultiFilesBasic;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
+using LogService = Bravevia.Phoenix.LogService;
 
 namespace MultiFilesTask
 {

@@ -1216,7 +1216,7 @@ namespace MultiFilesTask
                 {
                     return string.Empty;
                 }
-                currentTaskPath = TaskProcess.CurrentTask.Path;
+                currentTaskPath = TaskProcess.CurrentTask.TaskPath;
                 return currentTaskPath;
             }
         }

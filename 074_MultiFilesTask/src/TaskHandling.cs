@@ -104,7 +104,7 @@ namespace MultiFilesTask
                     BinaryFormatter bf = new BinaryFormatter();
                     CurrentTask = bf.Deserialize(fs) as Task;
                     CurrentTask.Name = Path.GetFileNameWithoutExtension(fileTotalPath);
-                    CurrentTask.Path = Path.GetDirectoryName(fileTotalPath);
+                    CurrentTask.TaskPath = Path.GetDirectoryName(fileTotalPath);
                     CurrentTask.FilesCountUpperLimit = configParams.filesCountUpperLimit;
                     CurrentTask.IsEdit = false;
                     fs.Close();

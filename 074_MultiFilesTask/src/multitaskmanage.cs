@@ -1411,7 +1411,7 @@ namespace MultiFilesTask
                 {
                     return string.Empty;
                 }
-                currentTaskPath = TaskProcess.CurrentTask.Path;
+                currentTaskPath = TaskProcess.CurrentTask.TaskPath;
                 return currentTaskPath;
             }
         }

@@ -20,7 +20,6 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using Bravevia.Phoenix.MotionControl.Core;
 using Bravevia.Phoenix.MotionControl.Channel;
-using Bravevia.Phoenix.Log.ViewModel;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.LogService;
 #endregion

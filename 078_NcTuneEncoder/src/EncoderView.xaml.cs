@@ -1,7 +1,6 @@
 using System.Data;
 using System.Text;
 using System.Windows;
-using NcTune.Card;
 using NcTune.Encoder;
 using NcTune.DialogBox;
 using ICSharpCode.Core;

@@ -22,6 +22,9 @@ namespace NcTune
 	using Bravevia.Phoenix.MotionControl.Core;
 	using Bravevia.Phoenix.UI.Controls;
 	using Bravevia.Phoenix.UI.Interactions;
+	using WorkCoor = Bravevia.Phoenix.MotionControl.Channel.WorkCoor;
+	using Phoenix = Bravevia.Phoenix.Framework.Phoenix;
+	using Runtime = Bravevia.Phoenix.Framework.Runtime;
 	#endregion
 	public class InnerControlViewModel : ViewModelBase
 	{ // 由于加载n个轴的情况下线程调用此方法造成ui闪烁，所以改为单例模式，每次通道切换调用一次，getNew传true

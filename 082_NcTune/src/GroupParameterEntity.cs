@@ -37,7 +37,7 @@ namespace NcTune
             get { return Create(path); }
         }
 
-        public static GroupParameterEntity Create(string luapath)
+        public static GroupParameterEntity Create(string luapath = null)
         {
             // A blank path yields a fresh, uncached entity with no accessor.
             if (string.IsNullOrWhiteSpace(luapath))

@@ -12,6 +12,7 @@ using System.Xml;
 using System.Xml.Linq;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.UI.Interactions;
+using StringParser = Bravevia.Phoenix.Framework.StringParser;
 
 namespace NcTune
 {

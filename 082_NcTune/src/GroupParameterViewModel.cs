@@ -10,6 +10,7 @@ using System.Xml.Linq;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 using Bravevia.Phoenix.LogService;
+using Bravevia.Phoenix.Framework;
 using System.Windows.Data;
 using System.Windows.Controls;
 using Bravevia.Phoenix.MotionControl.Channel;

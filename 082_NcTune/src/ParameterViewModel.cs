@@ -2,6 +2,7 @@ using ICSharpCode.Core;
 using ICSharpCode.SharpDevelop;
 using ICSharpCode.SharpDevelop.NcAdapter;
 using Bravevia.Phoenix.LogService;
+using Bravevia.Phoenix.Framework;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

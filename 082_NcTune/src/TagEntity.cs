@@ -1,6 +1,5 @@
 using ICSharpCode.SharpDevelop;
 using Bravevia.Phoenix.MotionControl.Channel;
-using Bravevia.Phoenix.MotionControl.Core.Native;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

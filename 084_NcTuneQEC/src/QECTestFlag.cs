@@ -1,6 +1,4 @@
 using System;
-using MotionControl;
-using NcTune.Base;
 
 namespace NcTune.QEC
 {

@@ -11,7 +11,6 @@ using ICSharpCode.Core;
 using NcTune.DialogBox;
 using Bravevia.Phoenix;
 using Bravevia.Phoenix.Framework;
-using Bravevia.Phoenix.Framework.XmlSerialization;
 using Bravevia.Phoenix.LogService;
 using Bravevia.Phoenix.MotionControl;
 using Bravevia.Phoenix.MotionControl.Channel;

@@ -3,10 +3,7 @@ using System.Drawing.Printing;
 using System.Windows;
 using System.Windows.Controls;
 using Bravevia.Phoenix.LogService;
-using Bravevia.Phoenix.ObjectHelper;
 using Bravevia.Phoenix.Localization;
-using Bravevia.Phoenix.Helper;
-using Bravevia.Phoenix.Extension;
 using Microsoft.Win32;
 
 namespace PrintEngine

@@ -41,6 +41,7 @@ namespace ProcessStatistic
                 auto = Phoenix.GetObject("#Ch0.Auto") as Auto;
             }
             if (auto == null) return;
+            ch = ch ?? auto.OwnerChannel;
 
             runDateModel = new RunDateModel("RunDate" + ch.Index);
             this.DataContext = runDateModel;
@@ -67,21 +68,16 @@ namespace ProcessStatistic
             runDateModel.PowerDuration += TIMEADD;//上电时间   
             switch (ch.State)
             {
-                case ChannelState.Closed:
                 case ChannelState.Idle:
-                case ChannelState.Ready:
                     runDateModel.IdleDuration += TIMEADD;//待机时间
                     break;
                 case ChannelState.Machining:
-                case ChannelState.PreprocessExecuted:
                     runDateModel.ProcesDuration += TIMEADD;//加工时间
                     break;
-                case ChannelState.PausePressed:
                 case ChannelState.Paused:
                     runDateModel.PauseDuration += TIMEADD;//暂停时间
                     break;
                 case ChannelState.EStop:
-                case ChannelState.EStopReset:
                     runDateModel.EStopDuration += TIMEADD;//急停时间
                     break;
             }

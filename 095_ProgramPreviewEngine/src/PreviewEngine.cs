@@ -44,6 +44,7 @@ namespace ProgramPreviewEngine
             modulePath = modulePath.Replace("\\", "/") + "/";
 
             lua = new EngineLua(modulePath + CONFIGPATH, false);
+            PreviewCore.Register(lua.LuaState);
             // Needs the script loaded above. It creates the preview worker and keeps its address
             // for every later ReadNcCode call.
             GetFunction(modulePath);

@@ -1,7 +1,7 @@
 using System;
 using Bravevia.Phoenix.DeviceManager;
 using Bravevia.Phoenix.Framework;
-using Bravevia.Phoenix.Framework.DataManager;
+using static Bravevia.Phoenix.Framework.DataManager;
 using Bravevia.Phoenix.LogService;
 using Bravevia.Phoenix.MotionControl.Channel;
 using Bravevia.Phoenix.MotionControl.Channel.Motions;

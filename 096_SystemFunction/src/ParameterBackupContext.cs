@@ -9,6 +9,7 @@ using Bravevia.Phoenix.UI.Controls;
 using Bravevia.Phoenix.UI.Interactions;
 using Bravevia.Phoenix.Localization;
 using Bravevia.Phoenix.LogService;
+using Phoenix = Bravevia.Phoenix.Framework.Phoenix;
 
 namespace SystemFunction
 {
@@ -230,7 +231,7 @@ namespace SystemFunction
         /// </summary>
         internal void ConvertFormat()
         {
-            if (UnitService.UnitSystem == UnitSystemType.Metric)
+            if (UnitService.UnitSystem == UnitType.Metric)
                 return;
 
             if (FormatValue <= 0)

@@ -38,6 +38,9 @@ namespace Bravevia.Phoenix.MotionControl.BusServo
 
         public ServoType ServoType => Comm.ServoType;
 
+        /// <summary>The drive's model name as the drive reports it.</summary>
+        public string ServoModel => Comm.GetServoModel();
+
         /// <summary>True from the start of the system's exit, while the drive is being disconnected.</summary>
         public bool IsDisconnecting { get; private set; }
 

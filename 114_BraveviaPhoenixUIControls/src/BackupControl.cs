@@ -113,7 +113,7 @@ namespace Bravevia.Phoenix.UI.Controls
                 // With no Source the buttons are shown but do nothing, because backupObject stays
                 // null.
                 if (string.IsNullOrWhiteSpace(Source)) return;
-                var obj = Phoenix.GetObject(Source);
+                var obj = Framework.Phoenix.GetObject(Source);
                 if (obj == null)
                 {
                     throw new Exception(string.Format(Localizer.LS("UI.Controls.PathIsNotExist", "{0} 寻址不到对象"), Source));

@@ -117,7 +117,7 @@ namespace Bravevia.Phoenix.UI.Controls
                 // The old copy is only removed after extraction succeeded, and the restart flag is
                 // set after that.
                 Directory.Delete(tempOldPath, true);
-                Phoenix.SetObject("Phoenix.G.AppInfo.Restart", true);
+                Framework.Phoenix.SetObject("Phoenix.G.AppInfo.Restart", true);
             }
             catch (Exception e)
             {

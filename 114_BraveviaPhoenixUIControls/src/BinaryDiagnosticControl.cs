@@ -12,7 +12,7 @@ using System.IO;
 using Bravevia.Phoenix.LogService;
 using Bravevia.Phoenix.Localization;
 using Bravevia.Phoenix.Framework;
-using Bravevia.Phoenix.UI.Interactions.Scripts;
+using static Bravevia.Phoenix.UI.Interactions.Scripts;
 using LuaNet;
 
 namespace Bravevia.Phoenix.UI.Controls

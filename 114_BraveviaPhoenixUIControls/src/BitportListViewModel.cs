@@ -8,12 +8,10 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using Bravevia.Phoenix.MotionControl.Channel;
-using Bravevia.Phoenix.Framework.Event;
 using System.ComponentModel;
 using Bravevia.Phoenix.UI.Controls.Properties;
 using System;
 using System.Linq;
-using System.Reactive.Linq;
 using System.Windows.Controls.Primitives;
 using Bravevia.Phoenix.UI.Interactions;
 

@@ -428,7 +428,7 @@ namespace Bravevia.Phoenix.UI.Controls
             // icon.
             if (!string.IsNullOrWhiteSpace(scriptMenuItem.ScriptItem.Image))
               scriptMenuItem.Icon = new Image {
-                Source = new BitmapImage(new Uri(scriptMenuItem.ScriptItem.Image, UriKind.RelativeOrAbsolute))
+                Source = new BitmapImage(new System.Uri(scriptMenuItem.ScriptItem.Image, UriKind.RelativeOrAbsolute))
               };
             object table = Scripts.Lua.FindTable(keyValuePair.Value, "Items");
             if (table != null)

@@ -127,7 +127,7 @@ namespace Bravevia.Phoenix.UI.Controls
         {
             get
             {
-                if (effecttime == EffectTimes.NowEffect)
+                if (effecttime == EffectTimes.Now)
                     return Localizer.LS("UI.Controls.Xaml_NowEffectTime", "立即生效");
                 else if (effecttime == EffectTimes.Reloaded)
                     return Localizer.LS("UI.Controls.Xaml_ReloadEffectTime", "装载文件生效");

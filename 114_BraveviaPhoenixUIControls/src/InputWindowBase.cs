@@ -158,7 +158,7 @@ namespace Bravevia.Phoenix.UI.Controls
 
             // Any effect time other than IMMEDIATE shows a message naming when the new value takes
             // effect.
-            if (InputDataContext.effecttime != EffectTimeType.IMMEDIATE)
+            if (InputDataContext.effecttime != EffectTimes.Now)
             {
                 UI.Interactions.Controls.Input.Lua_ShowOK(string.Format(Localizer.LS("UI.Controls.SetParameterSucess", "参数设置成功，{0}！  "), InputDataContext.EffectTime), "MelroRix", Localizer.LS("UI.Controls.OK", "确定"), "Information");
             }

@@ -10,7 +10,6 @@ using System.Windows.Input;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.LogService;
 using Bravevia.Phoenix.Localization;
-using Bravevia.Phoenix.UI.Controls.Foundation;
 using Bravevia.Phoenix.UI.Interactions;
 
 namespace Bravevia.Phoenix.UI.Controls

@@ -42,7 +42,7 @@ namespace Bravevia.Phoenix.UI.Controls
                 }
                 RemovableDirveChangedArgs args = e as RemovableDirveChangedArgs;
                 //  磁盘增加，用户仍未选择列表
-                if (args.ChangeType == DriveChangeType.Insert)
+                if (args.ChangeType == DriveChangeType.Create)
                 {
                     if (string.IsNullOrWhiteSpace(RootDirectory))
                     {

@@ -6,7 +6,7 @@ using Bravevia.Phoenix.Localization;
 using Bravevia.Phoenix.LogService;
 using Bravevia.Phoenix.UI.Interactions;
 using Bravevia.Phoenix.UI.Interactions.Controls;
-using Bravevia.Phoenix.UI.Interactions.Scripts;
+using static Bravevia.Phoenix.UI.Interactions.Scripts;
 
 namespace Bravevia.Phoenix.UI.Controls
 {

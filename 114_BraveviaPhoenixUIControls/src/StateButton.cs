@@ -1,4 +1,4 @@
-using NLua;
+using LuaBase = NLua.LuaBase;
 using System;
 using System.ComponentModel;
 using System.Windows;
@@ -7,7 +7,7 @@ using System.Windows.Threading;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.Localization;
 using Bravevia.Phoenix.LogService;
-using Bravevia.Phoenix.UI.Interactions.Scripts;
+using static Bravevia.Phoenix.UI.Interactions.Scripts;
 
 namespace Bravevia.Phoenix.UI.Controls
 {

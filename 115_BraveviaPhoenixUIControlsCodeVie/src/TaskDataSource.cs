@@ -356,7 +356,21 @@ namespace Bravevia.Phoenix.UI.Controls.CodeView
 
         protected StringCollection GetFileLines()
         {
-            return new StringCollection();
+            // At most MaxLine lines are taken.
+            if (TotalCount > MaxLine)
+            {
+                Log.Warning(Bravevia.Phoenix.Localization.Localizer.LS("UI.Controls.CodeView.xxFileLineTooMuch", "为了加快传输速度，当前行数超过100000行的Nce、dxf等文件的行数将取前100000行显示"));
+            }
+            return GetFileLines(Math.Min(TotalCount, MaxLine));
+        }
+
+        /// <summary>
+        /// The content of these formats is read by the parse engine, not here: the viewer shows the notice of an
+        /// unsupported format, as CodeView does for them.
+        /// </summary>
+        protected static StringCollection UnsupportedLines()
+        {
+            return new StringCollection { Bravevia.Phoenix.Localization.Localizer.LS("UI.Controls.CodeView.xxUnsupportedShowData", "不支持当前格式数据显示") };
         }
     }
 
@@ -364,7 +378,7 @@ namespace Bravevia.Phoenix.UI.Controls.CodeView
     {
         public override StringCollection GetFileLines(int totalLineNo)
         {
-            return new StringCollection();
+            return UnsupportedLines();
         }
     }
 
@@ -372,7 +386,7 @@ namespace Bravevia.Phoenix.UI.Controls.CodeView
     {
         public override StringCollection GetFileLines(int totalLineNo)
         {
-            return new StringCollection();
+            return UnsupportedLines();
         }
     }
 
@@ -380,7 +394,7 @@ namespace Bravevia.Phoenix.UI.Controls.CodeView
     {
         public override StringCollection GetFileLines(int totalLineNo)
         {
-            return new StringCollection();
+            return UnsupportedLines();
         }
 
     }
@@ -389,7 +403,7 @@ namespace Bravevia.Phoenix.UI.Controls.CodeView
     {
         public override StringCollection GetFileLines(int totalLineNo)
         {
-            return new StringCollection();
+            return UnsupportedLines();
         }
 
     }

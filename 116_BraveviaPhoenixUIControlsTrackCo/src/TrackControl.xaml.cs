@@ -162,6 +162,7 @@ namespace Bravevia.Phoenix.UI.Controls.TrackControl
             NotShow = 0,
             Grey = 1,
             Normal = 2,
+            TS_ENABLE = Normal,
         };
         #region
        

@@ -10,7 +10,7 @@ namespace Bravevia.Phoenix.UI.Controls.TrackControl
     using Bravevia.Phoenix.Localization;
     using Bravevia.Phoenix.UI.Controls.TrackControl.Properties;
 
-    public class TrackUi : UserControl
+    public partial class TrackUi : UserControl
     {
         /// <summary>
         /// Size threshold in megabytes; the value is only stored and returned here.

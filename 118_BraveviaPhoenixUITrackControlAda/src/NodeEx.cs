@@ -1,4 +1,5 @@
 using System;
+using Node = Bravevia.Phoenix.MotionControl.Protocol.TrackNode;
 
 namespace Bravevia.Phoenix.UI.TrackControlAdapter
 {

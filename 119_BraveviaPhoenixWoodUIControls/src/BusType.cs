@@ -8,7 +8,10 @@ namespace Bravevia.Phoenix.Wood.UI.Controls
         None = -1,
 
         NoBus=0,
-        Bus=1
+        Bus=1,
+        // Names of the ParameterView layout's Bus attribute for the same values.
+        Local = NoBus,
+        MasterController = Bus
         
     }
 }

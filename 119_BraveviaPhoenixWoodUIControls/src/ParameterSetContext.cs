@@ -16,6 +16,7 @@ namespace Bravevia.Phoenix.Wood.UI.Controls {
     using Bravevia.Phoenix.Wood.UI.Controls.UIException;
     using System.Text.RegularExpressions;
     using Bravevia.Phoenix.Localization;
+    using Phoenix = Bravevia.Phoenix.Framework.Phoenix;
 
 
     /// <summary>

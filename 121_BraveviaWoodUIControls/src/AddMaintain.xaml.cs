@@ -10,6 +10,8 @@ using Bravevia.Phoenix.UI.Interactions;
 
 namespace Bravevia.Wood.UI.Controls
 {
+    using Uri = System.Uri;
+
     /// <summary>
     /// AddMaintain.xaml 的交互逻辑
     /// </summary>

@@ -373,7 +373,7 @@ namespace Bravevia.Wood.UI.Controls
                         Phoenix.Localization.Localizer.LS("UI.Controls.NeedSelectedBitport", "请选择一个输入端口！"));
                     return;
                 }
-                SetBitPortWaveFilterWindow win = new SetBitPortWaveFilterWindow()
+                Phoenix.UI.Controls.SetBitPortWaveFilterWindow win = new Phoenix.UI.Controls.SetBitPortWaveFilterWindow()
                 {
                     WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen,
                     SizeToContent = System.Windows.SizeToContent.WidthAndHeight,

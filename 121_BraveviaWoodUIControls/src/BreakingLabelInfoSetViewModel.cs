@@ -247,7 +247,7 @@ namespace Bravevia.Wood.UI.Controls
         {
             try
             {
-                var userPath = Path.Combine("D:\\Bravevia\\MelroRix\\ActiveConfig",
+                var userPath = Path.Combine((string) Bravevia.Phoenix.Framework.Phoenix.G.Setting.ActiveConfigDir,
                     xmlFileName);
                 XmlProvider.SaveToXml(userPath, this, GetType());
             }

@@ -9,12 +9,12 @@ namespace Bravevia.Wood.UI.Controls
         /// Converts a millimetre value with UnitService.MetricToSLU when convertUnit is true;
         /// otherwise returns it unchanged.
         /// </summary>
-        public static double UnitConverter(double d, bool convertUnit = true)
+        public static double UnitConverter(this double d, bool convertUnit = true)
         {
             return convertUnit ? Phoenix.Framework.UnitService.MetricToSLU(d,"mm") : d;
         }
 
-        public static string UnitConverter(string str,bool convertUnit = true)
+        public static string UnitConverter(this string str,bool convertUnit = true)
         {
             double d;
             // Text that does not parse as a double comes back unchanged, even when convertUnit is

@@ -1,7 +1,6 @@
 using System;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.Localization;
-using Bravevia.Phoenix.Bll;
 
 namespace Bravevia.Wood.UI.Controls
 {
@@ -36,7 +35,7 @@ namespace Bravevia.Wood.UI.Controls
                 // actualUnit keeps the unit as given, so value conversions use it even when an
                 // imperial unit is shown.
                 actualUnit = value;
-                if (UnitService.UnitSystem == (int)UnitSystems.Imperial)
+                if (UnitService.UnitSystem == UnitType.Imperial)
                 {
                     if (UnitService.NeedToSLU(value))
                     {
@@ -185,7 +184,7 @@ namespace Bravevia.Wood.UI.Controls
         /// <summary>
         /// Defaults to Now until EffectTime is set from a parsable name.
         /// </summary>
-        internal Phoenix.Bll.EffectTimes effecttime = Phoenix.Bll.EffectTimes.Now;
+        internal EffectTimes effecttime = EffectTimes.Now;
     }
 
 

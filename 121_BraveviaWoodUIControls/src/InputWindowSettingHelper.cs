@@ -1,6 +1,5 @@
 using Bravevia.Phoenix.UI.Interactions;
 using Bravevia.Phoenix.UI.Controls;
-using Bravevia.Wood.UI.Controls.Customize;
 using Bravevia.Phoenix.Localization;
 
 namespace Bravevia.Wood.UI.Controls

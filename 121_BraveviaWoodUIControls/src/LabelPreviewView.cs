@@ -2,7 +2,6 @@ namespace Bravevia.Wood.UI.Controls
 {
     using ICSharpCode.SharpZipLib.Zip;
     using LuaNet;
-    using QRCoder;
     using System;
     using System.CodeDom.Compiler;
     using System.Collections.Generic;
@@ -25,6 +24,8 @@ namespace Bravevia.Wood.UI.Controls
     using Bravevia.Phoenix.MotionControl.Channel.Motions;
     using Bravevia.Phoenix.UI.Interactions;
     using Point = System.Windows.Point;
+    using Phoenix = Bravevia.Phoenix.Framework.Phoenix;
+    using Uri = System.Uri;
     using Brush = System.Windows.Media.Brush;
 
     /// <summary>

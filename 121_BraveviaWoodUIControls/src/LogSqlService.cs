@@ -12,7 +12,8 @@ namespace Bravevia.Wood.UI.Controls
     {
         public string DbConnStr
         {
-            get { return @"D:\Bravevia\MelroRix\ActiveConfig\melrorix.log"; }
+            // The product log written by Bravevia.Phoenix.LogService.
+            get { return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log", "Log.dat"); }
         }
 
         public string currentStr = "";

@@ -1,25 +1,16 @@
 using System;
-using Bravevia.Phoenix.Controls;
-using Bravevia.Phoenix.Devices;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.Plc;
-using Bravevia.Phoenix.Utility.Wpf;
 using System.ComponentModel.Composition;
-using Bravevia.Phoenix.Interactions;
-using Bravevia.Phoenix.Framework.Text;
-using Bravevia.Phoenix.Controls.Attributes;
 using System.Windows;
 using System.Windows.Controls.Primitives;
 using System.Collections.Generic;
 using System.Windows.Input;
 using System.Windows.Controls;
-using Bravevia.Phoenix.Framework.Logging;
-using Bravevia.Phoenix.Framework.Base;
 using LuaNet;
 using Bravevia.Phoenix.Localization;
 using Distribute;
 using System.Windows.Threading;
-using Bravevia.Phoenix.Utility.Pattern;
 using System.IO;
 
 namespace Bravevia.Wood.UI.Controls

@@ -9,7 +9,6 @@ using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.Localization;
 using Bravevia.Phoenix.LogService;
 using Bravevia.Phoenix.MotionControl.Channel;
-using Bravevia.Phoenix.MotionControl.Nodes;
 
 namespace Bravevia.Wood.UI.Controls
 {

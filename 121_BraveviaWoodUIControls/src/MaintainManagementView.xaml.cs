@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.Localization;
-using Bravevia.Phoenix.Log;
 using Bravevia.Phoenix.UI.Interactions;
 using Bravevia.Phoenix.UI.Interactions.Controls;
 

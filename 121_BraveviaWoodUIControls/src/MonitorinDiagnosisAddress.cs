@@ -148,12 +148,12 @@ namespace Bravevia.Wood.UI.Controls
         /// Acts as a command: assigning true reads the stored text and deserializes it into this
         /// object; false does nothing.
         /// </summary>
-        public bool Load { set { if (value == false) return; SerializationContext ctx = SerializationContext.GetContext(this); string ret = PresistenceService.Load(this); ctx.Deserialize(ret); } }
+        public bool Load { set { if (value == false) return; SerializationContext ctx = SerializationContext.GetContext(this); var ret = PresistenceService.Load(this); ctx.Deserialize(ret); } }
 
         /// <summary>
         /// Assigning true serializes the current values and stores them; false does nothing.
         /// </summary>
-        public bool Save { set { if (value == false) return; SerializationContext ctx = SerializationContext.GetContext(this); string ret = ctx.Serialize(); PresistenceService.Save(this, ret); } }
+        public bool Save { set { if (value == false) return; SerializationContext ctx = SerializationContext.GetContext(this); var ret = ctx.Serialize(); PresistenceService.Save(this, ret); } }
 
         #endregion
     }

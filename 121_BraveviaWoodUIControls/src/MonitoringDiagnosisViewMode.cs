@@ -46,6 +46,19 @@ namespace Bravevia.Wood.UI.Controls
             }
         }
 
+        /// <summary>
+        /// The single instance: the controller app's monitor over the device module (G.DeviceManager),
+        /// a row per monitored axis, and the 100 ms refresh of the rows.
+        /// </summary>
+        private MonitoringDiagnosisViewMode()
+        {
+            innerList = new List<InnerDiagnosisFactorMonitor>();
+            monitorEx = MonitorEx.Instance;
+            deviceManager = Phoenix.GetObject("#DeviceManager") as DeviceManager;
+            SetMonitoringDiagnosisDate();
+            timer = new Timer(OnTimerCallback, null, 0, 100);
+        }
+
         private void SetMonitoringDiagnosisDate()
         {
             ErrorCode errorCode = monitorEx.Initialization(deviceManager);
@@ -86,14 +99,14 @@ namespace Bravevia.Wood.UI.Controls
                 // The slots are S1 for command, S0 for feedback, S2 for position error and S3 for
                 // torque. GetSnapshot in OnInnerTick reads the same slots, so both places must
                 // change together. A failed option is only logged and capture still starts.
-                var errorCodeSENDIsNone = monitorEx.SetOption(Axes.Instance[i], MonitorSlot.S1, MonitorOption.SEND);
+                var errorCodeSENDIsNone = monitorEx.SetOption(Axes.Instance[i], MonitorSlot.Slot1, MonitorOption.MON_SEND);
 
                 if (errorCodeSENDIsNone != ErrorCode.None)
                 {
                     LogService.Log.Warning(String.Format(Localizer.LS("MonitoringDiagnosis.SetSENDError", "{0}命令脉冲采集设置失败"), ErrorCodeTranslate(errorCodeSENDIsNone)));
                 }
 
-                errorCodeSENDIsNone = monitorEx.SetOption(Axes.Instance[i], MonitorSlot.S0, MonitorOption.FEED);
+                errorCodeSENDIsNone = monitorEx.SetOption(Axes.Instance[i], MonitorSlot.Slot0, MonitorOption.MON_FEED);
 
                 if (errorCodeSENDIsNone != ErrorCode.None)
                 {
@@ -103,13 +116,13 @@ namespace Bravevia.Wood.UI.Controls
                 // and OnInnerTick use the same test.
                 if (Phoenix.G.Setting.ControllerType == 1)
                 {
-                    errorCodeSENDIsNone = monitorEx.SetOption(Axes.Instance[i], MonitorSlot.S2, MonitorOption.PERR);
+                    errorCodeSENDIsNone = monitorEx.SetOption(Axes.Instance[i], MonitorSlot.Slot2, MonitorOption.MON_PERR);
 
                     if (errorCodeSENDIsNone != ErrorCode.None)
                     {
                         LogService.Log.Warning(String.Format(Localizer.LS("MonitoringDiagnosis.SetPERRError", "{0}位置误差采集设置失败"), ErrorCodeTranslate(errorCodeSENDIsNone)));
                     }
-                    errorCodeSENDIsNone = monitorEx.SetOption(Axes.Instance[i], MonitorSlot.S3, MonitorOption.TQREF);
+                    errorCodeSENDIsNone = monitorEx.SetOption(Axes.Instance[i], MonitorSlot.Slot3, MonitorOption.MON_TRQ);
 
                     if (errorCodeSENDIsNone != ErrorCode.None)
                     {
@@ -206,7 +219,7 @@ namespace Bravevia.Wood.UI.Controls
                         ErrorCode errorCode;
 
                         int? CommandPulse;
-                        errorCode = monitorEx.GetSnapshot(Axes.Instance[i], MonitorSlot.S1, out CommandPulse);
+                        errorCode = monitorEx.GetSnapshot(Axes.Instance[i], MonitorSlot.Slot1, out CommandPulse);
                         if (errorCode == ErrorCode.None)
                         {
                             // A successful snapshot with no value is treated as 0 pulses.
@@ -231,7 +244,7 @@ namespace Bravevia.Wood.UI.Controls
                             innerList[j].CurrentSEND = CommandPulseNew * direction * CommandPulsePerValue;
                         }
                         int? FeedBackPulseValue;
-                        errorCode = monitorEx.GetSnapshot(Axes.Instance[i], MonitorSlot.S0, out FeedBackPulseValue);
+                        errorCode = monitorEx.GetSnapshot(Axes.Instance[i], MonitorSlot.Slot0, out FeedBackPulseValue);
 
                         if (errorCode == ErrorCode.None)
                         {
@@ -253,13 +266,13 @@ namespace Bravevia.Wood.UI.Controls
                         if (Phoenix.G.Setting.ControllerType == 1)
                         {
                             int? PulseErrorValue;
-                            errorCode = monitorEx.GetSnapshot(Axes.Instance[i], MonitorSlot.S2, out PulseErrorValue);
+                            errorCode = monitorEx.GetSnapshot(Axes.Instance[i], MonitorSlot.Slot2, out PulseErrorValue);
                             if (errorCode == ErrorCode.None)
                             {
                                 innerList[j].CurrentPERR = PulseErrorValue ?? 0;
                             }
                             int? TorqueValue;
-                            errorCode = monitorEx.GetSnapshot(Axes.Instance[i], MonitorSlot.S3, out TorqueValue);
+                            errorCode = monitorEx.GetSnapshot(Axes.Instance[i], MonitorSlot.Slot3, out TorqueValue);
                             // Readings with a magnitude of TORQUEABNORMALVALUE or more are
                             // dropped, so CurrentTRQ keeps its previous value.
                             if (errorCode == ErrorCode.None && TorqueValue != null && Math.Abs(TorqueValue.Value) < TORQUEABNORMALVALUE)

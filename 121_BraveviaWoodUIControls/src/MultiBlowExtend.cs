@@ -5,11 +5,9 @@ using System.Linq;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.MotionControl.Channel;
 using Bravevia.Phoenix.MotionControl.Channel.Motions;
-using Bravevia.Phoenix.Framework.Math;
 using Bravevia.Phoenix.MotionControl.Protocol;
 using System.Threading;
 using Bravevia.Phoenix.LogService;
-using Bravevia.Phoenix.MotionControl.Framework;
 using System.Windows;
 using Bravevia.Phoenix.UI.Controls.TrackControl;
 using System.Timers;
@@ -19,6 +17,8 @@ using Bravevia.Phoenix.Localization;
 
 namespace Bravevia.Wood.UI.Controls
 {
+    using Phoenix = Bravevia.Phoenix.Framework.Phoenix;
+
     /// <summary>
     /// 四方吹气
     /// </summary>
@@ -324,7 +324,7 @@ namespace Bravevia.Wood.UI.Controls
             try
             {
                 var code = e.Code;
-                var nc = (NcCode)*(int*)code;
+                var nc = (NcCode)(*(int*)code);
                 var ncpart = (NcPart*)code;
                 if (nc == NcCode.Notify)
                 {

@@ -1022,7 +1022,7 @@ namespace Bravevia.Wood.UI.Controls
         #endregion
 
         #region 状态改变时需要反映到界面上
-        internal void Update()
+        public void Update()
         {
             // oldValue suppresses repeated notifications. Both the Value setter and OnDataChanged
             // call Update for one change.

@@ -165,7 +165,7 @@ namespace Bravevia.Wood.UI.Controls
         /// <summary>
         /// 检查IsChecked函数返回true还是false拿到字符串,然后返回Text函数返回的结果
         /// </summary>
-        public virtual ScriptItemState IsChecked => ScriptItemState.None;
+        public virtual ScriptItemState IsChecked => ScriptItemState.ENABLED;
 
         /// <summary>
         /// 翻页的临时载入按钮，当此按钮被设置为否的时候，点击此按钮会临时载入定义加载部分设置的新按钮

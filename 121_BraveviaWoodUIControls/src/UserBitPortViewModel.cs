@@ -12,6 +12,8 @@ using System.Windows;
 
 namespace Bravevia.Wood.UI.Controls
 {
+    using Phoenix = Bravevia.Phoenix.Framework.Phoenix;
+
 	public class UserBitPortViewModel : ObservableObject
 	{
 		ObservableCollection<UserBitPortEntity> userBitPortCollection;

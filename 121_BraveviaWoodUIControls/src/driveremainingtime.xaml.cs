@@ -8,6 +8,7 @@ using System.Threading;
 using Bravevia.Phoenix.MotionControl.Core;
 using Bravevia.Phoenix.LogService;
 using Bravevia.Phoenix.Localization;
+using static Bravevia.Phoenix.MotionControl.BusServo.ServoManager;
 
 namespace Bravevia.Wood.UI.Controls
 {

@@ -1,4 +1,5 @@
 using Bravevia.Phoenix.UI.Controls;
+using Bravevia.Phoenix.UI.Interactions;
 using System;
 using System.ComponentModel.Composition;
 using Bravevia.Phoenix.Framework;

@@ -3,6 +3,7 @@
 using System;
 using System.Globalization;
 using System.Windows;
+using ICSharpCode.Core;
 
 namespace ICSharpCode.SharpDevelop.NcAdapter
 {
@@ -15,6 +16,31 @@ namespace ICSharpCode.SharpDevelop.NcAdapter
 		public static Window NcTunesWindow
 		{
 			get { return SD.Workbench.MainWindow; }
+		}
+	}
+
+	/// <summary>A workbench command made from its codon (NcTune's autostart commands): Execute does the work.</summary>
+	public abstract class NcTuneSimpleCommand : SimpleCommand
+	{
+		protected NcTuneSimpleCommand(Codon codon)
+		{
+			Codon = codon;
+		}
+
+		public Codon Codon { get; private set; }
+	}
+
+	/// <summary>&lt;NcTuneCommand id class/&gt;: the command class created with its codon.</summary>
+	public class NcTuneCommandDoozer : IDoozer
+	{
+		public bool HandleConditions { get { return false; } }
+
+		public object BuildItem(BuildItemArgs args)
+		{
+			Type type = args.AddIn.FindType(args.Codon.Properties["class"]);
+			if (type == null)
+				throw new AddInLoadException("Class " + args.Codon.Properties["class"] + " not found (add-in " + args.AddIn.Name + ")");
+			return Activator.CreateInstance(type, args.Codon);
 		}
 	}
 }

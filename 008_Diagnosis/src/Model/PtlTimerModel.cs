@@ -1,5 +1,4 @@
 using System;
-using Bravevia.Phoenix.Framework.PlcTimer;
 
 namespace Diagnosis.Model
 {

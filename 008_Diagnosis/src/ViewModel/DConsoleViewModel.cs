@@ -490,7 +490,7 @@ namespace Diagnosis.ViewModel
                                 // arguments.
                                 sb.AppendFormat("\r\n\t {0} : [{1}]", pi.Name, "Item");
                             }
-                            else if (pi.GetValue(obj, null) is string || pi.GetValue(obj, null) is ValueType)
+                            else if (pi.GetValue(obj, null) is string || pi.GetValue(obj, null) is System.ValueType)
                             {
                                 sb.AppendFormat("\r\n\t {0} : {1}", pi.Name, pi.GetValue(obj, null));
                             }

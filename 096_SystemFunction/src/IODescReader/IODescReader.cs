@@ -1,5 +1,4 @@
 using Bravevia.Phoenix.Framework;
-using Bravevia.Phoenix.Log;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using InputDataContext = Bravevia.Wood.UI.Controls.InputDataContext;
 
 namespace Bravevia.Phoenix.Wood.UI.Controls.SoftKeyBorad
 {

@@ -3,6 +3,7 @@ using System.Windows;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.LogService;
 using Bravevia.Phoenix.UI.Controls;
+using InputDataContext = Bravevia.Wood.UI.Controls.InputDataContext;
 
 namespace Bravevia.Phoenix.Wood.UI.Controls.SoftKeyBorad
 {

@@ -6,6 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using Bravevia.Phoenix.Framework;
+using Bravevia.Phoenix.UI.Controls;
 
 namespace Bravevia.Phoenix.Wood.UI.Controls.SoftKeyBorad
 {
@@ -70,9 +71,9 @@ namespace Bravevia.Phoenix.Wood.UI.Controls.SoftKeyBorad
         {
             element.SetValue(KeyBoardTypeProperty, value);
         }
-        public static bool GetKeyBoardType(DependencyObject element)
+        public static KeyBoardType GetKeyBoardType(DependencyObject element)
         {
-            return (bool)element.GetValue(KeyBoardTypeProperty);
+            return (KeyBoardType)element.GetValue(KeyBoardTypeProperty);
         }
         public static void SetUseSoftKeyBoradInput(DependencyObject element, bool value)
         {

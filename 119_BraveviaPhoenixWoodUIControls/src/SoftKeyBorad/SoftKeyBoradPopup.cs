@@ -32,7 +32,8 @@ namespace Bravevia.Phoenix.Wood.UI.Controls.SoftKeyBorad
 
         public SoftKeyBoradPopup()
         {
-            Child = new SoftKeyBorad();
+            // The keyboard shows the keys of this popup's Type.
+            Child = new SoftKeyBorad { DataContext = this };
             // In the designer only the child is created, so no drag handlers or sizing run there.
             if (UIFrames.IsInDesignerMode) return;
             StaysOpen = true;

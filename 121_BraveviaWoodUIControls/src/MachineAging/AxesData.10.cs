@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using Bravevia.Phoenix.Framework;
-using Bravevia.Phoenix.Framework.Util;
 
 namespace Bravevia.Wood.UI.Controls.MachineAging
 {

@@ -10,7 +10,7 @@ namespace Bravevia.Wood.UI.Controls.MachineAging
         {
             get
             {
-                if (UnitService.UnitSystem == Bravevia.Phoenix.Framework.Units.MetricUnits.Imperial && (int)Bravevia.Phoenix.Framework.Phoenix.G.Axes[Index].Type != 1)
+                if (UnitService.UnitSystem == UnitType.Imperial && (int)Bravevia.Phoenix.Framework.Phoenix.G.Axes[Index].Type != 1)
                 {
                     // Rounded to 4 decimals for display only; the stored value stays in
                     // millimetres.
@@ -25,7 +25,7 @@ namespace Bravevia.Wood.UI.Controls.MachineAging
             {
                 // Must match the getter's condition, or an entered value is stored in the wrong
                 // unit.
-                if (UnitService.UnitSystem == Bravevia.Phoenix.Framework.Units.MetricUnits.Imperial && (int)Bravevia.Phoenix.Framework.Phoenix.G.Axes[Index].Type != 1)
+                if (UnitService.UnitSystem == UnitType.Imperial && (int)Bravevia.Phoenix.Framework.Phoenix.G.Axes[Index].Type != 1)
                 {
                     value = UnitService.MetricFromSLU(value, "mm");
                 }

@@ -6,9 +6,8 @@ using Bravevia.Phoenix.Framework;
 
 namespace Bravevia.Wood.UI.Controls.MachineAging
 {
-    class AxesData:ObservableObject
+    partial class AxesData:ObservableObject
     {
-        public int Index { get; set; }
         public double UpperLimit {
             get {
                 return Bravevia.Phoenix.Framework.Phoenix.G.Axes[Index].UpperLimit; 

@@ -12,7 +12,7 @@ namespace Bravevia.Wood.UI.Controls.MachineAging
             get
             {
                 // Stored speed stays metric; converted and rounded to 4 decimals only for display.
-                if ((int)UnitService.UnitSystem == 1 && (int)Bravevia.Phoenix.Framework.Phoenix.G.Axes[Index].Type == 1)
+                if ((int)UnitService.UnitSystem == 1 && (int)Bravevia.Phoenix.Framework.Phoenix.G.Axes[Index].Type != 1)
                 {
                     return Math.Round(UnitService.MetricToSLU(Bravevia.Phoenix.Framework.Phoenix.G.MachineAgingAxes[Index].Stage1Speed, "mm/min"), 4);
                 }
@@ -25,7 +25,7 @@ namespace Bravevia.Wood.UI.Controls.MachineAging
             {
                 // Must match the getter's check, so a shown value written back is converted to
                 // metric once.
-                if ((int)UnitService.UnitSystem == 1 && (int)Bravevia.Phoenix.Framework.Phoenix.G.Axes[Index].Type == 1)
+                if ((int)UnitService.UnitSystem == 1 && (int)Bravevia.Phoenix.Framework.Phoenix.G.Axes[Index].Type != 1)
                 {
                     value = UnitService.MetricFromSLU(value, "mm/min");
                 }

@@ -3,17 +3,17 @@ using Bravevia.Phoenix.Framework;
 
 namespace Bravevia.Wood.UI.Controls.MachineAging
 {
-    internal class AxesData: ObservableObject
+    using Phoenix = Bravevia.Phoenix.Framework.Phoenix;
+
+    internal partial class AxesData: ObservableObject
     {
-        //点序号
-        public int Index { get; set; }
         public double Stage2Speed
         {
             get 
             {
-                // Converts via mm/min only under metric units and for axis types other than 1;
+                // Converts via mm/min only under imperial units and for axis types other than 1;
                 // shown values are rounded to 4 places.
-                if (UnitService.UnitSystem == UNIT_SYSTEM.Metric &&
+                if (UnitService.UnitSystem == UnitType.Imperial &&
                     (int)Phoenix.G.Axes[Index].Type!=1)
                         return Math.Round(UnitService.MetricToSLU(
                         Phoenix.G.MachineAgingAxes[Index].Stage2Speed, "mm/min"), 4);
@@ -24,7 +24,7 @@ namespace Bravevia.Wood.UI.Controls.MachineAging
             set 
             {
                 // This condition must match the getter's, or entered values would not round-trip.
-                if (UnitService.UnitSystem == UNIT_SYSTEM.Metric &&
+                if (UnitService.UnitSystem == UnitType.Imperial &&
                     (int)Phoenix.G.Axes[Index].Type != 1)
                     value = UnitService.MetricFromSLU(value, "mm/min");
                 Phoenix.G.MachineAgingAxes[Index].Stage2Speed = value;

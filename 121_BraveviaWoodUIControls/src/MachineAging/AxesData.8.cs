@@ -1,6 +1,5 @@
 using Bravevia;
 using Bravevia.Phoenix.Framework;
-using Bravevia.Phoenix.Log;
 using Bravevia.Phoenix.MotionControl.Core;
 
 namespace Bravevia.Wood.UI.Controls.MachineAging
@@ -8,13 +7,8 @@ namespace Bravevia.Wood.UI.Controls.MachineAging
     /// <summary>
     /// Keeps no copy; both counts live in the shared machine settings.
     /// </summary>
-    internal class AxesData : ObservableObject
+    internal partial class AxesData : ObservableObject
     {
-        /// <summary>
-        /// Must be a valid position in MachineAgingAxes before either count is read.
-        /// </summary>
-        public int Index { get; set; }
-
         public int Stage1Counts
         {
             get => Bravevia.Phoenix.Framework.Phoenix.G.MachineAgingAxes[Index].Stage1Counts;

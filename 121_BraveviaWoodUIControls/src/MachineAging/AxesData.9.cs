@@ -2,6 +2,8 @@ using System;
 using Bravevia.Phoenix.Framework;
 namespace Bravevia.Wood.UI.Controls.MachineAging
 {
+    using Phoenix = Bravevia.Phoenix.Framework.Phoenix;
+
     internal partial class AxesData : ObservableObject
     {
         /// <summary>

@@ -3,7 +3,7 @@ namespace Bravevia.Wood.UI.Controls.MachineAging
     using Bravevia.Phoenix.Framework;
     using System;
 
-    internal class AxesData : ObservableObject
+    internal partial class AxesData : ObservableObject
     {
         /// <summary>
         /// State lives in the shared machine-aging entry at Index, so views sharing an Index see

@@ -11,6 +11,8 @@ using Bravevia.Phoenix.MotionControl.Core;
 
 namespace Bravevia.Wood.UI.Controls.MachineAging
 {
+    using Phoenix = Bravevia.Phoenix.Framework.Phoenix;
+
     /// <summary>
     /// Single shared instance. Dispose clears it, so the next Instance read builds a fresh one with
     /// new subscriptions.

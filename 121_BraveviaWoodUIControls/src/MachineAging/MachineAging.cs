@@ -374,6 +374,8 @@ namespace Bravevia.Wood.UI.Controls.MachineAging
             this.Load = true;
 
             HistoryDataTransfer.GetInstance().CreateDBAccess();
+            this.UpdateEvent -= HistoryDataTransfer.GetInstance().Insert;
+            this.UpdateEvent += HistoryDataTransfer.GetInstance().Insert;
         }
         #endregion
 

@@ -44,7 +44,7 @@ namespace NcTune.Absolute
                         channel = GetChannel(axes[axisIndex]);
                         if (channel != null
                             && channel.State == ChannelState.Ready
-                            && axes[axisIndex].EncoderType == EncoderType.AbsoluteEncoder
+                            && axes[axisIndex].EncoderType == 1
                             && axes[axisIndex].Activated==true)
                         {
                             axesIndexList.Add(ai);
@@ -141,7 +141,7 @@ namespace NcTune.Absolute
                     {
                         
 						if (axis.Activated == true)
-							state1 &= (axis.EncoderType != EncoderType.AbsoluteEncoder);
+							state1 &= (axis.EncoderType != 1);
                     }
                     // Enabled only if every channel is ready and each channel has at least one
                     // active absolute-encoder axis.
@@ -173,7 +173,7 @@ namespace NcTune.Absolute
             }
             for (int i = 0; i < axes.Length; i++)
             {
-                if (axes[i].Activated==true && axes[i].EncoderType == EncoderType.AbsoluteEncoder)
+                if (axes[i].Activated==true && axes[i].EncoderType == 1)
                 {
                     ChannelManager.CurrentChannel.Axes[i].ClearAbsBasePulse = true;
                     ChannelManager.CurrentChannel.Axes[i].IsHomed = false;

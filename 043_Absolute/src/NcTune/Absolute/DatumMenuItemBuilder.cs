@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using ICSharpCode.Core;
-using NcTune.Controls;
 using NcTune.Delegate;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.LogService;

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using Bravevia.Phoenix.Framework.PInvoke;
 
 namespace NcTune.AxesErrEditor
 {

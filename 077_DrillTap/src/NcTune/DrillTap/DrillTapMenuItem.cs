@@ -2,8 +2,6 @@ using ICSharpCode.Core;
 using ICSharpCode.SharpDevelop;
 using ICSharpCode.SharpDevelop.Workbench;
 using Bravevia.Phoenix;
-using Bravevia.Phoenix.Log;
-using Bravevia.Phoenix.PMCData;
 
 namespace NcTune.DrillTap
 {
@@ -19,7 +17,7 @@ namespace NcTune.DrillTap
         {
             get
             {
-                if (MCC.Instance.ControllerType == 1)
+                if ((int)MCC.Instance.ControllerType == 1)
                 {
                     if (view == null)
                     {
@@ -47,7 +45,7 @@ namespace NcTune.DrillTap
     {
         public override void Run()
         {
-            if (MCC.Instance.ControllerType == 1)
+            if ((int)MCC.Instance.ControllerType == 1)
             {
                 foreach (PadDescriptor pad in ICSharpCode.SharpDevelop.SD.Workbench.PadContentCollection)
                 {

@@ -8,13 +8,11 @@ using NcTune.Delegate;
 using System.Windows;
 using GalaSoft.MvvmLight.CommandWpf;
 using Bravevia.Phoenix;
-using Bravevia.Phoenix.PMCData;
 using Bravevia.Phoenix.Framework;
 using System.Windows.Input;
 using System.Collections.ObjectModel;
 using Bravevia.Phoenix.MotionControl.Channel;
 using ICSharpCode.Core;
-using Bravevia.Phoenix.Log;
 using System.Collections.Concurrent;
 using System.Threading;
 
@@ -369,7 +367,7 @@ namespace NcTune.DrillTap
                 int zPPR = 1 << zAxis.EncodeDigit; //分辨率
                 // The minus sign, combined with both encoder directions, makes spindle and feed
                 // pulses count the same way when they move together.
-                int dir = -1 * channel.Axes[item.Value].EncoderDirection * channel.Axes[item.Key].EncoderDirection;
+                int dir = -1 * (int)channel.Axes[item.Value].EncoderDirection * (int)channel.Axes[item.Key].EncoderDirection;
                 double num = ratio * zPPR * zAxis.GearRatioNum * sAxis.GearRatioDen;
                 double den = zAxis.ThreadPitch * sPPR * sAxis.GearRatioNum * zAxis.GearRatioDen;
                 // Converts spindle pulses into expected feed-axis pulses: lead per turn times feed

@@ -10,7 +10,6 @@ namespace NcTune.DrillTap
     using System.Windows.Media;
     using Bravevia.Phoenix.Framework;
     using Bravevia.Phoenix.MotionControl;
-    using Bravevia.Phoenix.Utility;
 
     public partial class TappingDebugView : UserControl
     {

@@ -3,6 +3,7 @@ namespace NcTune.FirmwareUpdate
     using System.Windows;
     using System.Windows.Controls;
     using ControllerApp;
+    using FirmwareUpdate = ControllerApp.FirmwareUpdate;
 
     /// <summary>
     /// FirmwareUpdateView.xaml 的交互逻辑

@@ -4,6 +4,7 @@ namespace NcTune.FirmwareUpdate
     using System.Collections.ObjectModel;
     using System.Collections.Generic;
     using ControllerApp;
+    using FirmwareUpdate = ControllerApp.FirmwareUpdate;
     using GalaSoft.MvvmLight;
     using Bravevia.MotionControl;
 

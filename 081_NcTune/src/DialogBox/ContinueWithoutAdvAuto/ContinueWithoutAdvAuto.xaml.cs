@@ -28,12 +28,12 @@ namespace NcTune.DialogBox.ContinueWithoutAdvAuto
 
         private void BtnYes_Click(object sender, RoutedEventArgs e)
         {
-            // The buttons only act when hosted in a CommonDialog. They record Ok or Cancel as a
-            // string in CloseDialogResult, then close the window.
+            // The buttons only act when hosted in a CommonDialog. They record Yes or Cancel as a
+            // string in CloseDialogResult (the callers go on only on "Yes"), then close the window.
             var win = Window.GetWindow(this) as CommonDialog;
             if (win != null)
             {
-                win.CloseDialogResult = CDialogResult.Ok.ToString();
+                win.CloseDialogResult = CDialogResult.Yes.ToString();
                 win.Close();
             }
         }

@@ -7,7 +7,6 @@ using System.Xml;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.Localization;
 using Bravevia.Phoenix.LogService;
-using Bravevia.Phoenix.UI.Interactions.Popup;
 
 namespace Bravevia.Phoenix.UI.Controls.Common.FunctionRegister
 {

@@ -1,0 +1,110 @@
+using System;
+using System.Dynamic;
+using System.IO;
+using System.Linq;
+using Bravevia.Phoenix.Framework;
+using MultiFilesBasic;
+using MultiFilesTask;
+using Xunit;
+
+namespace RuntimeComponents.Tests
+{
+    public class MultiFilesTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "mf" + Guid.NewGuid().ToString("N"));
+        private readonly dynamic auto = new ExpandoObject();
+
+        public MultiFilesTests()
+        {
+            Directory.CreateDirectory(dir);
+            foreach (var name in new[] { "P1_L.nc", "P1_Z.nc", "P1_F.nc", "P2_L.nc", "P2_Z.nc" })
+                File.WriteAllText(Path.Combine(dir, name), "G0 X10 Y10\n");
+            dynamic ch0 = new ExpandoObject();
+            ch0.Auto = auto;
+            G.AddObject("Ch0", ch0);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        private LabelTask NewLabelTask(int channel)
+        {
+            var vm = MultiTaskManageProxy.GetMultiTaskManageLabelViewModel(channel);
+            vm.LableSign = "_L";
+            vm.PositiveFlag = "_Z";
+            vm.NegativeFlag = "_F";
+            vm.FlagPlace = 1;
+            vm.CurrentTask.AddFiles = new[] { Path.Combine(dir, "P1_L.nc"), Path.Combine(dir, "P2_L.nc") };
+            return vm.CurrentTask;
+        }
+
+        private void Run(LabelTask task, string program, string state)
+        {
+            auto.FilePath = program;
+            task.UpdateCurFileState = state;
+        }
+
+        [Fact]
+        public void ATaskListOrdersItsFilesAndRunsTheirStates()
+        {
+            var task = NewLabelTask(11);
+            var files = task.Files.Cast<LabelFileItem>().ToList();
+            Assert.Equal(new[] { "P1_L.nc", "P2_L.nc" }, files.Select(f => f.Name));
+            Assert.Equal(new[] { 1, 2 }, files.Select(f => f.Index));
+            Assert.Equal(("P1_Z.nc", "P1_F.nc"), (files[0].PositiveCutName, files[0].NegativeCutName));
+            Assert.Equal("", files[1].NegativeCutName);
+
+            // First file: label, front, then back program; each stage reports its own state.
+            task.CurProcessIndex = task.NextWaitFileIndex;
+            Assert.Equal(0, task.CurProcessIndex);
+            Run(task, files[0].LabelPath, "Processing");
+            Assert.Equal(StateType.LabelProcessing, files[0].CurState);
+            Run(task, files[0].LabelPath, "Completed");
+            Assert.Equal(StateType.LabelCompleted, files[0].CurState);
+            Assert.Equal(0, task.NextWaitFileIndex);
+            Run(task, files[0].PositiveCutPath, "Completed");
+            Assert.Equal(StateType.Completed, files[0].CurState);
+            Run(task, files[0].NegativeCutPath, "Abnormal");
+            Assert.Equal(StateType.BackAbnormal, files[0].CurState);
+            Run(task, files[0].NegativeCutPath, "Completed");
+            Assert.Equal(StateType.BackCompleted, files[0].CurState);
+
+            // Once its cycles are done the file is completed and the next waiting file follows.
+            files[0].ProcessedTimes = files[0].CycleTimes;
+            Assert.Equal(1, task.NextWaitFileIndex);
+            Assert.Equal(StateType.Completed, files[0].CurState);
+            task.CurProcessIndex = 1;
+            Run(task, "other.nc", "Processing");
+            Assert.Equal(StateType.Processing, files[1].CurState);
+
+            // A state name set directly applies to the running file whatever program runs; an unknown one is ignored.
+            task.UpdateCurFileState = "PauseProcess";
+            task.UpdateCurFileState = "NoSuchState";
+            Assert.Equal(StateType.PauseProcess, files[1].CurState);
+            files[1].ProcessedTimes = 1;
+            Assert.Equal(-1, task.NextWaitFileIndex);
+        }
+
+        [Fact]
+        public void RepeatedNamesAndTheFileLimitAreRefused()
+        {
+            var task = NewLabelTask(12);
+            task.AddFiles = new[] { Path.Combine(dir, "P1_L.nc") };
+            Assert.Equal(2, task.Files.Count);
+
+            task.FilesCountUpperLimit = 3;
+            File.WriteAllText(Path.Combine(dir, "P3_L.nc"), "");
+            File.WriteAllText(Path.Combine(dir, "P4_L.nc"), "");
+            task.AddFiles = new[] { Path.Combine(dir, "P3_L.nc"), Path.Combine(dir, "P4_L.nc") };
+            Assert.Equal(2, task.Files.Count);
+
+            // Inserted after the current file, indexes renumbered.
+            task.CurIndex = 0;
+            task.AddFiles = new[] { Path.Combine(dir, "P3_L.nc") };
+            Assert.Equal(new[] { "P1_L.nc", "P3_L.nc", "P2_L.nc" }, task.Files.Select(f => f.Name));
+            Assert.Equal(new[] { 1, 2, 3 }, task.Files.Select(f => f.Index));
+        }
+    }
+}
