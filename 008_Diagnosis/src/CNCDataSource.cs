@@ -497,7 +497,7 @@ namespace Diagnosis
                 if (pair.Value is NLua.LuaTable luaTable)
                 {
                     // A toc name that appears twice makes Add throw.
-                    tocDir.Add(luaTable[0].ToString(), luaTable[1].ToString());
+                    tocDir.Add(luaTable[1].ToString(), luaTable[2].ToString());
                 }
             }
             foreach (var toc in tocDir)

@@ -79,7 +79,7 @@ namespace Bravevia.TcpConfig
 		/// </summary>
 		void ClearBinding()
 		{
-			var fi = logClearTime.GetType().BaseType.GetField("ownerWindow", BindingFlags.Instance | BindingFlags.NonPublic);
+			var fi = typeof(Bravevia.Phoenix.UI.Controls.ParameterButton).GetField("ownerWindow", BindingFlags.Instance | BindingFlags.NonPublic);
 			if (fi != null && fi.GetValue(logClearTime) is Window)
 			{
 				fi.SetValue(logClearTime, null);

@@ -44,6 +44,8 @@ namespace LoadFactorMonitor
 				return monitor.Option3;
 			}
 		}
+		//监测槽2（伺服输入位：限位、原点；SystemFunction.UserParm 读取）
+		public int MonoitorSlot2 => monitor.Option2;
 		//总体扭矩
 		public double CumulativeLoadFactor { get; private set; }
 

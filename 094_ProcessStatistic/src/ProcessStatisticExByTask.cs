@@ -67,9 +67,11 @@ namespace ProcessStatistic
 
         #region 构造函数
         public ProcessStatisticExByTask(){
-
+            // The end row is written when channel 0's run ends.
+            auto = Phoenix.GetObject("#Ch0.Auto") as Auto;
+            if (auto != null) auto.TaskEnded += Auto_TaskEnded;
         }
-        public ProcessStatisticExByTask(string taskStr){
+        public ProcessStatisticExByTask(string taskStr) : this(){
             this.TaskStr = taskStr;
         }
         #endregion

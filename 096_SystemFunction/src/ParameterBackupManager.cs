@@ -476,7 +476,7 @@ namespace SystemFunction
                     continue;
                 }
 
-                recoverList.Add(pair.Key, pair.Value);
+                recoverList.Add(path, pair.Value);
             }
 
 

@@ -59,6 +59,9 @@ namespace Bravevia.Phoenix.MotionControl.Core
         private double machineFeedBack;
         private double feedBack;
 
+        /// <summary>The axis's motion mode (a servo spindle switches it; other axes stay in position mode).</summary>
+        public virtual MotionMode MotionMode { get; set; }
+
         /// <summary>
         /// 安全轴，该轴必须运动到0位，才能允许其它轴进行运动
         /// </summary>

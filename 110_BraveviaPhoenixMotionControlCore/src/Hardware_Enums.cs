@@ -32,6 +32,25 @@ namespace Bravevia.Phoenix.MotionControl.Core
         Silicon,
 
         CNCX,
+
+        /// <summary>No controller: the program runs on the simulated one.</summary>
+        Virtual,
+        Dummy = Virtual,
+    }
+
+    /// <summary>The controller types under the name the QEC pads use.</summary>
+    public static class CardType
+    {
+        public const ControllerType Virtual = ControllerType.Virtual;
+    }
+
+    public partial class MCC
+    {
+        /// <summary>The controller types under the name the QEC pads use.</summary>
+        public static class ControllerTypes
+        {
+            public const ControllerType Dummy = ControllerType.Dummy;
+        }
     }
 
 
@@ -69,6 +88,9 @@ namespace Bravevia.Phoenix.MotionControl.Core
         MOTION_VELOCITY = Velocity,
         MOTION_POSING = Posing,
         MOTION_INVALIDD = Invalid,
+
+        // The name the rigid-tapping pad uses for the position mode.
+        Endpos = Pos,
     }
 
 

@@ -2,7 +2,8 @@
 // TrackEngine.lua load as the Lua module "ParseCore" (a device-side library, not rebuilt here).
 // A worker takes a program (file or memory) and, once started, goes through its blocks one by one
 // (BlockTime each; G04 P/X dwells; M30/M02 ends it), reporting Start, Paused/Resumed and Stopped
-// in its up-buffer as NcCode.Notify entries. On a V6 controller it follows the channel's NC command
+// in its up-buffer as NcCode.Notify entries, and each block it executes as an entry of code None with
+// the block's size at byte 8 and its line number at byte 16 (the executed-line record MCAuto reads). On a V6 controller it follows the channel's NC command
 // issuer, whose switch area the task script hands over in __setting.CmdBroker.NccmdIssuerSW: a STOP
 // there ends the run (reason 4), an ABORT aborts it (reason 3), a PAUSE pauses it until RUN. A track
 // worker puts one TrackNode per block (first, step ..., last) in its output instead.
@@ -136,12 +137,13 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
         private static IntPtr Read(IntPtr handle)
         {
             Worker worker = Find(handle);
-            NcNotify notify;
-            if (worker == null || !worker.Up.TryDequeue(out notify))
+            KeyValuePair<NcNotify, int> entry;
+            if (worker == null || !worker.Up.TryDequeue(out entry))
             {
                 return IntPtr.Zero;
             }
-            *(NcNotify*)worker.Entry = notify;
+            *(NcNotify*)worker.Entry = entry.Key;
+            *(int*)(worker.Entry + 16) = entry.Value;
             return worker.Entry;
         }
 
@@ -176,7 +178,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
             public Worker(bool track)
             {
                 this.track = track;
-                Handle = Marshal.AllocHGlobal(Math.Max(sizeof(NcNotify), sizeof(TrackNode)));
+                Handle = Marshal.AllocHGlobal(Math.Max(20, sizeof(TrackNode)));
                 Pipeline = Marshal.AllocHGlobal(1);
                 Entry = Handle;
             }
@@ -187,7 +189,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
             public IntPtr PeLua { get; set; }
             public bool Running { get; private set; }
             public int Block { get; private set; }
-            public ConcurrentQueue<NcNotify> Up { get; } = new ConcurrentQueue<NcNotify>();
+            public ConcurrentQueue<KeyValuePair<NcNotify, int>> Up { get; } = new ConcurrentQueue<KeyValuePair<NcNotify, int>>();
             public ConcurrentQueue<TrackNode> Nodes { get; } = new ConcurrentQueue<TrackNode>();
 
             public bool Load(string code)
@@ -266,7 +268,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
 
             private void Notify(Notify message, int reason = 0)
             {
-                Up.Enqueue(new NcNotify { Code = (int)NcCode.Notify, MsgId = (int)message, Reason = reason });
+                Up.Enqueue(new KeyValuePair<NcNotify, int>(new NcNotify { Code = (int)NcCode.Notify, MsgId = (int)message, Reason = reason }, 0));
             }
 
             private void Run(int* issuerState)
@@ -288,6 +290,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                         Nodes.Enqueue(new TrackNode { Gtype = GType.step | (Block == 0 ? GType.first : GType.none), LineNumber = Block + 1 });
                         continue;
                     }
+                    Up.Enqueue(new KeyValuePair<NcNotify, int>(new NcNotify { Code = (int)NcCode.None, Reason = block.Length }, Block + 1));
                     Match dwell = Regex.Match(block, @"\bG0?4\b.*?[PX]\s*([\d.]+)");
                     DateTime until = DateTime.UtcNow + BlockTime + (dwell.Success ? TimeSpan.FromSeconds(double.Parse(dwell.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture)) : TimeSpan.Zero);
                     reason = Wait(until, issuerState);

@@ -15,7 +15,11 @@ namespace Bravevia.Phoenix.MotionControl.QEC
         public QEC(string name) : base(name)
         {
             Study = new QECStudy(this);
+            Adjust = new QECAdjust(this);
         }
+
+        /// <summary>The circle test (one circle, its roundness and quadrant errors).</summary>
+        public QECAdjust Adjust { get; }
 
         [Param("Control")]
         [Attr("Name", "${LS:Param.NameIsQecOn, 过象限补偿有效}")]

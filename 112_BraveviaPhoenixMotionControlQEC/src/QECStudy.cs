@@ -401,6 +401,15 @@ namespace Bravevia.Phoenix.MotionControl.QEC
         }
 
         /// <summary>
+        /// 选择学习的轴对（横坐标轴、纵坐标轴的下标）
+        /// </summary>
+        public void SetOpt(int horizontalIndex, int verticalIndex)
+        {
+            HorizontalIndex = horizontalIndex;
+            VerticalIndex = verticalIndex;
+        }
+
+        /// <summary>
         /// 横坐标轴下标
         /// </summary>
         public int HorizontalIndex

@@ -8,6 +8,8 @@ using Bravevia.Phoenix.Extensions.Service;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.Framework.CNC;
 using ICSharpCode.Core;
+using ICSharpCode.SharpDevelop;
+using ICSharpCode.SharpDevelop.Workbench;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace Startup
@@ -61,7 +63,7 @@ namespace Startup
             host.Launch();
             if (args.Contains("-n"))
             {
-                LoadAddIns(Bravevia.Phoenix.Framework.Runtime.Instance.Setting.AddInsDir);
+                LoadAddIns(Bravevia.Phoenix.Framework.Runtime.Instance.Setting.AddInsDir, application);
             }
             splash.StartupStateChanged(StartupState.StartupComplete);
         }
@@ -72,17 +74,28 @@ namespace Startup
             host = null;
         }
 
-        private static void LoadAddIns(string addInsDir)
+        /// <summary>
+        /// The add-in tree of AddInsDir (the host's SharpDevelop.addin and the add-ins' manifests); on the UI thread the
+        /// workbench window is made and the /SharpDevelop/Workbench/AutostartNothingLoaded commands run.
+        /// </summary>
+        private static void LoadAddIns(string addInsDir, IApplication application)
         {
             if (addInsDir == null || !Directory.Exists(addInsDir))
             {
                 return;
             }
             AddInTree.LoadDirectory(addInsDir);
-            foreach (var command in AddInTree.BuildItems<System.Windows.Input.ICommand>("/SharpDevelop/Workbench/AutostartNothingLoaded", null, false))
+            application.PostMajor(_ =>
             {
-                command.Execute(null);
-            }
+                var layout = new AvalonDockLayout();
+                var window = new WpfWorkbench { WorkbenchLayout = layout, Content = layout.DockingManager };
+                ((DefaultWorkbench)SD.Workbench).MainWindow = window;
+                foreach (var command in AddInTree.BuildItems<System.Windows.Input.ICommand>("/SharpDevelop/Workbench/AutostartNothingLoaded", null, false))
+                {
+                    command.Execute(null);
+                }
+                window.Show();
+            }, null);
         }
     }
 }

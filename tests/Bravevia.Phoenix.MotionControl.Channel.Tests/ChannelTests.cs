@@ -27,7 +27,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Tests
             foreach (var name in new[] { "X", "Y", "Z" })
                 MotionControlCore.Axes[MotionControlCore.Axes.Length] = new PhysicalAxis(name, MotionControlCore.Axes.Length);
             Lua = new LuaNet.NLua();
-            Lua.DoString("C1 = { Type = 'MC', Index = 0, Map = '0,1,2', Motions = { 'MCAuto', 'Jog', 'Increase' } }");
+            Lua.DoString("C1 = { Type = 'MC', Index = 0, Map = '0,1,2', Motions = { 'Auto', 'Jog', 'Increase' } }");
             Channel = new MCChannel("C1");
             Channel.Initialization(Lua, "C1");
         }
@@ -77,7 +77,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Tests
         public void AProgramRunsFromReadyToRunningAndBackWhenTheCoreReportsTheEnd()
         {
             var states = Watch();
-            var auto = (MCAuto)fixture.Channel["MCAuto"];
+            var auto = (MCAuto)fixture.Channel["Auto"];
             Assert.Equal(ChannelState.Ready, fixture.Channel.State);
 
             auto.LoadFile = fixture.Program("part.nc", "G01 X10 F1000\nG04 P0.3\nM30\nG01 X20\n");
@@ -91,10 +91,38 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Tests
         }
 
         [Fact]
+        public void AnAutoRunRaisesStartingAndEndedAndItsStatisticsFollowTheLines()
+        {
+            var auto = (Auto)fixture.Channel["Auto"];
+            var events = new BlockingCollection<string>();
+            auto.TaskStarting += simulation => events.Add("starting " + simulation);
+            auto.TaskEnded += simulation => events.Add("ended " + simulation);
+            auto.TaskEndedEx += type => events.Add("endedEx " + type);
+            int completed = auto.Statistics.CompletedCount;
+
+            auto.LoadFile = fixture.Program("count.nc", "G01 X1\nG01 X2\nG04 P0.2\nM30\nG01 X3\n");
+            auto.Start = true;
+
+            string next;
+            foreach (var expected in new[] { "starting False", "ended False", "endedEx 0" })
+            {
+                Assert.True(events.TryTake(out next, 10000), "no event " + expected);
+                Assert.Equal(expected, next);
+            }
+            Assert.Equal("count.nc", auto.Statistics.Name);
+            Assert.Equal(completed + 1, auto.Statistics.CompletedCount);
+            Assert.Equal(4u, auto.Statistics.CurrentLineNo);
+            Assert.Equal(5u, auto.TotalLineCount);
+            Assert.Equal(80, auto.Statistics.Percent);
+            Assert.True(auto.Statistics.ProcessTime >= 0.2);
+            Assert.True(auto.Statistics.EndTime >= auto.Statistics.StartTime);
+        }
+
+        [Fact]
         public void AStopDuringARunEndsItThroughTheChannelsIssuer()
         {
             var states = Watch();
-            var auto = (MCAuto)fixture.Channel["MCAuto"];
+            var auto = (MCAuto)fixture.Channel["Auto"];
 
             auto.LoadFile = fixture.Program("long.nc", "G04 P20\nM30\n");
             auto.Start = true;

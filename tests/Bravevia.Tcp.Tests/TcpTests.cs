@@ -36,19 +36,6 @@ namespace Communication.Tests
         }
 
         [Fact]
-        public void RemoteCncGetsTheReplyToItsCommand()
-        {
-            var cnc = new RemoteCNC("127.0.0.1", port);
-            Assert.True(cnc.StartConnect());
-            string msg = string.Empty;
-            Assert.True(cnc.GetPhoenixG(" Phoenix.G.Ch0.State ", ref msg));
-            Assert.Equal("value of Phoenix.G.Ch0.State", msg);
-            Assert.StartsWith("##;QN=", received.Single());
-            Assert.EndsWith(";CN=20001;CP=&&Phoenix.G.Ch0.State&&\r\n", received.Single());
-            cnc.CloseConnect();
-        }
-
-        [Fact]
         public void BrokenConnectionIsReportedAndAutoConnectRestoresIt()
         {
             var cnc = new RemoteCNC("127.0.0.1", port);

@@ -55,6 +55,10 @@ namespace NcTune.Tests
             Assert.Contains(commands, c => c.GetType().FullName == "NcTune.AxesErrEditorMenuItem");
             Assert.Contains(commands, c => c.GetType().FullName == "NcTune.Option.AboutMenuItem");
             Assert.Contains(commands, c => c.GetType().FullName == "NcTune.NcCloudMenuItem");
+            Assert.Contains(commands, c => c.GetType().FullName == "NcTune.DrillTap.DrillTapMenuItem");
+            Assert.Contains(commands, c => c.GetType().FullName == "NcTune.QEC.QECDebugMenuItem");
+            Assert.Contains("NcTune.QEC.QECStudyPad", padClasses);
+            Assert.Contains("NcTune.DrillTap.DrillTapPad", padClasses);
         }
     }
 }

@@ -14,13 +14,13 @@ namespace RuntimeComponents.Tests
     public class LoadFactorMonitorTests
     {
         /// <summary>The monitor rows the board last reported (what its monitor fifo would deliver).</summary>
-        private static int[][] BoardRows(Controller controller)
+        internal static int[][] BoardRows(Controller controller)
         {
             var servo = (ServoMonitor)controller.GetApp("ServoMonitor");
             return (int[][])typeof(ServoMonitor).GetField("monData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(servo);
         }
 
-        private static void WaitFor(Func<bool> condition)
+        internal static void WaitFor(Func<bool> condition)
         {
             var clock = Stopwatch.StartNew();
             while (!condition() && clock.ElapsedMilliseconds < 5000)

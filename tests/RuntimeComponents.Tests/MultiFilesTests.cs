@@ -106,5 +106,33 @@ namespace RuntimeComponents.Tests
             Assert.Equal(new[] { "P1_L.nc", "P3_L.nc", "P2_L.nc" }, task.Files.Select(f => f.Name));
             Assert.Equal(new[] { 1, 2, 3 }, task.Files.Select(f => f.Index));
         }
+
+        [Fact]
+        public void ALabelLayoutFileIsTranslatedIntoLabelAndLineCalls()
+        {
+            // The output goes to a folder of the temp folder named after the source's folder.
+            string folder = Path.Combine(dir, "lb" + Guid.NewGuid().ToString("N")), output = Path.Combine(Path.GetTempPath(), Path.GetFileName(folder));
+            Directory.CreateDirectory(folder);
+            string source = Path.Combine(folder, "door.cyc");
+            File.WriteAllText(source, "<Root><Cycle><Field Name=\"LabelName\" Value=\"a.bmp\"/><Field Name=\"X\" Value=\"10\"/><Field Name=\"Y\" Value=\"20\"/></Cycle>" +
+                "<Cycle><Field Name=\"LabelName\" Value=\"b.bmp\"/><Field Name=\"X\" Value=\"30\"/><Field Name=\"Y\" Value=\"40\"/><Field Name=\"R\" Value=\"90\"/></Cycle>" +
+                "<Line StartX=\"0\" StartY=\"0\" EndX=\"5\" EndY=\"5\" R=\"1\"/></Root>");
+            FileTranslator.MCode = "M600";
+
+            Assert.True(FileTranslator.CycTranslateToNC(source, "bmp", out string nc));
+            // Each label names the picture of the next one (NP); the lines follow the labels.
+            Assert.Equal("M600 {P=\"bmp/a.bmp\", X=10, Y=20, R=0,ID=1,NP=\"bmp/b.bmp\"} \nM600 {P=\"bmp/b.bmp\", X=30, Y=40, R=90,ID=2,NP=\"\"} \n" +
+                "M611 {SPX=0, SPY=0, EPX=5, EPY=5,R =1} \n ", File.ReadAllText(nc));
+            Assert.Equal(Path.Combine(output, "door.cyc.nc"), nc);
+
+            // A line without its end is refused and nothing is written; so is a label without its place.
+            File.Delete(nc);
+            File.WriteAllText(source, "<Root><Line StartX=\"0\" StartY=\"0\" EndX=\"\" EndY=\"5\" R=\"1\"/></Root>");
+            Assert.False(FileTranslator.CycTranslateToNC(source, "bmp", out nc));
+            Assert.False(File.Exists(Path.Combine(output, "door.cyc.nc")));
+            File.WriteAllText(source, "<Root><Cycle><Field Name=\"LabelName\" Value=\"a.bmp\"/><Field Name=\"X\" Value=\"10\"/></Cycle></Root>");
+            Assert.False(FileTranslator.CycTranslateToNC(source, "bmp", out nc));
+            Directory.Delete(output, true);
+        }
     }
 }

@@ -8,6 +8,8 @@ using Bravevia.Phoenix.ClientLib;
 using Bravevia.Phoenix.Extensions.Service;
 using Bravevia.Phoenix.Framework;
 using CommonServiceLocator;
+using AddInTree = ICSharpCode.Core.AddInTree;
+using PadDescriptor = ICSharpCode.SharpDevelop.PadDescriptor;
 using Xunit;
 
 namespace Startup.Tests
@@ -24,7 +26,8 @@ namespace Startup.Tests
     }
 
     /// <summary>
-    /// The program started once per test process (as App.OnStartup does) with the data files in the output folder.
+    /// The program started once per test process (as App.OnStartup does, with NcTune.exe's "-n -prompt") with the
+    /// data files and the program folder's parts in the output folder.
     /// </summary>
     public class StartedProgram : IDisposable
     {
@@ -34,7 +37,7 @@ namespace Startup.Tests
 
         public StartedProgram()
         {
-            Bootstrapper.Start(new[] { "-prompt" }, new HostApplication(UiThread, () => Shutdowns++));
+            Bootstrapper.Start(new[] { "-n", "-prompt" }, new HostApplication(UiThread, () => Shutdowns++));
         }
 
         public void Dispose()
@@ -77,12 +80,42 @@ namespace Startup.Tests
         }
 
         [Fact]
+        public void TheTocsScripts_CreateTheRuntimeComponents_InG()
+        {
+            Assert.Equal("ProgramPreviewEngine.Preview", Phoenix.GetObject("#Preview").GetType().FullName);
+            Assert.Equal("PrintEngine.PrintEngine", Phoenix.GetObject("#PrintEngine").GetType().FullName);
+            Assert.Equal("LBLigature.LigatureInterface", Phoenix.GetObject("#LBLigatureInterface").GetType().FullName);
+            Assert.Equal("MultiFilesBasic.Task", Phoenix.GetObject("Phoenix.G.MultiTaskManageViewModel.CurrentTask").GetType().FullName);
+            Assert.Equal("SystemFunction.FileHelper", Phoenix.GetObject("#FileHelper").GetType().FullName);
+            Assert.Equal("Bravevia.TcpServer.TcpServer", Phoenix.GetObject("#TcpServer").GetType().FullName);
+            // Made by the tocs' chained Target.__Initialize, called by the target engine.
+            Assert.Equal("SystemFunction.CheckIOTest", Phoenix.GetObject("#CheckIOTest").GetType().FullName);
+            Assert.Equal("ProcessStatistic.ProcessStatisticExByTask", Phoenix.GetObject("#ProcessStatisticExByTask").GetType().FullName);
+            Assert.Equal("LoadFactorMonitor.LoadFactorMonitor", Phoenix.GetObject("#LoadFactorMonitor").GetType().FullName);
+        }
+
+        [Fact]
+        public void WithMinusN_TheAddInsOfAddInsDir_AreLoaded_AndTheWorkbenchStartIsPosted()
+        {
+            var names = AddInTree.AddIns.Select(a => a.Name).ToList();
+            Assert.Contains("SharpDevelop", names);
+            Assert.Contains("NcTune.AxesErrEditor", names);
+            // Pads come through the host manifest's Pad doozer; their classes from the add-in folders' assemblies.
+            var pad = AddInTree.BuildItems<PadDescriptor>("/SharpDevelop/Workbench/Pads", null).Single(p => p.Class == "NcTune.AxesErrEditorPad");
+            Assert.NotNull(pad.Codon.AddIn.FindType(pad.Class));
+            Assert.NotNull(AddInTree.GetTreeNode("/SharpDevelop/Workbench/MainMenu/Debug", false));
+            // The workbench window and the autostart commands wait for the UI thread.
+            Assert.Single(program.UiThread.Posted, d => d.Method.DeclaringType.FullName.StartsWith("Startup.Bootstrapper"));
+        }
+
+        [Fact]
         public void TheMefCatalogOfTheProgramFolder_YieldsTheUiAndPlcEngines()
         {
             var engines = ServiceLocator.Current.GetAllInstances<ITypeEngine>().ToList();
 
             Assert.Contains(engines, e => e.Type == "ui" && e.GetType().FullName == "App.UIEngine");
             Assert.Contains(engines, e => e.Type == "plc" && e.GetType().FullName == "Bravevia.Phoenix.Plc.PLCTypeEngine");
+            Assert.Contains(engines, e => e.Type == "track" && e.GetType().FullName == "Bravevia.Phoenix.UI.TrackControlAdapter.TrackControlAdapter");
         }
 
         public class Spindle

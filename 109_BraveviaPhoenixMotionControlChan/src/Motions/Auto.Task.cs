@@ -12,17 +12,95 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
     {
         public Auto()
         {
+            Statistics = new Statistics(this);
         }
 
-        public Auto(string name)
+        public Auto(string name) : this()
         {
             Name = name;
+        }
+
+        public Statistics Statistics { get; }
+
+        /// <summary>Lines of the program loaded (or of the memory code started last).</summary>
+        public uint TotalLineCount { get; private set; }
+
+        public event Action<bool> TaskStarting;
+
+        public event Action TaskResuming;
+
+        /// <summary>A run ended (true: a simulation).</summary>
+        public event Action<bool> TaskEnded;
+
+        /// <summary>A run ended: its AutoType as a number (Auto = a program file, MDI = the memory code).</summary>
+        public event Action<int> TaskEndedEx;
+
+        /// <summary>A sub-program file called by the run was loaded (FileEventArgs). The task engine
+        /// in the checkout runs no sub-program calls, so nothing raises it yet.</summary>
+        public event EventHandler SubfileLoaded;
+
+        public override void BindIssuer(int channelId, int numOfAxis)
+        {
+            base.BindIssuer(channelId, numOfAxis);
+            bool isSimulation = false;
+            AutoTask.FileLoaded += (s, e) => TotalLineCount = (uint)System.IO.File.ReadAllLines(e.FileName).Length;
+            AutoTask.TaskStarting += (simulation, isCode) =>
+            {
+                isSimulation = simulation;
+                if (isCode)
+                    TotalLineCount = (uint)(AutoTask.Info.Code ?? string.Empty).Split('\n').Length;
+                else if (AutoTask.Info.FileName != null)
+                    TotalLineCount = (uint)System.IO.File.ReadAllLines(AutoTask.Info.FileName).Length;
+                Statistics.Started(simulation, isCode);
+                TaskStarting?.Invoke(simulation);
+            };
+            AutoTask.TaskResuming += () => TaskResuming?.Invoke();
+            StateChanged += (s, e) => Statistics.StateChanged(e.NewValue, isSimulation);
+            NcCmdDispatch += (s, e) => { if (e.BlockNum > 0) Statistics.CurrentLineNo = (uint)e.BlockNum; };
+            AutoTask.TaskEnded += (simulation, isCode) =>
+            {
+                Statistics.Ended(simulation, IsStoppedNormal);
+                TaskEnded?.Invoke(simulation);
+                TaskEndedEx?.Invoke((int)(isCode ? AutoType.MDI : AutoType.Auto));
+            };
         }
 
         /// <summary>State of the issuer of the main task.</summary>
         public IssuerState MainIssuerState => IssuerState;
 
-        public string TaskFilePath => FilePath;
+        /// <summary>The file the task runs (e.g. a batch file made from the program); blank: the program itself.</summary>
+        public string TaskFilePath
+        {
+            get { return string.IsNullOrEmpty(taskFilePath) ? FilePath : taskFilePath; }
+            set { taskFilePath = value; }
+        }
+
+        private string taskFilePath;
+
+        /// <summary>Loads the program (FilePath); the task loads TaskFilePath when one is set.</summary>
+        public new string LoadFile
+        {
+            set { FilePath = value; AutoTask.LoadFile = TaskFilePath; }
+        }
+
+        public bool HasPreAnalysis => AutoTask?.HasPreAnalysis ?? false;
+
+        public bool PreAnalyze
+        {
+            set { if (value) AutoTask.PreAnalyze = true; }
+        }
+
+        public bool IsGearEntered
+        {
+            get { return AutoTask?.IsGearEntered ?? false; }
+            set { AutoTask.IsGearEntered = value; }
+        }
+
+        public event EventHandler Analysised
+        {
+            add { AutoTask.Analysised += value; }
+            remove { AutoTask.Analysised -= value; }
+        }
 
         public string TargetFilePath { get; set; }
 

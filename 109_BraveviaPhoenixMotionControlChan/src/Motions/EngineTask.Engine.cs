@@ -58,6 +58,17 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
     {
         public string FileName { get; internal set; }
 
+        /// <summary>Folder of the program loaded last (kept after an unload: where to open the next one).</summary>
+        public string FolderPath { get; internal set; } = string.Empty;
+
+        /// <summary>Extension of the program, lower case without the dot ("nc", "g").</summary>
+        public string FileType => System.IO.Path.GetExtension(FileName ?? string.Empty).TrimStart('.').ToLowerInvariant();
+
+        /// <summary>First and last line of the program to run (set by the pre-analysis to the whole program).</summary>
+        public uint From { get; set; }
+
+        public uint To { get; set; }
+
         public string Code { get; set; }
     }
 
@@ -98,33 +109,77 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 
         public event EventHandler<FileEventArgs> FileUnloaded;
 
+        /// <summary>The loaded program was pre-analysed (Info.From/To hold its line range).</summary>
+        public event EventHandler Analysised;
+
+        public bool HasPreAnalysis { get; private set; }
+
+        /// <summary>Runs the program by the handwheel (the engine's handwheel-gear state).</summary>
+        public bool IsGearEntered
+        {
+            get { return isGearEntered; }
+            set { engine.IsEnterHWGear = isGearEntered = value; }
+        }
+
+        private bool isGearEntered;
+
+        /// <summary>A run is about to start: whether it is a simulation, whether it runs the memory code.</summary>
+        public event Action<bool, bool> TaskStarting;
+
+        /// <summary>A paused run is about to be resumed.</summary>
+        public event Action TaskResuming;
+
+        /// <summary>A run has ended: whether it was a simulation, whether it ran the memory code.</summary>
+        public event Action<bool, bool> TaskEnded;
+
+        private bool runIsSimulation, runIsCode;
+
+        private void StartRun(bool isCode)
+        {
+            if (state != TaskState.Idle)
+                return;
+            runIsSimulation = IsSimulation;
+            runIsCode = isCode;
+            TaskStarting?.Invoke(runIsSimulation, runIsCode);
+            engine.Start(runIsSimulation ? TaskType.Simulation : TaskType.Machining);
+        }
+
         protected override void Execute(AsynchRequestIssuerType type, string argument)
         {
             switch (type)
             {
                 case AsynchRequestIssuerType.LoadFile:
                     Info.FileName = engine.LoadTaskFile(argument) ? argument : null;
+                    HasPreAnalysis = false;
                     if (Info.FileName != null)
+                    {
+                        Info.FolderPath = System.IO.Path.GetDirectoryName(argument);
                         FileLoaded?.Invoke(this, new FileEventArgs(argument));
+                    }
                     break;
                 case AsynchRequestIssuerType.UnloadFile:
                     engine.UnLoad();
+                    HasPreAnalysis = false;
                     FileUnloaded?.Invoke(this, new FileEventArgs(Info.FileName));
                     Info.FileName = null;
                     break;
                 case AsynchRequestIssuerType.Run:
                 case AsynchRequestIssuerType.StartTask:
-                    engine.Start(IsSimulation ? TaskType.Simulation : TaskType.Machining);
+                    StartRun(false);
                     break;
                 case AsynchRequestIssuerType.WriteCode:
                 case AsynchRequestIssuerType.ExecuteMemoryCode:
                     // The memory code (Info.Code) runs in place of the loaded file.
                     if (engine.LoadTaskMemory(Info.Code ?? string.Empty))
-                        engine.Start(IsSimulation ? TaskType.Simulation : TaskType.Machining);
+                        StartRun(true);
                     break;
-                case AsynchRequestIssuerType.Continue:
                 case AsynchRequestIssuerType.ResumeRuningProgram:
                 case AsynchRequestIssuerType.ResumeRuningTask:
+                    if (state == TaskState.Paused)
+                        TaskResuming?.Invoke();
+                    engine.Continue();
+                    break;
+                case AsynchRequestIssuerType.Continue:
                     engine.Continue();
                     break;
                 case AsynchRequestIssuerType.Stop:
@@ -135,6 +190,15 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
                     break;
                 case AsynchRequestIssuerType.Abort:
                     engine.Stop(true);
+                    break;
+                case AsynchRequestIssuerType.PreAnalyzeCode:
+                    // The analysis engine is not in the checkout: the analysis gives the program's line range.
+                    if (Info.FileName == null)
+                        break;
+                    Info.From = 1;
+                    Info.To = (uint)System.IO.File.ReadAllLines(Info.FileName).Length;
+                    HasPreAnalysis = true;
+                    Analysised?.Invoke(this, EventArgs.Empty);
                     break;
             }
         }
@@ -163,6 +227,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
             }
             state = newState;
             StateChanged?.Invoke(this, new TaskStateChangedArgs(oldState, newState));
+            if (newState == TaskState.Idle)
+                TaskEnded?.Invoke(runIsSimulation, runIsCode);
         }
 
         public override void Dispose()

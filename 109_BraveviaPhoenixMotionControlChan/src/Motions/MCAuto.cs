@@ -116,7 +116,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 
         #region Override methods
         [Bravevia.Phoenix.NcCore.VersionScope(Bravevia.Phoenix.NcCore.Scope.All)]
-        public void BindIssuer(int channelId, int numOfAxis)
+        public virtual void BindIssuer(int channelId, int numOfAxis)
         {
             // The private BindIssuer reads AutoTask, so it has to be assigned before that call.
             AutoTask = new EngineTask(channelId, numOfAxis);

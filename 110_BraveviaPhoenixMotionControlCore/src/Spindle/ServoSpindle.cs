@@ -460,7 +460,7 @@ namespace Bravevia.Phoenix.MotionControl.Core.Spindle
         }
 
         private MotionMode motionMode;
-        public MotionMode MotionMode
+        public override MotionMode MotionMode
         {
             get
             {

@@ -4,8 +4,10 @@ Plugin = { Loaded = true, Initialized = false }
 Target = Target or {}
 Target.Auto = Target.Auto or {}
 
--- Called by the target engine once the runtime is initialized.
+-- Called by the target engine once the runtime is initialized (after the other tocs' initializers).
+local initialize = Target.__Initialize
 function Target.__Initialize()
+    if initialize then initialize() end
     Plugin.Initialized = true
 end
 

@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Dynamic;
+using System.Xml.Linq;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Bravevia.MotionControl;
+using Bravevia.Phoenix.Framework;
+using Bravevia.Phoenix.LogService;
+using Bravevia.Phoenix.MotionControl.Core;
+using ControllerApp;
+using ICSharpCode.SharpZipLib.Zip;
+using SystemFunction;
+using Xunit;
+
+namespace RuntimeComponents.Tests
+{
+    public class SystemFunctionTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "sf" + Guid.NewGuid().ToString("N"));
+
+        public SystemFunctionTests()
+        {
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void TheModalStateOfANestingProgramBecomesParserCallsInTheOrderLastSet()
+        {
+            string calls = NcexFileHelper.GenerateParserModalCommands("G54 T3 M3 S12000 F3000\nG1 X10\nG17 F2500 M5\n");
+
+            Assert.Equal("Parser.SelectWorkCoor(G54)\nParser.ToolChange(3)\nParser.S(12000)\nParser.PlaneSelect(17)\nParser.F(2500)\nParser.SpindleOff()\n", calls);
+            Assert.Equal("", NcexFileHelper.GenerateParserModalCommands("G1 X10 Y20\n"));
+        }
+
+        [Fact]
+        public void CombinedToolCodesAreSplitIntoOneToolChangePerBit()
+        {
+            var helper = new MelriNorFileHelper { SourcePath = Path.Combine(dir, "a.nc"), DestPath = Path.Combine(dir, "a.npc") };
+            File.WriteAllText(helper.SourcePath, "T100005 X1\nT3\nT100008\nT100000\n");
+
+            helper.Start = true;
+            Assert.Equal((int)ConvertResult.Success, helper.Result);
+            Assert.Equal("T11T13 X1\nT3\nT14\nT100000\n", File.ReadAllText(helper.DestPath));
+
+            helper.SourcePath = Path.Combine(dir, "a.ncex");
+            helper.Start = true;
+            Assert.Equal((int)ConvertResult.Exception, helper.Result);
+            helper.SourcePath = Path.Combine(dir, "none.nc");
+            helper.Start = true;
+            Assert.Equal((int)ConvertResult.SourceFileNotExist, helper.Result);
+            helper.SourcePath = Path.Combine(dir, "a.nc");
+            helper.DestPath = Path.Combine(dir, "no", "such", "a.npc");
+            helper.Start = true;
+            Assert.Equal((int)ConvertResult.DestFileCreatFailed, helper.Result);
+        }
+
+        [Fact]
+        public void TheLogStoreHandsOnTheShownKindsOfEachCycle()
+        {
+            var store = new StoreLog { CommunicationCycle = 50 };
+            Log.Inner("sf-inner");
+            Log.Warning("sf-disk full");
+            var clock = Stopwatch.StartNew();
+            while (!store.LogContent.Contains("sf-") && clock.ElapsedMilliseconds < 5000)
+                Thread.Sleep(20);
+
+            Assert.Contains("Warning:_:sf-disk full|_|", store.LogContent);
+            Assert.DoesNotContain("sf-inner", store.LogContent);
+        }
+
+        [Fact]
+        public void TheIoTestReadsLimitAndHomeSwitchesFromTheAxisMonitorUnlessATestValueIsSet()
+        {
+            var controller = TestHost.Start().Adapter.Buses[0].Controllers[0];
+            ControllerApp.Monitor.Instance.Initialization(MotionControlCore.Axes, new List<Controller> { controller });
+            var monitor = new LoadFactorMonitor.LoadFactorMonitor();
+            monitor.Initialize(ControllerApp.Monitor.Instance);
+            G.AddObject("LoadFactorMonitor", monitor);
+            var io = new UserParm(1, 0, 1, 2);
+
+            // Slot 2 of axis 1 holds the inputs: bit 0 the positive limit, bit 2 the home switch.
+            LoadFactorMonitorTests.BoardRows(controller)[(int)MONITOR_SLOT.OPTION2][1] = 0b101;
+            LoadFactorMonitorTests.WaitFor(() => io.LimitP);
+            Assert.Equal((true, false, true), (io.LimitP, io.LimitN, io.Origin));
+            io.LimitPTest = false;
+            io.LimitNTest = true;
+            Assert.Equal((false, true), (io.LimitP, io.LimitN));
+        }
+
+        public class BackedUp
+        {
+            [Param("Control")]
+            [Attr(Check = "{ LE = 0, GE = 1000 }")]
+            public double Speed { get; set; } = 100;
+
+            [Param("Machine")]
+            public double Pitch { get; set; } = 5;
+        }
+
+        [Fact]
+        public void ParametersOfTheViewsAreBackedUpAndRecoveredWithinTheirChecks()
+        {
+            TestHost.Start();
+            // The UI's Lua state (117 Scripts.Lua) without its dialog functions: registering those reflects over WPF types (not in Mono).
+            var uiLua = typeof(Bravevia.Phoenix.UI.Interactions.Scripts).GetField("lua", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            if (uiLua.GetValue(null) == null)
+                uiLua.SetValue(null, new LuaNet.NLua());
+            dynamic app = new ExpandoObject();
+            app.SetupName = "RtcSetup";
+            G.AddObject("AppInfo", app);
+            var values = new BackedUp();
+            G.AddObject("PbParams", values);
+            string view = Path.Combine(dir, "view.xml"), backup = Path.Combine(dir, "backup.xml");
+            File.WriteAllText(view, "<ParameterView><Group><Item Path=\"Phoenix.G.PbParams.Speed\"/><Item Path=\"Phoenix.G.PbParams.Pitch\"/></Group></ParameterView>");
+            var manager = new ParameterBackupManager(view, "");
+
+            manager.Backup = backup;
+            Assert.True(manager.Result);
+            var items = XElement.Load(backup).Elements("Item").ToDictionary(i => (string)i.Attribute("Path"));
+            Assert.Equal(("100", "5", "Machine"), ((string)items["Phoenix.G.PbParams.Speed"].Attribute("Value"), (string)items["Phoenix.G.PbParams.Pitch"].Attribute("Value"), (string)items["Phoenix.G.PbParams.Pitch"].Attribute("Param")));
+
+            // Machine parameters come back only when asked for.
+            values.Speed = values.Pitch = 1;
+            manager.Recover = backup;
+            Assert.True(manager.Result);
+            Assert.Equal((100.0, 1.0), (values.Speed, values.Pitch));
+            manager.RecoverMachineParam = true;
+            manager.Recover = backup;
+            Assert.Equal(5.0, values.Pitch);
+
+            // A value outside its check is refused; a path of the backup reaches the same parameter under another form.
+            File.WriteAllText(backup, "<ParameterBackup AppName=\"RtcSetup\"><Item Path=\"#PbParams.Speed\" Value=\"5000\"/></ParameterBackup>");
+            manager.Recover = backup;
+            Assert.False(manager.Result);
+            Assert.Equal(100.0, values.Speed);
+            File.WriteAllText(backup, "<ParameterBackup AppName=\"RtcSetup\"><Item Path=\"#PbParams.Speed\" Value=\"250\"/></ParameterBackup>");
+            manager.Recover = backup;
+            Assert.True(manager.Result);
+            Assert.Equal(250.0, values.Speed);
+
+            // A backup of another setup is refused as a whole.
+            File.WriteAllText(backup, "<ParameterBackup AppName=\"Other\"><Item Path=\"Phoenix.G.PbParams.Speed\" Value=\"300\"/></ParameterBackup>");
+            manager.Recover = backup;
+            Assert.False(manager.Result);
+            Assert.Equal(250.0, values.Speed);
+        }
+
+        [Fact]
+        public void TheFileHelperCreatesFoldersAndLooksIntoZipFiles()
+        {
+            string zip = Path.Combine(dir, "backup.zip");
+            using (var archive = ZipFile.Create(zip))
+            {
+                archive.BeginUpdate();
+                archive.AddDirectory("Config");
+                archive.CommitUpdate();
+            }
+            var helper = new FileHelper { FileName = zip, NewDirectory = Path.Combine(dir, "x", "y") };
+
+            helper.CreateDirectory = true;
+            Assert.True(Directory.Exists(helper.NewDirectory));
+            helper.IsZipContainsFile = " Config/ ";
+            Assert.Equal("true", helper.IsZipContainsFile);
+            helper.IsZipContainsFile = "Other/";
+            Assert.Equal("false", helper.IsZipContainsFile);
+            helper.FileName = Path.Combine(dir, "none.zip");
+            Assert.Equal("false", helper.IsZipContainsFile);
+            Assert.False(helper.IsReadOnly);
+        }
+    }
+}
