@@ -97,6 +97,28 @@ namespace RuntimeComponents.Tests
         }
 
         [Fact]
+        public void TheTimerPageKeepsALinePerTickThatRanOverItsThreshold()
+        {
+            using (var timer = new MultimediaTimer { Period = 5 })
+            {
+                timer.Tick += (s, e) => System.Threading.Thread.Sleep(10);
+                var page = new TimerViewModel(timer) { ElapsedThreshold = 5 };
+                timer.Start();
+                var clock = System.Diagnostics.Stopwatch.StartNew();
+                while (timer.OverflowCount == 0 && clock.ElapsedMilliseconds < 5000)
+                    System.Threading.Thread.Sleep(10);
+                timer.Stop();
+                System.Threading.Thread.Sleep(100);
+
+                page.UpdateTimerInfo();
+                page.UpdateTimerInfo();
+                Assert.Single(page.OverflowContent.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
+                Assert.Contains("#" + timer.OverflowCount + " elapsed", page.OverflowContent);
+                Assert.True(page.ElapsedTime >= 5);
+            }
+        }
+
+        [Fact]
         public void TheInvalidPathPageCountsWritesToAddressesThatDoNotExist()
         {
             TestHost.Start();

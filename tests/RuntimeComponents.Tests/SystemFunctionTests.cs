@@ -153,6 +153,55 @@ namespace RuntimeComponents.Tests
             Assert.Equal(250.0, values.Speed);
         }
 
+        private static readonly dynamic localizer = new ExpandoObject();
+
+        /// <summary>G.Setting and G.Localizer as the host puts them (the language given).</summary>
+        private static void HostObjects(string lang)
+        {
+            TestHost.Start();
+            G.AddObject("Setting", Runtime.Instance.Setting);
+            localizer.Lang = lang;
+            G.AddObject("Localizer", localizer);
+        }
+
+        [Fact]
+        public void TheNameplateIsReadInTheLanguageShownAndSavedForTheMachine()
+        {
+            HostObjects("de-DE");
+            string defaults = Path.Combine(Runtime.Instance.Setting.DefaultConfigDir, "DeviceInfo.cfg"), machine = Path.Combine(Runtime.Instance.Setting.MachineDir, "DeviceInfo.cfg");
+            File.Delete(machine);
+            File.WriteAllText(defaults, "<Root><Lanuage Value=\"zh-CN\"><Item ID=\"1\" Name=\"型号\" Value=\"A\"/></Lanuage>" +
+                "<Lanuage Value=\"en-US\"><Item ID=\"1\" Name=\"Model\" Value=\"A\"/><Item ID=\"2\" Name=\"Serial\" Value=\"S1\"/><Item ID=\"3\"/></Lanuage></Root>");
+            var info = new DeviceInformation { Reload = true };
+
+            // A language without its own section reads en-US; items without a name are left out.
+            Assert.Equal(new[] { "Model=A", "Serial=S1" }, info.DeviceInfoS.Select(i => i.Name + "=" + i.Value));
+            info.DeviceInfoS[0].Value = "B";
+            info.Save = true;
+            File.Delete(defaults);
+
+            // The machine's own copy holds the edit in every language and is read from then on.
+            Assert.Equal(new[] { "B", "B" }, XElement.Load(machine).Descendants("Item").Where(i => (string)i.Attribute("ID") == "1").Select(i => (string)i.Attribute("Value")));
+            Assert.Equal("B", new DeviceInformation { Reload = true }.DeviceInfoS[0].Value);
+            File.Delete(machine);
+        }
+
+        [Fact]
+        public void IoAddressesAreDescribedInTheLanguageShown()
+        {
+            HostObjects("en-US");
+            string file = Path.Combine(Runtime.Instance.Setting.ActiveConfigDir, "_DAC", "IODesc.cfg");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "<IO><Item L=\"Phoenix.G.Bits.X1\" Desc=\"急停\" enDesc=\"E-stop\"/><Item L=\"Phoenix.G.Bits.X2\" Desc=\"门\" enDesc=\"Door\"/>" +
+                "<Item L=\"Phoenix.G.Bits.X1\" Desc=\"重复\" enDesc=\"Again\"/></IO>");
+
+            var english = new SystemFunction.IODescReader.IODescReader();
+            Assert.Equal(("E-stop", "Door", null), (english["#Bits.X1"], english["Phoenix.G.Bits.X2"], english["#Bits.X3"]));
+            HostObjects("zh-CN");
+            Assert.Equal("急停", new SystemFunction.IODescReader.IODescReader()["#Bits.X1"]);
+            File.Delete(file);
+        }
+
         [Fact]
         public void TheFileHelperCreatesFoldersAndLooksIntoZipFiles()
         {

@@ -104,12 +104,13 @@ namespace Startup.Tests
             var pad = AddInTree.BuildItems<PadDescriptor>("/SharpDevelop/Workbench/Pads", null).Single(p => p.Class == "NcTune.AxesErrEditorPad");
             Assert.NotNull(pad.Codon.AddIn.FindType(pad.Class));
             Assert.NotNull(AddInTree.GetTreeNode("/SharpDevelop/Workbench/MainMenu/Debug", false));
+            Assert.Contains(AddInTree.GetTreeNode("/SharpDevelop/Workbench/AutostartNothingLoaded").Codons, c => c.Properties["class"] == "NcTune.StartPageCommand");
             // The workbench window and the autostart commands wait for the UI thread.
             Assert.Single(program.UiThread.Posted, d => d.Method.DeclaringType.FullName.StartsWith("Startup.Bootstrapper"));
         }
 
         [Fact]
-        public void TheMefCatalogOfTheProgramFolder_YieldsTheUiAndPlcEngines()
+        public void TheMefCatalogOfTheProgramFolder_YieldsTheUiPlcAndTrackEngines()
         {
             var engines = ServiceLocator.Current.GetAllInstances<ITypeEngine>().ToList();
 
