@@ -49,9 +49,9 @@ namespace NcTune
 
 		public override void Run()
 		{
-			// A stopped channel is continued directly, which skips the homing, mode, file and
+			// A paused channel is continued directly, which skips the homing, mode, file and
 			// confirmation checks.
-			if (channel.State == ChannelState.Stopped)
+			if (channel.State == ChannelState.Paused)
 			{
 				auto.Continue = true;
 				return;

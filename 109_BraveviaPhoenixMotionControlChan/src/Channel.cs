@@ -230,7 +230,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
             mode = lua[path + ".Mode"] as string ?? mode;
             for (int i = 1; lua[path + ".Motions[" + i + "]"] is string motion; i++)
             {
-                System.Type motionType = System.Type.GetType(motion) ?? typeof(Channel).Assembly.GetType(typeof(ITask).Namespace + "." + motion, true);
+                System.Type motionType = System.Type.GetType(motion) ?? typeof(Channel).Assembly.GetType(typeof(ITask).Namespace + "." + motion) ?? typeof(Channel).Assembly.GetType(typeof(Channel).Namespace + "." + motion, true);
                 IComponent component = (IComponent)(motionType.GetConstructor(new[] { typeof(string) }) != null
                     ? Activator.CreateInstance(motionType, motion) : Activator.CreateInstance(motionType));
                 Add(component, motion);
@@ -366,7 +366,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         public bool Pause
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { if (Auto != null) Auto.Pause = value; }
         }
 
         private Interlock interlock;

@@ -123,7 +123,10 @@ namespace Bravevia.Phoenix.MotionControl.QEC
     /// <summary>The compensation table builder of the QECImport library (one instance per study).</summary>
     internal class QECImportNative : IDisposable
     {
-        private IntPtr handle = NativeMethods.C_CreateQECImport();
+        private IntPtr created;
+
+        // Made at the first call: a study needs the library, the circle test does not.
+        private IntPtr handle => created != IntPtr.Zero ? created : (created = NativeMethods.C_CreateQECImport());
 
         public void SetQECModeFactor(double errRatio, double maxErrIndexRatio, double trailRatio)
         {
@@ -147,16 +150,18 @@ namespace Bravevia.Phoenix.MotionControl.QEC
 
         public void Dispose()
         {
-            if (handle != IntPtr.Zero)
-                NativeMethods.C_FreeQECImport(handle);
-            handle = IntPtr.Zero;
+            if (created != IntPtr.Zero)
+                NativeMethods.C_FreeQECImport(created);
+            created = IntPtr.Zero;
         }
     }
 
     /// <summary>The axes data recorder of the DataRecorder library: samples collected into a file, read back per axis.</summary>
     internal unsafe class DataRecorderNative : IDisposable
     {
-        private IntPtr handle = NativeMethods.GetAxesDataRecoder();
+        private IntPtr created;
+
+        private IntPtr handle => created != IntPtr.Zero ? created : (created = NativeMethods.GetAxesDataRecoder());
 
         public bool LoadCollectFile(string fileName)
         {
@@ -180,7 +185,7 @@ namespace Bravevia.Phoenix.MotionControl.QEC
 
         public void Dispose()
         {
-            handle = IntPtr.Zero;
+            created = IntPtr.Zero;
         }
     }
 }

@@ -5,6 +5,7 @@ using System.Linq;
 using Bravevia.MotionControl;
 using Bravevia.Phoenix.MotionControl.Channel.Motions;
 using Bravevia.Phoenix.MotionControl.Core;
+using Bravevia.Phoenix.MotionControl.QEC;
 using Xunit;
 
 namespace Bravevia.Phoenix.MotionControl.Channel.Tests
@@ -27,7 +28,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Tests
             foreach (var name in new[] { "X", "Y", "Z" })
                 MotionControlCore.Axes[MotionControlCore.Axes.Length] = new PhysicalAxis(name, MotionControlCore.Axes.Length);
             Lua = new LuaNet.NLua();
-            Lua.DoString("C1 = { Type = 'MC', Index = 0, Map = '0,1,2', Motions = { 'Auto', 'Jog', 'Increase' } }");
+            Lua.DoString("C1 = { Type = 'MC', Index = 0, Map = '0,1,2', Motions = { 'Auto', 'Jog', 'Increase', 'DrillTap' }, DrillTap = { Map = '0:2' } }");
             Channel = new MCChannel("C1");
             Channel.Initialization(Lua, "C1");
         }
@@ -181,6 +182,101 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Tests
             channel.Mode = "Nowhere";
             Assert.Equal("Jog", channel.Mode);
             channel.Mode = "Auto";
+        }
+
+        private void RunAndStop(string name)
+        {
+            var states = Watch();
+            fixture.Channel.Auto.LoadFile = fixture.Program(name, "G04 P20\nM30\n");
+            fixture.Channel.Auto.Start = true;
+            Assert.Equal(ChannelState.Running, Next(states));
+            fixture.Channel.Stop = true;
+            Assert.Equal(ChannelState.Ready, Next(states));
+        }
+
+        [Fact]
+        public void ARunStoppedWhileTappingBreaksTheTapUntilItIsResetOrBackedOut()
+        {
+            DrillTap tap = fixture.Channel.DrillTap;
+            Assert.Equal(2, tap.Map[0]);
+            tap.Reset = true;
+
+            RunAndStop("tap1.nc");
+            Assert.True(tap.IsBreaked);
+            tap.Reset = true;
+            Assert.False(tap.IsBreaked);
+
+            // Not following: a broken-off run leaves no tap in the hole.
+            tap.IsFollowTap = false;
+            RunAndStop("tap2.nc");
+            Assert.False(tap.IsBreaked);
+            tap.TapBack = true;
+            Assert.False(tap.IsFollowTap);
+
+            tap.IsFollowTap = true;
+            RunAndStop("tap3.nc");
+            tap.IsFollowTap = false;
+            tap.TapBack = true;
+            Assert.False(tap.IsBreaked);
+            Assert.True(tap.IsFollowTap);
+        }
+
+        [Fact]
+        public void OnlyAResumeOfAPausedRunRaisesTaskResuming()
+        {
+            var auto = fixture.Channel.Auto;
+            var states = Watch();
+            int resuming = 0;
+            auto.TaskResuming += () => resuming++;
+            auto.LoadFile = fixture.Program("pause.nc", "G04 P20\nM30\n");
+            auto.Start = true;
+            Assert.Equal(ChannelState.Running, Next(states));
+
+            auto.Pause = true;
+            Assert.Equal(ChannelState.Paused, Next(states));
+            auto.Continue = true;
+            Assert.Equal(ChannelState.Running, Next(states));
+            Assert.Equal(0, resuming);
+
+            auto.Pause = true;
+            Assert.Equal(ChannelState.Paused, Next(states));
+            auto.Resume = true;
+            Assert.Equal(ChannelState.Running, Next(states));
+            Assert.Equal(1, resuming);
+            fixture.Channel.Stop = true;
+            Assert.Equal(ChannelState.Ready, Next(states));
+        }
+
+        [Fact]
+        public unsafe void TheCircleTestMeasuresRoundnessAndQuadrantErrorsFromTheSampledFeedback()
+        {
+            var qec = new QEC.QEC("QEC");
+            fixture.Channel.Add(qec, "QEC");
+            QECAdjust adjust = ((QEC.QEC)fixture.Channel.QEC).Adjust;
+            var param = new QECAdjustParam { HorizontalIndex = 0, VerticalIndex = 1, Abscissa = 1, Ordinate = 2, TestRadius = 5, TestSpeed = 600 };
+            MCC_AXIS* x = Device.Instance.RTCNC.RTMCC.SWAxes[0].Pointer, y = Device.Instance.RTCNC.RTMCC.SWAxes[1].Pointer;
+            x->Feedback = 1 + 5.001;
+            y->Feedback = 2;
+            adjust.StartTest(param);
+            Assert.True(adjust.IsTesting);
+            // The controller reports the circle: right +1 um, top +2 um, left exact, bottom -3 um.
+            foreach (var p in new[] { new[] { 0, 5.002 }, new[] { -5.0, 0 }, new[] { 0, -4.997 } })
+            {
+                System.Threading.Thread.Sleep(40);
+                x->Feedback = 1 + p[0];
+                y->Feedback = 2 + p[1];
+            }
+            System.Threading.Thread.Sleep(40);
+            adjust.StopTest();
+            fixture.Channel.Stop = true;
+            fixture.Channel.Remove(qec);
+
+            double roundness = 0;
+            Pos2D[] points = adjust.GetCircleData(ref param, ref roundness);
+            Assert.True(points.Length >= 4);
+            Assert.False(adjust.IsTesting);
+            Assert.Equal(0.005, roundness, 6);
+            Assert.Equal(new[] { 2.0, 1.0, 3.0, 0.0 }, param.quadrantError.Select(e => Math.Round(e, 6)));
         }
     }
 }

@@ -24,13 +24,13 @@ namespace NcTune.Tests
         {
             Channels channels = MakeChannels("C0", "C1");
             Phoenix.SetObject("G.Channels", channels);
+            Assert.Same(channels[0], ChannelManager.CurrentChannel);
             var changes = new List<ChannelChangedEventArgs>();
             var pairs = new List<Channel[]>();
             ChannelManager.CurrentChannelChanged += (s, e) => changes.Add(e);
             ChannelManager.ChannelChangedEventHandler += (o, n) => pairs.Add(new[] { o, n });
 
             Assert.Same(channels, ChannelManager.Channels);
-            Assert.Same(channels[0], ChannelManager.CurrentChannel);
 
             ChannelManager.CurrentChannel = channels[1];
             Assert.Same(channels[1], ChannelManager.CurrentChannel);

@@ -1,4 +1,3 @@
-using Bravevia.MotionControl;
 using Bravevia.Phoenix.MotionControl.Channel;
 using NcTune.FirmwareUpdate;
 using Xunit;
@@ -12,10 +11,7 @@ namespace NcTune.Tests
         public void TheBoardsControllersAreListedAndAnUpdateWithoutAFirmwareFileIsRefused()
         {
             TestHost.Start();
-            NativeDriver.Buses = new[] { new[] { "LD5S" } };
-            var device = new Bravevia.MotionControl.Device("NcTuneDev");
-            device.Open();
-            ControllerApp.FirmwareUpdate.Instance.Initialization(device);
+            ControllerApp.FirmwareUpdate.Instance.Initialization(TestHost.Device);
 
             var vm = new FirmwareUpdateViewModel(new Channels(), ControllerApp.FirmwareUpdate.Instance);
 

@@ -27,6 +27,7 @@ namespace NcTune.Tests
         [Fact]
         public void TheManifestsLoadAndEveryPadAndCommandTheyNameIsCreated()
         {
+            TestHost.Start();
             AddInTree.Clear();
             AddInTree.LoadDirectory(OutputDir);
             string[] names = AddInTree.AddIns.Select(a => a.Name).ToArray();
@@ -59,6 +60,12 @@ namespace NcTune.Tests
             Assert.Contains(commands, c => c.GetType().FullName == "NcTune.QEC.QECDebugMenuItem");
             Assert.Contains("NcTune.QEC.QECStudyPad", padClasses);
             Assert.Contains("NcTune.DrillTap.DrillTapPad", padClasses);
+            Assert.Contains(commands, c => c.GetType().FullName == "NcTune.ReconnectControllerMenuItem");
+            Assert.Contains(commands, c => c.GetType().FullName == "NcTune.WorkCoorMenuItem");
+            Assert.Contains(commands, c => c.GetType().FullName == "NcTune.DriverParameterMenuItem");
+            Assert.Contains("NcTune.ControlPad", padClasses);
+            Assert.Contains("NcTune.WorkCoorPad", padClasses);
+            Assert.Contains("NcTune.DriverParameterPad", padClasses);
         }
     }
 }

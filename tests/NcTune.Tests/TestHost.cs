@@ -58,6 +58,38 @@ namespace NcTune.Tests
             runtime.Initialize();
             Bravevia.Phoenix.MotionControl.Core.Axes.Instance[0] = new Bravevia.Phoenix.MotionControl.Core.PhysicalAxis("X", 0);
             Bravevia.Phoenix.MotionControl.Core.Axes.Instance[1] = new Bravevia.Phoenix.MotionControl.Core.PhysicalAxis("Y", 1);
+            // The motion core first (with a device open it would start as the device's core), then the stand-in
+            // board with one LD5S controller and the host's device manager on it (Phoenix.G.DeviceManager).
+            using (var lua = new LuaNet.CLua())
+            {
+                LuaNet.CLuaDLL.DoString(lua.LuaState, "Core = { Adapter = { NumOfController = 1, [0] = { Map = { [0] = 0, [1] = 1 } } } }");
+                LuaNet.CLuaDLL.GetGlobal(lua.LuaState, "Core");
+                Bravevia.Phoenix.MotionControl.Core.MotionControlCore.MCC.Initialization(lua.LuaState);
+                Bravevia.Phoenix.MotionControl.Core.MotionControlCore.Axes.Initialization(lua);
+            }
+            Bravevia.MotionControl.NativeDriver.Buses = new[] { new[] { "LD5S" } };
+            Device = new Bravevia.MotionControl.Device("NcTuneDev");
+            Device.Open();
+            var manager = new Bravevia.Phoenix.DeviceManager.DeviceManager("DeviceManager");
+            manager.Initialization(Device, false);
+            Phoenix.SetObject("G.DeviceManager", manager);
+        }
+
+        public static Bravevia.MotionControl.Device Device { get; private set; }
+
+        /// <summary>An MC channel over axes X, Y made from its configuration (the motions listed), the current one of #Channels.</summary>
+        public static Bravevia.Phoenix.MotionControl.Channel.MCChannel Channel(string name, string config)
+        {
+            Start();
+            var lua = new LuaNet.NLua();
+            lua.DoString(name + " = { Type = 'MC', Index = 0, Map = '0,1', " + config + " }");
+            var channel = new Bravevia.Phoenix.MotionControl.Channel.MCChannel(name);
+            channel.Initialization(lua, name);
+            var channels = new Bravevia.Phoenix.MotionControl.Channel.Channels();
+            channels[0] = channel;
+            Phoenix.SetObject("G.Channels", channels);
+            NcTune.Delegate.ChannelManager.CurrentChannel = channel;
+            return channel;
         }
     }
 }
