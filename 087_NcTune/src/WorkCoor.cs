@@ -265,7 +265,7 @@ namespace NcTune
                         offsetEnity.RotateAxisList.Add(axisName);
                     }
 
-                    var publicOffsetExString = Phoenix.Prefix_G + channel.Name + ".WorkCoor.PublicOffsetEx[{0}]";
+                    var publicOffsetExString = Phoenix.Prefix_G + "." + channel.Name + ".WorkCoor.PublicOffsetEx[{0}]";
                     var paramPath = string.Format(publicOffsetExString, i);
                     ParameterEntity param = ParameterEntity.Create(paramPath);
 
@@ -286,7 +286,7 @@ namespace NcTune
         {
             var offsetList = new ObservableCollection<OffsetEntity>();
 
-            var workCoorOffsetString = Phoenix.Prefix_G + channel.Name + ".WorkCoor.{0}.OffsetEx[{1}]";
+            var workCoorOffsetString = Phoenix.Prefix_G + "." + channel.Name + ".WorkCoor.{0}.OffsetEx[{1}]";
 
             // One row per entry in coor.Coors. The key becomes CoorName, which IsCurrentCoor
             // compares with WorkCoorType.
@@ -328,7 +328,7 @@ namespace NcTune
         {
             var offsetList = new ObservableCollection<OffsetEntity>();
 
-            var toolOffsetString = Phoenix.Prefix_G + channel.Name + ".Tools[{0}].Offset[{1}]";
+            var toolOffsetString = Phoenix.Prefix_G + "." + channel.Name + ".Tools[{0}].Offset[{1}]";
 
             // Tool 0 is skipped; with tools.Count = 5 the rows are tools 1 to 4, each named by its
             // number.

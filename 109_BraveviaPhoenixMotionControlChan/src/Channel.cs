@@ -231,8 +231,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel
             for (int i = 1; lua[path + ".Motions[" + i + "]"] is string motion; i++)
             {
                 System.Type motionType = System.Type.GetType(motion) ?? typeof(Channel).Assembly.GetType(typeof(ITask).Namespace + "." + motion) ?? typeof(Channel).Assembly.GetType(typeof(Channel).Namespace + "." + motion, true);
-                IComponent component = (IComponent)(motionType.GetConstructor(new[] { typeof(string) }) != null
-                    ? Activator.CreateInstance(motionType, motion) : Activator.CreateInstance(motionType));
+                IComponent component = (IComponent)(motionType.GetConstructors().Any(c => c.GetParameters().FirstOrDefault()?.ParameterType == typeof(string))
+                    ? Activator.CreateInstance(motionType, System.Reflection.BindingFlags.OptionalParamBinding | System.Reflection.BindingFlags.CreateInstance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance, null, new object[] { motion }, null) : Activator.CreateInstance(motionType));
                 Add(component, motion);
                 var init = motionType.GetMethod("Initialization", System.Type.EmptyTypes)
                     ?? motionType.GetMethod("Initialization", new[] { typeof(LuaNet.NLua), typeof(string) });

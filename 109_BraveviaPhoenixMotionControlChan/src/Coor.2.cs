@@ -11,6 +11,17 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         internal WorkCoor Site { get; set; }
 
         /// <summary>
+        /// A coordinate system of 25 axes with zero offsets; its work coordinates are the machine positions of the
+        /// channel's axes less the whole offset of this system (see WorkCoor.GetOffset).
+        /// </summary>
+        public Coor() {
+            Offset = new ArrayData<double>(25);
+            OffsetDelta = new ArrayData<double>(25);
+            MachCoorOrigin = new ArrayData<double>(25);
+            WorkCoor = new ArrayData<double>(25, i => Site.Channel.Axes[i].Position - Site.GetOffset(this, i), null);
+        }
+
+        /// <summary>
         /// 工件坐标。
         /// </summary>
         public ArrayData<double> WorkCoor { get; private set; }

@@ -8,6 +8,16 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     public class Tool : ModuleBase, ISerializableItem, ISerializableObject
     {
         /// <summary>
+        /// Tool id of the owner's table, with a zero offset on each of 25 axes.
+        /// </summary>
+        internal Tool(int id, ISerializableObject owner) : base(id.ToString())
+        {
+            ID = id;
+            Owner = owner;
+            Offset = new double[25];
+        }
+
+        /// <summary>
         /// 刀具的ID，对应刀位的ID
         /// </summary>
         public int ID { get; private set; }
@@ -35,11 +45,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel
 
         /// <summary>
         /// Load, Save and Owner are the serialization surface; Load and Save are write-only
-        /// triggers whose setters do nothing with the value.
+        /// triggers that load or save the owner's table (which holds this tool).
         /// </summary>
-        public bool Load { set { } }
+        public bool Load { set { Owner.Load = value; } }
 
-        public bool Save { set { } }
+        public bool Save { set { Owner.Save = value; } }
 
         /// <summary>
         /// Owner has a private setter, so it stays null unless set from inside Tool.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using LuaNet;
@@ -27,6 +28,10 @@ namespace Bravevia.Phoenix.MotionControl.Channel
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool Initialization(NLua lua, string path)
 		{
+			// <path> = { Count = n }: tools 0 (no tool) .. n-1; the path also names the parameter file.
+			Name = path;
+			tools = Enumerable.Range(0, Convert.ToInt32(lua?[path + ".Count"] ?? 10)).ToDictionary(i => i, i => new Tool(i, this));
+			Load = true;
 			return true;
 		}
 
@@ -34,14 +39,14 @@ namespace Bravevia.Phoenix.MotionControl.Channel
 		public int Index { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
 		[NoCacheAttribute]
-		public Tool Current { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+		public Tool Current { [MethodImpl(MethodImplOptions.NoInlining)] get { return this[Index]; } }
 
 		/// <summary>
 		/// Obsolete, so any use triggers a compiler warning. New code reads Current.
 		/// </summary>
 		[NoCacheAttribute]
 		[Obsolete]
-		public Tool CurrentTool { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+		public Tool CurrentTool { [MethodImpl(MethodImplOptions.NoInlining)] get { return Current; } }
 
 		public ISite Site { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
@@ -53,21 +58,26 @@ namespace Bravevia.Phoenix.MotionControl.Channel
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				Tool tool;
+				return tools != null && tools.TryGetValue(index, out tool) ? tool : null;
 			}
 		}
 
-		public int Count { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+		public int Count { [MethodImpl(MethodImplOptions.NoInlining)] get { return tools?.Count ?? 0; } }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public double GetOffset(int index)
 		{
-			return 0.0;
+			// The current tool's offset on the axis (no tool: none).
+			return Current?.Offset[index] ?? 0.0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetOffset(int index, double value)
 		{
+			double oldValue = Current.Offset[index];
+			Current.Offset[index] = value;
+			RaiseOffsetChanged(index, oldValue, value);
 		}
 
 		/// <summary>
@@ -78,6 +88,10 @@ namespace Bravevia.Phoenix.MotionControl.Channel
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				List<SerializationData> items;
+				if (PresistenceService.Load(this).Collections.TryGetValue("Tools", out items))
+					for (int i = 0; i < items.Count && this[i] != null; i++)
+						SerializationContext.GetContext(this[i]).Deserialize(items[i]);
 			}
 		}
 
@@ -86,17 +100,22 @@ namespace Bravevia.Phoenix.MotionControl.Channel
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				var data = new SerializationData();
+				data.Collections["Tools"] = tools.Values.OrderBy(t => t.ID).Select(t => SerializationContext.GetContext(t).Serialize()).ToList();
+				PresistenceService.Save(this, data);
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
+			Disposed?.Invoke(this, EventArgs.Empty);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void RaiseOffsetChanged(int index, double oldValue, double newValue)
 		{
+			OffsetChanged?.Invoke(this, new OffsetChangedArgs(index, oldValue, newValue));
 		}
 	}
 }

@@ -4,6 +4,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Dynamic;
+    using System.Linq;
     using Bravevia.Phoenix.Framework;
     using Bravevia.Phoenix.Localization;
     using LuaNet;
@@ -78,7 +79,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// 额外的插补偏置。
         /// 插补偏置：工件坐标系最终偏置计算完成后，额外参与工件坐标系插补的偏置。
         /// </summary>
-        private List<ICoorOffset> extendOffsets;
+        private List<ICoorOffset> extendOffsets = new List<ICoorOffset>();
 
         /// <summary>
         /// 公共偏置修改事件。
@@ -103,16 +104,16 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// 获取工件坐标系名称。
         /// </summary>
         public string Name {
-            get { return null; }
-            private set { }
+            get { return itemName; }
+            private set { itemName = value; }
         }
 
         /// <summary>
         /// 获取工件坐标系标签。
         /// </summary>
         public string Tag {
-            get { return null; }
-            private set { }
+            get { return customTag; }
+            private set { customTag = value; }
         }
 
         /// <summary>
@@ -131,7 +132,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// 所属工件通道。
         /// </summary>
         public Channel Channel {
-            get { return null; }
+            get { return site?.Container as Channel; }
         }
 
         /// <summary>
@@ -162,9 +163,12 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// 清除累计操作。
         /// </summary>
         public int ClearWorkCoor {
-            // Write-only trigger for clearing accumulated offsets. The assigned value is not
-            // stored.
+            // Write-only trigger: the value is the channel axis whose work position becomes zero; its public
+            // offset is cleared and the current system's offset takes the whole distance (then saved).
             set {
+                PublicOffsetEx[value] = 0;
+                Current.Offset[value] += Current.WorkCoor[value];
+                Save = true;
             }
         }
 
@@ -174,9 +178,13 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         [Dyn]
         public string WorkCoorType {
             get {
-                return null;
+                return workCoorType;
             }
             set {
+                string oldValue = workCoorType;
+                workCoorType = value;
+                if (oldValue != value)
+                    RaiseWorkCoorTypeChanged(oldValue, value);
             }
         }
 
@@ -187,8 +195,10 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// </summary>
         [Param("Control")]
         public double[] PublicOffset {
-            get { return null; }
+            get { return publicOffsetEx.ToArray(); }
             set {
+                for (var i = 0; value != null && i < value.Length && i < publicOffsetEx.Length; i++)
+                    publicOffsetEx[i] = value[i];
             }
         }
 
@@ -196,9 +206,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// 工件坐标的自定义偏置。
         /// </summary>
         public double[] CustomizeOffset {
-            get { return null; }
-            set {
-            }
+            get { return customizeOffset; }
+            set { customizeOffset = value; }
         }
 
         /// <summary>
@@ -217,9 +226,10 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// </summary>
         public ArrayData<double> OffsetDelta {
             get {
-                return null;
+                return offsetDelta;
             }
             set {
+                offsetDelta = value;
             }
         }
 
@@ -230,9 +240,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// </summary>
         [Param("Control")]
         public double[] PresetOffset {
-            get { return null; }
-            set {
-            }
+            get { return presetOffset; }
+            set { presetOffset = value; }
         }
 
         /// <summary>
@@ -296,9 +305,10 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
             // The Check attribute bounds each element to the range -99999 to 99999. Values are
             // shown with three decimals, in mm.
             get {
-                return null;
+                return publicOffsetEx;
             }
             set {
+                publicOffsetEx = value;
             }
         }
 
@@ -308,7 +318,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// <param name="index">要获取的坐标的索引。</param>
         /// <returns>公共偏置属性。</returns>
         private double GetPublicOffset(int index) {
-            return 0;
+            return publicOffsetEx[index];
         }
 
         /// <summary>
@@ -324,8 +334,17 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// 插补偏置集合。
         /// </summary>
         public List<ICoorOffset> CoorOffsetList {
-            get { return null; }
-            set { }
+            get { return extendOffsets; }
+            set { extendOffsets = value; }
+        }
+
+        /// <summary>
+        /// The whole offset of an axis in a system: public + customized + the system's offset and delta + every
+        /// interpolation offset (those added, and the channel's offset components such as its tools).
+        /// </summary>
+        internal double GetOffset(Coor coor, int index) {
+            var extends = extendOffsets.Union(Channel?.Components.OfType<ICoorOffset>() ?? Enumerable.Empty<ICoorOffset>());
+            return GetPublicOffset(index) + customizeOffset[index] + coor.Offset[index] + coor.OffsetDelta[index] + extends.Sum(o => o.GetOffset(index));
         }
 
         #endregion 属性
@@ -388,7 +407,13 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// <param name="path">工件坐标系对象对应的参数文件名称。</param>
         /// <returns>是否转载正确。</returns>
         public bool Initialization(NLua lua, string path) {
-            // Always reports success, whatever the Lua environment or path passed in.
+            // <path> = { Coors = "G54,G55,...", Current = "G54" }; the path also names the parameter file.
+            Name = path;
+            foreach (var name in Convert.ToString(lua?[path + ".Coors"] ?? "G54,G55,G56,G57,G58,G59").Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                this[name] = new Coor();
+            workCoorType = lua?[path + ".Current"] as string ?? (Coors.ContainsKey(workCoorType) ? workCoorType : Coors.Keys.FirstOrDefault());
+            Load = true;
+            isInitialized = true;
             return true;
         }
 
@@ -397,6 +422,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// </summary>
         /// <param name="extend">抽象的额外插补偏置。</param>
         public void AddExtendOffset(ICoorOffset extend) {
+            extendOffsets.Add(extend);
         }
 
         /// <summary>
@@ -404,14 +430,15 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// </summary>
         /// <param name="extend">要移除的额外插补偏置。</param>
         public void RemoveExtendOffset(ICoorOffset extend) {
+            extendOffsets.Remove(extend);
         }
 
         /// <summary>
         /// 工件坐标系工作模式修改触发的事件。
         /// </summary>
         public event EventHandler<WorkCoorTypeEventArgs> WorkCoorTypeChanged {
-            add { }
-            remove { }
+            add { workCoorTypeChanged += value; }
+            remove { workCoorTypeChanged -= value; }
         }
 
         /// <summary>
@@ -420,6 +447,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// <param name="oldValue">修改前的工件坐标系模式。</param>
         /// <param name="newValue">修改后的工件坐标系模式。</param>
         private void RaiseWorkCoorTypeChanged(string oldValue, string newValue) {
+            workCoorTypeChanged?.Invoke(this, new WorkCoorTypeEventArgs { OldValue = oldValue, NewValue = newValue });
         }
 
         #region IDisposable的例行实现
@@ -429,12 +457,18 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// </summary>
         /// <param name="disposing">是否释放托管资源。</param>
         protected virtual void Dispose(bool disposing) {
+            if (disposed)
+                return;
+            disposed = true;
+            if (disposing)
+                disposedHandler?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
         /// 释放工件坐标系对象。
         /// </summary>
         public void Dispose() {
+            Dispose(true);
         }
 
         #endregion IDisposable的例行实现
@@ -449,7 +483,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         private object GetItem(string name) {
             // Both Current and the indexer resolve names here. The key is the current working mode
             // string, for example the default "WC".
-            return null;
+            Coor coor;
+            return name != null && Coors.TryGetValue(name, out coor) ? coor : null;
         }
 
         /// <summary>
@@ -458,6 +493,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// <param name="name">成员名称。</param>
         /// <param name="value">要设置的值。</param>
         private void SetItem(string name, object value) {
+            var coor = (Coor)value;
+            coor.Site = this;
+            Coors[name] = coor;
         }
 
         /// <summary>
@@ -465,8 +503,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// </summary>
         /// <param name="name">成员名称。</param>
         public object this[string name] {
-            get { return null; }
-            set { }
+            get { return GetItem(name); }
+            set { SetItem(name, value); }
         }
 
         /// <summary>
@@ -478,7 +516,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         public override bool TryGetMember(GetMemberBinder binder, out object result) {
             // Returns true on every call, so dynamic member reads on this object never fail
             // binding. An unknown member simply yields null.
-            result = null;
+            result = GetItem(binder.Name);
             return true;
         }
 
@@ -491,6 +529,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         public override bool TrySetMember(SetMemberBinder binder, object value) {
             // Returns true on every call, so dynamic member writes are always accepted by the
             // binder.
+            SetItem(binder.Name, value);
             return true;
         }
 
@@ -503,8 +542,15 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// </summary>
         public virtual bool Load {
             // Write-only trigger: assigning any value requests a load, and the assigned value
-            // itself is not stored.
-            set { }
+            // itself is not stored. The systems' offsets come back by their names.
+            set {
+                var data = PresistenceService.Load(this);
+                SerializationContext.GetContext(this).Deserialize(data);
+                List<SerializationData> items;
+                if (data.Collections.TryGetValue("Coors", out items))
+                    foreach (var item in items.Where(i => i.Values.ContainsKey("Name") && Coors.ContainsKey(i.Values["Name"])))
+                        SerializationContext.GetContext(Coors[item.Values["Name"]]).Deserialize(item);
+            }
         }
 
         /// <summary>
@@ -512,23 +558,31 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// </summary>
         public virtual bool Save {
             // Write-only trigger: assigning any value requests a save.
-            set { }
+            set {
+                var data = SerializationContext.GetContext(this).Serialize();
+                data.Collections["Coors"] = Coors.Select(pair => {
+                    var item = SerializationContext.GetContext(pair.Value).Serialize();
+                    item.Values["Name"] = pair.Key;
+                    return item;
+                }).ToList();
+                PresistenceService.Save(this, data);
+            }
         }
 
         /// <summary>
         /// 对象销毁事件。
         /// </summary>
         public event EventHandler Disposed {
-            add { }
-            remove { }
+            add { disposedHandler += value; }
+            remove { disposedHandler -= value; }
         }
 
         /// <summary>
         /// 所属工作环境。
         /// </summary>
         public ISite Site {
-            get { return null; }
-            set { }
+            get { return site; }
+            set { site = value; }
         }
 
         #endregion 序列化与组件

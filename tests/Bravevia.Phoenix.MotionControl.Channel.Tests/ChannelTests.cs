@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Bravevia.MotionControl;
 using Bravevia.Phoenix.MotionControl.Channel.Motions;
 using Bravevia.Phoenix.MotionControl.Core;
@@ -21,6 +22,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Tests
         public ChannelFixture()
         {
             Directory.CreateDirectory(Dir);
+            Framework.PresistenceService.DataDir = Dir;
             NativeDriver.Buses = new string[0][];
             new Device("ChanDev").Open();
             // The motion-control core of a V6 controller reads its size from Core.toc.init beside it.
@@ -28,7 +30,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Tests
             foreach (var name in new[] { "X", "Y", "Z" })
                 MotionControlCore.Axes[MotionControlCore.Axes.Length] = new PhysicalAxis(name, MotionControlCore.Axes.Length);
             Lua = new LuaNet.NLua();
-            Lua.DoString("C1 = { Type = 'MC', Index = 0, Map = '0,1,2', Motions = { 'Auto', 'Jog', 'Increase', 'DrillTap' }, DrillTap = { Map = '0:2' } }");
+            Lua.DoString("C1 = { Type = 'MC', Index = 0, Map = '0,1,2', Motions = { 'Auto', 'Jog', 'Increase', 'DrillTap', 'WorkCoor', 'Tools' }, DrillTap = { Map = '0:2' } }");
             Channel = new MCChannel("C1");
             Channel.Initialization(Lua, "C1");
         }
@@ -187,11 +189,17 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Tests
         private void RunAndStop(string name)
         {
             var states = Watch();
+            var ended = new ManualResetEventSlim();
+            Action<bool> onEnded = simulation => ended.Set();
+            fixture.Channel.Auto.TaskEnded += onEnded;
             fixture.Channel.Auto.LoadFile = fixture.Program(name, "G04 P20\nM30\n");
             fixture.Channel.Auto.Start = true;
             Assert.Equal(ChannelState.Running, Next(states));
             fixture.Channel.Stop = true;
             Assert.Equal(ChannelState.Ready, Next(states));
+            // The channel's state and the task's end come on their own events: the tap rule runs on the latter.
+            Assert.True(ended.Wait(5000));
+            fixture.Channel.Auto.TaskEnded -= onEnded;
         }
 
         [Fact]
@@ -245,6 +253,43 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Tests
             Assert.Equal(1, resuming);
             fixture.Channel.Stop = true;
             Assert.Equal(ChannelState.Ready, Next(states));
+        }
+
+        [Fact]
+        public unsafe void AWorkOffsetSetThroughTheWorkCoorMovesTheWorkPositionAndIsKept()
+        {
+            WorkCoor coor = fixture.Channel.WorkCoor;
+            var tools = (Tools)fixture.Channel["Tools"];
+            Device.Instance.RTCNC.RTMCC.SWAxes[0].Pointer->RawPosition = 120.5;
+            Assert.Equal(new[] { "G54", "G55", "G56", "G57", "G58", "G59" }, coor.Coors.Keys);
+            Assert.Equal("G54", coor.WorkCoorType);
+            tools.Index = 1;
+            Assert.Same(tools[1], tools.Current);
+            Assert.Null(tools[10]);
+            tools[1].Offset[0] = 20;
+            coor.PublicOffsetEx[0] = 0.5;
+            ((Coor)coor["G55"]).CoorOffset = new[] { 100.0 };
+            string changed = null;
+            coor.WorkCoorTypeChanged += (s, e) => changed = e.OldValue + ">" + e.NewValue;
+
+            coor.WorkCoorType = "G55";
+            Assert.Equal("G54>G55", changed);
+            Assert.Equal(0, coor.Current.WorkCoor[0], 6);
+            Assert.Equal(100, coor.Coors["G54"].WorkCoor[0], 6);
+
+            // Clearing the axis (the controller reports 130.5) moves G55 onto it (the public offset cleared) and saves the systems.
+            Device.Instance.RTCNC.RTMCC.SWAxes[0].Pointer->RawPosition = 130.5;
+            coor.ClearWorkCoor = 0;
+            Assert.Equal(0, coor.Current.WorkCoor[0], 6);
+            tools[1].Save = true;
+            var kept = new WorkCoor("WorkCoor");
+            kept.Initialization(fixture.Lua, "C1.WorkCoor");
+            var keptTools = new Tools();
+            keptTools.Initialization(fixture.Lua, "C1.Tools");
+            Assert.Equal(110.5, kept.Coors["G55"].Offset[0], 6);
+            Assert.Equal(0, kept.PublicOffsetEx[0]);
+            Assert.Equal(20, keptTools[1].Offset[0]);
+            tools.Index = 0;
         }
 
         [Fact]

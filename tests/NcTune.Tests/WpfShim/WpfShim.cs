@@ -24,6 +24,17 @@ namespace System.Windows
         public static Application Current { get { return null; } }
         public System.Windows.Threading.Dispatcher Dispatcher { get { return null; } }
     }
+
+    public enum MessageBoxButton { OK = 0 }
+
+    public enum MessageBoxImage { Asterisk = 64 }
+
+    public enum MessageBoxResult { None = 0 }
+
+    public static class MessageBox
+    {
+        public static MessageBoxResult Show(string text, string caption, MessageBoxButton button, MessageBoxImage icon) { return MessageBoxResult.None; }
+    }
 }
 
 namespace System.Windows.Controls
