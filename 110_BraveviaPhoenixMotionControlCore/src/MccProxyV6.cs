@@ -18,7 +18,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
         /// Unmanaged buffer that receives raw feedback records. The constructor allocates it once,
         /// every ReadRawFeedbackCmd call reuses it, and Dispose frees it.
         /// </summary>
-        private readonly IntPtr rawFeedBackCmd;
+        private IntPtr rawFeedBackCmd;
 
         /// <summary>
         /// The buffer size comes from GetNumofAxis, which reads Axes.Instance. Axes.Instance must
@@ -402,13 +402,13 @@ namespace Bravevia.Phoenix.MotionControl.Core
         }
 
         /// <summary>
-        /// Frees the buffer on both the disposing and the finalizer path, because the flag is not
-        /// checked. A second Dispose, or a ReadRawFeedbackCmd call after Dispose, would touch freed
-        /// memory.
+        /// Frees the buffer on both the disposing and the finalizer path, once: MCC's finalizer
+        /// disposes the proxy after (or before) the proxy's own finalizer.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             Marshal.FreeHGlobal(rawFeedBackCmd);
+            rawFeedBackCmd = IntPtr.Zero;
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 -- The tocs of this installation: name = { dir = folder holding its toc.xml } (relative to the program's folder).
 Tocs = {
+    Machine = { dir = "Tocs/Machine" },     -- the machine (G.DeviceManager, G.Axes, G.Ch0, ...), made while the tocs load
     plugin = { dir = "Tocs/plugin" },
     Preview = { dir = "Tocs/Preview" },
     PrintEngine = { dir = "Tocs/PrintEngine" },

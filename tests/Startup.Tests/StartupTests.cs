@@ -95,6 +95,45 @@ namespace Startup.Tests
         }
 
         [Fact]
+        public void TheMachineToc_PutsTheMachineInG_AndChannel0sAutoRunsAProgramToItsEnd()
+        {
+            var manager = (Bravevia.Phoenix.DeviceManager.DeviceManager)Phoenix.GetObject("#DeviceManager");
+            Assert.Same(manager.Device, Phoenix.GetObject("#Device0"));
+            Assert.NotNull(Phoenix.GetObject("#Device.RegInfo"));
+            Assert.Equal("LD5S", Assert.Single(manager.AxesCtrls).TypeName);
+            Assert.Same(ControllerApp.Monitor.Instance, Phoenix.GetObject("#Monitor"));
+            // The other tocs' initializers took them: the load-factor monitor has the axes, the nameplate the device manager.
+            Assert.NotNull(((LoadFactorMonitor.LoadFactorMonitor)Phoenix.GetObject("#LoadFactorMonitor"))[2]);
+            Assert.Same(manager, SystemFunction.DeviceInfoManager.Instance.DeviceManager);
+            Assert.Equal("Z", ((Bravevia.Phoenix.MotionControl.Core.Axes)Phoenix.GetObject("#Axes"))[2].Name);
+            Assert.Equal(Runtime.Instance.Setting.ActiveConfigDir, Phoenix.GetObject("Phoenix.G.Setting.ActiveConfigDir"));
+            Assert.Equal("zh-CN", Phoenix.GetObject("Phoenix.G.Localizer.Lang"));
+            var channel = (Bravevia.Phoenix.MotionControl.Channel.Channel)Phoenix.GetObject("#Ch0");
+            Assert.Same(channel, Phoenix.GetObject("Phoenix.G.Channels[0]"));
+            Assert.Equal(new[] { "X", "Y", "Z" }, channel.Axes.Select(a => a.Name));
+
+            var auto = channel.Auto;
+            var ended = new BlockingCollection<bool>();
+            auto.TaskEnded += ended.Add;
+            string file = Path.Combine(Path.GetTempPath(), "startup-" + Guid.NewGuid().ToString("N") + ".nc");
+            File.WriteAllText(file, "G01 X10 F1000\nG04 P0.1\nM30\n");
+            try
+            {
+                auto.LoadFile = file;
+                auto.Start = true;
+                Assert.True(ended.TryTake(out _, 10000), "the run did not end");
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+            Assert.True(auto.IsStoppedNormal);
+            Assert.Equal(3u, auto.Statistics.CurrentLineNo);
+            // ProcessStatistic's toc follows #Ch0.Auto: the run is recorded in the active configuration.
+            Assert.True(File.Exists(Path.Combine(Runtime.Instance.Setting.ActiveConfigDir, "ProcessData0.db")));
+        }
+
+        [Fact]
         public void WithMinusN_TheAddInsOfAddInsDir_AreLoaded_AndTheWorkbenchStartIsPosted()
         {
             var names = AddInTree.AddIns.Select(a => a.Name).ToList();

@@ -13,4 +13,6 @@ function Target.__Initialize()
     checkIO:Launch()
     CLR.Phoenix.AddPhoenix("G.CheckIOTest", checkIO)
     DatumAdjust = sf("DatumAdjust").Instance               -- watches the axes' limits on the major timer
+    sf("DynManagerSave").Instance:Launch()                 -- saves dynamic data on channel state / file load / absolute read
+    sf("DeviceInfoManager").Instance.DeviceManager = CLR.Phoenix.GetPhoenix("#DeviceManager")
 end

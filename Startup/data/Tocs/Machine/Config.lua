@@ -1,0 +1,16 @@
+-- The machine's configuration, read by Machine.lua (in the main Lua state; the motion core reads Machine.Core).
+Machine = {
+    -- The motion-control device (G.Device0) and, for the stand-in board, the controller models on each of its buses.
+    Device = "Device0",
+    Buses = { { "LD5S" } },
+    -- The motion core's axes by index (G.Axes[i], G.Axes.<name>); Core.toc.init beside the program sizes the core.
+    Axes = { [0] = "X", "Y", "Z" },
+    -- Which core axis each channel j of controller c drives: Adapter[c].Map[j] (-1: none; a -1 ends the list).
+    Core = { Adapter = { NumOfController = 1, [0] = { Map = { [0] = 0, 1, 2, -1 } } } },
+    -- The NC channels by index (G.Ch<i>, G.Channels[i]), each configured by the table of its name: Index = the
+    -- channel's issuer, Map = its core axes, Motions = its components; a spindle for rigid tapping is mapped as
+    -- DrillTap = { Map = "<spindle>:<axis>" } (channel axis indexes); work coordinates WorkCoor = { Coors = "G54,...", Current = "G54" }
+    -- (default G54-G59) and tools Tools = { Count = n } (tool 0: none).
+    Channels = { [0] = "Ch0" },
+    Ch0 = { Type = "MC", Index = 0, Map = "0,1,2", Mode = "Auto", Motions = { "Auto", "Jog", "Increase", "DrillTap", "WorkCoor", "Tools" } },
+}
