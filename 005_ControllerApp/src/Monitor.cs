@@ -108,6 +108,8 @@ namespace ControllerApp
 
             /* 注册事件 */
             Runtime.Instance.Initialized += this.OnInitialized;
+            // Made after the runtime's initialization (the start's tocs load then): the bases are taken now.
+            if (Runtime.Instance.IsInitialized) OnInitialized(this, EventArgs.Empty);
         }
 
         /// <summary>

@@ -48,5 +48,30 @@ namespace Bravevia.Phoenix.UI.Controls.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        [Fact]
+        public void CopiedFilePastedIntoItsOwnFolderGetsCopyNames()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "w7-ui-paste-" + Guid.NewGuid())).FullName;
+            try
+            {
+                var source = Path.Combine(dir, "part.nc");
+                File.WriteAllText(source, "G01 X10\nM30\n");
+                new CopyFileToClipboardTarget { Path = source };
+                foreach (var expected in new[] { "part-副本.nc", "part-副本 (0).nc" })
+                {
+                    new PasteFileTarget { Directory = dir };
+                    var target = Path.Combine(dir, expected);
+                    for (int i = 0; i < 100 && !(File.Exists(target) && new FileInfo(target).Length == new FileInfo(source).Length); i++)
+                        System.Threading.Thread.Sleep(50);
+                }
+                Assert.Equal(new[] { "part-副本 (0).nc", "part-副本.nc", "part.nc" }, Names(dir));
+                Assert.Equal(File.ReadAllText(source), File.ReadAllText(Path.Combine(dir, "part-副本 (0).nc")));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }

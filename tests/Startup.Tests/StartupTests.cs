@@ -111,6 +111,14 @@ namespace Startup.Tests
             var channel = (Bravevia.Phoenix.MotionControl.Channel.Channel)Phoenix.GetObject("#Ch0");
             Assert.Same(channel, Phoenix.GetObject("Phoenix.G.Channels[0]"));
             Assert.Equal(new[] { "X", "Y", "Z" }, channel.Axes.Select(a => a.Name));
+            // The bus drive of Z reads its parameter from the shipped library; the core's compensation, the absolute
+            // encoders, the servo monitor (MonitorEx), the load monitoring rows and the channel's QEC are made.
+            Assert.Equal("400", ((Bravevia.Phoenix.MotionControl.BusServo.ServoManager)Phoenix.GetObject("#Servos"))[2].Param[256]);
+            Assert.NotEmpty(((Bravevia.Phoenix.MotionControl.Core.MCC)Phoenix.GetObject("#Mcc")).CompensatorALECDatas.ALECDatas);
+            Assert.NotNull(Phoenix.GetObject("#Absolute.ReadGroup"));
+            Assert.Equal(ControllerApp.ErrorCode.None, ControllerApp.MonitorEx.Instance.SetOption(channel.Axes[0], ControllerApp.MonitorSlot.Slot0, ControllerApp.MonitorOption.MON_FEED));
+            Assert.NotNull(((Bravevia.Wood.UI.Controls.MonitorinDiagnosisAddress)Phoenix.GetObject("#MonitorinDiagnosisAddress"))[2]);
+            Assert.IsType<Bravevia.Phoenix.MotionControl.QEC.QEC>(channel.QEC);
 
             var auto = channel.Auto;
             var ended = new BlockingCollection<bool>();

@@ -2,7 +2,20 @@
 // PresentationCore and as PresentationFramework into the test output only.
 [assembly: System.Reflection.AssemblyVersion("4.0.0.0")]
 
-#if !CORE
+#if CORE
+namespace System.Windows
+{
+    /// <summary>The process's own clipboard (file drop list only).</summary>
+    public static class Clipboard
+    {
+        private static Collections.Specialized.StringCollection files = new Collections.Specialized.StringCollection();
+
+        public static void Clear() { files = new Collections.Specialized.StringCollection(); }
+        public static void SetFileDropList(Collections.Specialized.StringCollection list) { files = list; }
+        public static Collections.Specialized.StringCollection GetFileDropList() => files;
+    }
+}
+#else
 namespace System.Windows
 {
     /// <summary>The program as seen from the calling thread: its Dispatcher is that thread's (made on first use).</summary>

@@ -7,6 +7,10 @@ Machine = {
     Axes = { [0] = "X", "Y", "Z" },
     -- Which core axis each channel j of controller c drives: Adapter[c].Map[j] (-1: none; a -1 ends the list).
     Core = { Adapter = { NumOfController = 1, [0] = { Map = { [0] = 0, 1, 2, -1 } } } },
+    -- The bus drives (G.Servos[axis]) of controller 0's channels in the Map above: the slave address of each
+    -- channel's drive, taken where the drive parameter ServoID (ServoManager) is not set yet (0: no bus drive).
+    -- Their parameter libraries are BusServoConfig/*.prm beside the program.
+    ServoIDs = { [0] = 1, 2, 3 },
     -- The NC channels by index (G.Ch<i>, G.Channels[i]), each configured by the table of its name: Index = the
     -- channel's issuer, Map = its core axes, Motions = its components; a spindle for rigid tapping is mapped as
     -- DrillTap = { Map = "<spindle>:<axis>" } (channel axis indexes); work coordinates WorkCoor = { Coors = "G54,...", Current = "G54" }

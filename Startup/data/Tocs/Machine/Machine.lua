@@ -1,7 +1,9 @@
 -- Boot script of the Machine toc: makes the machine of Config.lua (beside it) through the parts' own classes while
 -- the tocs load, and puts it into G under the names the parts read: G.Setting, G.Localizer (.Lang), G.Device0 and
--- G.Device (the motion-control device), G.DeviceManager, G.Axes, G.Ch<i> and G.Channels[i], G.Monitor (the axis
--- monitor). The device manager's licence check and connection watch start once the runtime is up.
+-- G.Device (the motion-control device), G.DeviceManager, G.Axes, G.Mcc (the motion core), G.Servos (the bus drives),
+-- G.Ch<i> and G.Channels[i] (each with its "QEC"), G.Monitor (the axis monitor), G.Absolute (absolute encoders),
+-- G.MonitorinDiagnosisAddress (load monitoring); MonitorEx is opened on the device manager. The device manager's
+-- licence check and connection watch, and the drives' watch, start once the runtime is up.
 local dir = debug.getinfo(1, "S").source:match("^@(.-)[^/\\]*$")
 dofile(dir .. "Config.lua")
 luanet.load_assembly("LuaNet")
@@ -11,6 +13,9 @@ luanet.load_assembly("Bravevia.Phoenix.DeviceManager")
 luanet.load_assembly("Bravevia.Phoenix.MotionControl.Core")
 luanet.load_assembly("Bravevia.Phoenix.MotionControl.Channel")
 luanet.load_assembly("ControllerApp")
+luanet.load_assembly("Bravevia.Phoenix.MotionControl.BusServo")
+luanet.load_assembly("Bravevia.Phoenix.MotionControl.QEC")
+luanet.load_assembly("Bravevia.Wood.UI.Controls")
 luanet.load_assembly("Startup")
 local runtime = luanet.import_type("Bravevia.Phoenix.Framework.Runtime").Instance
 
@@ -45,15 +50,36 @@ CLuaDLL.GetGlobal(coreLua.LuaState, "Machine")
 coreLua:Enter("Core")
 core.MCC:Initialization(coreLua.LuaState)
 axes:Initialization(coreLua)
+core.MCC:Initiate(coreLua.LuaState)     -- the axis error compensation (Setting.AxesErrFilePath)
+-- The bus drives of controller 0, one per channel of its Map (the core axes). The stand-in board has no bus
+-- master: two blocks of memory stand for its down and up FIFOs (the drive stand-in only needs them given).
+local Marshal = luanet.import_type("System.Runtime.InteropServices.Marshal")
+CLuaDLL.DoString(coreLua.LuaState, "return Machine.Core.Adapter[0]")
+for _, fifo in ipairs({ "BusDownFifo", "BusUpFifo" }) do
+    CLuaDLL.LuaPushLightUserData(coreLua.LuaState, Marshal.AllocHGlobal(64))
+    CLuaDLL.SetField(coreLua.LuaState, -2, fifo)
+end
+CLuaDLL.Pop(coreLua.LuaState, 1)
+local servos = luanet.import_type("Bravevia.Phoenix.MotionControl.BusServo.ServoManager").Instance
+for i = 0, #Machine.ServoIDs do
+    if servos.ServoID:get_Item(i) == 0 then servos.ServoID:set_Item(i, Machine.ServoIDs[i]) end
+end
+servos:Initialize(coreLua, "Machine.Core")
 coreLua:Dispose()
 CLR.Phoenix.AddPhoenix("G.Axes", axes)
+CLR.Phoenix.AddPhoenix("G.Mcc", core.MCC)
+CLR.Phoenix.AddPhoenix("G.Servos", servos)
 
 -- The NC channels over the axes, each configured by the table of its name in Machine.
 local channels = luanet.import_type("Bravevia.Phoenix.MotionControl.Channel.Channels")()
 local MCChannel = luanet.import_type("Bravevia.Phoenix.MotionControl.Channel.MCChannel")
+local QEC = luanet.import_type("Bravevia.Phoenix.MotionControl.QEC.QEC")
 for i = 0, #Machine.Channels do
     local channel = MCChannel(Machine.Channels[i])
     channel:Initialization(runtime.MainLua, "Machine." .. Machine.Channels[i])
+    local qec = QEC("QEC")      -- the channel's quadrant error compensation, its component "QEC" (Channel.QEC)
+    channel:Add(qec, "QEC")
+    qec:Initialization()
     channels:set_Item(i, channel)
     CLR.Phoenix.AddPhoenix("G.Ch" .. i, channel)
 end
@@ -63,10 +89,18 @@ CLR.Phoenix.AddPhoenix("G.Channels", channels)
 local monitor = luanet.import_type("ControllerApp.Monitor").Instance
 monitor:Initialization(axes, deviceManager.AxesCtrls)
 CLR.Phoenix.AddPhoenix("G.Monitor", monitor)
+luanet.import_type("ControllerApp.MonitorEx").Instance:Initialization(deviceManager)
+local absolute = luanet.import_type("ControllerApp.Absolute").Instance
+absolute:Initialization(axes, deviceManager.AxesCtrls)
+CLR.Phoenix.AddPhoenix("G.Absolute", absolute)
+local diagnosis = luanet.import_type("Bravevia.Wood.UI.Controls.MonitorinDiagnosisAddress")()
+diagnosis:Initialize()
+CLR.Phoenix.AddPhoenix("G.MonitorinDiagnosisAddress", diagnosis)
 
 Target = Target or {}
 local initialize = Target.__Initialize
 function Target.__Initialize()
     if initialize then initialize() end
     deviceManager:Launch()
+    servos:Launch()
 end
