@@ -61,9 +61,11 @@ namespace Bravevia.Phoenix.MotionControl.QEC
             lock (samples)
                 points = samples.ToArray();
             param.quadrantError = new double[4];
+            double x0 = param.Abscissa, y0 = param.Ordinate, r = param.TestRadius;
+            // The program leads in from the centre: the samples before the axes first reach the circle are left out.
+            points = points.SkipWhile(p => Math.Sqrt((p.LeftPos - x0) * (p.LeftPos - x0) + (p.RightPos - y0) * (p.RightPos - y0)) < 0.99 * r).ToArray();
             if (points.Length == 0)
                 return points;
-            double x0 = param.Abscissa, y0 = param.Ordinate, r = param.TestRadius;
             var errors = points.Select(p => new { Angle = Math.Atan2(p.RightPos - y0, p.LeftPos - x0), Err = Math.Sqrt((p.LeftPos - x0) * (p.LeftPos - x0) + (p.RightPos - y0) * (p.RightPos - y0)) - r }).ToArray();
             roundness = errors.Max(e => e.Err) - errors.Min(e => e.Err);
             double[] crossings = { Math.PI / 2, 0, -Math.PI / 2, Math.PI };

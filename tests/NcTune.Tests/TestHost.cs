@@ -17,7 +17,11 @@ namespace NcTune.Tests
         {
             public override void Start() { }
             public override void Stop() { }
+            public void Idle() { RaiseIdleTick(); }
         }
+
+        /// <summary>One idle tick of the host's major timer (the pads refresh and poll on it).</summary>
+        public static void IdleTick() { ((HostTimer)Runtime.Instance.Application.MajorTimer).Idle(); }
 
         public string BootDir { get; set; }
         public string DefaultConfigDir { get; set; }
@@ -70,12 +74,14 @@ namespace NcTune.Tests
             Bravevia.MotionControl.NativeDriver.Buses = new[] { new[] { "LD5S" } };
             Device = new Bravevia.MotionControl.Device("NcTuneDev");
             Device.Open();
-            var manager = new Bravevia.Phoenix.DeviceManager.DeviceManager("DeviceManager");
+            var manager = Manager = new Bravevia.Phoenix.DeviceManager.DeviceManager("DeviceManager");
             manager.Initialization(Device, false);
             Phoenix.SetObject("G.DeviceManager", manager);
         }
 
         public static Bravevia.MotionControl.Device Device { get; private set; }
+
+        public static Bravevia.Phoenix.DeviceManager.DeviceManager Manager { get; private set; }
 
         /// <summary>An MC channel over axes X, Y made from its configuration (the motions listed), the current one of #Channels.</summary>
         public static Bravevia.Phoenix.MotionControl.Channel.MCChannel Channel(string name, string config)

@@ -19,10 +19,33 @@ namespace System.Windows.Input
 #else
 namespace System.Windows
 {
-    public class Application
+    /// <summary>
+    /// The application object (DispatcherObject of its thread, as in WPF): Current is set by the constructor.
+    /// Test-only: Start makes one on a background thread whose dispatcher runs posted work; Shutdown clears Current.
+    /// </summary>
+    public class Application : System.Windows.Threading.DispatcherObject
     {
-        public static Application Current { get { return null; } }
-        public System.Windows.Threading.Dispatcher Dispatcher { get { return null; } }
+        public Application() { Current = this; }
+
+        public static Application Current { get; private set; }
+
+        public static Application Start()
+        {
+            var made = new System.Threading.ManualResetEvent(false);
+            Application app = null;
+            var thread = new System.Threading.Thread(() =>
+            {
+                System.Windows.Threading.Dispatcher dispatcher = System.Windows.Threading.Dispatcher.CurrentDispatcher;
+                app = new Application();
+                made.Set();
+                System.Windows.Threading.Dispatcher.Run();
+            }) { IsBackground = true };
+            thread.Start();
+            made.WaitOne();
+            return app;
+        }
+
+        public void Shutdown() { Current = null; }
     }
 
     public enum MessageBoxButton { OK = 0 }

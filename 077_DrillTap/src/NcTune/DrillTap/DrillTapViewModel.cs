@@ -105,10 +105,10 @@ namespace NcTune.DrillTap
             // Starting, then finished at Loaded priority, makes the view clear and redraw after
             // the new DataContext binding has been applied.
             DrillTapStarting?.Invoke();
-            Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+            Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Loaded, new Action(() =>
             {
                 DrillTapDataChanged?.Invoke();
-            }), System.Windows.Threading.DispatcherPriority.Loaded, null);
+            }));
         }
     }
 
@@ -856,10 +856,10 @@ namespace NcTune.DrillTap
                 }
                 axis = value;
                 DrillTapDebugStarting?.Invoke();
-                Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+                Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Loaded, new Action(() =>
                 {
                     DrillTapDebugFinished?.Invoke();
-                }), System.Windows.Threading.DispatcherPriority.Loaded, null);
+                }));
 
             }
         }

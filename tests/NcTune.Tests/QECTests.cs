@@ -1,0 +1,58 @@
+using System.Linq;
+using System.Threading;
+using Bravevia.Phoenix.MotionControl.Channel;
+using Bravevia.Phoenix.MotionControl.Core;
+using NcTune.QEC;
+using Xunit;
+
+namespace NcTune.Tests
+{
+    /// <summary>The circle-test pad's view model over a channel with the QEC component, on the stand-in core.</summary>
+    public class QECTests
+    {
+        [Fact]
+        public void TheCircleTestRunsOnTheChannelAndTheViewShowsRoundnessAndQuadrantErrors()
+        {
+            MCChannel channel = TestHost.Channel("Q1", "Motions = { 'Auto', 'WorkCoor' }");
+            Bravevia.Phoenix.Framework.Phoenix.SetObject("G.Q1", channel);
+            var qec = new Bravevia.Phoenix.MotionControl.QEC.QEC("QEC");
+            channel.Add(qec, "QEC");
+            qec.Study.SetOpt(0, 1);
+            Axis x = channel.Axes[0], y = channel.Axes[1];
+            MotionControlCore.MCC.SetPosition(x.Index, 1);
+            MotionControlCore.MCC.SetPosition(y.Index, 2);
+            int ended = 0;
+            channel.Auto.TaskEndedEx += t => ended++;
+            var vm = new InnerQECDebugViewModel(channel);
+
+            // The test starts from the ready channel, in its automatic mode, about the current work position.
+            Assert.True(vm.StartTestCommand.CanExecute(null));
+            vm.StartTestCommand.Execute(null);
+            Assert.True(qec.Adjust.IsTesting);
+            Assert.Equal("Auto", channel.Mode);
+            Assert.False(string.IsNullOrEmpty(channel.Auto.TaskInfo.Code));
+            // The axes lead in from the centre, then the controller reports the circle of radius 5: right +1 um, top +2 um, left exact, bottom -3 um.
+            foreach (var p in new[] { new[] { 5.001, 0 }, new[] { 0, 5.002 }, new[] { -5.0, 0 }, new[] { 0, -4.997 } })
+            {
+                MotionControlCore.MCC.SetPosition(x.Index, 1 + p[0]);
+                MotionControlCore.MCC.SetPosition(y.Index, 2 + p[1]);
+                Thread.Sleep(40);
+            }
+            // The pad takes the data on the first idle tick after the circle program has ended.
+            for (int i = 0; i < 100 && !vm.IsFinished; i++)
+            {
+                Thread.Sleep(20);
+                TestHost.IdleTick();
+            }
+            channel.Remove(qec);
+
+            Assert.True(vm.IsFinished);
+            Assert.Equal(1, ended);
+            Assert.False(qec.Adjust.IsTesting);
+            Assert.Equal(0.005, vm.Roundness, 6);
+            // The radial errors (um) about the mean radius, by angle: 5 um from the bottom to the top.
+            Assert.Equal(5.0, vm.CircleErrs.Values.Max() - vm.CircleErrs.Values.Min(), 6);
+            Assert.Equal(vm.CircleErrs[System.Math.PI / 2], vm.CircleErrs.Values.Max(), 6);
+        }
+    }
+}
