@@ -15,7 +15,8 @@ namespace NcTune.Tests
         {
             MCChannel channel = TestHost.Channel("D1", "Motions = { 'Auto', 'Increase', 'DrillTap' }, DrillTap = { Map = '1:0' }");
             ControllerApp.MonitorEx.Instance.Initialization(TestHost.Manager);
-            var app = System.Windows.Application.Start();
+            // Start is the test-only WpfShim's (an application whose dispatcher runs posted work): the build references WPF's.
+            var app = (System.Windows.Application)typeof(System.Windows.Application).GetMethod("Start").Invoke(null, null);
             try
             {
                 var finished = new AutoResetEvent(false);
