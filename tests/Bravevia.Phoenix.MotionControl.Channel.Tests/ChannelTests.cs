@@ -7,6 +7,7 @@ using Bravevia.MotionControl;
 using Bravevia.Phoenix.MotionControl.Channel.Motions;
 using Bravevia.Phoenix.MotionControl.Core;
 using Bravevia.Phoenix.MotionControl.QEC;
+using Bravevia.Phoenix.NcCore.Extension;
 using Xunit;
 
 namespace Bravevia.Phoenix.MotionControl.Channel.Tests
@@ -322,6 +323,53 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Tests
             Assert.False(adjust.IsTesting);
             Assert.Equal(0.005, roundness, 6);
             Assert.Equal(new[] { 2.0, 1.0, 3.0, 0.0 }, param.quadrantError.Select(e => Math.Round(e, 6)));
+        }
+
+        [Fact]
+        public void AnMCManagerTaskInAChannelStopsItsMCChannelsAndTakesTheirState()
+        {
+            fixture.Lua.DoString("Owner = { Type = 'MC', Index = 0, Map = '0,1,2', Motions = {} } M1 = { Type = 'MC', Index = 1, Map = '2', Motions = { 'Auto' } }");
+            var owner = new Channel("Owner");
+            owner.Initialization(fixture.Lua, "Owner");
+            var mc = new MCChannel("M1");
+            mc.Initialization(fixture.Lua, "M1");
+            var manager = new MCManagerTask("MCManager");
+            owner.Add(manager, "MCManager");
+            manager[0] = mc;
+            Assert.True(manager.Initialization());
+            var states = new BlockingCollection<TaskState>();
+            manager.StateChanged += (s, e) => states.Add(e.NewValue);
+            var auto = (Auto)mc["Auto"];
+            TaskState state;
+
+            auto.LoadFile = fixture.Program("mc.nc", "G04 P20\nM30\n");
+            mc.Start = true;
+            do Assert.True(states.TryTake(out state, 10000), "no task state");
+            while (state != TaskState.Running);
+            Assert.Equal(ChannelState.Running, owner.State);
+
+            owner.Stop = true;
+            do Assert.True(states.TryTake(out state, 10000), "no task state");
+            while (state != TaskState.Idle);
+            Assert.False(auto.IsStoppedNormal);
+            Assert.Equal(ChannelState.Idle, owner.State);
+            owner.Dispose();
+        }
+
+        [Fact]
+        public void AnMCManagerTaskRefusesMCChannelsOffItsChannelsAxes()
+        {
+            fixture.Lua.DoString("Own2 = { Type = 'MC', Index = 0, Map = '0,1', Motions = {} } M2 = { Type = 'MC', Index = 1, Map = '2', Motions = { 'Auto' } }");
+            var owner = new Channel("Own2");
+            owner.Initialization(fixture.Lua, "Own2");
+            var mc = new MCChannel("M2");
+            mc.Initialization(fixture.Lua, "M2");
+            var manager = new MCManagerTask("MCManager");
+            owner.Add(manager, "MCManager");
+            manager[0] = mc;
+
+            Assert.Contains("Own2", Assert.Throws<Exception>(() => manager.Initialization()).Message);
+            owner.Dispose();
         }
     }
 }
