@@ -22,6 +22,8 @@ namespace Startup
     public class Bootstrapper
     {
         private CNCHost host;
+        private string[] args;
+        private AppInfo appInfo;
 
         public Bootstrapper()
         {
@@ -37,6 +39,11 @@ namespace Startup
         public void Exit(System.Windows.ExitEventArgs e)
         {
             Stop();
+            // A restart asked through G.AppInfo: the program starts again once this one has let go of the host.
+            if (appInfo != null && appInfo.Restart)
+            {
+                Process.Start(Process.GetCurrentProcess().MainModule.FileName, string.Join(" ", args));
+            }
         }
 
         /// <summary>
@@ -65,6 +72,9 @@ namespace Startup
             {
                 LoadAddIns(Bravevia.Phoenix.Framework.Runtime.Instance.Setting.AddInsDir, application);
             }
+            this.args = args;
+            appInfo = new AppInfo(application, Bravevia.Phoenix.Framework.Runtime.Instance.Setting);
+            G.AddObject("AppInfo", appInfo);
             splash.StartupStateChanged(StartupState.StartupComplete);
         }
 

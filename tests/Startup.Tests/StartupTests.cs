@@ -46,7 +46,7 @@ namespace Startup.Tests
         }
     }
 
-    public class StartupTests : IClassFixture<StartedProgram>
+    public partial class StartupTests : IClassFixture<StartedProgram>
     {
         readonly StartedProgram program;
 

@@ -22,6 +22,11 @@ local runtime = luanet.import_type("Bravevia.Phoenix.Framework.Runtime").Instanc
 CLR.Phoenix.AddPhoenix("G.Setting", runtime.Setting)
 CLR.Phoenix.AddPhoenix("G.Localizer", luanet.import_type("Startup.Language")())
 
+-- The manufacturer's password (114 Password "Manufacturer": kept as the user's Software\Phoenix value Manufacturer,
+-- which NcTune.exe's login checks too); NcTune's password change (047) edits it.
+luanet.load_assembly("Bravevia.Phoenix.UI.Controls")
+CLR.Phoenix.AddPhoenix("G.Manufacturer", luanet.import_type("Bravevia.Phoenix.UI.Controls.Password")("Manufacturer"))
+
 -- The device on the stand-in board's buses; the device manager opens it and collects its controllers.
 local String, Array = luanet.ctype(luanet.import_type("System.String")), luanet.import_type("System.Array")
 local buses = Array.CreateInstance(String:MakeArrayType(), #Machine.Buses)
