@@ -290,6 +290,11 @@ namespace ModBus
                 EasyModbus.CLogHelper.InsTance.SaveLog = value;
             }
         }
+        /// <summary>
+        /// Polls an alarm stays on before it is logged; read by ReadParam as Phoenix.G.ModBusM (this manager).
+        /// </summary>
+        [Param("Control"), Attr("Name", "${LS:ModBus.Param.FrequencyAlarmFilteringTime, 报警过滤次数}"), Attr("Desc", "${LS:ModBus.Param.FrequencyAlarmFilteringTime_Desc, 设备报警持续的读取次数达到此值后才记录报警。}"), Attr("Tag", "Manufacturer")]
+        public int FrequencyAlarmFilteringTime { get; set; }
         #endregion
 
         #region Constructor

@@ -10,5 +10,6 @@ Tocs = {
     SystemFunction = { dir = "Tocs/SystemFunction" },
     LoadFactorMonitor = { dir = "Tocs/LoadFactorMonitor" },
     TcpServer = { dir = "Tocs/TcpServer" },
+    Modbus = { dir = "Tocs/Modbus" },       -- G.ModbusTcpMaster (025 over the CNC), G.ModBusM (071): see their settings
     -- TcpClient = { dir = "Tocs/TcpClient" },   -- where the machine links to another one
 }
