@@ -332,7 +332,7 @@ namespace ServoDriverRS232
                     catch (Exception e)
                     {
                         //标记完成执行
-                        queueWorkItem.IsFinish = true;
+                        if (queueWorkItem != null) queueWorkItem.IsFinish = true;
                         // A throwing work item is still marked finished so a synchronous caller
                         // stops waiting. Its Return stays false and the loop goes on to the next
                         // item.
