@@ -100,6 +100,7 @@ namespace Bravevia.IMotion.UI
             // 
             this.columnRemark.AutoSizeMode = DevComponents.DotNetBar.SuperGrid.ColumnAutoSizeMode.AllCells;
             this.columnRemark.ColumnSortMode = DevComponents.DotNetBar.SuperGrid.ColumnSortMode.None;
+            this.columnRemark.DataPropertyName = "Remark";
             resources.ApplyResources(this.columnRemark, "columnRemark");
             this.columnRemark.MinimumWidth = 100;
             this.columnRemark.Name = "";
