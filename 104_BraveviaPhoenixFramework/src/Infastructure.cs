@@ -88,11 +88,11 @@ namespace Bravevia.Phoenix.Infastructure
     internal static class UtilsExpand
     {
         /// <summary>
-        /// The accessor of a G path; throws when it does not resolve.
+        /// The accessor of a G path; null when it does not resolve (Phoenix.GetAccessor's callers check for null).
         /// </summary>
         internal static MemberAccessor BindField(string key)
         {
-            return JalnevanService.BindCachedField(key) ?? throw new InvalidOperationException($"can not bind phoenix path [{key}]");
+            return JalnevanService.BindCachedField(key);
         }
 
         /// <summary>

@@ -15,6 +15,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel
 		/// </summary>
 		public int Index { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] private set; }
 
+		internal CutterCompensation(int index)
+		{
+			Index = index;
+		}
+
 		/// <summary>
 		/// As written here, LE holds the lower limit and GE the upper one, so the range is -99999
 		/// to 99999 mm. Format %f3 shows three decimals.

@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
 using LuaNet;
 using Bravevia.Phoenix.Framework;
 
@@ -6,7 +9,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
     /// <summary>
     /// 刀具半径补偿模块管理器。
     /// </summary>
-    public class CutterCompensations : SerializableObjectBase {        
+    public class CutterCompensations : SerializableObjectBase, IComponent {        
         /// <summary>
         /// 刀具半径补偿的数量。
         /// </summary>
@@ -31,7 +34,20 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// 对刀具半径补偿进行初始化。
         /// </summary>
         public bool Initialization(NLua lua, string path) {
+            // <path> = { Count = n }: compensations 0 (none) .. n-1; the path also names the parameter file.
+            Name = path;
+            Count = Convert.ToInt32(lua?[path + ".Count"] ?? 10);
+            Compensations = Enumerable.Range(0, Count).Select(i => new CutterCompensation(i)).ToList();
+            Load = true;
             return true;
+        }
+
+        public ISite Site { get; set; }
+
+        public event EventHandler Disposed;
+
+        public void Dispose() {
+            Disposed?.Invoke(this, EventArgs.Empty);
         }
 
         public int LengthIndex { get; set; }

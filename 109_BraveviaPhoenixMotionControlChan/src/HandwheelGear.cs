@@ -19,6 +19,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     /// <param name="auto">自动加工</param>
     public HandwheelGear(HandwheelDevice handwheelDevice, string name, Auto auto)
     {
+      this.handwheelDevice = handwheelDevice;
+      this.name = name;
+      this.auto = auto;
     }
 
     #region 属性
@@ -45,12 +48,12 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     /// <summary>
     /// 获取HandwheelDevice对象
     /// </summary>
-    public HandwheelDevice HandwheelDevice { get { return null; } }
+    public HandwheelDevice HandwheelDevice { get { return handwheelDevice; } }
 
     /// <summary>
     /// 获取自动加工
     /// </summary>
-    public Auto Auto { get { return null; } }
+    public Auto Auto { get { return auto; } }
 
     /// <summary>
     /// 获取或设置一个值：该值指示允许手轮倒行
@@ -66,10 +69,10 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     /// </summary>
     public bool Enter
     {
-      // The body is empty, so writing true does not take control; IsEntered stays true regardless
-      // of this value.
       set
       {
+        if (value)
+          isEntered = true;
       }
     }
 
@@ -120,17 +123,17 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     /// <summary>
     /// 是否已经获取到手轮齿轮控制权，处于引导中。
     /// </summary>
-    public bool IsEntered { get { return true; } private set { } }
+    public bool IsEntered { get { return isEntered; } private set { isEntered = value; } }
 
     /// <summary>
     /// 设置一个值：该值指示是否释放手轮齿轮控制权
     /// </summary>
     public bool Leave
     {
-      // The body is empty, so releasing control has no effect and IsEntered still reports true
-      // afterwards.
       set
       {
+        if (value)
+          isEntered = false;
       }
     }
 
@@ -149,7 +152,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     /// <summary>
     /// 获取 System.ComponentModel.ISite，表示 component
     /// </summary>
-    public ISite Site { get { return null; } set { } }
+    public ISite Site { get { return site; } set { site = value; } }
 
     /// <summary>
     /// 表示在组件被 Disposed() 方法释放时发生的事件
@@ -172,7 +175,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     /// <summary>
     /// 获取名称
     /// </summary>
-    public string Name { get { return null; } }
+    public string Name { get { return name; } }
 
     /// <summary>
     /// Virtual so a subclass can supply loading; this body ignores the written value.
@@ -283,7 +286,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     #endregion
 
     /// <summary>
-    /// These members are declared readonly but the constructor body is empty, so each keeps its
+    /// These members are declared readonly but the constructor does not set them, so each keeps its
     /// default value (null or 0) for the object's lifetime.
     /// </summary>
     private readonly CancellationTokenSource cancelTokenSource;
@@ -312,10 +315,6 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     /// receive those values.
     /// </summary>
     private double autoG00Frp, autoGXXFrp, hwGearG00Frp, hwGearGXXFrp;
-    /// <summary>
-    /// The constructor does not store its handwheelDevice or auto arguments, and the
-    /// HandwheelDevice and Auto properties return null.
-    /// </summary>
     private readonly HandwheelDevice handwheelDevice;
     private readonly Auto auto;
     /// <summary>
@@ -329,16 +328,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     /// properties return 0 and do not use these fields.
     /// </summary>
     private double _gearFactor0, _gearFactor1, _gearFactor2;
-    /// <summary>
-    /// The IsEntered property returns true without reading this field.
-    /// </summary>
     private bool isEntered;
     private ISite site;
     private EventHandler disposedHandler;
-    /// <summary>
-    /// The constructor ignores its name argument, and the Name property returns null, so components
-    /// keyed by name all see null.
-    /// </summary>
     private readonly string name;
 
     /// <summary>

@@ -4,17 +4,25 @@ Machine = {
     Device = "Device0",
     Buses = { { "LD5S" } },
     -- The motion core's axes by index (G.Axes[i], G.Axes.<name>); Core.toc.init beside the program sizes the core.
-    Axes = { [0] = "X", "Y", "Z" },
+    -- Each axis is a PhysicalAxis unless AxisTypes names another class of the core by index (S: the spindle).
+    Axes = { [0] = "X", "Y", "Z", "S" },
+    AxisTypes = { [3] = "SpindleAxis" },
     -- Which core axis each channel j of controller c drives: Adapter[c].Map[j] (-1: none; a -1 ends the list).
-    Core = { Adapter = { NumOfController = 1, [0] = { Map = { [0] = 0, 1, 2, -1 } } } },
+    Core = { Adapter = { NumOfController = 1, [0] = { Map = { [0] = 0, 1, 2, 3, -1 } } } },
     -- The bus drives (G.Servos[axis]) of controller 0's channels in the Map above: the slave address of each
     -- channel's drive, taken where the drive parameter ServoID (ServoManager) is not set yet (0: no bus drive).
     -- Their parameter libraries are BusServoConfig/*.prm beside the program.
-    ServoIDs = { [0] = 1, 2, 3 },
+    ServoIDs = { [0] = 1, 2, 3, 4 },
     -- The NC channels by index (G.Ch<i>, G.Channels[i]), each configured by the table of its name: Index = the
     -- channel's issuer, Map = its core axes, Motions = its components; a spindle for rigid tapping is mapped as
     -- DrillTap = { Map = "<spindle>:<axis>" } (channel axis indexes); work coordinates WorkCoor = { Coors = "G54,...", Current = "G54" }
-    -- (default G54-G59) and tools Tools = { Count = n } (tool 0: none).
+    -- (default G54-G59), tools Tools = { Count = n } and cutter compensations CutterCompensations = { Count = n }
+    -- (entry 0: none); Track is the track view's look-ahead of the loaded program.
     Channels = { [0] = "Ch0" },
-    Ch0 = { Type = "MC", Index = 0, Map = "0,1,2", Mode = "Auto", Motions = { "Auto", "Jog", "Increase", "DrillTap", "WorkCoor", "Tools" } },
+    Ch0 = { Type = "MC", Index = 0, Map = "0,1,2,3", Mode = "Auto", DrillTap = { Map = "3:2" },
+            Motions = { "Auto", "Jog", "Increase", "DrillTap", "WorkCoor", "Tools", "Track", "CutterCompensations" } },
 }
+
+-- Redistribution of a source axis's motion to destination axes (G.Distribute, the motion core's adjust hook):
+-- Distribute[source core axis] = { [0] = destination, ... }; this machine has none.
+Distribute = {}

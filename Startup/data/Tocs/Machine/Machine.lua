@@ -2,8 +2,10 @@
 -- the tocs load, and puts it into G under the names the parts read: G.Setting, G.Localizer (.Lang), G.Device0 and
 -- G.Device (the motion-control device), G.DeviceManager, G.Axes, G.Mcc (the motion core), G.Servos (the bus drives),
 -- G.Ch<i> and G.Channels[i] (each with its "QEC"), G.Monitor (the axis monitor), G.Absolute (absolute encoders),
--- G.MonitorinDiagnosisAddress (load monitoring); MonitorEx is opened on the device manager. The device manager's
--- licence check and connection watch, and the drives' watch, start once the runtime is up.
+-- G.MonitorinDiagnosisAddress (load monitoring), G.Distribute (axis redistribution), G.BitPortManager (the
+-- controllers' bit ports); MonitorEx is opened on the device manager and the firmware update list
+-- (FirmwareUpdate.Instance) on the device. The device manager's licence check and connection watch, the drives'
+-- watch and the bit port tables start once the runtime is up. Tocs.__TocFiles lists the tocs for the diagnosis scans.
 local dir = debug.getinfo(1, "S").source:match("^@(.-)[^/\\]*$")
 dofile(dir .. "Config.lua")
 luanet.load_assembly("LuaNet")
@@ -17,6 +19,7 @@ luanet.load_assembly("Bravevia.Phoenix.MotionControl.BusServo")
 luanet.load_assembly("Bravevia.Phoenix.MotionControl.QEC")
 luanet.load_assembly("Bravevia.Wood.UI.Controls")
 luanet.load_assembly("Startup")
+luanet.load_assembly("Distribute")
 local runtime = luanet.import_type("Bravevia.Phoenix.Framework.Runtime").Instance
 
 CLR.Phoenix.AddPhoenix("G.Setting", runtime.Setting)
@@ -40,9 +43,11 @@ CLR.Phoenix.AddPhoenix("G.DeviceManager", deviceManager)
 
 -- The motion core (the device's realtime core) and its axes, placed on the controllers by Machine.Core.
 local core = luanet.import_type("Bravevia.Phoenix.MotionControl.Core.MotionControlCore")
-local PhysicalAxis = luanet.import_type("Bravevia.Phoenix.MotionControl.Core.PhysicalAxis")
 local axes = core.Axes
-for i = 0, #Machine.Axes do axes:set_Item(i, PhysicalAxis(Machine.Axes[i], i)) end
+for i = 0, #Machine.Axes do
+    local axisType = luanet.import_type("Bravevia.Phoenix.MotionControl.Core." .. (Machine.AxisTypes[i] or "PhysicalAxis"))
+    axes:set_Item(i, axisType(Machine.Axes[i], i))
+end
 local coreLua = luanet.import_type("LuaNet.CLua")()
 local CLuaDLL = luanet.import_type("LuaNet.CLuaDLL")
 CLuaDLL.LuaLDoFile(coreLua.LuaState, dir .. "Config.lua")
@@ -65,10 +70,15 @@ for i = 0, #Machine.ServoIDs do
     if servos.ServoID:get_Item(i) == 0 then servos.ServoID:set_Item(i, Machine.ServoIDs[i]) end
 end
 servos:Initialize(coreLua, "Machine.Core")
+-- The axis redistribution of the Distribute table, handed to the motion core as its adjust hook.
+local distribute = luanet.import_type("Distribute.Distribute")()
+distribute:Initialization(coreLua, "Distribute")
+core.MCC:UpdateAdjusterEx(distribute)
 coreLua:Dispose()
 CLR.Phoenix.AddPhoenix("G.Axes", axes)
 CLR.Phoenix.AddPhoenix("G.Mcc", core.MCC)
 CLR.Phoenix.AddPhoenix("G.Servos", servos)
+CLR.Phoenix.AddPhoenix("G.Distribute", distribute)
 
 -- The NC channels over the axes, each configured by the table of its name in Machine.
 local channels = luanet.import_type("Bravevia.Phoenix.MotionControl.Channel.Channels")()
@@ -80,6 +90,10 @@ for i = 0, #Machine.Channels do
     local qec = QEC("QEC")      -- the channel's quadrant error compensation, its component "QEC" (Channel.QEC)
     channel:Add(qec, "QEC")
     qec:Initialization()
+    -- The handwheel gear of the channel's Auto, its component "Gear".
+    local gear = luanet.import_type("Bravevia.Phoenix.MotionControl.Channel.HandwheelGear")(nil, "Gear", channel.Auto)
+    channel:Add(gear, "Gear")
+    gear:Initialization()
     channels:set_Item(i, channel)
     CLR.Phoenix.AddPhoenix("G.Ch" .. i, channel)
 end
@@ -96,6 +110,10 @@ CLR.Phoenix.AddPhoenix("G.Absolute", absolute)
 local diagnosis = luanet.import_type("Bravevia.Wood.UI.Controls.MonitorinDiagnosisAddress")()
 diagnosis:Initialize()
 CLR.Phoenix.AddPhoenix("G.MonitorinDiagnosisAddress", diagnosis)
+luanet.import_type("ControllerApp.FirmwareUpdate").Instance:Initialization(device)
+-- The bit ports of the device's controllers (their ports as DriverCH365/<model>.device beside the program lists them).
+local bitPorts = luanet.import_type("Bravevia.Phoenix.DeviceManager.BitPortManager")(deviceManager.Topology)
+CLR.Phoenix.AddPhoenix("G.BitPortManager", bitPorts)
 
 Target = Target or {}
 local initialize = Target.__Initialize
@@ -103,4 +121,15 @@ function Target.__Initialize()
     if initialize then initialize() end
     deviceManager:Launch()
     servos:Launch()
+    bitPorts:Launch()
 end
+
+-- The tocs as NcConfig lists them (Tocs.__TocFiles = { { name, folder }, ... }), which the diagnosis scans read; made
+-- here, once the runtime has taken its tocs from the Tocs table.
+local tocFiles = {}
+for name, toc in pairs(Tocs) do
+    if type(toc) == "table" and toc.dir then
+        table.insert(tocFiles, { name, luanet.import_type("System.IO.Path").Combine(runtime.Setting.BootDir, toc.dir) })
+    end
+end
+Tocs.__TocFiles = tocFiles
