@@ -46,7 +46,7 @@ namespace Startup.Tests
         }
     }
 
-    public class StartupTests : IClassFixture<StartedProgram>
+    public partial class StartupTests : IClassFixture<StartedProgram>
     {
         readonly StartedProgram program;
 
@@ -110,7 +110,7 @@ namespace Startup.Tests
             Assert.Equal("zh-CN", Phoenix.GetObject("Phoenix.G.Localizer.Lang"));
             var channel = (Bravevia.Phoenix.MotionControl.Channel.Channel)Phoenix.GetObject("#Ch0");
             Assert.Same(channel, Phoenix.GetObject("Phoenix.G.Channels[0]"));
-            Assert.Equal(new[] { "X", "Y", "Z" }, channel.Axes.Select(a => a.Name));
+            Assert.Equal(new[] { "X", "Y", "Z", "S" }, channel.Axes.Select(a => a.Name));
             // The bus drive of Z reads its parameter from the shipped library; the core's compensation, the absolute
             // encoders, the servo monitor (MonitorEx), the load monitoring rows and the channel's QEC are made.
             Assert.Equal("400", ((Bravevia.Phoenix.MotionControl.BusServo.ServoManager)Phoenix.GetObject("#Servos"))[2].Param[256]);
