@@ -205,13 +205,7 @@ namespace Bravevia.Phoenix.Framework
                 {
                     ParseAndGetAccessorByPath(path);
                 }
-                if (TrySetObject(path,value))
-                {
-                    accessor = G.GetAccessor(path);
-                    accessor.SetValue(value, false);
-                    return accessor.TrySetValue(value);
-                }
-                return false;
+                return TrySetObject(path,value);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -18,6 +18,13 @@ namespace Bravevia.Phoenix.Framework.Tests
         public Spindle[] Spindles { get; set; } = { new Spindle(), new Spindle() };
     }
 
+    /// <summary>A one-shot command: each write sends once.</summary>
+    public class Sender
+    {
+        public int Sent;
+        public string Send { set { Sent++; } }
+    }
+
     public class PhoenixTests
     {
         [Fact]
@@ -73,6 +80,18 @@ namespace Bravevia.Phoenix.Framework.Tests
 
             Assert.Equal(7, Phoenix.GetObject("G.PhxCounter"));
             Assert.Equal("a", Phoenix.GetObject("G.PhxOther"));
+        }
+
+        [Fact]
+        public void AOneShotWriteToANewPathRunsOnce()
+        {
+            var sender = new Sender();
+            Phoenix.SetObject("G.PhxSender", sender);
+
+            Phoenix.SetObject("G.PhxSender.Send", "a.nc");
+            Assert.Equal(1, sender.Sent);
+            Phoenix.SetObject("G.PhxSender.Send", "a.nc");
+            Assert.Equal(2, sender.Sent);
         }
     }
 }
