@@ -181,6 +181,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
                 return workCoorType;
             }
             set {
+                if (value == null || !Coors.ContainsKey(value))
+                    return;
                 string oldValue = workCoorType;
                 workCoorType = value;
                 if (oldValue != value)
