@@ -18,7 +18,7 @@ namespace Simulator
 
         public FormLambda5S()
         {
-            Text = "Lambda 仿真器 - " + (Program.Lambda.IsLD5S ? "LD5S" : Program.Lambda.IsLD5D ? "LD5D" : Program.Lambda.IsLD5E ? "LD5E" : "LD5E-0x");
+            Text = "Lambda 仿真器 - " + (Program.Lambda.IsLD5S ? "LD5S" : Program.Lambda.IsLD5D ? "LD5D" : Program.Lambda.IsLD5E ? "LD5E" : Program.Lambda.IsLD5E_04 ? "LD5E-04" : "LD5E-08");
             AutoSize = true;
             var panel = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true, FlowDirection = FlowDirection.TopDown };
             X = Boxes(panel, "X", Program.Lambda.InPorts.Length, true);
