@@ -31,7 +31,7 @@ namespace Bravevia.IMotion.UI
 
     /// <summary>
     /// Base of the tuning windows. A window's settings (Extra) are kept as JSON in ConfigDirectory, named after the
-    /// window type: they are read back before Load and written by SaveFormConfig.
+    /// window type: they are read back before Load and written by SaveFormConfig, and when the window closes.
     /// </summary>
     public class BusinessForm : Office2007Form
     {
@@ -57,6 +57,13 @@ namespace Bravevia.IMotion.UI
                 LogHelper.Error(Lang.GetText("read window settings", Lang.Status.failed), ex.GetChainMessage());
             }
             base.OnLoad(e);
+        }
+
+        /// <summary>A window with settings keeps them when it closes.</summary>
+        protected override void OnFormClosed(System.Windows.Forms.FormClosedEventArgs e)
+        {
+            if (Extra != null) SaveFormConfig();
+            base.OnFormClosed(e);
         }
 
         public void SaveFormConfig()
