@@ -513,7 +513,7 @@ namespace DevComponents.DotNetBar
         public SuperTabControlBox ControlBox { get; } = new SuperTabControlBox();
         public bool ReorderTabsEnabled { get; set; }
         public void BeginInit() { }
-        public void EndInit() { }
+        public virtual void EndInit() { }
     }
 
     public class SuperTabControlBox : BaseItem
@@ -528,6 +528,9 @@ namespace DevComponents.DotNetBar
         readonly List<SuperTabControlPanel> panels = new List<SuperTabControlPanel>();
 
         protected override Control.ControlCollection CreateControlsInstance() => new PanelCollection(this);
+
+        /// <summary>The designer links panels and tabs after adding them: the tabs are placed again here.</summary>
+        public override void EndInit() => OnTabsChanged();
 
         protected override void OnTabsChanged()
         {

@@ -189,5 +189,26 @@ namespace Bravevia.IMotion.UI.Tests
                 }
             });
         }
+
+        [Fact]
+        public void ChartSettingsDialogSavesAChangedValue()
+        {
+            var setting = new WaveForm.WaveSettingConfig { VerticalMode = VerticalMode.Alone, PaletteGroup = PaletteGroup.Default };
+            OnUiThread(() =>
+            {
+                // As WaveForm's settings button opens it.
+                using (var form = new WaveSettingForm(setting))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    var vertical = Field<ComboBox>(form, "cmbVerticalMode");
+                    Assert.Equal(VerticalMode.Alone, vertical.SelectedValue);
+                    vertical.SelectedValue = VerticalMode.Classified;
+                    Call(form, "btnSave_Click");
+                }
+            });
+            Assert.Equal(VerticalMode.Classified, setting.VerticalMode);
+            Assert.Equal(PaletteGroup.Default, setting.PaletteGroup);
+        }
     }
 }
