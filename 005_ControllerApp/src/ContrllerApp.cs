@@ -497,9 +497,7 @@ namespace ControllerApp
         /// <summary>
         /// 未知错误
         /// </summary>
-        UnknowError = -1,
-        // Names 079 (FirmwareUpdate) uses for the same errors.
-        TimeOut = Overtime, WriteError = WritePacketError, FirmwareFileNameWrong = FirmwareFileNameInvalid, MajorVersionUncompatible = MajorVersionIncompatible,
+        UnknowError = -1
     }
     #region 端口映射器
     public delegate System.Collections.Generic.Dictionary<int, double> Function();

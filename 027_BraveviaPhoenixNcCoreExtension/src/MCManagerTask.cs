@@ -76,7 +76,7 @@ namespace Bravevia.Phoenix.NcCore.Extension
         /// <summary>
         /// 任务管理器状态
         /// </summary>
-        private volatile TaskState state = TaskState.Free;
+        private volatile TaskState state = TaskState.Idle;
 
         /// <summary>
         /// 物理项的字典
@@ -315,7 +315,7 @@ namespace Bravevia.Phoenix.NcCore.Extension
         {
             lock (this.stateInferLocker)
             {
-                TaskState state = TaskState.Free;
+                TaskState state = TaskState.Idle;
                 bool isRun = false;
                 foreach (var item in items.Values)
                 {

@@ -23,7 +23,7 @@ namespace NcTune.Option
                 Channels channels = ChannelManager.Channels;
                 if (channels == null) return false;
                 for (int i = 0; i < channels.Count; i++)
-                    if (channels[i].State != ChannelState.Reset && channels[i].State != ChannelState.Stop)
+                    if (channels[i].State != ChannelState.Idle)
                         return false;
                 return true;
             }

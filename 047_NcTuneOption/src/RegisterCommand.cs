@@ -38,7 +38,7 @@ namespace NcTune.Option
             // Registration is allowed only when every channel is in Reset or Stop. A null channel
             // list disables it, and an empty list allows it.
             for (int i = 0; i < channels.Count; i++)
-                if (channels[i].State != ChannelState.Reset && channels[i].State != ChannelState.Stop)
+                if (channels[i].State != ChannelState.Idle)
                 {
                     // CanExecute runs on every requery, so this warning can be logged repeatedly
                     // while a channel is running.

@@ -64,22 +64,6 @@ namespace MultiFilesBasic
         Cut2Processing = 30,         //PhoenixDoubleCut用     2#机正在加工中
         Cut1ProcessError=31,            //PhoenixDoubleCut用     1#机正在加工中出错了,急停了
         Cut2ProcessError=32,             //PhoenixDoubleCut用     2#机 正在加工中出错了,急停了
-
-        // Names of the same states used by the task pages (074).
-        StateNULl = NoProcess, State1WaitProcess = Wait, Waiting = Wait, Waitting = Wait, State2LoadMCompleted = LoadMCompleted,
-        State3Processing = Processing, State4UnloadMCompleted = UnloadMCompleted, State5Completed = Completed, Processed = Completed,
-        Finished = Completed, State6PauseProcess = PauseProcess, State7Abnormal = Abnormal,
-        State17ProcessBack = BackProcessing, State18ErrStopBack = BackAbnormal, State19Complete2 = BackCompleted,
-        State9ProcessLabel = LabelProcessing, State10ErrStopLabel = LabelAbnormal, State11Complete1 = LabelCompleted,
-        State13ProcessFront = FrontProcessing, State14ErrStopFront = FrontAbnormal, State15Complete3 = FrontCompleted,
-        State21Loading = LoadProcessing, State22Unloading = UnloadProcessing,
-        State23CutLiner1CutTransferCompleted = Cut1TransferCompleted, State24CutLiner2CutTransferCompleted = Cut2TransferCompleted,
-        State25CutLiner1LoadMCompleted = Cut1LoadCompleted, State26CutLiner2LoadMCompleted = Cut2LoadCompleted,
-        State27CutLiner1ProcessingCompleted = Cut1ProcessCompleted, State28CutLiner2ProcessingCompleted = Cut2ProcessCompleted,
-        State29CutLiner1UnloadMCompleted = Cut1UnloadCompleted, State30CutLiner2UnloadMCompleted = Cut2UnloadCompleted,
-        State31CutLiner1Loading = Cut1Loading, State32CutLiner2Loading = Cut2Loading,
-        State33CutLiner1Processing = Cut1Processing, State34CutLiner2Processing = Cut2Processing,
-        State35CutLiner1Abnormal = Cut1ProcessError, State36CutLiner2Abnormal = Cut2ProcessError,
     }
 
     /// <summary>

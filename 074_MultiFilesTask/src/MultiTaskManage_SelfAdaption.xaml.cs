@@ -1905,7 +1905,7 @@ namespace MultiFilesTask
                     {
                         if (TaskProcess.CurrentTask.Files[i].IsEnable)
                         {
-                            TaskProcess.CurrentTask.Files[i].CurState = StateType.Waitting;
+                            TaskProcess.CurrentTask.Files[i].CurState = StateType.Wait;
                         }
                     }
                 }
@@ -1947,7 +1947,7 @@ namespace MultiFilesTask
                     // This marks the file Processed before moving on. Without it, the next call
                     // would find the same file through FindFirstWaitFileIndex and skip it again
                     // every time.
-                    TaskProcess.CurrentTask.Files[CurFileIndex].CurState = StateType.Processed;
+                    TaskProcess.CurrentTask.Files[CurFileIndex].CurState = StateType.Completed;
                     // The search starts after CurFileIndex, so waiting files earlier in the list
                     // are not looked at inside this loop.
                     int n2 = NextWaitFileIndex;
@@ -1988,7 +1988,7 @@ namespace MultiFilesTask
                 // AreaNumber 1, both for the first pick and for each next pick.
                 while (IsCurFileCycledTimesToExpected)      //如果当前刀路文件已经执行次数，已经增加至预设次数，则查找下一个文件是否等待，如果存在，则执行该文件；如果不存在，则报警。
                 {
-                    TaskProcess.CurrentTask.Files[CurFileIndex].CurState = StateType.Processed;
+                    TaskProcess.CurrentTask.Files[CurFileIndex].CurState = StateType.Completed;
                     int n2 = NextWaitFileIndexArea1;
                     if (n2 == -1)
                     {
@@ -2026,7 +2026,7 @@ namespace MultiFilesTask
                 // AreaNumber 2.
                 while (IsCurFileCycledTimesToExpected)      //如果当前刀路文件已经执行次数，已经增加至预设次数，则查找下一个文件是否等待，如果存在，则执行该文件；如果不存在，则报警。
                 {
-                    TaskProcess.CurrentTask.Files[CurFileIndex].CurState = StateType.Processed;
+                    TaskProcess.CurrentTask.Files[CurFileIndex].CurState = StateType.Completed;
                     int n2 = NextWaitFileIndexArea2;
                     if (n2 == -1)
                     {

@@ -253,7 +253,7 @@ namespace MultiFilesTask
                 // An explicit binding parameter overrides any machine number found above.
                 machineNum = parameter.ToString();
             }
-            StateType state = StateType.State1WaitProcess;
+            StateType state = StateType.Wait;
             // Any value that is not a FileItem, StateType or string leaves mdCurrState empty, so
             // TryParse fails and the value is returned as is. The default value assigned to state
             // is overwritten by TryParse.
@@ -279,71 +279,71 @@ namespace MultiFilesTask
         {
             switch (state)
             {
-                case StateType.State1WaitProcess:
+                case StateType.Wait:
                     return Localizer.LS("MultiFilesTask.WaitMachine", "等待加工");
-                case StateType.State4UnloadMCompleted:
+                case StateType.UnloadMCompleted:
                     return Localizer.LS("MultiFilesTask.UnloadMCompleted", "下料完成");
-                case StateType.State3Processing:
+                case StateType.Processing:
                     return Localizer.LS("MultiFilesTask.Processing", "加工中");
-                case StateType.State6PauseProcess:
+                case StateType.PauseProcess:
                     return Localizer.LS("MultiFilesTask.PauseProcess", "暂停加工");
-                case StateType.StateNULl:
+                case StateType.NoProcess:
                     return Localizer.LS("MultiFilesTask.NoProcess", "不加工");
-                case StateType.State2LoadMCompleted:
+                case StateType.LoadMCompleted:
                     return Localizer.LS("MultiFilesTask.LoadMCompleted", "上料完成");
-                case StateType.State5Completed:
+                case StateType.Completed:
                     return Localizer.LS("MultiFilesTask.Completed", "完成加工");
-                case StateType.State7Abnormal:
+                case StateType.Abnormal:
                     return Localizer.LS("MultiFilesTask.Abnormal", "异常终止");
-                case StateType.State17ProcessBack:
+                case StateType.BackProcessing:
                     return Localizer.LS("MultiFilesTask.BackProcessing", "反面加工中");
-                case StateType.State18ErrStopBack:
+                case StateType.BackAbnormal:
                     return Localizer.LS("MultiFilesTask.BackAbnormal", "反面异常");
-                case StateType.State19Complete2:
+                case StateType.BackCompleted:
                     return Localizer.LS("MultiFilesTask.BackCompleted", "反面完成");
-                case StateType.State9ProcessLabel:
+                case StateType.LabelProcessing:
                     return Localizer.LS("MultiFilesTask.LabelProcessing", "贴标加工中");
-                case StateType.State10ErrStopLabel:
+                case StateType.LabelAbnormal:
                     return Localizer.LS("MultiFilesTask.LabelAbnormal", "贴标异常");
-                case StateType.State11Complete1:
+                case StateType.LabelCompleted:
                     return Localizer.LS("MultiFilesTask.LabelCompleted", "贴标完成");
-                case StateType.State13ProcessFront:
+                case StateType.FrontProcessing:
                     return Localizer.LS("MultiFilesTask.FrontProcessing", "正面加工中");
-                case StateType.State14ErrStopFront:
+                case StateType.FrontAbnormal:
                     return Localizer.LS("MultiFilesTask.FrontAbnormal", "正面异常");
-                case StateType.State15Complete3:
+                case StateType.FrontCompleted:
                     return Localizer.LS("MultiFilesTask.FrontCompleted", "正面完成"); 
-                case StateType.State21Loading:
+                case StateType.LoadProcessing:
                     return Localizer.LS("MultiFilesTask.LoadProcessing", "上料中");
-                case StateType.State22Unloading:
+                case StateType.UnloadProcessing:
                     return Localizer.LS("MultiFilesTask.UnloadProcessing", "下料中");
-                case StateType.State23CutLiner1CutTransferCompleted:
+                case StateType.Cut1TransferCompleted:
                     return Localizer.LS("MultiFilesTask.Cut1TransferCompleted", "开料1传送完成");
-                case StateType.State24CutLiner2CutTransferCompleted:
+                case StateType.Cut2TransferCompleted:
                     return Localizer.LS("MultiFilesTask.Cut2TransferCompleted", "开料2传送完成");
-                case StateType.State25CutLiner1LoadMCompleted:
+                case StateType.Cut1LoadCompleted:
                     return Localizer.LS("MultiFilesTask.Cut1LoadCompleted", "开料1上料完成");
-                case StateType.State26CutLiner2LoadMCompleted:
+                case StateType.Cut2LoadCompleted:
                     return Localizer.LS("MultiFilesTask.Cut2LoadCompleted", "开料2上料完成");
-                case StateType.State27CutLiner1ProcessingCompleted:
+                case StateType.Cut1ProcessCompleted:
                     return Localizer.LS("MultiFilesTask.Cut1ProcessCompleted", "开料1加工完成");
-                case StateType.State28CutLiner2ProcessingCompleted:
+                case StateType.Cut2ProcessCompleted:
                     return Localizer.LS("MultiFilesTask.Cut2ProcessCompleted", "开料2加工完成");
-                case StateType.State29CutLiner1UnloadMCompleted:
+                case StateType.Cut1UnloadCompleted:
                     return Localizer.LS("MultiFilesTask.Cut1UnloadCompleted", "开料1下料完成");
-                case StateType.State30CutLiner2UnloadMCompleted:
+                case StateType.Cut2UnloadCompleted:
                     return Localizer.LS("MultiFilesTask.Cut2UnloadCompleted", "开料2下料完成");
-                case StateType.State31CutLiner1Loading:
+                case StateType.Cut1Loading:
                     return Localizer.LS("MultiFilesTask.Cut1Loading", "开料1上料中");
-                case StateType.State32CutLiner2Loading:
+                case StateType.Cut2Loading:
                     return Localizer.LS("MultiFilesTask.Cut2Loading", "开料2上料中");
-                case StateType.State33CutLiner1Processing:
+                case StateType.Cut1Processing:
                     return Localizer.LS("MultiFilesTask.Cut1Processing", "开料1加工中");
-                case StateType.State34CutLiner2Processing:
+                case StateType.Cut2Processing:
                     return Localizer.LS("MultiFilesTask.Cut2Processing", "开料2加工中");
-                case StateType.State35CutLiner1Abnormal:
+                case StateType.Cut1ProcessError:
                     return Localizer.LS("MultiFilesTask.Cut1ProcessError", "开料1加工异常");
-                case StateType.State36CutLiner2Abnormal:
+                case StateType.Cut2ProcessError:
                     return Localizer.LS("MultiFilesTask.Cut2ProcessError", "开料2加工异常");
                 default:
                     return state.ToString();

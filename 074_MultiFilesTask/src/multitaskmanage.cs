@@ -300,7 +300,7 @@ namespace MultiFilesTask
                 // The state is written through Files here, but the index comes from FilterFiles.
                 // The two lists line up only while the filter view holds every file in the same
                 // order.
-                TaskProcess.CurrentTask.Files[CurFileIndex].CurState = StateType.Finished;
+                TaskProcess.CurrentTask.Files[CurFileIndex].CurState = StateType.Completed;
                 int nextWaitIndex = NextWaitFileIndex;
                 if (nextWaitIndex == -1)
                 {
@@ -336,7 +336,7 @@ namespace MultiFilesTask
             // only looks forward and only at files in area 1.
             while (IsCurFileCycledTimesToExpected)
             {
-                TaskProcess.CurrentTask.Files[CurFileIndex].CurState = StateType.Finished;
+                TaskProcess.CurrentTask.Files[CurFileIndex].CurState = StateType.Completed;
                 int nextWaitIndex = NextWaitFileIndexArea1;
                 if (nextWaitIndex == -1)
                 {
@@ -370,7 +370,7 @@ namespace MultiFilesTask
             // only looks forward and only at files in area 2.
             while (IsCurFileCycledTimesToExpected)
             {
-                TaskProcess.CurrentTask.Files[CurFileIndex].CurState = StateType.Finished;
+                TaskProcess.CurrentTask.Files[CurFileIndex].CurState = StateType.Completed;
                 int nextWaitIndex = NextWaitFileIndexArea2;
                 if (nextWaitIndex == -1)
                 {
@@ -1974,7 +1974,7 @@ namespace MultiFilesTask
                     {
                         if (TaskProcess.CurrentTask.FilterFiles[i].IsEnable)
                         {
-                            TaskProcess.CurrentTask.FilterFiles[i].CurState = StateType.Waiting;
+                            TaskProcess.CurrentTask.FilterFiles[i].CurState = StateType.Wait;
                         }
                     }
                 }

@@ -67,7 +67,7 @@ namespace NcTune
         /// <summary>
         /// Used as the initial key so Source stays empty until the constructor picks a real type.
         /// </summary>
-        private string currentServoType = Bravevia.Phoenix.MotionControl.BusServo.ServoType.Invalid.ToString();
+        private string currentServoType = Bravevia.Phoenix.MotionControl.BusServo.ServoType.INVALID.ToString();
         public string CurrentServoType
         {
             
@@ -156,11 +156,11 @@ namespace NcTune
             // selector is not empty.
             if (AllSource.Count == 0)
             {
-                AllSource.Add(Bravevia.Phoenix.MotionControl.BusServo.ServoType.Invalid.ToString(), new Dictionary<string, ItemEntity>());
+                AllSource.Add(Bravevia.Phoenix.MotionControl.BusServo.ServoType.INVALID.ToString(), new Dictionary<string, ItemEntity>());
             }
             // The first key found becomes current; the count is always above zero here because of
             // the step above.
-            this.CurrentServoType = AllSource.Keys.Count > 0 ? AllSource.Keys.ToList()[0] : Bravevia.Phoenix.MotionControl.BusServo.ServoType.Invalid.ToString();
+            this.CurrentServoType = AllSource.Keys.Count > 0 ? AllSource.Keys.ToList()[0] : Bravevia.Phoenix.MotionControl.BusServo.ServoType.INVALID.ToString();
             this.RaisePropertyChanged("ServoTypes");
             //命令
             this.Refresh = new RefreshCommand(this, this.servos);
@@ -253,7 +253,7 @@ namespace NcTune
         {
             for (int i = 0; i < this.channels.Count; i++)
             {
-                if (this.channels[i].State != ChannelState.AXIS_ASSIGN_OK && this.channels[i].State != ChannelState.SERVOSETTED)
+                if (this.channels[i].State != ChannelState.Idle)
                 {
                     Bravevia.Phoenix.LogService.Log.Warning(ResourceService.GetString("NcTune.BusAdjust.CanNotOperation"));
                     e.Cancel = true;
@@ -339,7 +339,7 @@ namespace NcTune
                 foreach (BusAxisEntity item in owner.BusAxes)
                 {
                     Bravevia.Phoenix.MotionControl.Channel.Channel channel = this.owner.GetChannel(this.servos[item.Index], this.channels);
-                    if (channel.State != ChannelState.AXIS_ASSIGN_OK && channel.State != ChannelState.SERVOSETTED)
+                    if (channel.State != ChannelState.Idle)
                     {
                         Bravevia.Phoenix.LogService.Log.Warning(ResourceService.GetString("NcTune.BusAdjust.CanNotOperationNow"));
                         return;
@@ -390,7 +390,7 @@ namespace NcTune
                 foreach (BusAxisEntity item in owner.BusAxes)
                 {
                     Bravevia.Phoenix.MotionControl.Channel.Channel channel = this.owner.GetChannel(this.servos[item.Index], this.channels);
-                    if (channel.State != ChannelState.AXIS_ASSIGN_OK && channel.State != ChannelState.SERVOSETTED)
+                    if (channel.State != ChannelState.Idle)
                     {
                         Bravevia.Phoenix.LogService.Log.Warning(ResourceService.GetString("NcTune.BusAdjust.CanNotOperationNow"));
                         return;
@@ -456,7 +456,7 @@ namespace NcTune
                 foreach (BusAxisEntity item in owner.BusAxes)
                 {
                     Bravevia.Phoenix.MotionControl.Channel.Channel channel = this.owner.GetChannel(this.servos[item.Index], this.channels);
-                    if (channel.State != ChannelState.AXIS_ASSIGN_OK && channel.State != ChannelState.SERVOSETTED)
+                    if (channel.State != ChannelState.Idle)
                     {
                         Bravevia.Phoenix.LogService.Log.Warning(ResourceService.GetString("NcTune.BusAdjust.CanNotOperationNow"));
                         return;

@@ -14,7 +14,7 @@ namespace NcTune
                 return value;
            // Starts as Invalid, but TryParse overwrites it; on failure the raw value is shown
            // instead of a localized name.
-           Bravevia.Phoenix.MotionControl.BusServo.ServoType servoType =Bravevia.Phoenix.MotionControl.BusServo.ServoType.Invalid;
+           Bravevia.Phoenix.MotionControl.BusServo.ServoType servoType =Bravevia.Phoenix.MotionControl.BusServo.ServoType.INVALID;
             if (!Enum.TryParse(value.ToString(), out servoType))
                 return value;
             // The resource key is built from the enum name, so each ServoType member needs a

@@ -74,7 +74,7 @@ namespace NcTune
                         {
                             // The command is enabled only while the channel is Ready. The int
                             // parameter is ignored.
-                            if (this.channel.State != ChannelState.Ready)
+                            if (this.channel.State != ChannelState.Idle)
                             {
                                 return false;
                             }

@@ -145,7 +145,7 @@ namespace NcTune
 			HWGuideCommand = new RelayCommand(() => auto.IsGearEntered = !auto.IsGearEntered, // 手轮行进
 			          () => !(channel.State == ChannelState.JoggingHWG));
 			
-			PauseCommand = new RelayCommand(Pause, () => { if (channel.State != ChannelState.Auto) { return false; } return true; });
+			PauseCommand = new RelayCommand(Pause, () => { if (channel.State != ChannelState.Running) { return false; } return true; });
 			StopCommand = new RelayCommand(Stop, () => { if (channel.State == ChannelState.Idle || channel.State == ChannelState.JoggingHWG) { return false; } return true; });
 			
 			// Outside incremental mode, every axis step length is reset to the user's stored
@@ -184,7 +184,7 @@ namespace NcTune
 			for (int i = 0; i < channel.Axes.Length; i++)
 			{
 				var axis = channel.Axes[i];
-				if (axis.Activated && axis.Type != AxisType.Sp)
+				if (axis.Activated && axis.Type != AxisType.Spindle)
 				{
 					// Axes that are the first destination of a redistribution group get no
 					// clear-zero entry, and spindle and inactive axes are skipped too. The two
@@ -928,7 +928,7 @@ namespace NcTune
 
 		bool CanExecuteStart()
 		{
-			if (channel.State == ChannelState.Idle || channel.State == ChannelState.FRestart)
+			if (channel.State == ChannelState.Idle)
 			{
 				return true;
 			}

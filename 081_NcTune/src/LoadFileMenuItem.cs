@@ -43,7 +43,7 @@ namespace NcTune
 				{
 					return false;
 				}
-				if (channel.State != ChannelState.Success)
+				if (channel.State != ChannelState.Idle)
 				{
 					return false;
 				}

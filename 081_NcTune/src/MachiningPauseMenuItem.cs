@@ -30,7 +30,7 @@ namespace NcTune
 					return false;
 				}
 
-				if (channel.State != ChannelState.Moving)
+				if (channel.State != ChannelState.Running)
 				{
 					return false;
 				}

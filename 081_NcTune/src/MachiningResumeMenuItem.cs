@@ -33,7 +33,7 @@ namespace NcTune
 					return false;
 				}
 				statistics = auto.Statistics;
-				if (channel.State != ChannelState.Success)
+				if (channel.State != ChannelState.Idle)
 				{
 					return false;
 				}

@@ -32,7 +32,7 @@ namespace NcTune
 				{
 					return false;
 				}
-				if (channel.State == ChannelState.Success || channel.State == ChannelState.Stopped)
+				if (channel.State == ChannelState.Idle || channel.State == ChannelState.Paused)
 				{
 					return true;
 				}

@@ -30,7 +30,7 @@ namespace NcTune
 					return false;
 				}
 
-				if (channel.State == ChannelState.Success || channel.State == ChannelState.Standby)
+				if (channel.State == ChannelState.Idle)
 				{
 					return false;
 				}

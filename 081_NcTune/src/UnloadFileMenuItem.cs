@@ -41,7 +41,7 @@ namespace NcTune
 				{
 					return false;
 				}
-				if (channel.State != ChannelState.Success)
+				if (channel.State != ChannelState.Idle)
 				{
 					return false;
 				}

@@ -749,7 +749,7 @@ namespace NcTune
                 }
                 for (int i = 0; i < channels.Count; i++)
                 {
-                    if(channels[i].State != Bravevia.Phoenix.MotionControl.Channel.ChannelState.Reset && channels[i].State != Bravevia.Phoenix.MotionControl.Channel.ChannelState.Stop)
+                    if(channels[i].State != Bravevia.Phoenix.MotionControl.Channel.ChannelState.Idle)
                     {
                         return false;
                     }

@@ -315,7 +315,7 @@ namespace NcTune.QEC
 					CircleErrs = new Dictionary<double, double>();
 				}, () =>
 				{
-					if (ownerChannel.State != ChannelState.AutomaticCoding)
+					if (ownerChannel.State != ChannelState.Idle)
 					{
 						return false;
 					}
@@ -449,7 +449,7 @@ namespace NcTune.QEC
 					LogService.Log.Information(ResourceService.GetString("NcTune.QEC.SaveFinished"));
 				}, () =>
 				{
-					if (ownerChannel.State != ChannelState.AutomaticCoding)
+					if (ownerChannel.State != ChannelState.Idle)
 					{
 						return false;
 					}
@@ -660,7 +660,7 @@ namespace NcTune.QEC
 		{
 			// While the channel is paused or in any other state, the handler stays subscribed and
 			// checks again on the next idle tick.
-			if (ownerChannel.State != ChannelState.AutomaticCoding)
+			if (ownerChannel.State != ChannelState.Idle)
 			{
 				//暂停等特殊情况下
 				return; 
@@ -718,7 +718,7 @@ namespace NcTune.QEC
 				// GetParamGroup fills the existing four-element array in place. On any code other
 				// than OK, the table keeps its previous rows.
 				var code = qecStudy.GetParamGroup(TestRadius, TestSpeed, qecParamGroup);
-				if(code != QECDATAINFO.OK)
+				if(code != QECDATAINFO.NoError)
 				{
 					LogService.Log.Warning(ResourceService.GetString("NcTune.QEC.ReadFileError"));
 					return;

@@ -364,7 +364,7 @@ namespace NcTune.QEC
                                    return;
                                }
                            }
-                           if (qecStudy.State != StudyState.Idle)
+                           if (qecStudy.State != StudyState.SpdFeed_StudyFinish)
                                return;
 
                            // Axis MaxVelocity is multiplied by 60 to compare it with MinSpeed and
@@ -434,9 +434,9 @@ namespace NcTune.QEC
                        }
                        , () =>
                        {
-                           if (ownerChannel.State != ChannelState.Ready)
+                           if (ownerChannel.State != ChannelState.Idle)
                                return false;
-                           if (qecStudy.State != StudyState.Idle)
+                           if (qecStudy.State != StudyState.SpdFeed_StudyFinish)
                                return false;
                            else
                                return true;
@@ -451,14 +451,14 @@ namespace NcTune.QEC
                 return stopStudyCommand ??
                     (stopStudyCommand = new RelayCommand(() =>
                     {
-                        if (qecStudy.State == StudyState.Idle)
+                        if (qecStudy.State == StudyState.SpdFeed_StudyFinish)
                             return;
                         // Stop always writes to a fixed file name in the machine directory.
                         string dataFile = Path.Combine(Runtime.Instance.Setting.MachineDir, "RecordQECbaseFile.dat");
                         qecStudy.StopStudy(dataFile);
                     }, () =>
                     {
-                        if (qecStudy.State == StudyState.Idle)
+                        if (qecStudy.State == StudyState.SpdFeed_StudyFinish)
                             return false;
                         else
                             return true;
@@ -477,7 +477,7 @@ namespace NcTune.QEC
                             {
                                 return;
                             }
-                        if (qecStudy.State != StudyState.Idle)
+                        if (qecStudy.State != StudyState.SpdFeed_StudyFinish)
                             return;
                         // The preview speed is limited by both MaxSpeed and the slower axis, in
                         // per-minute units.
@@ -498,9 +498,9 @@ namespace NcTune.QEC
                         }
                     }, () =>
                     {
-                        if (ownerChannel.State != ChannelState.Ready)
+                        if (ownerChannel.State != ChannelState.Idle)
                             return false;
-                        if (qecStudy.State != StudyState.Idle)
+                        if (qecStudy.State != StudyState.SpdFeed_StudyFinish)
                             return false;
                         else
                             return true;
@@ -527,7 +527,7 @@ namespace NcTune.QEC
                                  return;
                              }
                          }
-                         if (qecStudy.State != StudyState.Idle)
+                         if (qecStudy.State != StudyState.SpdFeed_StudyFinish)
                              return;
                          qecStudy.ClearAllStudyData();
                          // The studied area is re-read after clearing, so the limits shown match
@@ -537,9 +537,9 @@ namespace NcTune.QEC
                          Log.Information(ResourceService.GetString("NcTune.QEC.ClearFinished"));
                      }, () =>
                      {
-                         if (ownerChannel.State != ChannelState.Ready)
+                         if (ownerChannel.State != ChannelState.Idle)
                              return false;
-                         if (qecStudy.State != StudyState.Idle)
+                         if (qecStudy.State != StudyState.SpdFeed_StudyFinish)
                              return false;
                          else
                              return true;
@@ -584,7 +584,7 @@ namespace NcTune.QEC
                         // if the list became shorter.
                         int index = SelectedIndex;//记录之前选择项
                         var result = qecStudy.RemoveQuandrantErrorAt(SelectedItem.Id);
-                        if (result != QECDATAINFO.SUCCESS)
+                        if (result != QECDATAINFO.NoError)
                         {
                             Log.Warning(ResourceService.GetString("NcTune.QEC.RemoveQuandrantErrorMsg") + result.ToString());
                         }
@@ -721,7 +721,7 @@ namespace NcTune.QEC
             {
                 StudyDataArea studiedArea = new StudyDataArea();
                 // On failure this only warns. The default StudyDataArea values are still shown.
-                if (qecStudy.GetStudyDataArea(ref studiedArea) != QECDATAINFO.SUCCESS)
+                if (qecStudy.GetStudyDataArea(ref studiedArea) != QECDATAINFO.NoError)
                 {
                     Log.Warning(ResourceService.GetString("NcTune.QEC.ReadAreaFail"));
                 }

@@ -60,7 +60,7 @@ namespace NcTune.Wizard
 				{
 					// The command is enabled only while the channel is running and not in
 					// simulation.
-					if (channel.State != ChannelState.Runing)
+					if (channel.State != ChannelState.Running)
 					{
 						return false;
 					}

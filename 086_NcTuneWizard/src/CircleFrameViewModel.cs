@@ -58,7 +58,7 @@ namespace NcTune.Wizard
 				}, () =>
 				{
 					// The command is enabled only while the channel is running and not simulating.
-					if (channel.State != ChannelState.Runing)
+					if (channel.State != ChannelState.Running)
 					{
 						return false;
 					}
@@ -104,7 +104,7 @@ namespace NcTune.Wizard
 					auto.StartCode = true;
 				}, () =>
 				{
-					if (channel.State != ChannelState.Runing)
+					if (channel.State != ChannelState.Running)
 					{
 						return false;
 					}

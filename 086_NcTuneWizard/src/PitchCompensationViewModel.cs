@@ -59,7 +59,7 @@ namespace NcTune.Wizard
                     // The command is enabled only when the channel is ready for automatic mode and
                     // not simulating. The UI re-queries this, so a state change disables the
                     // button.
-                    if (channel.State != ChannelState.ReadyForAuto)
+                    if (channel.State != ChannelState.Idle)
                     {
                         return false;
                     }

@@ -82,7 +82,7 @@ namespace NcTune.Wizard
                 {
                     // The command is enabled only when the channel is ready for automatic mode and
                     // not simulating. The size check above runs only after this passes.
-                    if (channel.State != ChannelState.ReadyForAuto)
+                    if (channel.State != ChannelState.Idle)
                     {
                         return false;
                     }

@@ -136,7 +136,7 @@ namespace NcTune
         public bool CanChangeWorkCoorType
         {
             // The coordinate system may be switched only while the channel is Ready.
-            get { return (channel.State == ChannelState.Ready); }
+            get { return (channel.State == ChannelState.Idle); }
         }
 
         public string WorkCoorType
@@ -260,7 +260,7 @@ namespace NcTune
                 // OnBeginningEdit looks it up by column header, so headers must equal axis names.
                 if (channel.Axes[i].Activated) 
                 {
-                    if (axisType == AxisType.Rotate)
+                    if (axisType == AxisType.Rotary)
                     {
                         offsetEnity.RotateAxisList.Add(axisName);
                     }
@@ -305,7 +305,7 @@ namespace NcTune
 
                     if (channel.Axes[i].Activated)
                     {
-                        if (axisType == AxisType.Rotate)
+                        if (axisType == AxisType.Rotary)
                         {
                             offsetEnity.RotateAxisList.Add(axisName);
                         }
@@ -347,7 +347,7 @@ namespace NcTune
 
                     if (channel.Axes[j].Activated)
                     {
-                        if (axisType == AxisType.Rotate)
+                        if (axisType == AxisType.Rotary)
                         {
                             offsetEnity.RotateAxisList.Add(axisName);
                         }
@@ -391,7 +391,7 @@ namespace NcTune
             // No selected coordinate-system name means the command stays disabled.
             if (parameter == null) return false;
 
-            if (channel.State != ChannelState.Ready)
+            if (channel.State != ChannelState.Idle)
             {
                 Log.Warning(ResourceService.GetString("NcTune.WorkCoor.CanNotOperation"));
                 return false;
@@ -459,7 +459,7 @@ namespace NcTune
         {
             if (parameter == null) return false;
 
-            if (coor.Channel.State != ChannelState.Ready)
+            if (coor.Channel.State != ChannelState.Idle)
             {
                 Log.Warning(ResourceService.GetString("NcTune.WorkCoor.CanNotClear"));
                 return false;

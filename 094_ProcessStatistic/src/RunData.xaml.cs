@@ -71,13 +71,13 @@ namespace ProcessStatistic
                 case ChannelState.Idle:
                     runDateModel.IdleDuration += TIMEADD;//待机时间
                     break;
-                case ChannelState.Machining:
+                case ChannelState.Running:
                     runDateModel.ProcesDuration += TIMEADD;//加工时间
                     break;
                 case ChannelState.Paused:
                     runDateModel.PauseDuration += TIMEADD;//暂停时间
                     break;
-                case ChannelState.EStop:
+                case ChannelState.Estopped:
                     runDateModel.EStopDuration += TIMEADD;//急停时间
                     break;
             }

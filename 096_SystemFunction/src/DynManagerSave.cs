@@ -105,7 +105,7 @@ namespace SystemFunction
             Log.Inner("DynManagerSave_OnStateChanged");
 
             // Dynamic data is saved when a channel enters Interrupt or Reset.
-            if (e.NewValue == ChannelState.Interrupt || e.NewValue == ChannelState.Reset)
+            if (e.NewValue == ChannelState.Idle)
             {
                 SaveDynParam(true);
             }

@@ -23,9 +23,7 @@ namespace Bravevia.Phoenix.MotionControl.BusServo
         CSPCSV,
         CSPCSV_WH,
         MEGMEET_SPS,
-        MEGMEET_S6,
-        /// <summary>076's name of INVALID.</summary>
-        Invalid = INVALID
+        MEGMEET_S6
     }
     /// <summary>
     /// Order must follow the nSize codes in ParamInfo, from 0 for char to 7 for float.

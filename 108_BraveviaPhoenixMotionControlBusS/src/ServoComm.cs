@@ -133,9 +133,9 @@ namespace Bravevia.Phoenix.MotionControl.BusServo {
         private void LeavePosingNormal() {
             // lastMode is consumed once and set back to the invalid marker, so a repeated leave
             // cannot restore a stale mode.
-            if (lastMode != MotionMode.MOTION_INVALIDD) {
+            if (lastMode != MotionMode.Invalid) {
                 MotionMode = lastMode;
-                lastMode = MotionMode.MOTION_INVALIDD;
+                lastMode = MotionMode.Invalid;
             }
             readPosingResultDelay = 0;
             LogService.Log.Inner(string.Format("定位结果：{0}", spindle.FeedBackPulse));
@@ -183,9 +183,9 @@ namespace Bravevia.Phoenix.MotionControl.BusServo {
             // encoder-zero capture. Until then the method returns false, and UpdatePosing keeps
             // calling it.
             if (ServoType != ServoType.MEGMEET_SPS || readPosingResultDelay>EC_MEGMEET_POS_ENCODER_ZERO_CAPTURE_TIMES) {
-                if (lastMode != MotionMode.MOTION_INVALIDD) {
+                if (lastMode != MotionMode.Invalid) {
                     MotionMode = lastMode;
-                    lastMode = MotionMode.MOTION_INVALIDD;
+                    lastMode = MotionMode.Invalid;
                 }
                 var reset = ownerService.Param.SetParamValueById(EC_CONTROL_WORD, 0xF); //不然获取不到定位结果；  归零点定位分轮数和分位置的设置
                 // The delay counter is cleared only when the control-word write succeeds. A failed
@@ -238,7 +238,7 @@ namespace Bravevia.Phoenix.MotionControl.BusServo {
             
             // Saving only when not already posing keeps lastMode from being overwritten with
             // MOTION_POSING if entry happens twice.
-            if (MotionMode != MotionMode.MOTION_POSING) lastMode = MotionMode;
+            if (MotionMode != MotionMode.Posing) lastMode = MotionMode;
             var posingMethod = PosingMethod.POSING_METHOD_POSING;
             var resolution = (1 << spindle.EncodeDigit) * spindle.GearRatioDen / spindle.GearRatioNum;
             var posingAngle = (int)(spindle.PosingAngle / 360.0 * resolution);
@@ -259,7 +259,7 @@ namespace Bravevia.Phoenix.MotionControl.BusServo {
 
             // Parameters are written before switching the mode, so the drive enters posing with
             // the new target.
-            MotionMode = MotionMode.MOTION_POSING;
+            MotionMode = MotionMode.Posing;
             LogService.Log.Inner($"axis{spindle.Index} set MotionMode to Posing");
             spindle.Stop = true;
         }
@@ -270,7 +270,7 @@ namespace Bravevia.Phoenix.MotionControl.BusServo {
             CYCLIC_SYNCHRONOUS_TORQUE_MODE = 10,
         }
         private void EnterPosingCSPC() {
-            if (MotionMode != MotionMode.MOTION_POSING) lastMode = MotionMode;
+            if (MotionMode != MotionMode.Posing) lastMode = MotionMode;
             var resolution = (1 << spindle.EncodeDigit) * spindle.GearRatioDen / spindle.GearRatioNum;
             int posingAngle;
             // MEGMEET drives take the angle directly, scaled by 100 or 1000, rather than as
@@ -324,7 +324,7 @@ namespace Bravevia.Phoenix.MotionControl.BusServo {
                 
             }
 
-            MotionMode = MotionMode.MOTION_POSING;
+            MotionMode = MotionMode.Posing;
             LogService.Log.Inner($"axis{spindle.Index} set MotionMode to Posing");
             spindle.Stop = true;
         }
@@ -462,7 +462,7 @@ namespace Bravevia.Phoenix.MotionControl.BusServo {
         private void UpdateMaxSpeedState() {
             // Max speed is reported only in velocity mode with a rotation direction on. Otherwise
             // it is always false.
-            if (MotionMode != MotionMode.MOTION_VELOCITY || !spindle.CCWOn && !spindle.CWOn) {
+            if (MotionMode != MotionMode.Velocity || !spindle.CCWOn && !spindle.CWOn) {
                 isMaxSpeedState = false;
                 return;
             }

@@ -56,14 +56,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         /// <summary>
         /// 手轮点动
         /// </summary>
-        JoggingHWG,
-        // Names the other parts use for the same states.
-        Ready = Idle, IDLE = Idle, Standby = Idle, Success = Idle, Closed = Idle, Enable = Idle, Reset = Idle,
-        Stop = Idle, STOP = Idle, Stopped = Idle, Stoped = Idle, Interrupt = Idle, FRestart = Idle,
-        ReadyForAuto = Idle, AutomaticCoding = Idle, M_CchanReady = Idle, AXIS_ASSIGN_OK = Idle, SERVOSETTED = Idle, ERROR = Invalid,
-        Run = Running, RUN = Running, Runing = Running, Moving = Running, Machining = Running,
-        PreprocessExecuted = Running, Auto = Running,
-        PausePressed = Paused, Stoping = Stopping, EStop = Estopped, EStopReset = Estopped,
+        JoggingHWG
     }
     /// <summary>
     /// Steps of an emergency stop, separate from ChannelState.Estopping and Estopped.

@@ -35,7 +35,6 @@ namespace Bravevia.Phoenix.MotionControl.Core
 
         /// <summary>No controller: the program runs on the simulated one.</summary>
         Virtual,
-        Dummy = Virtual,
     }
 
     /// <summary>The controller types under the name the QEC pads use.</summary>
@@ -49,7 +48,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
         /// <summary>The controller types under the name the QEC pads use.</summary>
         public static class ControllerTypes
         {
-            public const ControllerType Dummy = ControllerType.Dummy;
+            public const ControllerType Dummy = ControllerType.Virtual;
         }
     }
 
@@ -83,14 +82,6 @@ namespace Bravevia.Phoenix.MotionControl.Core
         /// 无效的模式
         /// </summary>
         Invalid = 0xff,
-
-        // The names the bus servo library uses for the same modes.
-        MOTION_VELOCITY = Velocity,
-        MOTION_POSING = Posing,
-        MOTION_INVALIDD = Invalid,
-
-        // The name the rigid-tapping pad uses for the position mode.
-        Endpos = Pos,
     }
 
 
@@ -152,9 +143,6 @@ namespace Bravevia.Phoenix.MotionControl.Core
         /// 虚拟轴 (081's name; no axis of 110 is one)
         /// </summary>
         Virtual,
-
-        // Names other parts use for the same types.
-        Rotate = Rotary, Sp = Spindle,
     }
 
 }

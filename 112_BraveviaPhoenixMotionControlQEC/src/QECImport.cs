@@ -339,10 +339,7 @@ namespace Bravevia.Phoenix.MotionControl.QEC
         SpdFeed_CycleStart = 101,
         SpdFeed_RunStudyFile = 102,
         SpdFeed_ADJParam = 103,
-        SpdFeed_StudyFinish = 104,
-
-        /// <summary>No study running (the state before a start and after the finish).</summary>
-        Idle = SpdFeed_StudyFinish,
+        SpdFeed_StudyFinish = 104
     }
     #endregion
 
@@ -403,11 +400,7 @@ namespace Bravevia.Phoenix.MotionControl.QEC
         SPD_ParamGroup_Empty = 1001,
         SPD_File_OpenFailed = 1002,
         SPD_File_WriteFailed = 1003,
-        SPD_File_ReadFailed = 1004,
-
-        // The names the QEC pads use for no error.
-        OK = NoError,
-        SUCCESS = NoError,
+        SPD_File_ReadFailed = 1004
     }
 
     #region Data Recorder

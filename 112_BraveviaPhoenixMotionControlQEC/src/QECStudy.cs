@@ -1408,7 +1408,7 @@ namespace Bravevia.Phoenix.MotionControl.QEC
                         // Otherwise the idle state before the path starts would end the run at
                         // once.
                         if (!isRunning){
-                            if (curChlState ==ChannelState.Run){
+                            if (curChlState ==ChannelState.Running){
                                 isRunning=true;
                             }
                         }else{

@@ -498,7 +498,7 @@ namespace Bravevia.Phoenix.UI.Controls
 
             string mode = channel.Mode;
             // In the Ready state only Jog mode may start motion.
-            if (channel.State == ChannelState.Ready && mode !="Jog")
+            if (channel.State == ChannelState.Idle && mode !="Jog")
             {
                 LogService.Log.Warning(Localizer.LS("UI.Controls.CannotDoOperate", "当前状态下无法执行该操作！"));
                 return;

@@ -292,7 +292,7 @@ namespace Bravevia.Wood.UI.Controls
                         else if (data.TimingType == TimingType.RUN)
                         {
                             ChannelState state = TryGetObject<ChannelState>($"Phoenix.G.Ch{data.Machine.ChIndex}.State");
-                            if (state == ChannelState.RUN)
+                            if (state == ChannelState.Running)
                             {
                                 AccumulatedRunCutDay(data);
                             }
@@ -319,7 +319,7 @@ namespace Bravevia.Wood.UI.Controls
                             ChannelState state = TryGetObject<ChannelState>($"Phoenix.G.Ch{data.Machine.ChIndex}.State");
                             // Hour RUN is updated only while the channel is running. Otherwise the
                             // last value stays.
-                            if (state == ChannelState.RUN && data.StartOnTime != DateTime.MinValue)
+                            if (state == ChannelState.Running && data.StartOnTime != DateTime.MinValue)
                                 data.AccumulatedTime = (int)(data.AccumulatedTimeSpan + (DateTime.Now - data.StartOnTime)).TotalHours;
                         }
                     }
@@ -403,7 +403,7 @@ namespace Bravevia.Wood.UI.Controls
         private void OnStateChanged(object sender, ChannelStateChangedEventArgs e)
         {
             //当通道进入运行状态，记录通道进入运行状态时间，一旦退出运行状态，按计时类型累加保养开机时间
-            if (e.NewValue == ChannelState.RUN)
+            if (e.NewValue == ChannelState.Running)
             {
                 foreach (var data in DisplayItems)
                 {
@@ -421,7 +421,7 @@ namespace Bravevia.Wood.UI.Controls
                     }
                 }
             }
-            else if (e.NewValue == ChannelState.STOP || e.NewValue == ChannelState.ERROR || e.NewValue == ChannelState.IDLE)
+            else if (e.NewValue == ChannelState.Idle || e.NewValue == ChannelState.Invalid)
             {
                 foreach (var data in DisplayItems)
                 {

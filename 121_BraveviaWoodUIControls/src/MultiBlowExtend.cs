@@ -232,7 +232,7 @@ namespace Bravevia.Wood.UI.Controls
 
         private void ChannelAuto_StateChanged(object sender, TaskStateChangedArgs e)
         {
-            if (channelAuto.State == TaskState.Ready)
+            if (channelAuto.State == TaskState.Idle)
             {
                 if (intersectPoints != null && intersectPoints.Count > 0)
                 {

@@ -82,14 +82,14 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Tests
         {
             var states = Watch();
             var auto = (MCAuto)fixture.Channel["Auto"];
-            Assert.Equal(ChannelState.Ready, fixture.Channel.State);
+            Assert.Equal(ChannelState.Idle, fixture.Channel.State);
 
             auto.LoadFile = fixture.Program("part.nc", "G01 X10 F1000\nG04 P0.3\nM30\nG01 X20\n");
             auto.Start = true;
 
             Assert.Equal(ChannelState.Running, Next(states));
             Assert.Equal(ChannelState.Running, fixture.Channel.State);
-            Assert.Equal(ChannelState.Ready, Next(states));
+            Assert.Equal(ChannelState.Idle, Next(states));
             Assert.True(auto.IsStoppedNormal);
             Assert.EndsWith("part.nc", auto.TaskInfo.FileName);
         }
@@ -133,7 +133,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Tests
             Assert.Equal(ChannelState.Running, Next(states));
             fixture.Channel.Stop = true;
 
-            Assert.Equal(ChannelState.Ready, Next(states));
+            Assert.Equal(ChannelState.Idle, Next(states));
             Assert.False(auto.IsStoppedNormal);
             Assert.Equal(Protocol.IssuerState.StopCommand, auto.IssuerState);
         }
@@ -197,7 +197,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Tests
             fixture.Channel.Auto.Start = true;
             Assert.Equal(ChannelState.Running, Next(states));
             fixture.Channel.Stop = true;
-            Assert.Equal(ChannelState.Ready, Next(states));
+            Assert.Equal(ChannelState.Idle, Next(states));
             // The channel's state and the task's end come on their own events: the tap rule runs on the latter.
             Assert.True(ended.Wait(5000));
             fixture.Channel.Auto.TaskEnded -= onEnded;
@@ -253,7 +253,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Tests
             Assert.Equal(ChannelState.Running, Next(states));
             Assert.Equal(1, resuming);
             fixture.Channel.Stop = true;
-            Assert.Equal(ChannelState.Ready, Next(states));
+            Assert.Equal(ChannelState.Idle, Next(states));
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.IO;
 using System.Net.Sockets;
 using System.Text;
 using Bravevia.Phoenix.Framework;
+using Bravevia.Phoenix.MotionControl.Channel;
 using Bravevia.Tcp;
 using Xunit;
 using Cnc = Bravevia.RemoteCNC.RemoteCNC;
@@ -13,6 +14,7 @@ namespace Communication.Tests
     public class Probe
     {
         public double Speed { get; set; }
+        public ChannelState State { get; set; }
     }
 
     [Collection("TcpServer")]
@@ -49,6 +51,21 @@ namespace Communication.Tests
             // A parameter without "=" is refused with 0.
             Assert.True(cnc.SetPhoenixG("#TcpProbe.Speed", ref msg));
             Assert.Equal("0", msg);
+            cnc.CloseConnect();
+        }
+
+        [Fact]
+        public void TheChannelsStateIsSentUnderItsOwnName()
+        {
+            var cnc = new Cnc("127.0.0.1", port);
+            Assert.True(cnc.StartConnect());
+            string msg = string.Empty;
+            foreach (var name in new[] { "Idle", "Running", "Paused", "Estopped" })
+            {
+                probe.State = (ChannelState)Enum.Parse(typeof(ChannelState), name);
+                Assert.True(cnc.GetPhoenixG("Phoenix.G.TcpProbe.State", ref msg));
+                Assert.Equal(name, msg);
+            }
             cnc.CloseConnect();
         }
 

@@ -36,7 +36,7 @@ namespace NcTune.Tests
                 Assert.True(vm.DoingDebugCommand.CanExecute(null));
                 vm.DoingDebugCommand.Execute(null);
                 Assert.Equal("G91 G84 Z-10 R0 P500 F2000 S2000 K1 ", channel.Auto.Code);
-                Assert.Equal(MotionMode.Endpos, channel.Axes[1].MotionMode);
+                Assert.Equal(MotionMode.Pos, channel.Axes[1].MotionMode);
                 // The cycle ends on the channel, the test state returns to normal and the curves are handed to the view.
                 Assert.True(finished.WaitOne(10000));
                 for (int i = 0; i < 100 && (ended == 0 || vm.InterruptCommand.CanExecute(null)); i++)

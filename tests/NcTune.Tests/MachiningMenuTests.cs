@@ -32,7 +32,7 @@ namespace NcTune.Tests
             Assert.False(pause.IsEnabled);
             Assert.True(stop.IsEnabled);
             stop.Run();
-            Assert.True(states.TryTake(out state, 10000) && state == ChannelState.Ready);
+            Assert.True(states.TryTake(out state, 10000) && state == ChannelState.Idle);
             Assert.False(channel.Auto.IsStoppedNormal);
             channel.Dispose();
             File.Delete(file);

@@ -47,7 +47,7 @@ namespace Toc.Project.AddIn.Command
 
 					System.Diagnostics.Process backUp = new Process();
 					ProcessStartInfo startInfo = new ProcessStartInfo(executePath);
-					TocType type = TocType.BaseToc;
+					TocType type = TocType.Boot;
 
 					//文件比较
 					TocFile file = node.DataObject as TocFile;
@@ -79,7 +79,7 @@ namespace Toc.Project.AddIn.Command
 
 					// The tool starts only for OemToc items. For any other type, or a node that is
 					// neither file nor folder (type stays BaseToc), nothing opens.
-					if (type == TocType.OemToc)
+					if (type == TocType.OEMModify)
 					{
 						startInfo.UseShellExecute = false;
 						startInfo.RedirectStandardOutput = false;

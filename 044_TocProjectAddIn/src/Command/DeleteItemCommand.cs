@@ -42,7 +42,7 @@ namespace Toc.Project.AddIn.Command
                     {
                         // In OEM work mode only files of copied or base sets may be deleted.
                         // Outside it, any file may be deleted.
-                        if (file.TocDirectory.TocType == TocType.FileCopiedToc || file.TocDirectory.TocType == TocType.BaseToc
+                        if (file.TocDirectory.TocType == TocType.OEMNew || file.TocDirectory.TocType == TocType.Boot
                             || !TocService.Instance.IsOEMWorkMode)
                         {
                             string msg = string.Format(ResourceService.GetString("NcConfig.Toc.DeleteTips"), file.Name);

@@ -40,7 +40,7 @@ namespace Toc.Project.AddIn.Command
                     {
                         // In OEM work mode only FileCopiedToc sets may be deleted. Outside it, any
                         // set may be deleted.
-                        if (tocDirectory.TocType == TocType.FileCopiedToc || !TocService.Instance.IsOEMWorkMode)
+                        if (tocDirectory.TocType == TocType.OEMNew || !TocService.Instance.IsOEMWorkMode)
                         {
                             if (NcMessageBox.Show(string.Format(ResourceService.GetString("NcConfig.Toc.DeleteTips"), tocDirectory.TocName), MessageBoxImage.Asterisk, MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                             {

@@ -42,7 +42,7 @@ namespace Toc.Project.AddIn.Command
 				{
 					// Unlike the evaluator, this lets a .toc file through. ShowRenameTocFileDialog
 					// then refuses it with a message.
-					if(file.TocDirectory.TocType == TocType.TocManager || file.TocDirectory.TocType == TocType.OemToc || TocService.Instance.IsOEMWorkMode == false)
+					if(file.TocDirectory.TocType == TocType.OEMNew || file.TocDirectory.TocType == TocType.OEMModify || TocService.Instance.IsOEMWorkMode == false)
 					{
 						this.ShowRenameTocFileDialog(file);
 						// Runs after the dialog returns, whether it was confirmed, cancelled or
@@ -71,7 +71,7 @@ namespace Toc.Project.AddIn.Command
 					TocDirectory dir = node.DataObject as TocDirectory;
 					if (dir != null)
 					{
-						if(dir.TocType == TocType.TocManager || TocService.Instance.IsOEMWorkMode == false)
+						if(dir.TocType == TocType.OEMNew || TocService.Instance.IsOEMWorkMode == false)
 						{
 							this.ShowRenameTocDialog(dir);
 						}

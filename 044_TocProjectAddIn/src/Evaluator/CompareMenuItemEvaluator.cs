@@ -48,7 +48,7 @@ namespace Toc.Project.AddIn.Evaluator
 				}
 			}
 
-			if (directory != null && directory.TocType == TocType.OemToc && defPathCheck)
+			if (directory != null && directory.TocType == TocType.OEMModify && defPathCheck)
 			{
 				result = true;
 			}

@@ -26,7 +26,7 @@ namespace Toc.Project.AddIn.Evaluator
 				if (file != null)
 				{
 					//OEM模式下这些类型的Tocs不能删除文件
-					if ((file.TocDirectory.TocType == TocType.BaseToc || file.TocDirectory.TocType == TocType.TocProThreeEditor) && TocService.Instance.IsOEMWorkMode == true)
+					if ((file.TocDirectory.TocType == TocType.Boot || file.TocDirectory.TocType == TocType.Default) && TocService.Instance.IsOEMWorkMode == true)
 					{
 						result = false;
 					}

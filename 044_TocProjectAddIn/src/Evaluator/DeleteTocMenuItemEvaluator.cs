@@ -25,7 +25,7 @@ namespace Toc.Project.AddIn.Evaluator
 				if (directory != null)
 				{
 					//OEM模式下这些类型的Toc目录不能删除
-					if (directory.TocType == TocType.BaseToc || directory.TocType == TocType.TocProThreeEditor || directory.TocType == TocType.OemToc)
+					if (directory.TocType == TocType.Boot || directory.TocType == TocType.Default || directory.TocType == TocType.OEMModify)
 					{
 						if (TocService.Instance.IsOEMWorkMode)
 						{

@@ -27,7 +27,7 @@ namespace Toc.Project.AddIn.Evaluator
 				if (node.DataObject is TocDirectory)
 				{
 					directory = node.DataObject as TocDirectory;
-					if((directory != null && directory.TocType == TocType.TocManager) || TocService.Instance.IsOEMWorkMode == false)
+					if((directory != null && directory.TocType == TocType.OEMNew) || TocService.Instance.IsOEMWorkMode == false)
 					{
 						//Toc管理者路径下的Toc文件夹可以重命名，非OEM模式下的工程可以重命名
 						result = true;
@@ -42,7 +42,7 @@ namespace Toc.Project.AddIn.Evaluator
 						directory = (node.DataObject as TocFile).TocDirectory;
 						if (directory != null)
 						{
-							if (directory.TocType == TocType.TocManager || directory.TocType == TocType.OemToc || TocService.Instance.IsOEMWorkMode == false)
+							if (directory.TocType == TocType.OEMNew || directory.TocType == TocType.OEMModify || TocService.Instance.IsOEMWorkMode == false)
 							{
 								if (!TocService.IsFileType(file.Name, ".toc")) //toc文件不能重命名
 								{

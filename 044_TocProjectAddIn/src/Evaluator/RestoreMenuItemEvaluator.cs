@@ -34,7 +34,7 @@ namespace Toc.Project.AddIn.Evaluator
 				}
 			}
 
-			if (directory != null && directory.TocType == TocType.OemToc)
+			if (directory != null && directory.TocType == TocType.OEMModify)
 			{
 				result = true;
 			}

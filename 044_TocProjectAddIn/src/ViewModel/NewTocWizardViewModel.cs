@@ -53,7 +53,7 @@ namespace Toc.Project.AddIn.ViewModel
         {
             var newTocDir = new TocDirectory()
             {
-                TocType = TocType.UserTOC,
+                TocType = TocType.OEMNew,
                 IsEnable = true
             };
 
@@ -62,7 +62,7 @@ namespace Toc.Project.AddIn.ViewModel
             // the boot folder.
             if (!TocService.Instance.IsOEMWorkMode)
             {
-                newTocDir.TocType = TocType.DefaultTOC;
+                newTocDir.TocType = TocType.Boot;
             }
 
             newTocObject = new TocDirectoryViewModel()

@@ -181,7 +181,7 @@ namespace NcTune.BusAdjust
             {
                 // Writes are accepted only while the channel is idle or stopping. Otherwise the
                 // write is dropped with a warning.
-                if (channel.State != ChannelState.Idle && channel.State != ChannelState.Stoping)
+                if (channel.State != ChannelState.Idle && channel.State != ChannelState.Stopping)
                 {
                     Log.Warning(ResourceService.GetString("NcTune.BusAdjust.CanNotOperation"));
                     return;

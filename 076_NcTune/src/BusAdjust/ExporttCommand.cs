@@ -76,7 +76,7 @@ namespace NcTune.BusAdjust
                 Channel channel = this.owner.GetChannel(servos[index], channels);
                 // An export is refused unless the channel is idle or stopping. This is checked
                 // before the drive connection.
-                if (channel.State != ChannelState.Idle && channel.State != ChannelState.Stoping)
+                if (channel.State != ChannelState.Idle && channel.State != ChannelState.Stopping)
                 {
                     Log.Warning(ResourceService.GetString("NcTune.BusAdjust.CanNotOperationNow"));
                     return;

@@ -79,7 +79,7 @@ namespace NcTune.MotionControl
             // The total is read again here rather than taken from TotalLine, so the range is
             // checked against the program as it is now.
             uint totalLine = auto.TotalLineCount;
-            if (channel.State != ChannelState.Ready)
+            if (channel.State != ChannelState.Idle)
             {
                 Log.Warning(ResourceService.GetString("NcTune.MotionControl.HistoryFile.NonIdle"));
                 return;

@@ -151,16 +151,16 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
             switch (state)
             {
                 case ParseEngineState.Running:
-                    return TaskState.Moving;
+                    return TaskState.Running;
                 case ParseEngineState.Stopped:
-                    return TaskState.Stopped;
+                    return TaskState.Idle;
                 // Disable, Error, Uninitilized and any state not listed all map to Abort, so a new
                 // engine state added later reports Abort until it gets its own case.
                 case ParseEngineState.Disable:
                 case ParseEngineState.Error:
                 case ParseEngineState.Uninitilized:
                 default:
-                    return TaskState.Abort;
+                    return TaskState.Aborted;
             }
         }
         #endregion

@@ -13,13 +13,6 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 		Stopping = 6,
 		Busy = 7,
 		Aborted = 8,
-		Lock = 9,
-		// Names the other parts use for the same states.
-		Free = Idle,
-		Ready = Idle,
-		Stop = Idle,
-		Stopped = Idle,
-		Moving = Running,
-		Abort = Aborted
+		Lock = 9
 	}
 }

@@ -359,7 +359,7 @@ namespace Bravevia.Wood.UI.Controls.MachineAging
         {
             lock (this.stateLocker)
             {
-                if (e.NewValue == MOL.ChannelState.Reset || e.NewValue == MOL.ChannelState.Stoped || e.NewValue == MOL.ChannelState.EStop)
+                if (e.NewValue == MOL.ChannelState.Idle || e.NewValue == MOL.ChannelState.Estopped)
                 {
                     this.Enabled = false;
                 }

@@ -23,7 +23,7 @@ namespace NcTune.Absolute
             // With no channels the loop never runs, so the result is true.
             foreach (Channel channel in ChannelManager.Channels)
             {
-                if (channel.State != ChannelState.M_CchanReady)
+                if (channel.State != ChannelState.Idle)
                 {
                     return false;
                 }

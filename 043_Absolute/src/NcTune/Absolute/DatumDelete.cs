@@ -43,7 +43,7 @@ namespace NcTune.Absolute
                         // that exists, and Run checks and switches only that channel.
                         channel = GetChannel(axes[axisIndex]);
                         if (channel != null
-                            && channel.State == ChannelState.Ready
+                            && channel.State == ChannelState.Idle
                             && axes[axisIndex].EncoderType == 1
                             && axes[axisIndex].Activated==true)
                         {
@@ -77,7 +77,7 @@ namespace NcTune.Absolute
 
         public override void Run()
         {
-            if (channel.State != ChannelState.Ready)
+            if (channel.State != ChannelState.Idle)
             {
                 Log.Warning(ResourceService.GetString("NcTune.Absolute.WrongState"), null);
                 return;
@@ -135,7 +135,7 @@ namespace NcTune.Absolute
                 channels = ChannelManager.Channels;
                 for (int i = 0; i < channels.Count; i++)
                 {
-                    state &= (channels[i].State == ChannelState.Ready);
+                    state &= (channels[i].State == ChannelState.Idle);
                     bool state1 = true;
                     foreach (Bravevia.Phoenix.MotionControl.Core.Axis axis in channels[i].Axes)
                     {
@@ -157,7 +157,7 @@ namespace NcTune.Absolute
             axes = Phoenix.GetObject(Codon.AddIn.DataContext["Axes"]) as Axes;
             for (int i = 0; i < channels.Count; i++)
             {
-                if (channels[i].State != ChannelState.Ready)
+                if (channels[i].State != ChannelState.Idle)
                 {
                     Log.Warning(ResourceService.GetString("NcTune.Absolute.WrongState"), null);
                     return;

@@ -1014,7 +1014,7 @@ namespace NcTune.AxesErrEditor
 					}, () =>{
 						// Saving is allowed only while every channel is in the Enable state.
 						for (int i = 0; i < channels.Count; i++) {
-							if (channels[i].State != ChannelState.Enable) {
+							if (channels[i].State != ChannelState.Idle) {
 								return false;
 							}
 						}

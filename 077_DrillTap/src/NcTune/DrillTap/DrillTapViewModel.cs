@@ -155,7 +155,7 @@ namespace NcTune.DrillTap
         private const double ShowSpeedRatio = 5000;
         private MonitorDelegate adapter;
 
-        private ChannelState state = ChannelState.Ready;
+        private ChannelState state = ChannelState.Idle;
         private double userDrillDeepth = 10;
         private double userDrillGXXSpeed = 2000;
         private double userDrillSpindleSpeed = 2000;
@@ -651,7 +651,7 @@ namespace NcTune.DrillTap
                 {
                     // A test may only start when idle, with the channel ready and no tapping break
                     // pending.
-                    return CurDebugState == DebugState.Normal && channel.State == ChannelState.Ready && !drillTap.IsBreaked;
+                    return CurDebugState == DebugState.Normal && channel.State == ChannelState.Idle && !drillTap.IsBreaked;
                 }));
             }
         }
@@ -669,7 +669,7 @@ namespace NcTune.DrillTap
             {
                 auto.TaskEndedEx += DrillTapAdjustTestFinished;
 
-                SetMotionMode(MotionMode.Endpos);
+                SetMotionMode(MotionMode.Pos);
                 auto.Code = GenerateDrillTapCode(UserDrillDeepth, UserDrillGXXSpeed, UserDrillSpindleSpeed, UserDrillRepeatTimes, UserDrillLoad);
                 auto.StartCode = true;
 
@@ -688,7 +688,7 @@ namespace NcTune.DrillTap
             StopCalcTask();
             CurDebugState = DebugState.Normal;
 
-            SetMotionMode(MotionMode.Endpos);
+            SetMotionMode(MotionMode.Pos);
         }
 
         private ICommand rotaxClockwiseCommand;
@@ -701,7 +701,7 @@ namespace NcTune.DrillTap
                     RotaxCommand(true);
                 }, () =>
                 {
-                    return CurDebugState == DebugState.Normal && channel.State == ChannelState.Ready && !drillTap.IsBreaked;
+                    return CurDebugState == DebugState.Normal && channel.State == ChannelState.Idle && !drillTap.IsBreaked;
                 }));
             }
         }
@@ -716,7 +716,7 @@ namespace NcTune.DrillTap
                     RotaxCommand(false);
                 }, () =>
                 {
-                    return CurDebugState == DebugState.Normal && channel.State == ChannelState.Ready && !drillTap.IsBreaked;
+                    return CurDebugState == DebugState.Normal && channel.State == ChannelState.Idle && !drillTap.IsBreaked;
                 }));
             }
         }
@@ -741,7 +741,7 @@ namespace NcTune.DrillTap
             {
                 RestartPulse();
                 increase.StateChanged += IncreaseStateChanged;
-                SetMotionMode(MotionMode.Endpos);
+                SetMotionMode(MotionMode.Pos);
 
                 channel.Mode = "Inc";
                 foreach (var item in s2zMap)
@@ -777,7 +777,7 @@ namespace NcTune.DrillTap
         /// </summary>
         private void IncreaseStateChanged(object sender, TaskStateChangedArgs e)
         {
-            if (e.NewValue == TaskState.Stop)
+            if (e.NewValue == TaskState.Idle)
             {
                 increase.StateChanged -= IncreaseStateChanged;
                 foreach (var item in s2zMap)
@@ -817,7 +817,7 @@ namespace NcTune.DrillTap
                     drillTap.Reset = true;
                 }, () =>
                 {
-                    return channel.State == ChannelState.Ready && drillTap.IsBreaked;
+                    return channel.State == ChannelState.Idle && drillTap.IsBreaked;
                 }));
 
             }
@@ -832,7 +832,7 @@ namespace NcTune.DrillTap
                     drillTap.TapBack = true;
                 }, () =>
                 {
-                    return channel.State == ChannelState.Ready && drillTap.IsBreaked;
+                    return channel.State == ChannelState.Idle && drillTap.IsBreaked;
                 }));
 
             }

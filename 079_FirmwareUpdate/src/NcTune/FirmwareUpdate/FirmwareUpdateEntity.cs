@@ -444,7 +444,7 @@ namespace NcTune.FirmwareUpdate
             // selectable again. Any other result, success included, turns CanUpdate off.
             if (entity.IsUpdated)
             {
-                if (entity.Update.ErrorCode == SendFrameError.MajorVersionUncompatible||entity.Update.ErrorCode==SendFrameError.FirmwareFileNameWrong)
+                if (entity.Update.ErrorCode == SendFrameError.MajorVersionIncompatible||entity.Update.ErrorCode==SendFrameError.FirmwareFileNameInvalid)
                 {
                     entity.CanUpdate = true;
                 }
@@ -471,7 +471,7 @@ namespace NcTune.FirmwareUpdate
                 this.isUpdated = true;
             }
             // No completion box is shown for the two errors that keep the controller selectable.
-            if(entity.Update.ErrorCode!=SendFrameError.MajorVersionUncompatible&&entity.Update.ErrorCode!=SendFrameError.FirmwareFileNameWrong)
+            if(entity.Update.ErrorCode!=SendFrameError.MajorVersionIncompatible&&entity.Update.ErrorCode!=SendFrameError.FirmwareFileNameInvalid)
             {
                 System.Windows.MessageBox.Show(ResourceService.GetString("NcTune.FirmwareUpdate.UpdateCompleted"));
             }
@@ -530,7 +530,7 @@ namespace NcTune.FirmwareUpdate
                         failedMsg = ResourceService.GetString("NcTune.FirmwareUpdate.UpdateFailed");
                         tip += failedMsg;
                         break;
-                    case SendFrameError.TimeOut:
+                    case SendFrameError.Overtime:
                         failedMsg = ResourceService.GetString("NcTune.FirmwareUpdate.OverTime");
                         tip += failedMsg;
                         break;
@@ -538,7 +538,7 @@ namespace NcTune.FirmwareUpdate
                         failedMsg = ResourceService.GetString("NcTune.FirmwareUpdate.FileInvalid");
                         tip += failedMsg;
                         break;
-                    case SendFrameError.WriteError:
+                    case SendFrameError.WritePacketError:
                         failedMsg = ResourceService.GetString("NcTune.FirmwareUpdate.WriteError");
                         tip += failedMsg;
                         break;
@@ -546,11 +546,11 @@ namespace NcTune.FirmwareUpdate
                         failedMsg = ResourceService.GetString("NcTune.FirmwareUpdate.StepError");
                         tip += failedMsg;
                         break;
-                    case SendFrameError.FirmwareFileNameWrong:
+                    case SendFrameError.FirmwareFileNameInvalid:
                         failedMsg = ResourceService.GetString("NcTune.FirmwareUpdate.FirmwareFileNameInvalid");
                         tip += failedMsg;
                         break;
-                    case SendFrameError.MajorVersionUncompatible:
+                    case SendFrameError.MajorVersionIncompatible:
                         failedMsg = ResourceService.GetString("NcTune.FirmwareUpdate.MajorVersionIncompatible");
                         tip += failedMsg;
                         break;

@@ -24,7 +24,7 @@ namespace NcTune.FirmwareUpdate
                 }
                 for (int i = 0; i < this.channels.Count; i++)
                 {
-                    if(this.channels[i].State!=ChannelState.Stop&&this.channels[i].State!=ChannelState.Interrupt)
+                    if(this.channels[i].State!=ChannelState.Idle)
                     {
                         return false;
                     }
