@@ -104,17 +104,18 @@ namespace Bravevia.Phoenix.Framework
                         if (path == null)
                             continue;
 
-                        var fdir = Path.Combine(Dir, path);
+                        var fdir = Path.GetFullPath(Path.Combine(Dir, path));
                         if (!Directory.Exists(fdir))
                             continue;
 
                         var oldFiles = fileSets[type];
-                        // Collects every .lua file under fdir, including subdirectories.
+                        // Collects every .lua file under fdir, including subdirectories; a plc file set
+                        // collects the .plc files (the PLC programs the plc engine compiles).
                         var newFiles =
-                            Directory.EnumerateFiles(fdir, "*.lua", SearchOption.AllDirectories).ToList();
-                        // EnumerateFiles already returns paths rooted at fdir, so this Combine
-                        // leaves them as they are. Files are appended, so several fileSets of the
-                        // same type build up one list.
+                            Directory.EnumerateFiles(fdir, type == PLC_NAME ? "*.plc" : "*.lua", SearchOption.AllDirectories).ToList();
+                        // EnumerateFiles already returns paths rooted at fdir (made full, as Dir may
+                        // be relative), so this Combine leaves them as they are. Files are appended,
+                        // so several fileSets of the same type build up one list.
                         oldFiles.AddRange(newFiles.Select(f => Path.Combine(fdir, f)));
 
                         if (maniFile != null)

@@ -10,5 +10,6 @@ Tocs = {
     SystemFunction = { dir = "Tocs/SystemFunction" },
     LoadFactorMonitor = { dir = "Tocs/LoadFactorMonitor" },
     TcpServer = { dir = "Tocs/TcpServer" },
+    PLC = { dir = "Tocs/PLC" },             -- the machine's PLC program (its "plc" file set)
     -- TcpClient = { dir = "Tocs/TcpClient" },   -- where the machine links to another one
 }

@@ -60,7 +60,7 @@ namespace Bravevia.Phoenix.Framework.Tests
             var a = Write("tocs/main/hmi/a.lua", "");
             var b = Write("tocs/main/hmi/sub/b.lua", "");
             Write("tocs/main/hmi/readme.txt", "");
-            var p = Write("tocs/main/plc/p.lua", "");
+            var p = Write("tocs/main/plc/p.plc", "");
             Write("tocs/main/boot.lua", "bootRan = true");
             var extra = Write("tocs/extra/hmi/c.lua", "");
             Write("tocs/extra/toc.xml", "<toc><fileSet type='hmi' path='hmi'/></toc>");

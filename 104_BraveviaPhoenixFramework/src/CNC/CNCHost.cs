@@ -101,8 +101,9 @@ namespace Bravevia.Phoenix.Framework.CNC
             {
                 return;
             }
-            runtime.Launch();
+            // The engines launch first: the PLC engine attaches its scans to the runtime's Launched.
             TypeEngineManager.Instance.Launch();
+            runtime.Launch();
             isLaunched = true;
             Messenger.Default.Send(CoreMessage.HOST_LOAD_COMPLETE);
             // Starts the runtime timer; IApplication.Run returns at once where the program runs its
