@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 
@@ -85,7 +86,15 @@ public static class LUA_CLR
             {
                 if (customAttribute is LuaFunctionAttribute)
                 {
-                    lua.RegisterFunction(registName + "." + methodInfo.Name, obj, methodInfo);
+                    var path = registName + "." + methodInfo.Name;
+                    lua.RegisterFunction(path, obj, methodInfo);
+                    // A Lua function given for an object parameter reaches the method as a
+                    // Func<object, object>, the form the libraries call it in.
+                    var places = methodInfo.GetParameters().Where(p => p.ParameterType == typeof(object)).Select(p => p.Position + 1).ToList();
+                    if (places.Count > 0)
+                    {
+                        lua.PassFunctionsAsDelegates(path, places);
+                    }
                 }
             }
         }

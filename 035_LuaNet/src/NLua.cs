@@ -211,6 +211,32 @@ public class NLua : IDisposable
     }
 
     /// <summary>
+    /// Wraps the function at path so that a Lua function in one of the given argument places (from
+    /// 1) is handed on as a Func&lt;object, object&gt;, which calls it with one argument under this
+    /// state's lock and gives back its first result.
+    /// </summary>
+    public void PassFunctionsAsDelegates(string path, IEnumerable<int> places)
+    {
+        var args = string.Join(", ", Enumerable.Range(1, places.Max()).Select(i => "a" + i));
+        var checks = string.Concat(places.Select(i => $"if type(a{i}) == 'function' then a{i} = conv(a{i}) end "));
+        lock (syncObject)
+        {
+            var wrap = lua.LoadString($"local f, conv = ... return function({args}, ...) {checks}return f({args}, ...) end", path);
+            lua[path] = wrap.Call(lua[path], (Func<LuaFunction, Func<object, object>>)ToDelegate)[0];
+            wrap.Dispose();
+        }
+    }
+
+    private Func<object, object> ToDelegate(LuaFunction function)
+    {
+        return para =>
+        {
+            var results = CallFunction(function, para);
+            return results != null && results.Length > 0 ? results[0] : null;
+        };
+    }
+
+    /// <summary>
     /// Lets scripts import CLR namespaces and types through import.
     /// </summary>
     public void LoadCLRPackage()

@@ -24,11 +24,10 @@ namespace Bravevia.Phoenix.Framework
         [LuaFunction]
         public void AddMajorTimer(string key, object function, int interval)
         {
-            // The action is built even when the key already exists. The duplicate is then dropped,
-            // so the first registration wins.
-            TimeAction action = new TimeAction(lua, key, function, interval);
+            // The first registration of a key wins; a later one is ignored.
             if (funcList.ContainsKey(key) == false)
             {
+                TimeAction action = new TimeAction(lua, key, function, interval);
                 funcList.Add(key, action);
             }
         }
@@ -122,6 +121,7 @@ namespace Bravevia.Phoenix.Framework
                 Lua = lua;
                 Key = key;
                 Function = function;
+                Runtime.Instance.Application.MajorTimer.Tick += MajorTimer_Tick;
             }
 
             /// <summary>
@@ -148,7 +148,7 @@ namespace Bravevia.Phoenix.Framework
             /// </summary>
             public void Remove()
             {
-
+                Runtime.Instance.Application.MajorTimer.Tick -= MajorTimer_Tick;
             }
         }
         #endregion
