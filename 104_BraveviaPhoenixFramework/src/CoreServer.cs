@@ -41,7 +41,7 @@ namespace Bravevia.Phoenix.Framework
 			get
 			{
 				// The endpoint ClientLib connects to: {NetMQ, "MELRORIXSVC"}.
-				return "MELRORIXSVC";
+				return MQConfig.LocalServer;
 			}
 		}
 

@@ -116,10 +116,11 @@ namespace Bravevia.Phoenix.Messaging
         Inproc = 0,
         Ipc = 1,
         TcpIp = 2,
-        // Names used by ClientLib and the diagnostics viewer: NetMQ is the named (ipc) channel,
-        // Loopback the in-process direct channel.
+        // The name ClientLib uses: NetMQ is the named (ipc) channel.
         NetMQ = Ipc,
-        Loopback = Inproc
+        // A server on this machine: the ipc channels of the server named by Identity, the program's
+        // server when none is given (the diagnostics viewer).
+        Loopback = 3
     }
 
     public enum MessagePriority

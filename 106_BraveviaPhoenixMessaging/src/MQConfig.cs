@@ -9,6 +9,11 @@ namespace Bravevia.Phoenix.Messaging
 
         public MQConfig(EndPoint endPoint)
         {           
+            // Loopback names the ipc channels of a server on this machine, the program's by default.
+            if (endPoint.Type == ConnectionType.Loopback)
+            {
+                endPoint = new EndPoint { Type = ConnectionType.Ipc, Identity = string.IsNullOrEmpty(endPoint.Identity) ? LocalServer : endPoint.Identity };
+            }
 
             switch (endPoint.Type)
             {
@@ -79,6 +84,10 @@ namespace Bravevia.Phoenix.Messaging
 
         #region Constants
         public const string DiagnosticTopic = "diagnostictopic";
+        /// <summary>
+        /// The identity of the program's server (CoreServer), where ClientLib connects.
+        /// </summary>
+        public const string LocalServer = "MELRORIXSVC";
         /// <summary>
         /// Milliseconds. SocketExtensions uses its own literal 2000 for the send timeout.
         /// </summary>

@@ -28,6 +28,7 @@ namespace Bravevia.Phoenix.Messaging
                     return;
                 case ConnectionType.Ipc:
                 case ConnectionType.TcpIp:
+                case ConnectionType.Loopback:
                     messagingFactory = new NetMQFactory(endPoint);
                     return;
             }

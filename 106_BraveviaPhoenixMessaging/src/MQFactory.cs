@@ -30,8 +30,8 @@ namespace Bravevia.Phoenix.Messaging
             }
             // Addresses in MQConfig are built from Identity, so an empty one is replaced with a
             // fresh GUID. Two factories that should talk to each other must therefore be given the
-            // same Identity explicitly.
-            if (string.IsNullOrEmpty(endPoint.Identity))
+            // same Identity explicitly. A Loopback endpoint without one names the program's server.
+            if (string.IsNullOrEmpty(endPoint.Identity) && endPoint.Type != ConnectionType.Loopback)
             {
                 endPoint.Identity = Guid.NewGuid().ToString();
             }
@@ -43,6 +43,7 @@ namespace Bravevia.Phoenix.Messaging
                     return;
                 case ConnectionType.Ipc:
                 case ConnectionType.TcpIp:
+                case ConnectionType.Loopback:
                     // hasMonitor is passed only to NetMQ; the inproc direct channel ignores it.
                     messagingFactory = new NetMQFactory(endPoint, hasMonitor);
                     return;
