@@ -31,6 +31,7 @@ namespace Startup.Tests
     /// </summary>
     public class StartedProgram : IDisposable
     {
+        public const string Collection = "Started program";
         public readonly HeldContext UiThread = new HeldContext();
         public readonly Bootstrapper Bootstrapper = new Bootstrapper();
         public int Shutdowns;
@@ -46,7 +47,12 @@ namespace Startup.Tests
         }
     }
 
-    public class StartupTests : IClassFixture<StartedProgram>
+    /// <summary>The test classes that share the one started program.</summary>
+    [CollectionDefinition(StartedProgram.Collection)]
+    public class StartedProgramCollection : ICollectionFixture<StartedProgram> { }
+
+    [Collection(StartedProgram.Collection)]
+    public class StartupTests
     {
         readonly StartedProgram program;
 
