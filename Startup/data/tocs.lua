@@ -11,5 +11,6 @@ Tocs = {
     LoadFactorMonitor = { dir = "Tocs/LoadFactorMonitor" },
     TcpServer = { dir = "Tocs/TcpServer" },
     Modbus = { dir = "Tocs/Modbus" },       -- G.ModbusTcpMaster (025 over the CNC), G.ModBusM (071): see their settings
+    PLC = { dir = "Tocs/PLC" },             -- the machine's PLC program (its "plc" file set)
     -- TcpClient = { dir = "Tocs/TcpClient" },   -- where the machine links to another one
 }
