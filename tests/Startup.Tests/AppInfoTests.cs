@@ -31,6 +31,8 @@ namespace Startup.Tests
             finally
             {
                 File.Delete(zip);
+                // The shell's shutdown stopped the major timer; the other tests share this started program.
+                Runtime.Instance.Application.MajorTimer.Start();
             }
             // G.AppInfo took the request to the shell, which ends the program; it starts again once ended.
             Assert.Equal(shutdowns + 1, program.Shutdowns);
