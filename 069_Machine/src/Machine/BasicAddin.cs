@@ -63,11 +63,11 @@ namespace Machine
             Task task = new Task(() =>
             {
                 System.Threading.Thread.Sleep(500);
-                Application.Current.Dispatcher.Invoke(() =>
+                Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Send, new Action(() =>
                 {
                     MachineComponentsViewModel.Instance.Addins.Add(this);
                     MachineComponentsViewModel.Instance.IsModified = false;
-                });
+                }));
             });
             task.Start();
         }
