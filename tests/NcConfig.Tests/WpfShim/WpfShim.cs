@@ -40,6 +40,25 @@ namespace System.Windows
 
     public enum MessageBoxResult { None, OK, Cancel, Yes = 6, No = 7 }
 
+    public class Window : Controls.ContentControl { }
+
+    /// <summary>The application: its dispatcher runs on a background thread of its own, made on first use.</summary>
+    public class Application : Threading.DispatcherObject
+    {
+        private static readonly Lazy<Application> current = new Lazy<Application>(Start);
+
+        public static Application Current => current.Value;
+
+        private static Application Start()
+        {
+            Application app = null;
+            var made = new System.Threading.ManualResetEvent(false);
+            new System.Threading.Thread(() => { _ = Threading.Dispatcher.CurrentDispatcher; app = new Application(); made.Set(); Threading.Dispatcher.Run(); }) { IsBackground = true }.Start();
+            made.WaitOne();
+            return app;
+        }
+    }
+
     public static class MessageBox
     {
         public static MessageBoxResult Show(string text) => throw new InvalidOperationException(text);
