@@ -157,12 +157,25 @@ namespace Bravevia.MotionControl
         /// <summary>Takes the per-axis values of the setting text into the issuer's axis blocks.</summary>
         private void TakeSetting(string name, FNAP_SETTING_DATA* fnap)
         {
+            string text = Marshal.PtrToStringAnsi((IntPtr)fnap->LuaString);
+            if (name == deviceName + ".RTCNC.RTMCC" && text.StartsWith("Mcc={Axis={"))
+            {
+                // The MCC's axes, 0-based: Mcc={Axis={[i] = {IsActivated = true}}}.
+                foreach (Match axis in Regex.Matches(text, @"\[(\d+)\]\s*=\s*\{\s*IsActivated\s*=\s*(\w+)"))
+                {
+                    int index = int.Parse(axis.Groups[1].Value);
+                    if (index < mccAxisCount)
+                    {
+                        mccAxes[index].IsActivated = axis.Groups[2].Value == "true";
+                    }
+                }
+                return;
+            }
             IssuerBlock block;
             if (!issuers.TryGetValue(name, out block) || block.Axes == null || name.Contains(".HandwheelIssuer") || name.Contains(".NccmdIssuer"))
             {
                 return;
             }
-            string text = Marshal.PtrToStringAnsi((IntPtr)fnap->LuaString);
             foreach (Match axis in Regex.Matches(text, @"\[(\d+)\]\s*=\s*\{([^{}]*)\}"))
             {
                 int index = int.Parse(axis.Groups[1].Value) - 1;

@@ -2,10 +2,20 @@
 // It keeps the blocks the driver would share in process memory: the adapter, the buses listed in
 // Buses, one controller block per model (ports read back what was written), the PLC switch area
 // and the user space. App packets are taken; only firmware image blocks are answered (acknowledged);
-// requests it does not know leave their block as it was sent.
+// requests it does not know leave their block as it was sent. The MCC sets an axis's position
+// (SetPosition/SetRawPosition: command, feedback and machine position alike) and takes IsActivated
+// from the setting text Mcc={Axis={[i]={IsActivated=...}}}; its cycle is 1 ms.
+// A background thread runs the board's cycle: each cycle every controller's monitor up-FIFO gets a row
+// of slot 0 (the feedback of its axes) and one of slot 1 (their command position), in pulses (controller
+// channel j is the MCC axis after the axes of the controllers made before it; no sensor slots), as a pulse
+// controller's monitor streams while the host's ServoMonitor hands rows on only while monitoring is on;
+// and each port check counts the changes of its check bit to the check value, ends once it counted
+// ExpectTimes (then, ResetDelay ms later, sets the set port) or after TimeOut ms without one (ErrorCode 1).
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Runtime.InteropServices;
+using System.Threading;
 
 namespace Bravevia.MotionControl
 {
@@ -17,6 +27,11 @@ namespace Bravevia.MotionControl
         private readonly Dictionary<string, IntPtr> blocks = new Dictionary<string, IntPtr>();
         private readonly Dictionary<string, Queue<byte[]>> answers = new Dictionary<string, Queue<byte[]>>();
         private string deviceName;
+        private MCC_AXIS* mccAxes;
+        private int mccAxisCount;
+        private readonly List<PortCheck> checks = new List<PortCheck>();
+        private Thread cycle;
+        private uint sn;
 
         /// <summary>True when the board knows the request; others are left as they were sent.</summary>
         internal bool DeviceIoControl(FNAP_HEADER* header)
@@ -40,6 +55,22 @@ namespace Bravevia.MotionControl
                     case "FnapReadSetting":
                         ((FNAP_SETTING_DATA*)header)->Ret = true;
                         TakeSetting(name, (FNAP_SETTING_DATA*)header);
+                        return true;
+                    case "SetPosition":
+                    case "SetRawPosition":
+                        FNAP_POSITION_DATAFP* position = (FNAP_POSITION_DATAFP*)header;
+                        position->Ret = position->Index >= 0 && position->Index < mccAxisCount;
+                        if (position->Ret)
+                        {
+                            Place(mccAxes + position->Index, position->Value);
+                        }
+                        return true;
+                    case "FnapCreatePortChecker":
+                        FNAP_PORT_CHECKER* fnap = (FNAP_PORT_CHECKER*)header;
+                        fnap->Checker.CheckResult = Alloc<PortCheckResult>(1);
+                        fnap->Checker.CheckResult->Validation = fnap->Ret = true;
+                        checks.Add(new PortCheck { Checker = fnap->Checker, Last = ReadPort(fnap->Checker.CheckPort) });
+                        StartCycle();
                         return true;
                 }
                 return IssuerRequest(header, name);
@@ -94,7 +125,14 @@ namespace Bravevia.MotionControl
                 mcc->SW = Alloc<MCC_SW>(1);
                 mcc->SW->NumOfController = mcc->NumOfController;
                 mcc->SW->NumOfAxis = mcc->NumOfAxis;
-                mcc->Axes = Alloc<MCC_AXIS>(Math.Max(mcc->NumOfAxis, 1));
+                mcc->SW->InterruptCycle = 0.001;
+                mcc->Axes = mccAxes = Alloc<MCC_AXIS>(Math.Max(mcc->NumOfAxis, 1));
+                mccAxisCount = mcc->NumOfAxis;
+                for (int i = 0; i < mccAxisCount; i++)
+                {
+                    mccAxes[i].PerPulse = mccAxes[i].FeedBackPerPulse = 0.001;
+                    mccAxes[i].AxisDirection = mccAxes[i].EncoderDirection = 1;
+                }
                 mcc->FeedbackFifo = Alloc<RingBufferEx>(1);
                 return;
             }
@@ -141,6 +179,7 @@ namespace Bravevia.MotionControl
                 {
                     block = (IntPtr)NewController(Buses[busNo][ctrlNo]);
                     blocks.Add(name, block);
+                    StartCycle();
                 }
                 ((FNAP_CONTROLLER_CONFIGURE*)header)->Controller = (CONTROLLER*)block;
             }
@@ -165,7 +204,129 @@ namespace Bravevia.MotionControl
             c->pInPortBit = Alloc<InPortBit>(CONTROLLER.MaxBitPorts);
             c->pAnalogIn = Alloc<Analog>(CONTROLLER.MaxAnalogPorts);
             c->pAnalogOut = Alloc<Analog>(CONTROLLER.MaxAnalogPorts);
+            c->pMonitorUpFifo = Alloc<BLOCKRINGBUFFER>(1);
+            c->pMonitorUpFifo->nBlockSize = 8 + 4 * axisNum;
+            c->pMonitorUpFifo->nNumofBlock = 1024;
+            c->pMonitorUpFifo->pData = Alloc<byte>(c->pMonitorUpFifo->nBlockSize * 1024);
             return c;
+        }
+
+        /// <summary>Puts an MCC axis at a position: command, feedback and machine position alike (also the motion core's steps).</summary>
+        public static void Place(MCC_AXIS* axis, double value)
+        {
+            axis->RawPosition = axis->Feedback = axis->MachinePosition = axis->MachineFeedback = value;
+            axis->FeedBackPulse = Pulses(value, axis->FeedBackPerPulse);
+        }
+
+        private static int Pulses(double value, double perPulse)
+        {
+            return perPulse > 0 ? (int)Math.Round(value / perPulse) : 0;
+        }
+
+        private class PortCheck
+        {
+            public PortChecker Checker;
+            public bool Last;
+            public int Quiet;
+        }
+
+        private void StartCycle()
+        {
+            if (cycle == null)
+            {
+                cycle = new Thread(RunCycle) { IsBackground = true, Name = "NativeDriver cycle" };
+                cycle.Start();
+            }
+        }
+
+        /// <summary>The board's 1 ms cycle, caught up on the clock after each sleep (at most 100 cycles at once).</summary>
+        private void RunCycle()
+        {
+            Stopwatch clock = Stopwatch.StartNew();
+            long done = 0;
+            while (true)
+            {
+                Thread.Sleep(1);
+                long due = clock.ElapsedMilliseconds;
+                lock (blocks)
+                {
+                    for (done = Math.Max(done, due - 100); done < due; done++)
+                    {
+                        FeedMonitors();
+                        RunChecks();
+                    }
+                }
+            }
+        }
+
+        private void FeedMonitors()
+        {
+            sn++;
+            int first = 0;
+            foreach (IntPtr block in blocks.Values)
+            {
+                CONTROLLER* c = (CONTROLLER*)block;
+                int* row = stackalloc int[2 + c->nNumofAxis];
+                row[1] = (int)sn;
+                for (int slot = 0; slot < 2; slot++)
+                {
+                    row[0] = slot;
+                    for (int j = 0; j < c->nNumofAxis; j++)
+                    {
+                        MCC_AXIS* axis = first + j < mccAxisCount ? mccAxes + first + j : null;
+                        row[2 + j] = axis == null ? 0
+                            : slot == 0 ? Pulses(axis->Feedback, axis->FeedBackPerPulse) : Pulses(axis->RawPosition, axis->PerPulse);
+                    }
+                    c->pMonitorUpFifo->Write((byte*)row, c->pMonitorUpFifo->nBlockSize);
+                }
+                first += c->nNumofAxis;
+            }
+        }
+
+        private void RunChecks()
+        {
+            for (int i = checks.Count - 1; i >= 0; i--)
+            {
+                PortCheck check = checks[i];
+                PortCheckResult* result = check.Checker.CheckResult;
+                bool value = ReadPort(check.Checker.CheckPort);
+                check.Quiet++;
+                if (value != check.Last && (check.Last = value) == check.Checker.CheckValue && result->ActualTimes < check.Checker.ExpectTimes)
+                {
+                    result->ActualTimes++;
+                    check.Quiet = 0;
+                }
+                bool counted = result->ActualTimes >= check.Checker.ExpectTimes;
+                if (counted ? check.Quiet > check.Checker.ResetDelay : check.Quiet >= check.Checker.TimeOut)
+                {
+                    PortAttributes* set = check.Checker.SetPort.PortType == 0 ? Port(check.Checker.SetPort) : null;
+                    if (counted && set != null)
+                    {
+                        set->Value = check.Checker.SetValue;
+                    }
+                    result->ErrorCode = counted ? 0 : 1;
+                    result->IsEnded = true;
+                    checks.RemoveAt(i);
+                }
+            }
+        }
+
+        /// <summary>The bit port a check names (PortType 1 input, 0 output), or null.</summary>
+        private PortAttributes* Port(PortInfo port)
+        {
+            IntPtr block;
+            if (port.PortType > 1 || !blocks.TryGetValue(deviceName + ".Adapter.Bus" + port.BusNo + ".Controller" + port.CtrlNo, out block))
+            {
+                return null;
+            }
+            CONTROLLER* c = (CONTROLLER*)block;
+            return (port.PortType == 1 ? c->pBitPortIn : c->pBitPortOut) + port.Offset;
+        }
+
+        private bool ReadPort(PortInfo port)
+        {
+            PortAttributes* p = Port(port);
+            return p != null && p->GetValue();
         }
 
         /// <summary>Zeroed memory that lives as long as the process, as the driver's shared blocks do.</summary>
