@@ -1,6 +1,8 @@
 // Stand-in for the native motion-control core library (the MCC of the V5 generation; the device driver, not here).
 // It keeps each core's axis positions, states and settings in memory so that the managed code runs; it plans no motion:
-// a position set is the position read back, feedback equals position, compensations are zero.
+// a position set is the position read back, feedback equals position, compensations are zero. CoreMotion (below) is
+// where the NC parse core's stand-in (111) hands in each interpolation step: the core passes the step's displacements
+// through its adjuster (UpdateAdjuster/UpdateAdjusterEx) and moves its axes by them.
 using System;
 using System.Collections.Generic;
 using LuaNet;
@@ -217,6 +219,27 @@ namespace Bravevia.Phoenix.MotionControl.Core
         internal static void EnterEstop(IntPtr handle, int index) { Get(handle).Estop.Add(index); }
         internal static void LeaveEstop(IntPtr handle, int index) { Get(handle).Estop.Remove(index); }
 
+        /// <summary>Moves the axes of the core made last by one step's displacements, passed first through its adjuster.</summary>
+        internal static unsafe void Move(double[] displacement)
+        {
+            var core = Get(new IntPtr(lastHandle));
+            var step = new double[NumofAxis];
+            Array.Copy(displacement, step, Math.Min(displacement.Length, NumofAxis));
+            fixed (double* d = step)
+            {
+                if (core.Adjuster != IntPtr.Zero)
+                {
+                    var cmd = new NCCMD_MCC { Displacement = d };
+                    System.Runtime.InteropServices.Marshal.GetDelegateForFunctionPointer<AdjustNccmdDelg>(core.Adjuster)(&cmd, NumofAxis);
+                }
+            }
+            for (int i = 0; i < NumofAxis; i++)
+            {
+                if (step[i] != 0)
+                    SetRawPosition(new IntPtr(lastHandle), i, core.Position[i] + step[i], false);
+            }
+        }
+
         internal static bool SyncMap(IntPtr handle, IntPtr lua, IntPtr context) { Get(handle); return true; }
         internal static bool AddNccmdIssuer(IntPtr handle, IntPtr read, IntPtr issuer) { Get(handle).Issuers.Add(issuer); return true; }
         internal static bool AddDownFifoCount(IntPtr handle, IntPtr getCount, IntPtr issuer) { Get(handle); return true; }
@@ -343,6 +366,42 @@ namespace Bravevia.Phoenix.MotionControl.Core
                 CLuaDLL.PushBoolean(lua, (bool)value);
             else
                 CLuaDLL.PushNumber(lua, Convert.ToDouble(value));
+        }
+    }
+
+    /// <summary>
+    /// Stand-in (continued): the core's input of the NC parse core's interpolation (the parse core stand-in of 111
+    /// calls it each step with the displacement of each core axis). The native core (V5) takes it through its
+    /// adjuster; the device's core (V6) moves the board's axes.
+    /// </summary>
+    public static class CoreMotion
+    {
+        /// <summary>The position of each axis the core moves (the axes of Axes that the core holds).</summary>
+        public static double[] Positions()
+        {
+            var mcc = MCC.Instance;
+            int count = Math.Min(Axes.Instance.Length, (mcc.MccProxy as MccProxyV6)?.RTCNC.RTMCC.SWAxes.Length ?? NativeMethods.NumofAxis);
+            var positions = new double[count];
+            for (int i = 0; i < count; i++)
+                positions[i] = mcc.GetPosition(i);
+            return positions;
+        }
+
+        /// <summary>Moves the core's axes by one step's displacements (indexed as Positions), all axes at once.</summary>
+        public static unsafe void Move(double[] displacement)
+        {
+            var mcc = MCC.Instance;
+            if (mcc.MccProxy is MccProxyV5)
+            {
+                mcc.MccProxy.MccInvoke(() => NativeMethods.Move(displacement));
+                return;
+            }
+            var axes = ((MccProxyV6)mcc.MccProxy).RTCNC.RTMCC.SWAxes;
+            for (int i = 0; i < displacement.Length; i++)
+            {
+                if (displacement[i] != 0)
+                    Bravevia.MotionControl.NativeDriver.Place(axes[i].Pointer, axes[i].Pointer->RawPosition + displacement[i]);
+            }
         }
     }
 }

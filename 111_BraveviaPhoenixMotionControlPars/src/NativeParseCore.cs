@@ -7,15 +7,24 @@
 // issuer, whose switch area the task script hands over in __setting.CmdBroker.NccmdIssuerSW: a STOP
 // there ends the run (reason 4), an ABORT aborts it (reason 3), a PAUSE pauses it until RUN. A track
 // worker puts one TrackNode per block (first, step ..., last) in its output instead.
-// It parses no G-code beyond that and plans no motion.
+// A machining run (not a simulation) moves the channel's axes (channel axis i is core axis i): a block of
+// G00-G03 with X/Y/Z (absolute; axes 0-2), I/J (arc centre from the start, XY plane) or R and F (mm/min), or a
+// parser call %%Parser.MoveTo/CwTo/CcwTo{[axis] = position, ..., R = r, FF = feed} (the first two axes are the
+// arc's plane; blocks also split at a literal "\n"), runs from the axes' positions to its end point, straight
+// or on the arc, in the time its feed gives (G00 and MoveTo at RapidFeed); every 2 ms the step's displacements go
+// to the motion core (110 CoreMotion), which passes them through its adjuster. It parses no G-code beyond that.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Bravevia.MotionControl;
+using Bravevia.Phoenix.MotionControl.Core;
 using Bravevia.Phoenix.MotionControl.Protocol;
 using LuaNet;
 
@@ -25,6 +34,9 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
     {
         /// <summary>Time one block takes.</summary>
         public static TimeSpan BlockTime { get; set; } = TimeSpan.FromMilliseconds(10);
+
+        /// <summary>Feed (mm/min) of G00 and MoveTo, and of moves with no feed given.</summary>
+        public static double RapidFeed { get; set; } = 10000;
 
         private delegate int LuaCFunction(IntPtr luaState);
 
@@ -174,6 +186,10 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
             private string[] blocks;
             private Thread thread;
             private int endReason = -1;
+            private bool paused;
+            private double[] position;
+            private int motion;
+            private double feed;
 
             public Worker(bool track)
             {
@@ -200,7 +216,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                     {
                         return false;
                     }
-                    blocks = code?.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
+                    blocks = code?.Split(new[] { "\r\n", "\n", "\\n" }, StringSplitOptions.None);
                     return code != null;
                 }
             }
@@ -216,7 +232,8 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                     Running = true;
                     endReason = -1;
                     int* issuerState = IssuerState();
-                    thread = new Thread(() => Run(issuerState)) { IsBackground = true, Name = "ParseCore" };
+                    bool moves = !track && type != (int)TaskType.Simulation;
+                    thread = new Thread(() => Run(issuerState, moves)) { IsBackground = true, Name = "ParseCore" };
                     thread.Start();
                     return true;
                 }
@@ -271,9 +288,21 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                 Up.Enqueue(new KeyValuePair<NcNotify, int>(new NcNotify { Code = (int)NcCode.Notify, MsgId = (int)message, Reason = reason }, 0));
             }
 
-            private void Run(int* issuerState)
+            private void Run(int* issuerState, bool moves)
             {
                 int reason = 0;
+                paused = false;
+                motion = 0;
+                feed = 0;
+                try
+                {
+                    position = moves ? CoreMotion.Positions() : new double[0];
+                }
+                catch (Exception)
+                {
+                    // No motion core in this process: the run moves nothing.
+                    position = new double[0];
+                }
                 if (!track)
                 {
                     Notify(Protocol.Notify.Start);
@@ -292,6 +321,11 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                     }
                     Up.Enqueue(new KeyValuePair<NcNotify, int>(new NcNotify { Code = (int)NcCode.None, Reason = block.Length }, Block + 1));
                     Match dwell = Regex.Match(block, @"\bG0?4\b.*?[PX]\s*([\d.]+)");
+                    reason = dwell.Success ? -1 : Move(block, issuerState);
+                    if (reason >= 0)
+                    {
+                        break;
+                    }
                     DateTime until = DateTime.UtcNow + BlockTime + (dwell.Success ? TimeSpan.FromSeconds(double.Parse(dwell.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture)) : TimeSpan.Zero);
                     reason = Wait(until, issuerState);
                     if (reason >= 0 || Regex.IsMatch(block, @"\bM0?(30|2)\b"))
@@ -316,26 +350,137 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
             /// <summary>Waits until the block is done; the Stopped reason when the run must end first, else -1.</summary>
             private int Wait(DateTime until, int* issuerState)
             {
-                bool paused = false;
-                while (paused || DateTime.UtcNow < until)
+                int reason = -1;
+                while ((paused || DateTime.UtcNow < until) && (reason = Hold(issuerState)) < 0)
                 {
-                    if (endReason >= 0)
-                    {
-                        return endReason;
-                    }
-                    int state = issuerState == null ? (int)STATE.RUN : *issuerState;
-                    if (state == (int)STATE.STOP || state == (int)STATE.ABORT)
-                    {
-                        return state == (int)STATE.STOP ? 4 : 3;
-                    }
-                    if ((state == (int)STATE.PAUSE) != paused)
-                    {
-                        paused = !paused;
-                        Notify(paused ? Protocol.Notify.Paused : Protocol.Notify.Resumed);
-                    }
-                    Thread.Sleep(2);
                 }
+                return reason;
+            }
+
+            /// <summary>One 2 ms step of a run: follows the issuer's state (pause, resume); the Stopped reason when the run must end, else -1.</summary>
+            private int Hold(int* issuerState)
+            {
+                if (endReason >= 0)
+                {
+                    return endReason;
+                }
+                int state = issuerState == null ? (int)STATE.RUN : *issuerState;
+                if (state == (int)STATE.STOP || state == (int)STATE.ABORT)
+                {
+                    return state == (int)STATE.STOP ? 4 : 3;
+                }
+                if ((state == (int)STATE.PAUSE) != paused)
+                {
+                    paused = !paused;
+                    Notify(paused ? Protocol.Notify.Paused : Protocol.Notify.Resumed);
+                }
+                Thread.Sleep(2);
                 return -1;
+            }
+
+            /// <summary>Runs the block's move (if any) to its end; the Stopped reason when the run must end first, else -1.</summary>
+            private int Move(string block, int* issuerState)
+            {
+                var target = new Dictionary<int, double>();
+                double i = 0, j = 0, r = 0;
+                Match call = Regex.Match(block, @"^%%PARSER\.(MOVETO|CWTO|CCWTO)\s*\{(.*)\}");
+                string words = call.Success ? call.Groups[2].Value : block;
+                if (call.Success)
+                {
+                    motion = call.Groups[1].Value == "MOVETO" ? 0 : call.Groups[1].Value == "CWTO" ? 2 : 3;
+                }
+                foreach (Match word in Regex.Matches(words, call.Success ? @"(\[(\d+)\]|\w+)\s*=\s*(-?[\d.]+(?:E[-+]?\d+)?)" : @"()([GXYZIJRF])\s*(-?[\d.]+)"))
+                {
+                    double value = double.Parse(word.Groups[3].Value, CultureInfo.InvariantCulture);
+                    string key = call.Success ? word.Groups[1].Value : word.Groups[2].Value;
+                    if (call.Success && word.Groups[2].Success)
+                    {
+                        target[int.Parse(word.Groups[2].Value)] = value;
+                    }
+                    else if (key == "G" && value <= 3 && value == Math.Floor(value))
+                    {
+                        motion = (int)value;
+                    }
+                    else if (key.Length == 1 && "XYZ".Contains(key))
+                    {
+                        target["XYZ".IndexOf(key, StringComparison.Ordinal)] = value;
+                    }
+                    else if (key == "I" || key == "J" || key == "R")
+                    {
+                        i = key == "I" ? value : i;
+                        j = key == "J" ? value : j;
+                        r = key == "R" ? value : r;
+                    }
+                    else if (key == "F" || key == "FF")
+                    {
+                        feed = value;
+                    }
+                }
+                if (target.Count == 0 || target.Keys.Any(axis => axis >= position.Length))
+                {
+                    return -1;
+                }
+                double[] start = (double[])position.Clone(), end = (double[])position.Clone();
+                foreach (var pair in target)
+                {
+                    end[pair.Key] = pair.Value;
+                }
+                // The arc's plane: XY, or the first two axes of a parser call.
+                int[] plane = call.Success ? target.Keys.Take(2).ToArray() : new[] { 0, 1 };
+                double cx = 0, cy = 0, radius = 0, angle = 0, sweep = 0;
+                bool arc = motion >= 2 && plane.Length == 2;
+                if (arc)
+                {
+                    double sx = start[plane[0]], sy = start[plane[1]], dx = end[plane[0]] - sx, dy = end[plane[1]] - sy, d = Math.Sqrt(dx * dx + dy * dy);
+                    // R: the centre is left of the chord for a counter-clockwise arc (right for clockwise), the other side for R < 0.
+                    double h = r == 0 || d == 0 ? 0 : Math.Sqrt(Math.Max(0, r * r - d * d / 4)) / d * Math.Sign(r) * (motion == 3 ? 1 : -1);
+                    cx = r == 0 ? sx + i : sx + dx / 2 - dy * h;
+                    cy = r == 0 ? sy + j : sy + dy / 2 + dx * h;
+                    radius = Math.Sqrt((sx - cx) * (sx - cx) + (sy - cy) * (sy - cy));
+                    angle = Math.Atan2(sy - cy, sx - cx);
+                    sweep = Math.Atan2(end[plane[1]] - cy, end[plane[0]] - cx) - angle;
+                    while (motion == 3 && sweep <= 1e-9)
+                    {
+                        sweep += 2 * Math.PI;
+                    }
+                    while (motion == 2 && sweep >= -1e-9)
+                    {
+                        sweep -= 2 * Math.PI;
+                    }
+                    arc = r == 0 || d > 0;
+                }
+                double length = Math.Sqrt(Enumerable.Range(0, end.Length).Where(axis => !arc || !plane.Contains(axis)).Sum(axis => (end[axis] - start[axis]) * (end[axis] - start[axis]))
+                    + (arc ? sweep * radius * sweep * radius : 0));
+                double time = length / ((motion == 0 || feed <= 0 ? RapidFeed : feed) / 60), done = 0, last = 0;
+                Stopwatch clock = Stopwatch.StartNew();
+                while (true)
+                {
+                    double u = time > 0 ? done / time : 1;
+                    double[] point = u >= 1 ? end : start.Select((p, axis) => p + (end[axis] - p) * u).ToArray();
+                    if (arc && u < 1)
+                    {
+                        point[plane[0]] = cx + radius * Math.Cos(angle + sweep * u);
+                        point[plane[1]] = cy + radius * Math.Sin(angle + sweep * u);
+                    }
+                    double[] step = point.Select((p, axis) => p - position[axis]).ToArray();
+                    position = point;
+                    if (step.Any(d => d != 0))
+                    {
+                        CoreMotion.Move(step);
+                    }
+                    if (u >= 1)
+                    {
+                        return -1;
+                    }
+                    int reason = Hold(issuerState);
+                    if (reason >= 0)
+                    {
+                        return reason;
+                    }
+                    double now = clock.Elapsed.TotalSeconds;
+                    done = paused ? done : Math.Min(time, done + now - last);
+                    last = now;
+                }
             }
         }
     }

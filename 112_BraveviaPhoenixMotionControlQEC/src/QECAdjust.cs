@@ -40,10 +40,23 @@ namespace Bravevia.Phoenix.MotionControl.QEC
                 samples.Clear();
             var h = channel.Axes[param.HorizontalIndex];
             var v = channel.Axes[param.VerticalIndex];
-            timer = new Timer(_ => { lock (samples) samples.Add(new Pos2D { LeftPos = h.Feedback, RightPos = v.Feedback }); }, null, TimeSpan.Zero, SamplePeriod);
+            timer = new Timer(_ => { lock (samples) samples.Add(Sample(h, v)); }, null, TimeSpan.Zero, SamplePeriod);
             IsTesting = true;
             auto.TaskInfo.Code = code;
             auto.StartCode = true;
+        }
+
+        /// <summary>The feedback of both axes at one instant: read again when the first one moved meanwhile.</summary>
+        private static Pos2D Sample(Core.Axis h, Core.Axis v)
+        {
+            double x, y;
+            do
+            {
+                x = h.Feedback;
+                y = v.Feedback;
+            }
+            while (x != h.Feedback);
+            return new Pos2D { LeftPos = x, RightPos = y };
         }
 
         /// <summary>Ends the sampling; the samples stay for GetCircleData.</summary>
@@ -62,8 +75,9 @@ namespace Bravevia.Phoenix.MotionControl.QEC
                 points = samples.ToArray();
             param.quadrantError = new double[4];
             double x0 = param.Abscissa, y0 = param.Ordinate, r = param.TestRadius;
-            // The program leads in from the centre: the samples before the axes first reach the circle are left out.
-            points = points.SkipWhile(p => Math.Sqrt((p.LeftPos - x0) * (p.LeftPos - x0) + (p.RightPos - y0) * (p.RightPos - y0)) < 0.99 * r).ToArray();
+            // The program leads in from the centre below the start line and out to it above: the circle's samples run from
+            // the first one right of the centre and above it to the last one right of it and below it.
+            points = points.SkipWhile(p => p.LeftPos <= x0 || p.RightPos <= y0).Reverse().SkipWhile(p => p.LeftPos <= x0 || p.RightPos >= y0).Reverse().ToArray();
             if (points.Length == 0)
                 return points;
             var errors = points.Select(p => new { Angle = Math.Atan2(p.RightPos - y0, p.LeftPos - x0), Err = Math.Sqrt((p.LeftPos - x0) * (p.LeftPos - x0) + (p.RightPos - y0) * (p.RightPos - y0)) - r }).ToArray();
