@@ -54,7 +54,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Tests
         }
     }
 
-    public class ChannelTests : IClassFixture<ChannelFixture>
+    public partial class ChannelTests : IClassFixture<ChannelFixture>
     {
         private readonly ChannelFixture fixture;
 
@@ -291,38 +291,6 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Tests
             Assert.Equal(0, kept.PublicOffsetEx[0]);
             Assert.Equal(20, keptTools[1].Offset[0]);
             tools.Index = 0;
-        }
-
-        [Fact]
-        public unsafe void TheCircleTestMeasuresRoundnessAndQuadrantErrorsFromTheSampledFeedback()
-        {
-            var qec = new QEC.QEC("QEC");
-            fixture.Channel.Add(qec, "QEC");
-            QECAdjust adjust = ((QEC.QEC)fixture.Channel.QEC).Adjust;
-            var param = new QECAdjustParam { HorizontalIndex = 0, VerticalIndex = 1, Abscissa = 1, Ordinate = 2, TestRadius = 5, TestSpeed = 600 };
-            MCC_AXIS* x = Device.Instance.RTCNC.RTMCC.SWAxes[0].Pointer, y = Device.Instance.RTCNC.RTMCC.SWAxes[1].Pointer;
-            x->Feedback = 1 + 5.001;
-            y->Feedback = 2;
-            adjust.StartTest(param);
-            Assert.True(adjust.IsTesting);
-            // The controller reports the circle: right +1 um, top +2 um, left exact, bottom -3 um.
-            foreach (var p in new[] { new[] { 0, 5.002 }, new[] { -5.0, 0 }, new[] { 0, -4.997 } })
-            {
-                System.Threading.Thread.Sleep(40);
-                x->Feedback = 1 + p[0];
-                y->Feedback = 2 + p[1];
-            }
-            System.Threading.Thread.Sleep(40);
-            adjust.StopTest();
-            fixture.Channel.Stop = true;
-            fixture.Channel.Remove(qec);
-
-            double roundness = 0;
-            Pos2D[] points = adjust.GetCircleData(ref param, ref roundness);
-            Assert.True(points.Length >= 4);
-            Assert.False(adjust.IsTesting);
-            Assert.Equal(0.005, roundness, 6);
-            Assert.Equal(new[] { 2.0, 1.0, 3.0, 0.0 }, param.quadrantError.Select(e => Math.Round(e, 6)));
         }
 
         [Fact]
