@@ -160,5 +160,24 @@ namespace Startup.Tests
             var tocs = Runtime.Instance.MainLua.GetTableItemsByPath("Tocs.__TocFiles").Values.Cast<NLua.LuaTable>();
             Assert.Contains(tocs, t => (string)t[1] == "Machine" && Directory.Exists((string)t[2]));
         }
+
+        [Fact]
+        public void TheWorkCoordinatePad_ListsCh0sActivatedAxes()
+        {
+            var channel = (Channel)Phoenix.GetObject("#Ch0");
+            var x = channel.Axes[0];
+            bool was = x.Activated;
+            try
+            {
+                x.Activated = false;
+                Assert.DoesNotContain("X", new NcTune.WorkCoorDataContext(channel).WorkCoorOffsetList[0].OffsetDics.Keys);
+                x.Activated = true;
+                Assert.Contains("X", new NcTune.WorkCoorDataContext(channel).WorkCoorOffsetList[0].OffsetDics.Keys);
+            }
+            finally
+            {
+                x.Activated = was;
+            }
+        }
     }
 }
