@@ -83,7 +83,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
             Name = name;
         }
 
-        /// <summary>JogEngine, IncreaseEngine, HandwheelEngine or TaskEngine: each is built from its name.</summary>
+        /// <summary>JogEngine, IncreaseEngine, HandwheelEngine, TaskEngine or TrackEngine: each is built from its name.</summary>
         public Type EngineType { get; }
 
         public string Name { get; }

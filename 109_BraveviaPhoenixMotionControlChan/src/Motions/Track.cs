@@ -55,7 +55,14 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 
         public bool Initialization()
         {
-            return true;
+            // As the channel's manual motions: the engine of the channel's parse-engine settings for this
+            // motion, hosted by the channel; each node it reads is raised as ReadTrackCodeRaised.
+            Channel channel = (Channel)this.Site.Container;
+            this.Engine = channel.ParseEngineSettings[Motions.MotionType.Track].CreateEngine() as TrackEngine;
+            this.Engine.Host = channel;
+            this.Engine.CodeDispatcher += this.RaiseCodeRead;
+            this.MotionType = Bravevia.Phoenix.NcCore.MotionType.Track;
+            return this.Engine.Initialization(channel.Name);
         }
 
         /// <summary>
@@ -98,7 +105,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             get
             {
-                return true;
+                return this.Engine.IsBusy;
             }
         }
 
@@ -110,6 +117,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             set
             {
+                LoadTrack(value);
             }
         }
 
@@ -120,6 +128,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             set
             {
+                DoLoadMemoryTrack(value);
             }
         }
 
@@ -128,6 +137,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             set
             {
+                LoadTrack(value);
             }
         }
 
@@ -143,39 +153,75 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         }
         public bool LoadTrack(string fileName)
         {
-            return true;
+            // A track still loading is stopped first; the engine reads the file and returns once its first node is read.
+            StopLoading();
+            return this.Engine.LoadFile(fileName, System.IO.Path.GetExtension(fileName ?? string.Empty).TrimStart('.').ToLowerInvariant()) && this.Engine.Start();
         }
         public bool StopLoading()
         {
-            return true;
+            return this.Engine.Stop();
         }
         public void Dispose()
         {
+            Dispose(true);
+            Disposed?.Invoke(this, EventArgs.Empty);
         }
 
         public bool Stop
         {
             set
             {
+                if (value)
+                {
+                    StopLoading();
+                }
             }
         }
 
         protected virtual void Dispose(bool disposing)
         {
+            if (!this.disposed && disposing)
+            {
+                this.Engine?.Dispose();
+            }
+            this.disposed = true;
         }
 
         protected virtual void RaiseCodeRead(IntPtr ptr)
         {
+            // The node (a Protocol.TrackNode) is valid until the engine reads the next one.
+            lock (this.lockObject)
+            {
+                this.codeReadArgs = this.codeReadArgs ?? new CodeReadArgs();
+                this.readTrackNodeRaisedEventArgs = this.readTrackNodeRaisedEventArgs ?? new ReadTrackNodeRaisedEventArgs();
+                this.codeReadArgs.Code = ptr;
+                this.readTrackNodeRaisedEventArgs.Code = ptr;
+                SyncTrackPos();
+#pragma warning disable 618
+                this.NccmdDispatch?.Invoke(ptr);
+                this.NcCmdDispatch?.Invoke(this, this.codeReadArgs);
+#pragma warning restore 618
+                this.ReadTrackCodeRaised?.Invoke(this, this.readTrackNodeRaisedEventArgs);
+            }
         }
 
 
         bool DoLoadMemoryTrack(string code)
         {
-            return true;
+            StopLoading();
+            return this.Engine.LoadMemory(code) && this.Engine.Start();
         }
 
         private void SyncTrackPos()
         {
+            // The position of the channel's axes at the node read last.
+            Protocol.TrackNode node = this.readTrackNodeRaisedEventArgs.GetNcNode();
+            double[] position = new double[node.Position.NumofAxis];
+            for (int i = 0; i < position.Length; i++)
+            {
+                position[i] = node.Position[i];
+            }
+            this.TrackPosition = position;
         }
 
     }
