@@ -6,7 +6,8 @@
 // the block's size at byte 8 and its line number at byte 16 (the executed-line record MCAuto reads). On a V6 controller it follows the channel's NC command
 // issuer, whose switch area the task script hands over in __setting.CmdBroker.NccmdIssuerSW: a STOP
 // there ends the run (reason 4), an ABORT aborts it (reason 3), a PAUSE pauses it until RUN. A track
-// worker puts one TrackNode per block (first, step ..., last) in its output instead.
+// worker puts TrackNodes in its output instead, at once, moving nothing: one (first) at the axes' positions,
+// one (step) per block at the block's end point (the moves below), and a last one.
 // A machining run (not a simulation) moves the channel's axes (channel axis i is core axis i): a block of
 // G00-G03 with X/Y/Z (absolute; axes 0-2), I/J (arc centre from the start, XY plane) or R and F (mm/min), or a
 // parser call %%Parser.MoveTo/CwTo/CcwTo{[axis] = position, ..., R = r, FF = feed} (the first two axes are the
@@ -296,7 +297,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                 feed = 0;
                 try
                 {
-                    position = moves ? CoreMotion.Positions() : new double[0];
+                    position = moves || track ? CoreMotion.Positions() : new double[0];
                 }
                 catch (Exception)
                 {
@@ -307,6 +308,10 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                 {
                     Notify(Protocol.Notify.Start);
                 }
+                else
+                {
+                    Nodes.Enqueue(Node(GType.first | GType.step, 0));
+                }
                 for (Block = 0; Block < blocks.Length; Block++)
                 {
                     string block = Regex.Replace(blocks[Block], @"\(.*?\)|;.*$", string.Empty).Trim().ToUpperInvariant();
@@ -316,7 +321,8 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                     }
                     if (track)
                     {
-                        Nodes.Enqueue(new TrackNode { Gtype = GType.step | (Block == 0 ? GType.first : GType.none), LineNumber = Block + 1 });
+                        Move(block, null);
+                        Nodes.Enqueue(Node(GType.step, Block + 1));
                         continue;
                     }
                     Up.Enqueue(new KeyValuePair<NcNotify, int>(new NcNotify { Code = (int)NcCode.None, Reason = block.Length }, Block + 1));
@@ -345,6 +351,18 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                 {
                     Notify(Protocol.Notify.Stopped, Math.Max(reason, 0));
                 }
+            }
+
+            /// <summary>A track node at the current position.</summary>
+            private TrackNode Node(GType type, int line)
+            {
+                var node = new TrackNode { Gtype = type, LineNumber = line };
+                node.Position.NumofAxis = Math.Min(position.Length, 16);
+                for (int i = 0; i < node.Position.NumofAxis; i++)
+                {
+                    node.Position[i] = position[i];
+                }
+                return node;
             }
 
             /// <summary>Waits until the block is done; the Stopped reason when the run must end first, else -1.</summary>
@@ -451,7 +469,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                 }
                 double length = Math.Sqrt(Enumerable.Range(0, end.Length).Where(axis => !arc || !plane.Contains(axis)).Sum(axis => (end[axis] - start[axis]) * (end[axis] - start[axis]))
                     + (arc ? sweep * radius * sweep * radius : 0));
-                double time = length / ((motion == 0 || feed <= 0 ? RapidFeed : feed) / 60), done = 0, last = 0;
+                double time = track ? 0 : length / ((motion == 0 || feed <= 0 ? RapidFeed : feed) / 60), done = 0, last = 0;
                 Stopwatch clock = Stopwatch.StartNew();
                 while (true)
                 {
@@ -464,7 +482,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                     }
                     double[] step = point.Select((p, axis) => p - position[axis]).ToArray();
                     position = point;
-                    if (step.Any(d => d != 0))
+                    if (!track && step.Any(d => d != 0))
                     {
                         CoreMotion.Move(step);
                     }
