@@ -7,9 +7,31 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar.Controls
 {
+    /// <summary>A combo box that, owner-drawn with no DrawItem handler, draws its items' text itself.</summary>
     public class ComboBoxEx : ComboBox
     {
         public eDotNetBarStyle Style { get; set; }
+        DrawItemEventHandler drawItem;
+        public new event DrawItemEventHandler DrawItem
+        {
+            add { drawItem += value; base.DrawItem += value; }
+            remove { drawItem -= value; base.DrawItem -= value; }
+        }
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            if (drawItem == null)
+            {
+                e.DrawBackground();
+                if (e.Index >= 0 && e.Index < Items.Count)
+                {
+                    bool selected = (e.State & DrawItemState.Selected) != 0;
+                    TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), e.Font ?? Font, e.Bounds,
+                        selected ? SystemColors.HighlightText : ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
+                }
+                e.DrawFocusRectangle();
+            }
+            base.OnDrawItem(e);
+        }
     }
 
     public class TextBoxX : TextBox
