@@ -6,7 +6,7 @@ namespace Bravevia.MotionControl
     /// Wraps one native adapter record, builds its buses at construction and refreshes their online
     /// controllers on the app thread timer.
     /// </summary>
-    public class Adapter
+    public class Adapter : System.Dynamic.DynamicObject
     {
         public readonly string FnapName;
         public readonly Device Owner;
@@ -156,6 +156,16 @@ namespace Bravevia.MotionControl
           {
             return (*this.pADAPTER).nErrorCode;
           }
+        }
+
+        /// <summary>
+        /// A bus by the last part of its driver name ("Bus0" of "Device0.Adapter.Bus0"), so that the
+        /// driver names of the buses and their controllers are G paths below the device.
+        /// </summary>
+        public override bool TryGetMember(System.Dynamic.GetMemberBinder binder, out object result)
+        {
+          result = Array.Find(this.Buses ?? new PhoenixBus[0], bus => bus != null && bus.FnapName == this.FnapName + "." + binder.Name);
+          return result != null;
         }
 
     }

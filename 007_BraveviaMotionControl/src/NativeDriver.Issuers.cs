@@ -160,13 +160,15 @@ namespace Bravevia.MotionControl
             string text = Marshal.PtrToStringAnsi((IntPtr)fnap->LuaString);
             if (name == deviceName + ".RTCNC.RTMCC" && text.StartsWith("Mcc={Axis={"))
             {
-                // The MCC's axes, 0-based: Mcc={Axis={[i] = {IsActivated = true}}}.
-                foreach (Match axis in Regex.Matches(text, @"\[(\d+)\]\s*=\s*\{\s*IsActivated\s*=\s*(\w+)"))
+                // The MCC's axes, 0-based: Mcc={Axis={[i] = {IsActivated = true}}} (or IsSpindle).
+                foreach (Match axis in Regex.Matches(text, @"\[(\d+)\]\s*=\s*\{\s*(IsActivated|IsSpindle)\s*=\s*(\w+)"))
                 {
                     int index = int.Parse(axis.Groups[1].Value);
                     if (index < mccAxisCount)
                     {
-                        mccAxes[index].IsActivated = axis.Groups[2].Value == "true";
+                        bool value = axis.Groups[3].Value == "true";
+                        if (axis.Groups[2].Value == "IsSpindle") mccAxes[index].IsSpindle = value;
+                        else mccAxes[index].IsActivated = value;
                     }
                 }
                 return;

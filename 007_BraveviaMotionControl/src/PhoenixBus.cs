@@ -6,7 +6,7 @@ namespace Bravevia.MotionControl
     /// One bus of an adapter. The driver reports the model of each controller on it; each one is
     /// built from its model dll (Lambda.dll, Panel.dll, ...) through Device.Config.
     /// </summary>
-    public unsafe class PhoenixBus
+    public unsafe class PhoenixBus : System.Dynamic.DynamicObject
     {
         public PhoenixBus(Adapter adapter, string name)
         {
@@ -40,5 +40,12 @@ namespace Bravevia.MotionControl
         public byte NumofActiveController { get; private set; }
 
         public Controller[] Controllers { get; private set; }
+
+        /// <summary>A controller by the last part of its driver name ("Controller0" of "Device0.Adapter.Bus0.Controller0").</summary>
+        public override bool TryGetMember(System.Dynamic.GetMemberBinder binder, out object result)
+        {
+            result = Array.Find(Controllers, c => c != null && c.FnapName == FnapName + "." + binder.Name);
+            return result != null;
+        }
     }
 }

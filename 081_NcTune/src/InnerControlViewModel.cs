@@ -788,9 +788,9 @@ namespace NcTune
 		
 		public void UIDataUpdate()
 		{
-			// The casts throw if the named object is missing or holds a different type.
-			SpindleSA = (double)Phoenix.GetObject("Phoenix.G." + channel.Name + ".Spindle.SA");
-			SpindleSR = (double)Phoenix.GetObject("Phoenix.G." + channel.Name + ".Spindle.SR");
+			// The spindle holds its actual speed and override as int; the casts throw if the channel has no spindle.
+			SpindleSA = (int)Phoenix.GetObject("Phoenix.G." + channel.Name + ".Spindle.SA");
+			SpindleSR = (int)Phoenix.GetObject("Phoenix.G." + channel.Name + ".Spindle.SR");
 			G00Frp = channel.G00Frp;
 			GXXFrp = channel.GXXFrp;
 			MaxGXXFrp = channel.MaxGXXFrp;

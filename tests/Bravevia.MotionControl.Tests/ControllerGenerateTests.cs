@@ -23,6 +23,7 @@ namespace Bravevia.MotionControl.Tests
 
             CompilerParameters options = new CompilerParameters { GenerateInMemory = true, CompilerOptions = "/unsafe" };
             options.ReferencedAssemblies.Add("System.dll");
+            options.ReferencedAssemblies.Add("System.Core.dll");     // the bus is a DynamicObject
             options.ReferencedAssemblies.Add(typeof(Controller).Assembly.Location);
             CompilerResults results = new CSharpCodeProvider().CompileAssemblyFromSource(options, source);
             Assert.False(results.Errors.HasErrors, string.Join("\n", results.Errors) + "\n" + source);

@@ -4,9 +4,10 @@ Machine = {
     Device = "Device0",
     Buses = { { "LD5S" } },
     -- The motion core's axes by index (G.Axes[i], G.Axes.<name>); Core.toc.init beside the program sizes the core.
-    -- Each axis is a PhysicalAxis unless AxisTypes names another class of the core by index (S: the spindle).
+    -- Each axis is a PhysicalAxis unless AxisTypes names another class of the core by index (S: the servo spindle).
+    -- Their parameters (Activated, ...) are the files <class>_<name>.xml of the active configuration.
     Axes = { [0] = "X", "Y", "Z", "S" },
-    AxisTypes = { [3] = "SpindleAxis" },
+    AxisTypes = { [3] = "Spindle.ServoSpindle" },
     -- Which core axis each channel j of controller c drives: Adapter[c].Map[j] (-1: none; a -1 ends the list).
     Core = { Adapter = { NumOfController = 1, [0] = { Map = { [0] = 0, 1, 2, 3, -1 } } } },
     -- The bus drives (G.Servos[axis]) of controller 0's channels in the Map above: the slave address of each
@@ -17,9 +18,10 @@ Machine = {
     -- channel's issuer, Map = its core axes, Motions = its components; a spindle for rigid tapping is mapped as
     -- DrillTap = { Map = "<spindle>:<axis>" } (channel axis indexes); work coordinates WorkCoor = { Coors = "G54,...", Current = "G54" }
     -- (default G54-G59), tools Tools = { Count = n } and cutter compensations CutterCompensations = { Count = n }
-    -- (entry 0: none); Track is the track view's look-ahead of the loaded program.
+    -- (entry 0: none); Track is the track view's look-ahead of the loaded program; Spindle = the name of the core
+    -- axis that is the channel's spindle (its item "Spindle": speed S, actual speed SA, override SR).
     Channels = { [0] = "Ch0" },
-    Ch0 = { Type = "MC", Index = 0, Map = "0,1,2,3", Mode = "Auto", DrillTap = { Map = "3:2" },
+    Ch0 = { Type = "MC", Index = 0, Map = "0,1,2,3", Mode = "Auto", DrillTap = { Map = "3:2" }, Spindle = "S",
             Motions = { "Auto", "Jog", "Increase", "DrillTap", "WorkCoor", "Tools", "Track", "CutterCompensations" } },
 }
 

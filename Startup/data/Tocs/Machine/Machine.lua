@@ -1,7 +1,7 @@
 -- Boot script of the Machine toc: makes the machine of Config.lua (beside it) through the parts' own classes while
 -- the tocs load, and puts it into G under the names the parts read: G.Setting, G.Localizer (.Lang), G.Device0 and
 -- G.Device (the motion-control device), G.DeviceManager, G.Axes, G.Mcc (the motion core), G.Servos (the bus drives),
--- G.Ch<i> and G.Channels[i] (each with its "QEC"), G.Monitor (the axis monitor), G.Absolute (absolute encoders),
+-- G.Ch<i> and G.Channels[i] (each with its "QEC" and the "Spindle" it names), G.Monitor (the axis monitor), G.Absolute (absolute encoders),
 -- G.MonitorinDiagnosisAddress (load monitoring), G.Distribute (axis redistribution), G.BitPortManager (the
 -- controllers' bit ports); MonitorEx is opened on the device manager and the firmware update list
 -- (FirmwareUpdate.Instance) on the device. The device manager's licence check and connection watch, the drives'
@@ -92,6 +92,8 @@ local QEC = luanet.import_type("Bravevia.Phoenix.MotionControl.QEC.QEC")
 for i = 0, #Machine.Channels do
     local channel = MCChannel(Machine.Channels[i])
     channel:Initialization(runtime.MainLua, "Machine." .. Machine.Channels[i])
+    local spindle = Machine[Machine.Channels[i]].Spindle
+    if spindle then channel:set_Item("Spindle", CLR.Phoenix.GetPhoenix("G.Axes." .. spindle)) end
     local qec = QEC("QEC")      -- the channel's quadrant error compensation, its component "QEC" (Channel.QEC)
     channel:Add(qec, "QEC")
     qec:Initialization()
