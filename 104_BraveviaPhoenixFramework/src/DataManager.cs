@@ -43,6 +43,7 @@ namespace Bravevia.Phoenix.Framework
             public const string FILE_NAME = "DynData.xml";
             private static readonly ConcurrentDictionary<string, object> instances = new ConcurrentDictionary<string, object>();
             private static string saved;
+            private static readonly object saveLock = new object();
 
             private static string FilePath => Path.Combine(PresistenceService.DataDir, FILE_NAME);
 
@@ -87,9 +88,15 @@ namespace Bravevia.Phoenix.Framework
 
             /// <summary>
             /// Writes the [Dyn] values of every registered object; unless force, only when they
-            /// changed since the last write.
+            /// changed since the last write. Saves run one at a time (they share the temporary file).
             /// </summary>
             public static void Save(bool force)
+            {
+                lock (saveLock)
+                    SaveLocked(force);
+            }
+
+            private static void SaveLocked(bool force)
             {
                 var doc = new XDocument(new XElement("DynData", instances.OrderBy(i => i.Key).Select(i => new XElement("Instance",
                     new XAttribute("key", i.Key),

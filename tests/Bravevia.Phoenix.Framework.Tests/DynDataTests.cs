@@ -66,6 +66,18 @@ namespace Bravevia.Phoenix.Framework.Tests
             DataManager.DynManager.CheckAndSave();
             Assert.Contains(">2<", File.ReadAllText(file));
         }
+
+        [Fact]
+        public void OverlappingSavesLeaveAWholeDocument()
+        {
+            DataManager.DynManager.RegisteDynInstance("DynOverlap", new Carriage { Position = 4 });
+            var file = Path.Combine(dir, DataManager.DynManager.FILE_NAME);
+            for (int round = 0; round < 100; round++)
+            {
+                System.Threading.Tasks.Parallel.Invoke(() => DataManager.DynManager.Save(true), () => DataManager.DynManager.Save(true));
+                Assert.Contains(">4<", System.Xml.Linq.XDocument.Load(file).ToString());
+            }
+        }
     }
 
     public class SecurityTests
