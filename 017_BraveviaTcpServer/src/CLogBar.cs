@@ -115,14 +115,14 @@ namespace Bravevia.TcpServer
                     var viewItem = new ViewItem(logItem, this.scopeDictionary[logItem.Flag]);
                     this.waitingItems.Add(viewItem);
                     this.tickEnabled = true;
-                    if (logItem.Type == LogType.State)
+                    if (logItem.Type == LogType.Status)
                     {
                         this.StatusItems.Add(viewItem);
                     }
                 }
                 // A Close entry removes only the first status entry with the same StateId; it need
                 // not have a known Flag.
-                if (logItem.Type == LogType.Close)
+                if (logItem.Type == LogType.Reset)
                 {
                     //查找对应的状态项
                     for (int j = 0; j < this.StatusItems.Count; j++)
@@ -266,13 +266,13 @@ namespace Bravevia.TcpServer
                 this.tickEnabled = true;
                 // A State entry is queued once as an ordinary message and also added to the
                 // rotation as a status item.
-                if (replaceItem.Type == LogType.State)
+                if (replaceItem.Type == LogType.Status)
                 {
                     viewItem = new ViewItem(replaceItem, viewScope, true);
                     this.StatusItems.Add(viewItem);
                 }
             }
-            if (replaceItem.Type == LogType.Close)
+            if (replaceItem.Type == LogType.Reset)
             {
                 for (int j = 0; j < this.StatusItems.Count; j++)
                 {

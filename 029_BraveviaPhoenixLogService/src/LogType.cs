@@ -1,9 +1,7 @@
 namespace Bravevia.Phoenix.LogService
 {
     /// <summary>
-    /// Kind of a log entry. Callers written against different versions name the state pair
-    /// differently (Status/Reset, Setup/Delete, State/Close, Status/CleanStatus); those names
-    /// are aliases of one value each. INFO is the zero value.
+    /// Kind of a log entry: Status sets a state entry, Reset clears it. INFO is the zero value.
     /// </summary>
     public enum LogType
     {
@@ -12,10 +10,5 @@ namespace Bravevia.Phoenix.LogService
         Status = 2,
         Reset = 3,
         Debug = 4,
-        State = Status,
-        Setup = Status,
-        Close = Reset,
-        Delete = Reset,
-        CleanStatus = Reset,
     }
 }

@@ -481,7 +481,7 @@ namespace NcTune
 			}
 			
 			// Clear status item
-            if (item.Type == LogType.CleanStatus)
+            if (item.Type == LogType.Reset)
             {
                 // Keeps statusIndex on the same entry. Removing at or before it shifts it down by
                 // one; removing after it leaves it unchanged.

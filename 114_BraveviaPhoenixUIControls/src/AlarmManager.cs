@@ -65,7 +65,7 @@ namespace Bravevia.Phoenix.UI.Controls
         private void AddLog(object item)
         {
             LogItem logItem = (LogItem)item;
-            if (logItem.Type == LogType.Setup)
+            if (logItem.Type == LogType.Status)
             {
                 if (!FilterFlag(logItem.Flag))
                 {
@@ -78,7 +78,7 @@ namespace Bravevia.Phoenix.UI.Controls
                 alarm.CreateTime = logItem.CreateTime;
                 CurrentAlarms.Insert(0, alarm);
             }
-            if (logItem.Type == LogType.Delete)
+            if (logItem.Type == LogType.Reset)
             {
                 for (int i = 0; i < CurrentAlarms.Count; i++)
                 {
@@ -112,7 +112,7 @@ namespace Bravevia.Phoenix.UI.Controls
                 {
                     continue;
                 }
-                if (logItem.Type == LogType.Delete)
+                if (logItem.Type == LogType.Reset)
                 {
                     if (!dict.ContainsKey(logItem.StateId))
                     {
@@ -125,7 +125,7 @@ namespace Bravevia.Phoenix.UI.Controls
                     }
                     continue;
                 }
-                if (logItem.Type == LogType.Setup)
+                if (logItem.Type == LogType.Status)
                 {
                     // A Setup with a non-alarm flag is skipped even if a Delete is parked for it.
                     if (!FilterFlag(logItem.Flag))

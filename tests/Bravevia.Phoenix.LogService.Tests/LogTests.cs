@@ -53,8 +53,9 @@ namespace Bravevia.Phoenix.LogService.Tests
 
             Assert.Equal(new[] { LogType.Status, LogType.Reset, LogType.Inner }, items.Select(i => i.Type).ToArray());
             Assert.Equal(id, items[1].StateId);
-            // Callers of other versions test the same values under other names.
-            Assert.True(items[0].Type == LogType.Setup && items[1].Type == LogType.Delete && items[1].Type == LogType.CleanStatus);
+            // Stored under the names the viewers show.
+            Assert.Contains(Log.Query("select * from Log where Type = 'Status' order by ID desc limit 100"), i => i.StateId == id);
+            Assert.Contains(Log.Query("select * from Log where Type = 'Reset' order by ID desc limit 100"), i => i.StateId == id);
         }
 
         [Fact]
