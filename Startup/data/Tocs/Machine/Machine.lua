@@ -31,10 +31,11 @@ luanet.load_assembly("Bravevia.Phoenix.UI.Controls")
 CLR.Phoenix.AddPhoenix("G.Manufacturer", luanet.import_type("Bravevia.Phoenix.UI.Controls.Password")("Manufacturer"))
 
 -- The device on the stand-in board's buses; the device manager opens it and collects its controllers.
+-- Lengths are taken with rawlen (the same as # on these plain tables): the address scan reads "#Name" as a G path.
 local String, Array = luanet.ctype(luanet.import_type("System.String")), luanet.import_type("System.Array")
-local buses = Array.CreateInstance(String:MakeArrayType(), #Machine.Buses)
+local buses = Array.CreateInstance(String:MakeArrayType(), rawlen(Machine.Buses))
 for b, models in ipairs(Machine.Buses) do
-    local bus = Array.CreateInstance(String, #models)
+    local bus = Array.CreateInstance(String, rawlen(models))
     for c, model in ipairs(models) do bus:SetValue(model, c - 1) end
     buses:SetValue(bus, b - 1)
 end
@@ -49,7 +50,7 @@ CLR.Phoenix.AddPhoenix("G.DeviceManager", deviceManager)
 -- The motion core (the device's realtime core) and its axes, placed on the controllers by Machine.Core.
 local core = luanet.import_type("Bravevia.Phoenix.MotionControl.Core.MotionControlCore")
 local axes = core.Axes
-for i = 0, #Machine.Axes do
+for i = 0, rawlen(Machine.Axes) do
     local axisType = luanet.import_type("Bravevia.Phoenix.MotionControl.Core." .. (Machine.AxisTypes[i] or "PhysicalAxis"))
     axes:set_Item(i, axisType(Machine.Axes[i], i))
 end
@@ -71,7 +72,7 @@ for _, fifo in ipairs({ "BusDownFifo", "BusUpFifo" }) do
 end
 CLuaDLL.Pop(coreLua.LuaState, 1)
 local servos = luanet.import_type("Bravevia.Phoenix.MotionControl.BusServo.ServoManager").Instance
-for i = 0, #Machine.ServoIDs do
+for i = 0, rawlen(Machine.ServoIDs) do
     if servos.ServoID:get_Item(i) == 0 then servos.ServoID:set_Item(i, Machine.ServoIDs[i]) end
 end
 servos:Initialize(coreLua, "Machine.Core")
@@ -89,7 +90,7 @@ CLR.Phoenix.AddPhoenix("G.Distribute", distribute)
 local channels = luanet.import_type("Bravevia.Phoenix.MotionControl.Channel.Channels")()
 local MCChannel = luanet.import_type("Bravevia.Phoenix.MotionControl.Channel.MCChannel")
 local QEC = luanet.import_type("Bravevia.Phoenix.MotionControl.QEC.QEC")
-for i = 0, #Machine.Channels do
+for i = 0, rawlen(Machine.Channels) do
     local channel = MCChannel(Machine.Channels[i])
     channel:Initialization(runtime.MainLua, "Machine." .. Machine.Channels[i])
     local qec = QEC("QEC")      -- the channel's quadrant error compensation, its component "QEC" (Channel.QEC)
