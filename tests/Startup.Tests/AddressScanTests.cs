@@ -1,4 +1,3 @@
-using System.Linq;
 using Xunit;
 
 namespace Startup.Tests
@@ -7,11 +6,11 @@ namespace Startup.Tests
     public partial class StartupTests
     {
         [Fact]
-        public void TheAddressScan_ReportsNoneOfTheMachineTocsLines()
+        public void TheAddressScan_OfTheShippedTocs_ReportsNoPendingItem()
         {
             var address = new Diagnosis.Address();
             address.Scan();
-            Assert.DoesNotContain(address.GetDetail().Descendants("Item"), i => ((string)i.Attribute("Detail")).Contains("Machine.lua"));
+            Assert.Empty(address.GetDetail().Descendants("Item"));
         }
     }
 }

@@ -4,7 +4,7 @@
 luanet.load_assembly("Bravevia.TcpClient")
 local link = luanet.import_type("Bravevia.TcpClient.TcpClient")("TcpClient")
 CLR.Phoenix.AddPhoenix("G.TcpClient", link)
-link.ConnectServer = true          -- links and keeps re-linking; Phoenix.G.TcpClient.DisconnectServer = true stops
+link.ConnectServer = true          -- links and keeps re-linking; setting its DisconnectServer true stops
 local customClient = luanet.import_type("Bravevia.TcpClient.CustomTcpClient")("CustomTcpClient")
 CLR.Phoenix.AddPhoenix("G.CustomTcpClient", customClient)
 if customClient.Enable then customClient.ConnectServer = true end
