@@ -1,5 +1,7 @@
 using System.Collections.Concurrent;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Bravevia.Phoenix.MotionControl.Channel;
 using Xunit;
 
@@ -36,6 +38,19 @@ namespace NcTune.Tests
             Assert.False(channel.Auto.IsStoppedNormal);
             channel.Dispose();
             File.Delete(file);
+        }
+
+        [Fact]
+        public void LoadProgram_OpensItsDialogWithTheShippedFilter()
+        {
+            ICSharpCode.Core.ResourceService.RegisterStringResources(Path.Combine(Path.GetDirectoryName(typeof(MachiningMenuTests).Assembly.Location), "Resources", "NcTune.StringResources.resx"));
+            // The dialog, once open, is closed unanswered from its modal loop: the menu then loads nothing.
+            using (var timer = new Timer { Interval = 300 })
+            {
+                timer.Tick += (s, e) => { foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) form.Close(); };
+                timer.Start();
+                new LoadFileMenuItem().Run();
+            }
         }
     }
 }

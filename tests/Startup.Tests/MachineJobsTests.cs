@@ -66,6 +66,30 @@ namespace Startup.Tests
         }
 
         [Fact]
+        public void Ch0sAuto_RefusesAMissingProgram_AndAnUnloadedProgramIsNoLongerLoaded()
+        {
+            var auto = ((Channel)Phoenix.GetObject("#Ch0")).Auto;
+            var isLoaded = (Func<bool>)((Dictionary<string, object>)Phoenix.GetObject("#TrackControlAdapter.TrackDefinition"))["GetIsLoadFile"];
+            var unloaded = new BlockingCollection<bool>();
+            auto.FileUnloaded += (s, e) => unloaded.Add(true);
+            string file = Path.Combine(Path.GetTempPath(), "unload-" + Guid.NewGuid().ToString("N") + ".nc");
+            File.WriteAllText(file, "G01 X1 F1000\nM30\n");
+            try
+            {
+                auto.LoadFile = file;
+                auto.Unload = true;
+                Assert.True(unloaded.TryTake(out _, 10000), "the program was not unloaded");
+                Assert.False(isLoaded());
+                Assert.Throws<FileNotFoundException>(() => auto.LoadFile = file + ".missing");
+                Assert.False(isLoaded());
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void TheControlAndToolCompensationPads_FindCh0sGear_TheRedistribution_AndTheCompensations()
         {
             var channel = (Channel)Phoenix.GetObject("#Ch0");

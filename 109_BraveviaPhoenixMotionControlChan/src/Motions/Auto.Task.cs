@@ -43,7 +43,13 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             base.BindIssuer(channelId, numOfAxis);
             bool isSimulation = false;
-            AutoTask.FileLoaded += (s, e) => TotalLineCount = (uint)System.IO.File.ReadAllLines(e.FileName).Length;
+            AutoTask.FileLoaded += (s, e) =>
+            {
+                FilePath = loadingPath;
+                TotalLineCount = (uint)System.IO.File.ReadAllLines(e.FileName).Length;
+            };
+            // The unloaded program is no longer loaded (a load asked for after the unload names it again when it is loaded).
+            AutoTask.FileUnloaded += (s, e) => FilePath = string.Empty;
             AutoTask.TaskStarting += (simulation, isCode) =>
             {
                 isSimulation = simulation;
@@ -77,11 +83,19 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 
         private string taskFilePath;
 
-        /// <summary>Loads the program (FilePath); the task loads TaskFilePath when one is set.</summary>
+        /// <summary>Loads the program (FilePath); the task loads TaskFilePath when one is set. A missing program is refused.</summary>
         public new string LoadFile
         {
-            set { FilePath = value; AutoTask.LoadFile = TaskFilePath; }
+            set
+            {
+                if (!System.IO.File.Exists(value))
+                    throw new System.IO.FileNotFoundException("文件不存在", value);
+                FilePath = loadingPath = value;
+                AutoTask.LoadFile = TaskFilePath;
+            }
         }
+
+        private string loadingPath;
 
         public bool HasPreAnalysis => AutoTask?.HasPreAnalysis ?? false;
 
