@@ -98,6 +98,10 @@ namespace LuaNet.Tests
         {
             using (var lua = new NLua())
             {
+                // Wrappers the start left behind are released first, so no collection can release them mid-count.
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                lua.Tick();
                 long tables = lua.TableRefCount;
                 var held = lua.DoString("return {}, function() end");
                 Assert.Equal(tables + 1, lua.TableRefCount);
