@@ -442,6 +442,10 @@ namespace DevComponents.DotNetBar
         public event ExpandChangeEventHandler ExpandedChanging;
         public event ExpandChangeEventHandler ExpandedChanged;
         protected override void OnDoubleClick(EventArgs e) { base.OnDoubleClick(e); Expanded = !Expanded; }
+        // A double-click only toggles: Mono's Splitter would begin a drag on its press and, on its release, after
+        // OnDoubleClick has laid the form out anew, size the panel from the drag's stale position.
+        protected override void OnMouseDown(MouseEventArgs e) { if (e.Clicks < 2) base.OnMouseDown(e); }
+        protected override void OnMouseUp(MouseEventArgs e) { if (e.Clicks < 2) base.OnMouseUp(e); }
         public Color BackColor2 { get; set; }
         public eColorSchemePart BackColorSchemePart { get; set; }
         public eColorSchemePart BackColor2SchemePart { get; set; }
