@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar.Controls
 {
-    /// <summary>A combo box that, owner-drawn with no DrawItem handler, draws its items' text itself.</summary>
+    /// <summary>A combo box that, owner-drawn with no DrawItem handler, draws its items' text itself, on one line.</summary>
     public class ComboBoxEx : ComboBox
     {
         public eDotNetBarStyle Style { get; set; }
@@ -26,7 +26,8 @@ namespace DevComponents.DotNetBar.Controls
                 {
                     bool selected = (e.State & DrawItemState.Selected) != 0;
                     TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), e.Font ?? Font, e.Bounds,
-                        selected ? SystemColors.HighlightText : ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
+                        selected ? SystemColors.HighlightText : ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix
+                        | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis);
                 }
                 e.DrawFocusRectangle();
             }
