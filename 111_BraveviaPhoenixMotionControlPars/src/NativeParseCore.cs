@@ -1,6 +1,7 @@
 // Stand-in for the native NC parse core: the pipeline/worker library that TaskEngine.lua and
 // TrackEngine.lua load as the Lua module "ParseCore" (a device-side library, not rebuilt here).
 // A worker takes a program (file or memory) and, once started, goes through its blocks one by one
+// over the lines from-to that start gives (0: from the first / to the last)
 // (BlockTime each; G04 P/X dwells; M30/M02 ends it), reporting Start, Paused/Resumed and Stopped
 // in its up-buffer as NcCode.Notify entries, and each block it executes as an entry of code None with
 // the block's size at byte 8 and its line number at byte 16 (the executed-line record MCAuto reads). On a V6 controller it follows the channel's NC command
@@ -52,7 +53,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
             { "loadmemory", L => Call(L, w => w.Load(CLuaDLL.ToLString(L, 2))) },
             { "unload", L => Call(L, w => w.Load(null) || true) },
             { "initialize", L => Call(L, w => { w.PeLua = CLuaDLL.ToPointer(L, 2); return true; }) },
-            { "start", L => Call(L, w => w.Start((int)CLuaDLL.ToNumber(L, 2))) },
+            { "start", L => Call(L, w => w.Start((int)CLuaDLL.ToNumber(L, 2), (int)CLuaDLL.ToNumber(L, 3), (int)CLuaDLL.ToNumber(L, 4))) },
             { "abort", L => Call(L, w => { w.End(3); return true; }) },
             { "isidle", L => Call(L, w => !w.Running) },
         };
@@ -187,6 +188,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
             private string[] blocks;
             private Thread thread;
             private int endReason = -1;
+            private int first, last;
             private bool paused;
             private double[] position;
             private int motion;
@@ -222,7 +224,8 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                 }
             }
 
-            public bool Start(int type)
+            /// <summary>Starts a run over the lines from-to (0: the first / the last).</summary>
+            public bool Start(int type, int from, int to)
             {
                 lock (sync)
                 {
@@ -232,6 +235,8 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                     }
                     Running = true;
                     endReason = -1;
+                    first = Math.Max(from, 1) - 1;
+                    last = to > 0 ? Math.Min(to, blocks.Length) : blocks.Length;
                     int* issuerState = IssuerState();
                     bool moves = !track && type != (int)TaskType.Simulation;
                     thread = new Thread(() => Run(issuerState, moves)) { IsBackground = true, Name = "ParseCore" };
@@ -312,7 +317,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                 {
                     Nodes.Enqueue(Node(GType.first | GType.step, 0));
                 }
-                for (Block = 0; Block < blocks.Length; Block++)
+                for (Block = first; Block < last; Block++)
                 {
                     string block = Regex.Replace(blocks[Block], @"\(.*?\)|;.*$", string.Empty).Trim().ToUpperInvariant();
                     if (block.Length == 0)

@@ -160,7 +160,8 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
             }
         }
 
-        public bool Start(TaskType type, ICmdAdapter adapter = null)
+        /// <summary>Starts a run; from/to: the first and last line of the program it goes over (0: its first / its last).</summary>
+        public bool Start(TaskType type, ICmdAdapter adapter = null, uint from = 0, uint to = 0)
         {
             Tracing.Info($"TaskEngine.{Name}.Start,Current state is {State},IsPipelineIdle is {IsPipelineIdle}");
             lock (lockObject)
@@ -168,7 +169,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                 Tracing.Info($"TaskEngine.{Name}.Start,enter lockobject");
                 if (!CheckStart(type)) return false;
                 SetAdapter(adapter);
-                return StartWork(type);
+                return StartWork(type, from, to);
             }
         }
         
@@ -182,7 +183,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
             return true;
         }
 
-        private bool StartWork(TaskType type)
+        private bool StartWork(TaskType type, uint from, uint to)
         {
             // Reset happens before the engine is told to run, so a Running notification raised
             // afterwards sets the event and is not erased.
@@ -192,7 +193,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                 Tracing.Log($"TaskEngine.{Name}.StartWork.Run failed!");
                 return false;
             }
-            object[] objects = parseEngine.CallLuaFunction("Start", new object[] { (int)type }, 1);
+            object[] objects = parseEngine.CallLuaFunction("Start", new object[] { (int)type, from, to }, 1);
             if (!(bool)objects[0])
             {
                 Log.Error(Resources.R_LuaPEPipeLineStartFailed);

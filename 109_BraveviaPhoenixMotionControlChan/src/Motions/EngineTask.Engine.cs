@@ -64,7 +64,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         /// <summary>Extension of the program, lower case without the dot ("nc", "g").</summary>
         public string FileType => System.IO.Path.GetExtension(FileName ?? string.Empty).TrimStart('.').ToLowerInvariant();
 
-        /// <summary>First and last line of the program to run (set by the pre-analysis to the whole program).</summary>
+        /// <summary>First and last line of the program its next run goes over (set by the pre-analysis to the whole program;
+        /// 0: from the first / to the last). A run takes them: the runs after it go over the whole program.</summary>
         public uint From { get; set; }
 
         public uint To { get; set; }
@@ -132,7 +133,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         /// <summary>A run has ended: whether it was a simulation, whether it ran the memory code.</summary>
         public event Action<bool, bool> TaskEnded;
 
-        private bool runIsSimulation, runIsCode;
+        private bool runIsSimulation, runIsCode, codeLoaded;
 
         private void StartRun(bool isCode)
         {
@@ -140,8 +141,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
                 return;
             runIsSimulation = IsSimulation;
             runIsCode = isCode;
+            uint from = isCode ? 0 : Info.From, to = isCode ? 0 : Info.To;
+            if (!isCode)
+                Info.From = Info.To = 0;
             TaskStarting?.Invoke(runIsSimulation, runIsCode);
-            engine.Start(runIsSimulation ? TaskType.Simulation : TaskType.Machining);
+            engine.Start(runIsSimulation ? TaskType.Simulation : TaskType.Machining, null, from, to);
         }
 
         protected override void Execute(AsynchRequestIssuerType type, string argument)
@@ -165,12 +169,15 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
                     break;
                 case AsynchRequestIssuerType.Run:
                 case AsynchRequestIssuerType.StartTask:
+                    // The program takes the engine's place again after a memory code ran.
+                    if (codeLoaded && Info.FileName != null)
+                        codeLoaded = !engine.LoadTaskFile(Info.FileName);
                     StartRun(false);
                     break;
                 case AsynchRequestIssuerType.WriteCode:
                 case AsynchRequestIssuerType.ExecuteMemoryCode:
                     // The memory code (Info.Code) runs in place of the loaded file.
-                    if (engine.LoadTaskMemory(Info.Code ?? string.Empty))
+                    if (codeLoaded = engine.LoadTaskMemory(Info.Code ?? string.Empty))
                         StartRun(true);
                     break;
                 case AsynchRequestIssuerType.ResumeRuningProgram:

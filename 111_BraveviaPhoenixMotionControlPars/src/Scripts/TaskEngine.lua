@@ -21,5 +21,5 @@ function Continue() return true end
 function LoadTaskFile(fileName) return core.load(worker, fileName) end
 function LoadTaskMemory(code, size) return core.loadmemory(worker, code) end
 function UnLoad() return core.unload(worker) end
-function Start(taskType) return core.start(worker, taskType) end
+function Start(taskType, from, to) return core.start(worker, taskType, from, to) end
 function ReplaceWorker(fileType) return 0 end
