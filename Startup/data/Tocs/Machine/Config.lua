@@ -23,6 +23,9 @@ Machine = {
     Channels = { [0] = "Ch0" },
     Ch0 = { Type = "MC", Index = 0, Map = "0,1,2,3", Mode = "Auto", DrillTap = { Map = "3:2" }, Spindle = "S",
             Motions = { "Auto", "Jog", "Increase", "DrillTap", "WorkCoor", "Tools", "Track", "CutterCompensations" } },
+    -- The machine's fixed position (the control pad's back to fixed position, Target.Location.ToFixedPosition):
+    -- the machine position each axis named goes to.
+    FixedPosition = { X = 100, Y = 100, Z = 50 },
 }
 
 -- Redistribution of a source axis's motion to destination axes (G.Distribute, the motion core's adjust hook):
