@@ -255,6 +255,30 @@ namespace Bravevia.MotionControl
             }
         }
 
+        /// <summary>
+        /// The MCC's EnterEstop of a group (channel index): the group's NC issuer is set to ABORT (the run on it ends
+        /// where its axes are), its jog, step and handwheel issuers end (Stopped, reason 3).
+        /// </summary>
+        private void Estop(int group)
+        {
+            foreach (var issuer in issuers)
+            {
+                if (!issuer.Key.EndsWith("Issuer" + group))
+                {
+                    continue;
+                }
+                if (issuer.Key.Contains(".NccmdIssuer"))
+                {
+                    *issuer.Value.State = (int)STATE.ABORT;
+                }
+                else if (*issuer.Value.State != 0)
+                {
+                    *issuer.Value.State = 0;
+                    Notify(issuer.Value, 10, 3);
+                }
+            }
+        }
+
         private static void Notify(IssuerBlock block, int message, int reason)
         {
             RingBufferEx* up = block.Up;

@@ -4,7 +4,8 @@
 // and the user space. App packets are taken; only firmware image blocks are answered (acknowledged);
 // requests it does not know leave their block as it was sent. The MCC sets an axis's position
 // (SetPosition/SetRawPosition: command, feedback and machine position alike) and takes IsActivated and
-// IsSpindle from the setting text Mcc={Axis={[i]={IsActivated=...}}}; its cycle is 1 ms.
+// IsSpindle from the setting text Mcc={Axis={[i]={IsActivated=...}}}; its cycle is 1 ms. Its EnterEstop of a group
+// (channel) aborts the run on that channel's NC issuer and ends its jog, step and handwheel runs; LeaveEstop starts nothing.
 // A background thread runs the board's cycle: each cycle every controller's monitor up-FIFO gets a row
 // of slot 0 (the feedback of its axes) and one of slot 1 (their command position), in pulses (controller
 // channel j is the MCC axis after the axes of the controllers made before it; no sensor slots), as a pulse
@@ -64,6 +65,12 @@ namespace Bravevia.MotionControl
                         {
                             Place(mccAxes + position->Index, position->Value);
                         }
+                        return true;
+                    case "EnterEstop":
+                        Estop(((FNAP_ESTOP_DATAFP*)header)->Index);
+                        return true;
+                    case "LeaveEstop":
+                        // Nothing starts again: what the estop ended stays ended until the host starts it.
                         return true;
                     case "FnapCreatePortChecker":
                         FNAP_PORT_CHECKER* fnap = (FNAP_PORT_CHECKER*)header;

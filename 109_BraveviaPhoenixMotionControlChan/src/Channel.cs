@@ -26,7 +26,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         /// Lock object reserved for channel state transitions.
         /// </summary>
         private readonly object stateLocker = new object();
-        private EstopStep step;
+        private EstopStep step = EstopStep.Invalid;
 
         /// <summary>
         /// Event used to hold the emergency-stop sequence for a delay.
@@ -38,9 +38,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         private EstopStep EstopStep // 当前步
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return default(EstopStep); }
+            get { return step; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { step = value; }
         }
 
         private ChannelState state;
@@ -90,6 +90,18 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void setDeviceEstop(bool isEstop)
         {
+            // The device takes the estop of the channel's group (its index): it holds the group's axes and ends what runs on them.
+            if (isEstop)
+            {
+                EstopStep = EstopStep.Estopping;
+                MotionControlCore.MCC.EnterEstop(Index);
+                EstopStep = EstopStep.EstopHold;
+            }
+            else
+            {
+                MotionControlCore.MCC.LeaveEstop(Index);
+                EstopStep = EstopStep.Invalid;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -273,6 +285,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void OnEstopChanged(object sender, EsotpChangedEventArgs e)
         {
+            setDeviceEstop(e.NewValue);
             UpdateChannelState();
         }
 
@@ -430,9 +443,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         public int DriverEstopOn
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return driverEstopOn; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { driverEstopOn = value; }
         }
 
         /// <summary>
