@@ -1,5 +1,6 @@
 // Stand-in (continued): the command issuers of the realtime CNC kernel on the stand-in board.
-// Each issuer gets its switch areas and an up-buffer of 16-byte entries laid out as the NC protocol's
+// Each issuer gets its switch areas (the NC issuer's keeps the feed overrides it is set to, G00Frp/GxxFrp, 100 at
+// first) and an up-buffer of 16-byte entries laid out as the NC protocol's
 // NcNotify (code 1 = Notify; message 0 = Start, 10 = Stopped; then the reason). A jog or step run
 // is taken as a move of the asked axis (through the issuer's map) and recorded in Moves; a step
 // moves by the Distance of that axis, which the issuer's setting text gives
@@ -37,6 +38,7 @@ namespace Bravevia.MotionControl
             public byte* Axes;
             public int NumOfAxis;
             public int* State;
+            public NccmdIssuer_SW* Sw;
             public RingBufferEx* Up;
             public int[] Map = new int[0];
         }
@@ -57,6 +59,8 @@ namespace Bravevia.MotionControl
                 sw->DownFifo = Alloc<RingBufferEx>(1);
                 sw->ChannelId = fnap->ChannelId;
                 sw->IsActive = true;
+                sw->G00Frp = sw->GxxFrp = 100;
+                block.Sw = sw;
             }
             else
             {
@@ -82,6 +86,9 @@ namespace Bravevia.MotionControl
                     return true;
                 case "FnapSetG00Frp":
                 case "FnapSetGXXFrp":
+                    *(header->Function == "FnapSetG00Frp" ? &block.Sw->G00Frp : &block.Sw->GxxFrp) = ((FNAP_NCCMDISSUER_FRP*)header)->Frp;
+                    SetResult(header, true);
+                    return true;
                 case "FnapSetFrp":
                 case "FnapMap":
                 case "FnapEnter":
@@ -160,14 +167,18 @@ namespace Bravevia.MotionControl
             string text = Marshal.PtrToStringAnsi((IntPtr)fnap->LuaString);
             if (name == deviceName + ".RTCNC.RTMCC" && text.StartsWith("Mcc={Axis={"))
             {
-                // The MCC's axes, 0-based: Mcc={Axis={[i] = {IsActivated = true}}} (or IsSpindle).
-                foreach (Match axis in Regex.Matches(text, @"\[(\d+)\]\s*=\s*\{\s*(IsActivated|IsSpindle)\s*=\s*(\w+)"))
+                // The MCC's axes, 0-based: Mcc={Axis={[i] = {IsActivated = true}}} (or IsSpindle, or a spindle's DefaultRev/MaxRev).
+                foreach (Match axis in Regex.Matches(text, @"\[(\d+)\]\s*=\s*\{\s*(IsActivated|IsSpindle|DefaultRev|MaxRev)\s*=\s*([\w.]+)"))
                 {
                     int index = int.Parse(axis.Groups[1].Value);
                     if (index < mccAxisCount)
                     {
                         bool value = axis.Groups[3].Value == "true";
+                        double number;
+                        double.TryParse(axis.Groups[3].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out number);
                         if (axis.Groups[2].Value == "IsSpindle") mccAxes[index].IsSpindle = value;
+                        else if (axis.Groups[2].Value == "DefaultRev") mccAxes[index].DefaultRev = number;
+                        else if (axis.Groups[2].Value == "MaxRev") mccAxes[index].MaxRev = number;
                         else mccAxes[index].IsActivated = value;
                     }
                 }

@@ -3,8 +3,8 @@
 // Buses, one controller block per model (ports read back what was written), the PLC switch area
 // and the user space. App packets are taken; only firmware image blocks are answered (acknowledged);
 // requests it does not know leave their block as it was sent. The MCC sets an axis's position
-// (SetPosition/SetRawPosition: command, feedback and machine position alike) and takes IsActivated and
-// IsSpindle from the setting text Mcc={Axis={[i]={IsActivated=...}}}; its cycle is 1 ms.
+// (SetPosition/SetRawPosition: command, feedback and machine position alike) and takes IsActivated,
+// IsSpindle and a spindle's DefaultRev and MaxRev from the setting text Mcc={Axis={[i]={IsActivated=...}}}; its cycle is 1 ms.
 // A background thread runs the board's cycle: each cycle every controller's monitor up-FIFO gets a row
 // of slot 0 (the feedback of its axes) and one of slot 1 (their command position), in pulses (controller
 // channel j is the MCC axis after the axes of the controllers made before it; no sensor slots), as a pulse

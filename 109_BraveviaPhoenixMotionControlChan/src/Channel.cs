@@ -198,12 +198,21 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         /// <summary>
         /// 加载
         /// </summary>
-        public virtual bool Load { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public virtual bool Load
+        {
+            // Write-only trigger, as WorkCoor's: assigning any value reads the channel's parameters back.
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { SerializationContext.GetContext(this).Deserialize(PresistenceService.Load(this)); }
+        }
 
         /// <summary>
         /// 保存
         /// </summary>
-        public virtual bool Save { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public virtual bool Save
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { PresistenceService.Save(this, SerializationContext.GetContext(this).Serialize()); }
+        }
 
         /// <summary>
         /// 通道初始化状态
@@ -229,6 +238,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
             Axes = map.Select(i => i < MotionControlCore.Axes.Length ? MotionControlCore.Axes[i] : throw new ArgumentException(path + ".Map: no axis " + i)).ToArray();
             revMap = map;
             mode = lua[path + ".Mode"] as string ?? mode;
+            Load = true;
             for (int i = 1; lua[path + ".Motions[" + i + "]"] is string motion; i++)
             {
                 System.Type motionType = System.Type.GetType(motion) ?? typeof(Channel).Assembly.GetType(typeof(ITask).Namespace + "." + motion) ?? typeof(Channel).Assembly.GetType(typeof(Channel).Namespace + "." + motion, true);
@@ -396,13 +406,13 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         /// <summary>
         /// Rapid-traverse (G00) feed override, paired with its upper limit maxG00Frp.
         /// </summary>
-        private double g00Frp;
+        private double g00Frp = 100;
         /// <summary>
         /// Cutting-feed override, paired with its upper limit maxGXXFrp.
         /// </summary>
-        private double gXXFrp;
-        private double maxG00Frp;
-        private double maxGXXFrp;
+        private double gXXFrp = 100;
+        private double maxG00Frp = 100;
+        private double maxGXXFrp = 100;
 
         /// <summary>
         /// 空进给倍率
@@ -410,11 +420,14 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         public double G00Frp
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return g00Frp; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                // Limited by its maximum, and handed to the auto's task engine (the parse core).
+                g00Frp = Math.Max(0, Math.Min(value, maxG00Frp));
+                if (Auto?.AutoTask != null)
+                    Auto.AutoTask.G00Frp = g00Frp;
             }
         }
 
@@ -441,11 +454,13 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         public double GXXFrp
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return gXXFrp; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                gXXFrp = Math.Max(0, Math.Min(value, maxGXXFrp));
+                if (Auto?.AutoTask != null)
+                    Auto.AutoTask.GXXFrp = gXXFrp;
             }
         }
 
@@ -462,11 +477,13 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         public double MaxG00Frp
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return maxG00Frp; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                maxG00Frp = value;
+                if (g00Frp > value)
+                    G00Frp = value;
             }
         }
 
@@ -483,11 +500,13 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         public double MaxGXXFrp
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return maxGXXFrp; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                maxGXXFrp = value;
+                if (gXXFrp > value)
+                    GXXFrp = value;
             }
         }
         #endregion
@@ -500,7 +519,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return axes.All(axis => axis.IsHomed);
             }
         }
 
@@ -513,7 +532,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return IsHomed;
             }
         }
 
@@ -581,10 +600,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel
         public bool NeedStartBackHome
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return needStartBackHome; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                needStartBackHome = value;
             }
         }
 

@@ -78,7 +78,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     /// <summary>
     /// 获取或设置 空程倍率
     /// </summary>
-    public double G00Frp { get { return g00Frp; } set { g00Frp = value; } }
+    public new double G00Frp { get { return base.G00Frp; } set { base.G00Frp = value; } }
 
     /// <summary>
     /// 获取或设置 允许用户手动设置的空程倍率上限值。
@@ -90,12 +90,12 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     [Attr("Format", "%f0")]
     [Attr("Check", "{LE = 100, GE = 200}")]
     [Attr("Tag", "Manufacturer,MC")]
-    public double MaxG00Frp { get { return maxG00Frp; } set { maxG00Frp = value; } }
+    public new double MaxG00Frp { get { return base.MaxG00Frp; } set { base.MaxG00Frp = value; } }
 
     /// <summary>
     /// 获取或设置 切削倍率
     /// </summary>
-    public double GXXFrp { get { return 0; } set { } }
+    public new double GXXFrp { get { return base.GXXFrp; } set { base.GXXFrp = value; } }
 
     /// <summary>
     /// 设置一个值：该值指示是否发出启动代码的指令。
@@ -144,11 +144,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel
 
     #region 字段
     /// <summary>
-    /// Backing fields of the rate, program number and directory properties.
+    /// Backing fields of the program number and directory properties (the rates are the channel's).
     /// </summary>
-    private double g00Frp;
     private int progNo;
-    private double maxG00Frp;
     private string progDir;
     #endregion
   }

@@ -12,7 +12,9 @@
 // G00-G03 with X/Y/Z (absolute; axes 0-2), I/J (arc centre from the start, XY plane) or R and F (mm/min), or a
 // parser call %%Parser.MoveTo/CwTo/CcwTo{[axis] = position, ..., R = r, FF = feed} (the first two axes are the
 // arc's plane; blocks also split at a literal "\n"), runs from the axes' positions to its end point, straight
-// or on the arc, in the time its feed gives (G00 and MoveTo at RapidFeed); every 2 ms the step's displacements go
+// or on the arc, in the time its feed gives (G00 and MoveTo at RapidFeed) at the rapid (G00, MoveTo) or cutting feed
+// override in % (the NC issuer's switch area's G00Frp/GxxFrp on V6, else the worker's own, which the SetG00Frp/SetGXXFrp
+// hooks set; 0 holds the move); every 2 ms the step's displacements go
 // to the motion core (110 CoreMotion), which passes them through its adjuster. It parses no G-code beyond that.
 using System;
 using System.Collections.Concurrent;
@@ -66,6 +68,10 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
         private static readonly GetState getState = w => Find(w)?.Running == true ? 1 : 0;
         private static readonly ReadUpNcCodeDele readNcCode = ReadNode;
         private static readonly TrackEngine.ClearUp clear = w => { TrackNode node; while (Find(w)?.Nodes.TryDequeue(out node) == true) { } return true; };
+        private static readonly GetFrpDele getG00Frp = (IntPtr w, ref double v) => { Worker worker = Find(w); v = worker?.Frp(true) ?? 0; return worker != null; };
+        private static readonly GetFrpDele getGXXFrp = (IntPtr w, ref double v) => { Worker worker = Find(w); v = worker?.Frp(false) ?? 0; return worker != null; };
+        private static readonly SetFrpDele setG00Frp = (w, v) => { Worker worker = Find(w); if (worker != null) worker.G00Frp = v; return worker != null; };
+        private static readonly SetFrpDele setGXXFrp = (w, v) => { Worker worker = Find(w); if (worker != null) worker.GXXFrp = v; return worker != null; };
 
         /// <summary>Makes the module loadable with require "ParseCore" in the given state.</summary>
         public static void Register(IntPtr luaState)
@@ -137,6 +143,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
             {
                 { "ReadUpNcCode", readUpNcCode }, { "IsIdle", isIdle }, { "Diagnosis", diagnosis },
                 { "NativeFree", nativeFree }, { "GetState", getState }, { "ReadNcCode", readNcCode }, { "Clear", clear },
+                { "GetG00Frp", getG00Frp }, { "GetGXXFrp", getGXXFrp }, { "SetG00Frp", setG00Frp }, { "SetGXXFrp", setGXXFrp },
             };
             CLuaDLL.NewTable(L);
             foreach (var hook in hooks)
@@ -191,6 +198,13 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
             private double[] position;
             private int motion;
             private double feed;
+            private NccmdIssuer_SW* sw;
+
+            /// <summary>The rapid and cutting feed overrides (%) of a run with no NC issuer switch area.</summary>
+            public double G00Frp = 100, GXXFrp = 100;
+
+            /// <summary>The rapid or cutting feed override (%) in force: the switch area's (V6), else the worker's.</summary>
+            public double Frp(bool rapid) => sw != null ? (rapid ? sw->G00Frp : sw->GxxFrp) : rapid ? G00Frp : GXXFrp;
 
             public Worker(bool track)
             {
@@ -280,7 +294,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                     CLuaDLL.Pop(PeLua, 1);
                 }
                 CLuaDLL.Pop(PeLua, 1);
-                NccmdIssuer_SW* sw = (NccmdIssuer_SW*)(long)address;
+                sw = (NccmdIssuer_SW*)(long)address;
                 return sw == null ? null : sw->NccmdIssuerState;
             }
 
@@ -496,7 +510,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                         return reason;
                     }
                     double now = clock.Elapsed.TotalSeconds;
-                    done = paused ? done : Math.Min(time, done + now - last);
+                    done = paused ? done : Math.Min(time, done + (now - last) * Frp(motion == 0) / 100);
                     last = now;
                 }
             }

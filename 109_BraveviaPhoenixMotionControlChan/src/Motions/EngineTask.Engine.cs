@@ -123,6 +123,19 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 
         private bool isGearEntered;
 
+        /// <summary>The engine's rapid (G00) and cutting feed overrides, in %.</summary>
+        public double G00Frp
+        {
+            get { return engine.G00Frp; }
+            set { engine.G00Frp = value; }
+        }
+
+        public double GXXFrp
+        {
+            get { return engine.GXXFrp; }
+            set { engine.GXXFrp = value; }
+        }
+
         /// <summary>A run is about to start: whether it is a simulation, whether it runs the memory code.</summary>
         public event Action<bool, bool> TaskStarting;
 

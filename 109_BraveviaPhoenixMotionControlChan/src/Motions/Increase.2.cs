@@ -41,6 +41,10 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
             // follows the engine after this subscription; calling Initialization twice builds a
             // second engine and leaves the first one still subscribed.
             this.Engine.StateChanged += new System.EventHandler<EngineStateChangedEventArg>(this.OnStateChanged);
+            // Named after the channel's component, e.g. "Ch0.Increase": its parameter files Increase_Ch0.Increase.xml,
+            // InnerIncreases_Ch0.Increase[0].xml.
+            this.Name = this.Channel.Name + "." + this.Site.Name;
+            this.Load = true;
 
             // Always returns true; a failure shows up as an exception, not as a false result.
             return true;
@@ -141,8 +145,27 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
             this.Engine?.Dispose();
         }
 
-        public virtual bool Load { set { } }
-        public virtual bool Save { set { } }
+        /// <summary>
+        /// As WorkCoor's: assigning any value reads back (or writes) the step's parameters and its axes'.
+        /// </summary>
+        public virtual bool Load
+        {
+            set
+            {
+                SerializationContext.GetContext(this).Deserialize(PresistenceService.Load(this));
+                for (int i = 0; i < (this.Channel?.Axes.Length ?? 0); i++)
+                    this[i].Load = true;
+            }
+        }
+        public virtual bool Save
+        {
+            set
+            {
+                PresistenceService.Save(this, SerializationContext.GetContext(this).Serialize());
+                for (int i = 0; i < (this.Channel?.Axes.Length ?? 0); i++)
+                    this[i].Save = true;
+            }
+        }
 
         /// <summary>
         /// 重写以添加Lua方法

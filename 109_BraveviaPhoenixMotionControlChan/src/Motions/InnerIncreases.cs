@@ -248,8 +248,10 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         /// </summary>
         public virtual bool Load
         {
+            // As WorkCoor's: assigning any value reads the axis's parameters back from its parameter file.
             set
             {
+                SerializationContext.GetContext(this).Deserialize(PresistenceService.Load(this));
             }
         }
 
@@ -257,7 +259,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             set
             {
-
+                PresistenceService.Save(this, SerializationContext.GetContext(this).Serialize());
             }
         }
 

@@ -305,16 +305,17 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         /// </summary>
         public virtual bool Load
         {
+            // As WorkCoor's: assigning any value reads the axis's parameters back from its parameter file.
             set
             {
-
+                SerializationContext.GetContext(this).Deserialize(PresistenceService.Load(this));
             }
         }
         public virtual bool Save
         {
             set
             {
-
+                PresistenceService.Save(this, SerializationContext.GetContext(this).Serialize());
             }
         }
     }

@@ -35,6 +35,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
             // Links the engine's state to ManualBase.State; repeating Initialization adds another
             // engine and another handler.
             this.Engine.StateChanged += new System.EventHandler<EngineStateChangedEventArg>(this.OnStateChanged);
+			// Named after the channel's component, e.g. "Ch0.Jog": its parameter files Jog_Ch0.Jog.xml, InnerJogs_Ch0.Jog[0].xml.
+			this.Name = this.Channel.Name + "." + this.Site.Name;
+			this.Load = true;
 
 			return true;
 		}
@@ -128,8 +131,27 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 			this.Engine?.Dispose();
 		}
 
-		public virtual bool Load { set { } }
-		public virtual bool Save { set { } }
+		/// <summary>
+		/// As WorkCoor's: assigning any value reads back (or writes) the jog's parameters and its axes'.
+		/// </summary>
+		public virtual bool Load
+		{
+			set
+			{
+				SerializationContext.GetContext(this).Deserialize(PresistenceService.Load(this));
+				for (int i = 0; i < (this.Channel?.Axes.Length ?? 0); i++)
+					this[i].Load = true;
+			}
+		}
+		public virtual bool Save
+		{
+			set
+			{
+				PresistenceService.Save(this, SerializationContext.GetContext(this).Serialize());
+				for (int i = 0; i < (this.Channel?.Axes.Length ?? 0); i++)
+					this[i].Save = true;
+			}
+		}
 
 		/// <summary>
 		/// 重写以添加Lua方法
