@@ -1,11 +1,13 @@
 // Stand-in (continued): the command issuers of the realtime CNC kernel on the stand-in board.
 // Each issuer gets its switch areas and an up-buffer of 16-byte entries laid out as the NC protocol's
 // NcNotify (code 1 = Notify; message 0 = Start, 10 = Stopped; then the reason). A jog or step run
-// is taken as a move of the asked axis (through the issuer's map) and recorded in Moves; a step
-// moves by the Distance of that axis, which the issuer's setting text gives
-// ("Axes = { [1] = { Distance = 2.5, ... } }", 1-based). A step ends at once; a jog runs until it is
-// run with direction 0 or aborted. The NC issuer keeps the state it was last set to (RUN, PAUSE,
-// STOP, ABORT) in its state word, where the parse pipeline follows it. Nothing moves on its own.
+// is taken as a move of the asked axis (through the issuer's map), recorded in Moves and made on the
+// board's cycle: the MCC axis's position goes at the Velocity of that axis (mm/s), which the issuer's
+// setting text gives ("Axes = { [1] = { Distance = 2.5, Velocity = 2000, ... } }", 1-based). A step
+// moves by its Distance and then ends (Stopped); a jog moves until it is run with direction 0, left or
+// aborted. A move goes on only while its issuer's state is not 0, so whatever sets that to 0 ends it
+// (a run without velocity ends at once). One move an issuer. The NC issuer keeps the state it was last
+// set to (RUN, PAUSE, STOP, ABORT) in its state word, where the parse pipeline follows it.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -39,6 +41,12 @@ namespace Bravevia.MotionControl
             public int* State;
             public RingBufferEx* Up;
             public int[] Map = new int[0];
+            // The move under way on the board's cycle: its MCC axis (-1: none), direction (1 or -1),
+            // distance a cycle and distance left (a jog: no end).
+            public int MoveAxis = -1;
+            public int MoveDirection;
+            public double MoveStep;
+            public double MoveLeft;
         }
 
         private void ConfigureIssuer(FNAP_ISSUER_CONFIGURE* fnap, string name)
@@ -135,23 +143,72 @@ namespace Bravevia.MotionControl
                 return;
             }
             double distance = step ? ((INCREASEISSUER_AXIS*)block.Axes)[run->Index].Distance : 0;
+            double velocity = step ? ((INCREASEISSUER_AXIS*)block.Axes)[run->Index].Velocity : ((JOGISSUER_AXIS*)block.Axes)[run->Index].Velocity;
+            int axis = run->Index < block.Map.Length ? block.Map[run->Index] : run->Index;
             lock (Moves)
             {
                 Moves.Add(new IssuerMove
                 {
                     Issuer = name,
-                    Axis = run->Index < block.Map.Length ? block.Map[run->Index] : run->Index,
+                    Axis = axis,
                     Direction = run->Direction,
                     Distance = distance,
                 });
             }
             *block.State = 1;
             Notify(block, 0, 0);
-            if (step)
+            StartMove(block, axis, run->Direction, velocity, step ? distance : double.PositiveInfinity);
+        }
+
+        /// <summary>
+        /// Starts the issuer's move of an MCC axis in a direction (its sign) at a velocity (mm/s) over a distance
+        /// (infinity: until stopped), made by the board's cycle (RunMoves). Without axis, direction, velocity or
+        /// distance it ends at once (state 0, Stopped).
+        /// </summary>
+        private void StartMove(IssuerBlock block, int axis, int direction, double velocity, double distance)
+        {
+            block.MoveAxis = axis >= 0 && axis < mccAxisCount ? axis : -1;
+            block.MoveDirection = Math.Sign(direction);
+            block.MoveStep = Math.Abs(velocity) * CycleTime;
+            block.MoveLeft = Math.Abs(distance);
+            if (block.MoveAxis < 0 || block.MoveDirection == 0 || block.MoveStep <= 0 || block.MoveLeft <= 0)
             {
-                *block.State = 0;
-                Notify(block, 10, 0);
+                EndMove(block);
+                return;
             }
+            StartCycle();
+        }
+
+        /// <summary>
+        /// One cycle of the issuers' moves: each moves its axis by a cycle's distance while its issuer's state is
+        /// not 0; a move that has gone its distance ends, one whose state was set to 0 is dropped.
+        /// </summary>
+        private void RunMoves()
+        {
+            foreach (IssuerBlock block in issuers.Values)
+            {
+                if (block.MoveAxis < 0 || *block.State == 0)
+                {
+                    block.MoveAxis = -1;
+                    continue;
+                }
+                double length = Math.Min(block.MoveStep, block.MoveLeft);
+                MCC_AXIS* axis = mccAxes + block.MoveAxis;
+                Place(axis, axis->RawPosition + block.MoveDirection * length);
+                block.MoveLeft -= length;
+                if (block.MoveLeft <= 0)
+                {
+                    EndMove(block);
+                }
+            }
+        }
+
+        /// <summary>Ends the issuer's move: no axis, state 0, Stopped.</summary>
+        private static void EndMove(IssuerBlock block)
+        {
+            block.MoveAxis = -1;
+            *block.State = 0;
+            Notify(block, 10, 0);
         }
 
         /// <summary>Takes the per-axis values of the setting text into the issuer's axis blocks.</summary>

@@ -5,7 +5,8 @@
 // requests it does not know leave their block as it was sent. The MCC sets an axis's position
 // (SetPosition/SetRawPosition: command, feedback and machine position alike) and takes IsActivated and
 // IsSpindle from the setting text Mcc={Axis={[i]={IsActivated=...}}}; its cycle is 1 ms.
-// A background thread runs the board's cycle: each cycle every controller's monitor up-FIFO gets a row
+// A background thread runs the board's cycle: each cycle the jog and step issuers move their axes
+// (NativeDriver.Issuers.cs), every controller's monitor up-FIFO gets a row
 // of slot 0 (the feedback of its axes) and one of slot 1 (their command position), in pulses (controller
 // channel j is the MCC axis after the axes of the controllers made before it; no sensor slots), as a pulse
 // controller's monitor streams while the host's ServoMonitor hands rows on only while monitoring is on;
@@ -31,6 +32,7 @@ namespace Bravevia.MotionControl
         private int mccAxisCount;
         private readonly List<PortCheck> checks = new List<PortCheck>();
         private Thread cycle;
+        private const double CycleTime = 0.001;
         private uint sn;
 
         /// <summary>True when the board knows the request; others are left as they were sent.</summary>
@@ -125,7 +127,7 @@ namespace Bravevia.MotionControl
                 mcc->SW = Alloc<MCC_SW>(1);
                 mcc->SW->NumOfController = mcc->NumOfController;
                 mcc->SW->NumOfAxis = mcc->NumOfAxis;
-                mcc->SW->InterruptCycle = 0.001;
+                mcc->SW->InterruptCycle = CycleTime;
                 mcc->Axes = mccAxes = Alloc<MCC_AXIS>(Math.Max(mcc->NumOfAxis, 1));
                 mccAxisCount = mcc->NumOfAxis;
                 for (int i = 0; i < mccAxisCount; i++)
@@ -252,6 +254,7 @@ namespace Bravevia.MotionControl
                 {
                     for (done = Math.Max(done, due - 100); done < due; done++)
                     {
+                        RunMoves();
                         FeedMonitors();
                         RunChecks();
                     }

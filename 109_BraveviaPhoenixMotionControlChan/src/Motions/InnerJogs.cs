@@ -42,14 +42,21 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
             Site = site;
             Index = index;
             Name = name;
+            // The channel's axis of this slot, whose homed state chooses the speed.
+            Axis[] axes = site.Channel?.Axes;
+            axis = axes != null && index >= 0 && index < axes.Length ? axes[index] : null;
         }
 
         /// <summary>
-        /// Call this before use. The isInitialized field records whether it has run.
+        /// Call this before use (the jog's indexer does, once): it takes the axis's saved settings (Load). The
+        /// isInitialized field records whether it has run.
         /// </summary>
         public void Initialization()
         {
-            
+            if (isInitialized)
+                return;
+            isInitialized = true;
+            Load = true;
         }
 
         public Jog Site { get; private set; }
@@ -67,29 +74,43 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             set
             {
-                Site.Engine.Run(Index, value ? MotionDirection.Negative : MotionDirection.None);
+                Run(value ? MotionDirection.Negative : MotionDirection.None);
             }
         }
         public bool P
         {
             set
             {
-                Site.Engine.Run(Index, value ? MotionDirection.Positive : MotionDirection.None);
+                Run(value ? MotionDirection.Positive : MotionDirection.None);
             }
         }
 
         /// <summary>
+        /// A jog starts with the axes' current setting (velocity ...); direction None stops it.
+        /// </summary>
+        private void Run(MotionDirection direction)
+        {
+            if (direction != MotionDirection.None)
+                Site.UpdateSettingData();
+            Site.Engine.Run(Index, direction);
+        }
+
+        /// <summary>
         /// Frp, HighFrp and LowFrp are not parameter-screen entries. They carry no Param attribute.
+        /// Frp is the override of the speed in use: HighFrp while the jog is in Turbo, else LowFrp.
         /// </summary>
         public double Frp
         {
             get
             {
-                return 0;
+                return Site.Turbo ? highFrp : lowFrp;
             }
             set
             {
-
+                if (Site.Turbo)
+                    highFrp = value;
+                else
+                    lowFrp = value;
             }
         }
 
@@ -97,10 +118,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             get
             {
-                return 0;
+                return highFrp;
             }
             set
             {
+                highFrp = value;
             }
         }
 
@@ -108,10 +130,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             get
             {
-                return 0;
+                return lowFrp;
             }
             set
             {
+                lowFrp = value;
             }
         }
 
@@ -130,10 +153,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             get
             {
-                return 0;
+                return velocityBeforeHome;
             }
             set
             {
+                velocityBeforeHome = value;
             }
         }
 
@@ -148,10 +172,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             get
             {
-                return 0;
+                return velocityHigh;
             }
             set
             {
+                velocityHigh = value;
             }
         }
 
@@ -169,22 +194,26 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             get
             {
-                return 0;
+                return velocityLow;
             }
             set
             {
+                velocityLow = value;
             }
         }
 
         /// <summary>
-        /// Read-only effective jog speed. It has no setter, so change VelocityLow, VelocityHigh or
-        /// VelocityBeforeHome instead.
+        /// Read-only effective jog speed: VelocityBeforeHome while the axis is not homed, else
+        /// VelocityHigh in Turbo and VelocityLow otherwise. It has no setter, so change VelocityLow,
+        /// VelocityHigh or VelocityBeforeHome instead.
         /// </summary>
         public double Velocity
         {
             get
             {
-                return 0;
+                if (axis != null && !axis.IsHomed)
+                    return velocityBeforeHome;
+                return Site.Turbo ? velocityHigh : velocityLow;
             }
         }
 
@@ -204,10 +233,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             get
             {
-                return 0;
+                return startupVelocity;
             }
             set
             {
+                startupVelocity = value;
             }
         }
 
@@ -221,10 +251,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             get
             {
-                return 0;
+                return acceleration;
             }
             set
             {
+                acceleration = value;
             }
         }
 
@@ -238,10 +269,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             get
             {
-                return 0;
+                return deceleration;
             }
             set
             {
+                deceleration = value;
             }
         }
 
@@ -255,10 +287,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             get
             {
-                return 0;
+                return jerk;
             }
             set
             {
+                jerk = value;
             }
         }
 
@@ -275,10 +308,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             get
             {
-                return 0;
+                return accChangeTime;
             }
             set
             {
+                accChangeTime = value;
             }
         }
 

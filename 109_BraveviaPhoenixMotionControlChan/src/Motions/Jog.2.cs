@@ -48,9 +48,21 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 		/// <returns></returns>
 		public InnerJogs this[int index]
 		{
-			// Each access builds a new InnerJogs over the current engine.
-			get { return new InnerJogs(this, index, Name + "[" + index + "]"); }
+			// One per axis, kept with its settings (initialized when made).
+			get
+			{
+				InnerJogs item;
+				lock (this.items)
+				{
+					if (!this.items.TryGetValue(index, out item))
+						this.items.Add(index, item = new InnerJogs(this, index, Name + "[" + index + "]"));
+				}
+				item.Initialization();
+				return item;
+			}
 		}
+
+		private readonly System.Collections.Generic.Dictionary<int, InnerJogs> items = new System.Collections.Generic.Dictionary<int, InnerJogs>();
 
 		/////////////////////////////////////
 
@@ -85,10 +97,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         /// </summary>
         public double HighFrp
         {
-            // HighFrp and LowFrp always read 0 and drop writes, so switching Turbo changes nothing
-            // here.
-            get { return 0; }
-            set { }
+            get { return this.highFrp; }
+            set { this.highFrp = value; }
         }
 
         /// <summary>
@@ -96,8 +106,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         /// </summary>
         public double LowFrp
         {
-            get { return 0; }
-            set { }
+            get { return this.lowFrp; }
+            set { this.lowFrp = value; }
         }
 
         /// <summary>
@@ -105,10 +115,15 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         /// </summary>
         public bool Turbo
         {
-            // Always true, whatever was assigned.
-            get { return true; }
-            set { }
+            // On: the axes jog at their high speed (InnerJogs.Velocity), off: at their low speed.
+            get { return this.turbo; }
+            set { this.turbo = value; }
         }
+
+        private double highFrp;
+        private double lowFrp;
+        private bool turbo;
+        private bool useAccChangeTime;
 
 		/// <summary>
 		/// 手动连续是否使用加速度变化时间
@@ -119,8 +134,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         [Attr("Tag", "Manufacturer,MC")]
         public bool UseAccChangeTime
 		{
-			get { return true; }
-			set {}
+			get { return this.useAccChangeTime; }
+			set { this.useAccChangeTime = value; }
 		}
 
 		protected override void Dispose(bool disposing)
@@ -151,10 +166,24 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 			return true;
 		}
 
+        /// <summary>
+        /// Hands the axes' jog settings to the engine as setting text
+        /// ("Axes = { [1] = { Velocity = ..., StartupVelocity = ... }, ... }", 1-based), which its issuer reads.
+        /// </summary>
         [VersionScopeAttribute(Scope.V2_0_0_0_Lastest)]
         public void UpdateSettingData()
         {
-           
+            var text = new System.Text.StringBuilder("Axes = { ");
+            lock (this.items)
+            {
+                foreach (var item in this.items.Values)
+                {
+                    text.AppendFormat(System.Globalization.CultureInfo.InvariantCulture,
+                        "[{0}] = {{ Velocity = {1}, StartupVelocity = {2}, Acceleration = {3}, Deceleration = {4}, Jerk = {5}, AccChangeTime = {6} }}, ",
+                        item.Index + 1, item.Velocity, item.StartupVelocity, item.Acceleration, item.Deceleration, item.Jerk, item.AccChangeTime);
+                }
+            }
+            this.Engine.SettingData = text.Append("}").ToString();
         }
 
 		protected override bool ChangeMap(string mapString)

@@ -1,0 +1,106 @@
+using System;
+using System.Threading;
+using Bravevia.Phoenix.Framework;
+using Bravevia.Phoenix.MotionControl.Channel;
+using Bravevia.Phoenix.MotionControl.Channel.Motions;
+using Xunit;
+
+namespace Startup.Tests
+{
+    /// <summary>Ch0's manual jobs on the started machine: steps, the control pad's jog buttons and Turbo, moving the board's axes.</summary>
+    public partial class StartupTests
+    {
+        static bool Within(Func<bool> done, int milliseconds = 10000)
+        {
+            var deadline = DateTime.UtcNow.AddMilliseconds(milliseconds);
+            while (!done())
+            {
+                if (DateTime.UtcNow > deadline)
+                    return false;
+                Thread.Sleep(10);
+            }
+            return true;
+        }
+
+        [Fact]
+        public void AStepOfX_EndsItsDistanceFurther()
+        {
+            var channel = (Channel)Phoenix.GetObject("#Ch0");
+            var step = (Increase)channel["Increase"];
+            var x = channel.Axes[0];
+            double distance = step[0].Distance, before = x.Position;
+            try
+            {
+                step[0].Distance = 2.5;
+                step[0].P = true;
+
+                Assert.True(Within(() => Math.Abs(x.Position - (before + 2.5)) < 1e-9), "X at " + x.Position + ", not " + (before + 2.5));
+                Thread.Sleep(200);
+                Assert.Equal(before + 2.5, x.Position, 9);
+            }
+            finally
+            {
+                step.Stop = true;
+                step[0].Distance = distance;
+            }
+        }
+
+        [Fact]
+        public void TheControlPadsJogOfY_ThroughTargetManual_MovesYThatWayAndThenStops()
+        {
+            var channel = (Channel)Phoenix.GetObject("#Ch0");
+            var jog = (Jog)channel["Jog"];
+            var y = channel.Axes[1];
+            double speed = jog[1].VelocityBeforeHome, before = y.Position;
+            try
+            {
+                jog[1].VelocityBeforeHome = 50;
+                new NcTune.ManualCommand(1, true, y.Index).Execute(null);
+                Assert.True(Within(() => y.Position > before + 1), "Y did not move on: " + y.Position);
+
+                new NcTune.ManualCommand(1, false, y.Index).Execute(null);
+                double stopped = y.Position;
+                Thread.Sleep(200);
+                Assert.Equal(stopped, y.Position);
+                Assert.True(stopped > before + 1);
+            }
+            finally
+            {
+                jog.Stop = true;
+                jog[1].VelocityBeforeHome = speed;
+            }
+        }
+
+        [Fact]
+        public void Turbo_SwitchesAHomedAxissJogBetweenItsLowAndHighSpeed()
+        {
+            var channel = (Channel)Phoenix.GetObject("#Ch0");
+            var jog = (Jog)channel["Jog"];
+            var x = channel.Axes[0];
+            bool turbo = jog.Turbo, homed = x.IsHomed;
+            double low = jog[0].VelocityLow, high = jog[0].VelocityHigh;
+            try
+            {
+                jog[0].VelocityLow = 10;
+                jog[0].VelocityHigh = 100;
+                jog.Turbo = false;
+                x.IsHomed = true;
+                Assert.Equal(10, jog[0].Velocity);
+
+                var command = new NcTune.TurboCommand(jog);
+                command.Execute(null);
+                Assert.True(jog.Turbo);
+                Assert.Equal(100, jog[0].Velocity);
+                command.Execute(null);
+                Assert.Equal(10, jog[0].Velocity);
+            }
+            finally
+            {
+                x.IsHomed = homed;
+                jog.Turbo = turbo;
+                jog[0].VelocityLow = low;
+                jog[0].VelocityHigh = high;
+            }
+        }
+    }
+}
