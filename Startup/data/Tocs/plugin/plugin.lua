@@ -16,11 +16,33 @@ function Target.Auto.ProcessStart(channel)
     CLR.Phoenix.SetPhoenix("G.Ch" .. tostring(channel) .. ".Auto.StartCode", true)
 end
 
+-- The control pad's jog buttons (NcTune's ManualCommand, on press and release): the jog of a core axis (the pad's
+-- axis index) in direction "P" or "N" of the current channel (NcTune's ChannelManager), through the channel's Jog.
+Target.Manual = Target.Manual or {}
+luanet.load_assembly("NcTune.Base")
+local ChannelManager = luanet.import_type("NcTune.Delegate.ChannelManager")
+
+local function jog(axis, direction, on)
+    local channel = ChannelManager.CurrentChannel
+    for i = 0, channel.Axes.Length - 1 do
+        if channel.Axes[i].Index == axis then
+            channel:get_Item("Jog"):get_Item(i)[direction] = on
+        end
+    end
+end
+
+function Target.Manual.Start(axis, direction)
+    jog(axis, direction, true)
+end
+
+function Target.Manual.Stop(axis, direction)
+    jog(axis, direction, false)
+end
+
 -- The machine's target functions that NcTune's control pad (081: back home, back to fixed position, page resume,
 -- selective machining) and the track view's anchor menu (096: move to anchor, work from anchor) call, through the
 -- channel's own members: its memory code (Auto.Code, Auto.StartCode) moves the axes, Auto.TaskInfo.From/To give the
 -- lines of the loaded program that its next run (Auto.Start) goes over, and each run's end (Auto.TaskEnded) is followed.
-luanet.load_assembly("NcTune.Base")
 Target.Location = Target.Location or {}
 Target.AdvAuto = Target.AdvAuto or {}
 
@@ -99,7 +121,7 @@ function Target.AdvAuto.ChoseOperationStart(channel)
 end
 
 -- The anchor menu's channel: NcTune's current channel.
-local function current() return luanet.import_type("NcTune.Delegate.ChannelManager").CurrentChannel.Index end
+local function current() return ChannelManager.CurrentChannel.Index end
 
 -- Move to anchor: the current channel's axes go to the point (in the program's coordinates).
 function Target.AdvAuto.Locate(x, y, z)
