@@ -51,10 +51,10 @@ namespace Startup.Tests
             var channel = (Channel)Phoenix.GetObject("#Ch0");
             var jog = (Jog)channel["Jog"];
             var y = channel.Axes[1];
-            double speed = jog[1].VelocityBeforeHome, before = y.Position;
+            double before = y.Position;
             try
             {
-                jog[1].VelocityBeforeHome = 50;
+                // At the shipped machine's jog speed (Config/Active/InnerJogs_Ch0.Jog[1].xml).
                 new NcTune.ManualCommand(1, true, y.Index).Execute(null);
                 Assert.True(Within(() => y.Position > before + 1), "Y did not move on: " + y.Position);
 
@@ -67,7 +67,6 @@ namespace Startup.Tests
             finally
             {
                 jog.Stop = true;
-                jog[1].VelocityBeforeHome = speed;
             }
         }
 

@@ -7,6 +7,7 @@ using System.Linq;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.LogService;
 using Bravevia.Phoenix.MotionControl.Channel;
+using Bravevia.Phoenix.MotionControl.Channel.Motions;
 using Bravevia.Phoenix.MotionControl.Core.Spindle;
 using ICSharpCode.Core;
 using Xunit;
@@ -102,26 +103,26 @@ namespace Startup.Tests
         }
 
         [Fact]
-        public void Ch0sAndItsStepsParameters_AreThereAfterTheyAreSavedAndLoadedAgain()
+        public void Ch0sAndItsJogsParameters_AreThereAfterTheyAreSavedAndLoadedAgain()
         {
             var channel = (Channel)Phoenix.GetObject("#Ch0");
-            var increase = channel.Increase;
-            double maxGXXFrp = channel.MaxGXXFrp, distance = increase[1].Distance;
-            // The parameter files the saves write (restored afterwards): the channel's, its step's and the step's axes'.
-            var files = new ISerializableObject[] { channel, increase }.Concat(channel.Axes.Select((a, i) => (ISerializableObject)increase[i]))
+            var jog = (Jog)channel["Jog"];
+            double maxGXXFrp = channel.MaxGXXFrp, velocityLow = jog[1].VelocityLow;
+            // The parameter files the saves write (restored afterwards): the channel's, its jog's and the jog's axes'.
+            var files = new ISerializableObject[] { channel, jog }.Concat(channel.Axes.Select((a, i) => (ISerializableObject)jog[i]))
                 .Select(PresistenceService.GetFilePath).ToDictionary(f => f, f => File.Exists(f) ? File.ReadAllBytes(f) : null);
             try
             {
                 channel.MaxGXXFrp = 180;
-                increase[1].Distance = 2.5;
+                jog[1].VelocityLow = 25;
                 channel.Save = true;
-                increase.Save = true;
+                jog.Save = true;
                 channel.MaxGXXFrp = 120;
-                increase[1].Distance = 7;
+                jog[1].VelocityLow = 15;
                 channel.Load = true;
-                increase.Load = true;
+                jog.Load = true;
                 Assert.Equal(180.0, channel.MaxGXXFrp);
-                Assert.Equal(2.5, increase[1].Distance);
+                Assert.Equal(25.0, jog[1].VelocityLow);
             }
             finally
             {
@@ -133,7 +134,7 @@ namespace Startup.Tests
                         File.WriteAllBytes(file.Key, file.Value);
                 }
                 channel.MaxGXXFrp = maxGXXFrp;
-                increase[1].Distance = distance;
+                jog[1].VelocityLow = velocityLow;
             }
         }
 
