@@ -69,6 +69,24 @@ namespace Startup.Tests
         }
 
         [Fact]
+        public void ThePadsStartButton_RunsTheLoadedProgram_NotTheLastMemoryCode()
+        {
+            var channel = (Channel)Phoenix.GetObject("#Ch0");
+            string file = Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N") + ".nc");
+            File.WriteAllText(file, "G04 P0.01\nG04 P0.01\nM30\n");
+            try
+            {
+                RunOnCh0(() => { channel.Auto.Code = "G04 P0.01"; channel.Auto.StartCode = true; });
+                channel.Auto.LoadFile = file;
+                Assert.Equal(new[] { 1, 2, 3 }, RunOnCh0(() => CallTarget("Target.Auto.ProcessStart", channel.Index)));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void BackToFixedPosition_TakesTheAxesToTheMachinesFixedPosition()
         {
             var channel = (Channel)Phoenix.GetObject("#Ch0");

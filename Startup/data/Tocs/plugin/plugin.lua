@@ -11,9 +11,9 @@ function Target.__Initialize()
     Plugin.Initialized = true
 end
 
--- Start of a channel's automatic program (the UI's Scripts.Auto.ProcessStart).
+-- Start of a channel's automatic program, the loaded one (the UI's Scripts.Auto.ProcessStart).
 function Target.Auto.ProcessStart(channel)
-    CLR.Phoenix.SetPhoenix("G.Ch" .. tostring(channel) .. ".Auto.StartCode", true)
+    CLR.Phoenix.SetPhoenix("G.Ch" .. tostring(channel) .. ".Auto.Start", true)
 end
 
 -- The control pad's jog buttons (NcTune's ManualCommand, on press and release): the jog of a core axis (the pad's
