@@ -10,18 +10,6 @@ namespace Startup.Tests
     /// <summary>Ch0's manual jobs on the started machine: steps, the control pad's jog buttons and Turbo, moving the board's axes.</summary>
     public partial class StartupTests
     {
-        static bool Within(Func<bool> done, int milliseconds = 10000)
-        {
-            var deadline = DateTime.UtcNow.AddMilliseconds(milliseconds);
-            while (!done())
-            {
-                if (DateTime.UtcNow > deadline)
-                    return false;
-                Thread.Sleep(10);
-            }
-            return true;
-        }
-
         [Fact]
         public void AStepOfX_EndsItsDistanceFurther()
         {
@@ -34,7 +22,7 @@ namespace Startup.Tests
                 step[0].Distance = 2.5;
                 step[0].P = true;
 
-                Assert.True(Within(() => Math.Abs(x.Position - (before + 2.5)) < 1e-9), "X at " + x.Position + ", not " + (before + 2.5));
+                Assert.True(SpinWait.SpinUntil(() => Math.Abs(x.Position - (before + 2.5)) < 1e-9, 10000), "X at " + x.Position + ", not " + (before + 2.5));
                 Thread.Sleep(200);
                 Assert.Equal(before + 2.5, x.Position, 9);
             }
@@ -56,7 +44,7 @@ namespace Startup.Tests
             {
                 // At the shipped machine's jog speed (Config/Active/InnerJogs_Ch0.Jog[1].xml).
                 new NcTune.ManualCommand(1, true, y.Index).Execute(null);
-                Assert.True(Within(() => y.Position > before + 1), "Y did not move on: " + y.Position);
+                Assert.True(SpinWait.SpinUntil(() => y.Position > before + 1, 10000), "Y did not move on: " + y.Position);
 
                 new NcTune.ManualCommand(1, false, y.Index).Execute(null);
                 double stopped = y.Position;
