@@ -7,11 +7,18 @@
 // setting text gives ("Axes = { [1] = { Distance = 2.5, Velocity = 2000, ... } }", 1-based). A step
 // moves by its Distance and then ends (Stopped); a jog moves until it is run with direction 0, left or
 // aborted. A move goes on only while its issuer's state is not 0, so whatever sets that to 0 ends it
-// (a run without velocity ends at once). One move an issuer. The NC issuer keeps the state it was last
-// set to (RUN, PAUSE, STOP, ABORT) in its state word, where the parse pipeline follows it.
+// (a run without velocity ends at once). One move an issuer. The handwheel issuer, entered (state 1) until left or
+// ended by an estop, follows the board's handwheel on the board's cycle: the change of its pulse count input times
+// the mm a pulse of the ratio its ratio input selects moves the channel axis its axis input selects (through the
+// handwheel map, then the issuer's map) at that axis's Velocity, every pulse counted (an abort drops those not yet
+// moved); its setting text gives the inputs (analog inputs, bus * 1000 + controller * 100 + input), ratios, map and
+// velocities ("PulseCount = 0, Ratio = 1, AxisNo = 2, Ratios = { 0.001, 0.01 }, Map = { [1] = 0 },
+// Axes = { [1] = { Velocity = 20 } }"). The NC issuer keeps the state it was last set to (RUN, PAUSE, STOP, ABORT)
+// in its state word, where the parse pipeline follows it, and the handwheel-gear state it was last set to.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 
@@ -49,6 +56,14 @@ namespace Bravevia.MotionControl
             public int MoveDirection;
             public double MoveStep;
             public double MoveLeft;
+            // The handwheel issuer's inputs (pulse count, ratio, axis number: -1 none), the mm a pulse of each ratio,
+            // the channel axis of each axis number and the pulse count last read; the NC issuer's handwheel-gear state.
+            public bool Handwheel;
+            public int[] Inputs = { -1, -1, -1 };
+            public double[] Ratios = new double[0];
+            public Dictionary<int, int> HandwheelMap = new Dictionary<int, int>();
+            public int LastCount;
+            public bool HWGear;
         }
 
         private void ConfigureIssuer(FNAP_ISSUER_CONFIGURE* fnap, string name)
@@ -73,6 +88,7 @@ namespace Bravevia.MotionControl
             else
             {
                 block.Step = name.Contains(".IncreaseIssuer");
+                block.Handwheel = name.Contains(".HandwheelIssuer");
                 block.State = name.Contains(".JogIssuer") ? &((JOGISSUER_CONFIG*)fnap->SW)->State
                     : block.Step ? &((INCREASEISSUER_CONFIG*)fnap->SW)->State : &((HANDWHEELISSUER_CONFIG*)fnap->SW)->State;
             }
@@ -113,8 +129,13 @@ namespace Bravevia.MotionControl
                     }
                     if (header->Function == "FnapEnter")
                     {
+                        // Pulses turned before the handwheel is entered move nothing.
+                        block.LastCount = AnalogIn(block.Inputs[0]);
                         *block.State = 1;
                     }
+                    return true;
+                case "FnapSetHWGearState":
+                    block.HWGear = ((FNAP_NCCMDISSUER_ISENTERHWGEAR*)header)->IsEnterHWGear;
                     return true;
                 case "FnapRun":
                     Run(block, name, (FNAP_JOG_RUN*)header);
@@ -122,6 +143,12 @@ namespace Bravevia.MotionControl
                 case "FnapLeave":
                 case "FnapAbort":
                     SetResult(header, true);
+                    if (block.Handwheel && header->Function == "FnapAbort")
+                    {
+                        // The handwheel's abort drops the pulses not yet moved; it stays entered.
+                        block.MoveAxis = -1;
+                        return true;
+                    }
                     if (*block.State != 0)
                     {
                         *block.State = 0;
@@ -194,6 +221,10 @@ namespace Bravevia.MotionControl
         {
             foreach (IssuerBlock block in issuers.Values)
             {
+                if (block.Handwheel && *block.State != 0)
+                {
+                    FollowHandwheel(block);
+                }
                 if (block.MoveAxis < 0 || *block.State == 0)
                 {
                     block.MoveAxis = -1;
@@ -210,10 +241,47 @@ namespace Bravevia.MotionControl
             }
         }
 
-        /// <summary>Ends the issuer's move: no axis, state 0, Stopped.</summary>
+        /// <summary>
+        /// The entered handwheel issuer's cycle: the pulses counted since the last cycle, times the mm a pulse of the
+        /// ratio the ratio input selects, are added to the move of the axis the axis input selects (a move of another
+        /// axis is dropped), at that axis's Velocity.
+        /// </summary>
+        private void FollowHandwheel(IssuerBlock block)
+        {
+            int count = AnalogIn(block.Inputs[0]);
+            int pulses = unchecked(count - block.LastCount);
+            int ratio = AnalogIn(block.Inputs[1]), channelAxis;
+            block.LastCount = count;
+            if (pulses == 0 || ratio < 0 || ratio >= block.Ratios.Length || !block.HandwheelMap.TryGetValue(AnalogIn(block.Inputs[2]), out channelAxis)
+                || channelAxis < 0 || channelAxis >= block.NumOfAxis)
+            {
+                return;
+            }
+            int axis = channelAxis < block.Map.Length ? block.Map[channelAxis] : channelAxis;
+            double left = (block.MoveAxis == axis ? block.MoveDirection * block.MoveLeft : 0) + pulses * block.Ratios[ratio];
+            StartMove(block, axis, Math.Sign(left), ((double*)block.Axes)[channelAxis], left);
+        }
+
+        /// <summary>The value of the analog input at an address (bus * 1000 + controller * 100 + input), 0 where there is none.</summary>
+        private int AnalogIn(int address)
+        {
+            IntPtr controller;
+            if (address < 0 || address % 100 >= CONTROLLER.MaxAnalogPorts
+                || !blocks.TryGetValue(deviceName + ".Adapter.Bus" + address / 1000 + ".Controller" + address / 100 % 10, out controller))
+            {
+                return 0;
+            }
+            return ((CONTROLLER*)controller)->pAnalogIn[address % 100].Value;
+        }
+
+        /// <summary>Ends the issuer's move: no axis, state 0, Stopped (the handwheel stays entered).</summary>
         private static void EndMove(IssuerBlock block)
         {
             block.MoveAxis = -1;
+            if (block.Handwheel)
+            {
+                return;
+            }
             *block.State = 0;
             Notify(block, 10, 0);
         }
@@ -242,9 +310,13 @@ namespace Bravevia.MotionControl
                 return;
             }
             IssuerBlock block;
-            if (!issuers.TryGetValue(name, out block) || block.Axes == null || name.Contains(".HandwheelIssuer") || name.Contains(".NccmdIssuer"))
+            if (!issuers.TryGetValue(name, out block) || block.Axes == null || name.Contains(".NccmdIssuer"))
             {
                 return;
+            }
+            if (block.Handwheel)
+            {
+                TakeHandwheelSetting(block, text);
             }
             foreach (Match axis in Regex.Matches(text, @"\[(\d+)\]\s*=\s*\{([^{}]*)\}"))
             {
@@ -255,7 +327,9 @@ namespace Bravevia.MotionControl
                 }
                 foreach (Match pair in Regex.Matches(axis.Groups[2].Value, @"(\w+)\s*=\s*([^,\s]+)"))
                 {
-                    double* target = block.Step ? StepValue((INCREASEISSUER_AXIS*)block.Axes + index, pair.Groups[1].Value)
+                    // A handwheel axis's block is its Velocity.
+                    double* target = block.Handwheel ? (pair.Groups[1].Value == "Velocity" ? (double*)block.Axes + index : null)
+                        : block.Step ? StepValue((INCREASEISSUER_AXIS*)block.Axes + index, pair.Groups[1].Value)
                         : JogValue((JOGISSUER_AXIS*)block.Axes + index, pair.Groups[1].Value);
                     double number;
                     if (target != null && double.TryParse(pair.Groups[2].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
@@ -263,6 +337,28 @@ namespace Bravevia.MotionControl
                         *target = number;
                     }
                 }
+            }
+        }
+
+        /// <summary>The handwheel's inputs (addresses), the mm a pulse of each ratio and the channel axis of each axis number.</summary>
+        private static void TakeHandwheelSetting(IssuerBlock block, string text)
+        {
+            string[] inputs = { "PulseCount", "Ratio", "AxisNo" };
+            foreach (Match input in Regex.Matches(text, @"\b(PulseCount|Ratio|AxisNo)\s*=\s*(-?\d+)"))
+            {
+                block.Inputs[Array.IndexOf(inputs, input.Groups[1].Value)] = int.Parse(input.Groups[2].Value);
+            }
+            Match ratios = Regex.Match(text, @"\bRatios\s*=\s*\{([^{}]*)\}");
+            if (ratios.Success)
+            {
+                block.Ratios = ratios.Groups[1].Value.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)
+                    .Select(r => double.Parse(r, NumberStyles.Float, CultureInfo.InvariantCulture)).ToArray();
+            }
+            Match map = Regex.Match(text, @"\bMap\s*=\s*\{([^{}]*)\}");
+            if (map.Success)
+            {
+                block.HandwheelMap = Regex.Matches(map.Groups[1].Value, @"\[(\d+)\]\s*=\s*(-?\d+)").Cast<Match>()
+                    .ToDictionary(m => int.Parse(m.Groups[1].Value), m => int.Parse(m.Groups[2].Value));
             }
         }
 

@@ -1,13 +1,14 @@
 // Stand-in for the motion-control kernel driver and its board (a device, not rebuilt here).
 // It keeps the blocks the driver would share in process memory: the adapter, the buses listed in
-// Buses, one controller block per model (ports read back what was written), the PLC switch area
+// Buses, one controller block per model (ports read back what was written; its analog inputs, e.g. the LD5S's
+// handwheel, are set through SetAnalogIn, as a test or the probe turns the handwheel), the PLC switch area
 // and the user space. App packets are taken; only firmware image blocks are answered (acknowledged);
 // requests it does not know leave their block as it was sent. The MCC sets an axis's position
 // (SetPosition/SetRawPosition: command, feedback and machine position alike) and takes IsActivated,
 // IsSpindle and a spindle's DefaultRev and MaxRev from the setting text Mcc={Axis={[i]={IsActivated=...}}}; its cycle is 1 ms.
 // Its EnterEstop of a group (channel) aborts the run on that channel's NC issuer and ends its jog, step and handwheel
 // runs; LeaveEstop starts nothing.
-// A background thread runs the board's cycle: each cycle the jog and step issuers move their axes
+// A background thread runs the board's cycle: each cycle the jog, step and handwheel issuers move their axes
 // (NativeDriver.Issuers.cs), every controller's monitor up-FIFO gets a row
 // of slot 0 (the feedback of its axes) and one of slot 1 (their command position), in pulses (controller
 // channel j is the MCC axis after the axes of the controllers made before it; no sensor slots), as a pulse
@@ -226,6 +227,19 @@ namespace Bravevia.MotionControl
         {
             axis->RawPosition = axis->Feedback = axis->MachinePosition = axis->MachineFeedback = value;
             axis->FeedBackPulse = Pulses(value, axis->FeedBackPerPulse);
+        }
+
+        /// <summary>
+        /// The board's analog input index of a controller takes a value, as its device would give it: e.g. the LD5S's
+        /// handwheel, Handwheel_PulseCount (0), Handwheel_Ratio (1), Handwheel_AxisNo (2).
+        /// </summary>
+        public static void SetAnalogIn(Controller controller, int index, int value)
+        {
+            if (index < 0 || index >= CONTROLLER.MaxAnalogPorts)
+            {
+                throw new ArgumentOutOfRangeException(nameof(index));
+            }
+            controller.AnalogIn[index].Value = value;
         }
 
         private static int Pulses(double value, double perPulse)

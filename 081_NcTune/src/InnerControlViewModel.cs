@@ -142,7 +142,8 @@ namespace NcTune
 			
 			// 选择启动
 			SelectiveMachiningCommand = new RelayCommand(SelectiveMachining, IsIdle);
-			HWGuideCommand = new RelayCommand(() => auto.IsGearEntered = !auto.IsGearEntered, // 手轮行进
+			// The channel's handwheel gear, which sets the task engine's handwheel-gear state (auto.IsGearEntered).
+			HWGuideCommand = new RelayCommand(() => { if (gear.IsEntered) gear.Leave = true; else gear.Enter = true; }, // 手轮行进
 			          () => !(channel.State == ChannelState.JoggingHWG));
 			
 			PauseCommand = new RelayCommand(Pause, () => { if (channel.State != ChannelState.Running) { return false; } return true; });

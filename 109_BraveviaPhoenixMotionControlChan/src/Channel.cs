@@ -189,6 +189,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
                 { Motions.MotionType.Jog, new ParseEngineSettingItem(typeof(JogEngine), name + ".Jog") },
                 { Motions.MotionType.Increase, new ParseEngineSettingItem(typeof(IncreaseEngine), name + ".Increase") },
                 { Motions.MotionType.Track, new ParseEngineSettingItem(typeof(TrackEngine), name + ".Track") },
+                { Motions.MotionType.Handwheel, new ParseEngineSettingItem(typeof(HandwheelEngine), name + ".Handwheel") },
             };
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Threading;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.MotionControl.Channel.Motions;
@@ -22,28 +23,32 @@ namespace Bravevia.Phoenix.MotionControl.Channel
       this.handwheelDevice = handwheelDevice;
       this.name = name;
       this.auto = auto;
+      // The pulses of the last ten updates (periods of the runtime's multimedia timer), whose rate sets the overrides.
+      this.data = new int[10];
+      this.enterLocker = new object();
+      this.updateFrpLocker = new object();
     }
 
     #region 属性
     /// <summary>
     /// 获取或设置自动快速倍率
     /// </summary>
-    public double AutoG00Frp { get { return 0; } set { } }
+    public double AutoG00Frp { get { return autoG00Frp; } set { autoG00Frp = value; } }
 
     /// <summary>
     /// 获取或设置自动切削进给倍率
     /// </summary>
-    public double AutoGXXFrp { get { return 0; } set { } }
+    public double AutoGXXFrp { get { return autoGXXFrp; } set { autoGXXFrp = value; } }
 
     /// <summary>
     /// 获取或设置手轮齿轮引导空间速度
     /// </summary>
-    public double HWGearG00Frp { get { return 0; } set { } }
+    public double HWGearG00Frp { get { return hwGearG00Frp; } set { hwGearG00Frp = value; } }
 
     /// <summary>
     /// 获取或设置手轮齿轮引导进给倍率
     /// </summary>
-    public double HWGearGXXFrp { get { return 0; } set { } }
+    public double HWGearGXXFrp { get { return hwGearGXXFrp; } set { hwGearGXXFrp = value; } }
 
     /// <summary>
     /// 获取HandwheelDevice对象
@@ -62,7 +67,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     [Attr("Name", "${LS:Param.NameHandwheelGearCanBackWard, 手轮倒行开关}")]
     [Attr("Desc", "${LS:Param.DescHandwheelGearCanBackWard, 自动模式下，在手轮引导过程中，手轮是否可以倒行。}")]
     [Attr("Tag", "Manufacturer,MC")]
-    public bool CanBackWard { get { return true; } set { } }
+    public bool CanBackWard { get { return canBackWard; } set { canBackWard = value; } }
 
     /// <summary>
     /// 设置一个值：该值指示是否获取手轮齿轮控制权
@@ -71,8 +76,26 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     {
       set
       {
-        if (value)
-          isEntered = true;
+        // Keeps the auto overrides, holds the program (overrides 0) until the handwheel turns and sets the task
+        // engine's handwheel-gear state (the NC issuer's).
+        if (!value || handwheelDevice == null)
+          return;
+        lock (enterLocker)
+        {
+          if (isEntered)
+            return;
+          AutoG00Frp = auto.OwnerChannel.G00Frp;
+          AutoGXXFrp = auto.OwnerChannel.GXXFrp;
+          lock (updateFrpLocker)
+          {
+            ResetHistory();
+            lastCount = PulseCount;
+            UpdateAimFeedrateG00(0);
+            UpdateAimFeedrateGXX(0);
+            isEntered = true;
+          }
+          auto.IsGearEntered = true;
+        }
       }
     }
 
@@ -85,7 +108,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     [Attr("Format", "%f6")]
     [Attr("Tag", "Manufacturer,MC")]
     [Attr("Check", "{L = 0, GE = 1000}")]
-    public double HandwheelGearFactor { get { return 0; } set { } }
+    public double HandwheelGearFactor { get { return handwheelGearFactor; } set { handwheelGearFactor = value; } }
 
     /// <summary>
     /// 获取或设置手轮齿轮引导倍率0
@@ -96,7 +119,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     [Attr("Format", "%f6")]
     [Attr("Tag", "Manufacturer,MC")]
     [Attr("Check", "{L = 0.1, GE = 1}")]
-    public double HandwheelGearFactor0 { get { return 0; } set { } }
+    public double HandwheelGearFactor0 { get { return _gearFactor0; } set { _gearFactor0 = value; } }
 
     /// <summary>
     /// 获取或设置手轮齿轮引导倍率1
@@ -107,7 +130,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     [Attr("Format", "%f6")]
     [Attr("Tag", "Manufacturer,MC")]
     [Attr("Check", "{L = 0.1, GE = 1}")]
-    public double HandwheelGearFactor1 { get { return 0; } set { } }
+    public double HandwheelGearFactor1 { get { return _gearFactor1; } set { _gearFactor1 = value; } }
 
     /// <summary>
     /// 获取或设置手轮齿轮引导倍率2
@@ -118,7 +141,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     [Attr("Format", "%f6")]
     [Attr("Tag", "Manufacturer,MC")]
     [Attr("Check", "{L = 0.1, GE = 1}")]
-    public double HandwheelGearFactor2 { get { return 0; } set { } }
+    public double HandwheelGearFactor2 { get { return _gearFactor2; } set { _gearFactor2 = value; } }
 
     /// <summary>
     /// 是否已经获取到手轮齿轮控制权，处于引导中。
@@ -132,20 +155,31 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     {
       set
       {
-        if (value)
-          isEntered = false;
+        // Gives the auto overrides back and clears the task engine's handwheel-gear state.
+        if (!value)
+          return;
+        lock (enterLocker)
+        {
+          if (!isEntered)
+            return;
+          lock (updateFrpLocker)
+            isEntered = false;
+          auto.IsGearEntered = false;
+          auto.OwnerChannel.G00Frp = AutoG00Frp;
+          auto.OwnerChannel.GXXFrp = AutoGXXFrp;
+        }
       }
     }
 
     /// <summary>
     /// 获取手轮脉冲
     /// </summary>
-    public int PulseCount { get { return 0; } }
+    public int PulseCount { get { return handwheelDevice?.PulseCount ?? 0; } }
 
     /// <summary>
     /// 获取或设置方向
     /// </summary>
-    public int Direction { get { return 0; } set { } }
+    public int Direction { get { return direction; } set { direction = value; } }
     #endregion
 
     #region 接口实现
@@ -170,6 +204,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     /// </summary>
     public void Dispose()
     {
+      Dispose(true);
     }
 
     /// <summary>
@@ -178,14 +213,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     public string Name { get { return name; } }
 
     /// <summary>
-    /// Virtual so a subclass can supply loading; this body ignores the written value.
+    /// As Jog's: assigning any value reads back (or writes) the gear's parameters (HandwheelGear_<name>.xml).
     /// </summary>
-    public virtual bool Load { set { } }
+    public virtual bool Load { set { SerializationContext.GetContext(this).Deserialize(PresistenceService.Load(this)); } }
 
-    /// <summary>
-    /// Virtual for the same reason as Load; writing true persists nothing here.
-    /// </summary>
-    public virtual bool Save { set { } }
+    public virtual bool Save { set { PresistenceService.Save(this, SerializationContext.GetContext(this).Serialize()); } }
     #endregion
 
     #region 公共方法
@@ -195,8 +227,13 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     /// <returns></returns>
     public bool Initialization()
     {
-      // Always reports success, so a caller cannot detect a failed initialization through this
-      // return value.
+      // Reads the parameters; while entered, each period of the runtime's multimedia timer updates the
+      // overrides from the handwheel (Work).
+      if (initialized)
+        return true;
+      Load = true;
+      Runtime.Instance.MultimediaTimer.Elapsed += Work;
+      initialized = true;
       return true;
     }
     #endregion
@@ -219,6 +256,12 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     /// <param name="disposing">由用户调用时为true；由系统析构时调用为false</param>
     private void Dispose(bool disposing)
     {
+      if (disposed)
+        return;
+      Leave = true;
+      if (initialized)
+        Runtime.Instance.MultimediaTimer.Elapsed -= Work;
+      disposed = true;
     }
 
     /// <summary>
@@ -226,6 +269,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     /// </summary>
     private void ResetHistory()
     {
+      Array.Clear(data, 0, data.Length);
+      writeIndex = 0;
     }
 
     /// <summary>
@@ -233,6 +278,15 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     /// </summary>
     private void Update()
     {
+      lock (updateFrpLocker)
+      {
+        if (!isEntered)
+          return;
+        UpdateHistory();
+        double calculate = UpdateCalculate();
+        UpdateAimFeedrateG00(calculate);
+        UpdateAimFeedrateGXX(calculate);
+      }
     }
 
     /// <summary>
@@ -240,9 +294,12 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     /// </summary>
     private double UpdateCalculate()
     {
-      // Always returns 0. Any speed derived from it through UpdateAimFeedrateG00 or
-      // UpdateAimFeedrateGXX would be zero.
-      return 0;
+      // The override in %: the handwheel's pulses a second over the history times HandwheelGearFactor and the factor
+      // of the step its ratio selects (*1, *10, *100; others 1), e.g. 100 pulses/s at factors 1 and 1 give 100 %.
+      double seconds = data.Length * Runtime.Instance.MultimediaTimer.Period / 1000.0;
+      int ratio = handwheelDevice?.Ratio ?? 0;
+      double step = ratio == 0 ? HandwheelGearFactor0 : ratio == 1 ? HandwheelGearFactor1 : ratio == 2 ? HandwheelGearFactor2 : 1;
+      return HistoryTotal / seconds * HandwheelGearFactor * step;
     }
 
     /// <summary>
@@ -251,6 +308,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     /// <param name="calculate"></param>
     private void UpdateAimFeedrateG00(double calculate)
     {
+      // The channel's rapid override (limited by its maximum), which the task engine runs the program at.
+      HWGearG00Frp = calculate;
+      auto.OwnerChannel.G00Frp = calculate;
     }
 
     /// <summary>
@@ -259,6 +319,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     /// <param name="calculate"></param>
     private void UpdateAimFeedrateGXX(double calculate)
     {
+      HWGearGXXFrp = calculate;
+      auto.OwnerChannel.GXXFrp = calculate;
     }
 
     /// <summary>
@@ -266,6 +328,14 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     /// </summary>
     private void UpdateHistory()
     {
+      // The pulses since the last update; turning back (Direction -1) does not advance the program.
+      int count = PulseCount;
+      int pulses = unchecked(count - lastCount);
+      lastCount = count;
+      if (pulses != 0)
+        Direction = Math.Sign(pulses);
+      data[writeIndex] = Math.Max(pulses, 0);
+      writeIndex = (writeIndex + 1) % data.Length;
     }
 
     /// <summary>
@@ -275,6 +345,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     /// <param name="e"></param>
     private void Work(object sender, EventArgs e)
     {
+      if (isEntered)
+        Update();
     }
 
     /// <summary>
@@ -286,13 +358,12 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     #endregion
 
     /// <summary>
-    /// These members are declared readonly but the constructor does not set them, so each keeps its
-    /// default value (null or 0) for the object's lifetime.
+    /// The constructor does not set cancelTokenSource, enterEvent and interruptNumPerHWPulse, so each
+    /// keeps its default value (null or 0) for the object's lifetime.
     /// </summary>
     private readonly CancellationTokenSource cancelTokenSource;
     /// <summary>
-    /// Stays null, so any indexed access to it through writeIndex would throw a
-    /// NullReferenceException.
+    /// The pulses counted at each of the last updates, a ring whose next entry is writeIndex.
     /// </summary>
     private readonly int[] data;
     private readonly AutoResetEvent enterEvent;
@@ -311,23 +382,18 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     private int zeroFrpJudgeCycle;
     private int direction;
     /// <summary>
-    /// The public properties of the same names return 0 and ignore writes, so these fields never
-    /// receive those values.
+    /// The auto overrides kept on entering, given back on leaving; the guide's overrides last set.
     /// </summary>
     private double autoG00Frp, autoGXXFrp, hwGearG00Frp, hwGearGXXFrp;
     private readonly HandwheelDevice handwheelDevice;
     private readonly Auto auto;
-    /// <summary>
-    /// The CanBackWard property always returns true and never reads this field.
-    /// </summary>
     private bool canBackWard;
     private double lastUpdateTicks;
     /// <summary>
     /// According to their Desc text, these multiply HandwheelGearFactor for the *1, *10 and *100
-    /// steps. For example, a base factor of 2 with a *10 factor of 0.5 gives 1.0. The matching
-    /// properties return 0 and do not use these fields.
+    /// steps. For example, a base factor of 2 with a *10 factor of 0.5 gives 1.0.
     /// </summary>
-    private double _gearFactor0, _gearFactor1, _gearFactor2;
+    private double _gearFactor0, _gearFactor1, _gearFactor2, handwheelGearFactor;
     private bool isEntered;
     private ISite site;
     private EventHandler disposedHandler;
@@ -336,6 +402,6 @@ namespace Bravevia.Phoenix.MotionControl.Channel
     /// <summary>
     /// 获取历史总和
     /// </summary>
-    private double HistoryTotal { get { return 0; } }
+    private double HistoryTotal { get { return data.Sum(); } }
   }
 }

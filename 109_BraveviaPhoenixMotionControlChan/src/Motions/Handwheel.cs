@@ -3,6 +3,8 @@ using Bravevia.Phoenix.MotionControl.ParseEngine;
 using Bravevia.Phoenix.NcCore;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using LuaNet;
 using Bravevia.Phoenix.MotionControl.Channel;
@@ -15,31 +17,69 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 	/// </summary>
 	public class Handwheel : ManualBase, ISerializableObject
 	{
+		private readonly Dictionary<int, InnerHandwheel> items = new Dictionary<int, InnerHandwheel>();
+		private Dictionary<int, int> mapTable = new Dictionary<int, int>();
+		private double[] ratioArray = new double[0];
+		private HandwheelEngine engine;
+		private HandwheelDevice handwheelDevice;
+		// The board's handwheel moves every pulse counted (strict count).
+		private bool isEntered, isStrictCount = true, useAccChangeTime;
+
 		/// <summary>
-		/// The channel id and axis count given here size the mapping. Bind before calling
-		/// Initialization or EngineMap.
+		/// The channel id and axis count given here size the handwheel issuer; Initialization, which
+		/// makes the engine, comes first (as the channel calls them).
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[VersionScope(Scope.MajorVersion)]
 		public override void BindIssuer(int channelId, int numOfAxis)
 		{
+			// Initialization made the engine; binding it to the channel's handwheel issuer lets it run.
+			this.Engine.BindIssuer(channelId, numOfAxis);
+			this.Engine.Initialize(new CLua());
 		}
 
+		/// <summary>
+		/// The axis map of <path>.Map, "<axis number>:<channel axis>,..." (e.g. "1:0,2:1,3:2"; the device's axis number 0
+		/// selects none); without it axis number i + 1 selects channel axis i.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool GenerateMapTable(NLua lua, string path, int numofAxis)
 		{
+			if (lua?[path + ".Map"] is string map)
+			{
+				HwAxisMap = map;
+				return true;
+			}
+			MapTable = Enumerable.Range(0, numofAxis).ToDictionary(i => i + 1);
 			return true;
 		}
 
+		/// <summary>
+		/// As Jog's: the engine from the channel's parse-engine settings, named after the channel's component ("Ch0.Handwheel":
+		/// its parameter files Handwheel_Ch0.Handwheel.xml, InnerHandwheel_Ch0.Handwheel[0].xml); <path> = { HandwheelDevice =
+		/// "<G path of the device>", Map = "1:0,..." }. The handwheel follows the channel's mode HW.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool Initialization(NLua lua = null, string path = "Handwheel")
 		{
+			ParseEngineSettingItem settings = this.Channel.ParseEngineSettings[MotionType.Handwheel];
+			this.Engine = settings.CreateEngine() as HandwheelEngine;
+			this.Engine.StateChanged += new EventHandler<EngineStateChangedEventArg>(this.OnStateChanged);
+			this.Name = this.Channel.Name + "." + this.Site.Name;
+			this.HandwheelDevice = lua?[path + ".HandwheelDevice"] is string device ? Framework.Phoenix.GetObject(device) as HandwheelDevice : null;
+			GenerateMapTable(lua, path, this.Channel.Axes.Length);
+			this.Channel.ModeChanged += this.OnModeChanged;
+			this.Channel.StateChanged += this.OnChannelStateChanged;
+			this.Load = true;
 			return true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnChannelStateChanged(object sender, ChannelStateChangedEventArgs e)
 		{
+			// The channel's estop ends the handwheel issuer (the device's EnterEstop).
+			if (e.NewValue == ChannelState.Estopped)
+				IsEntered = false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -50,12 +90,20 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 
 		/// <summary>
 		/// This property is write-only. The current mapping is exposed through MapTable instead.
+		/// "<axis number>:<channel axis>,...", e.g. "1:0,2:1,3:2"; an entered handwheel takes it at once.
 		/// </summary>
 		public string HwAxisMap
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				MapTable = value.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(pair => pair.Split(':'))
+					.ToDictionary(pair => int.Parse(pair[0].Trim(), CultureInfo.InvariantCulture), pair => int.Parse(pair[1].Trim(), CultureInfo.InvariantCulture));
+				if (IsEntered)
+				{
+					UpdateSettingData();
+					Engine.ReadSetting();
+				}
 			}
 		}
 
@@ -127,10 +175,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 			return true;
 		}
 
+		/// <summary>The axis map as Lua, "{ [1] = 0, [2] = 1 }".</summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private string GetHWMapString()
 		{
-			return null;
+			return "{ " + string.Concat(MapTable.Select(pair => "[" + pair.Key + "] = " + pair.Value + ", ")) + "}";
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -140,19 +189,19 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 		}
 
 		/// <summary>
-		/// The dictionary is keyed by int. The getter returns null, so guard against null before
-		/// you enumerate it.
+		/// The dictionary is keyed by int: the device's axis number, to the channel axis it selects.
 		/// </summary>
 		public Dictionary<int, int> MapTable
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return mapTable;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private set
 			{
+				mapTable = value;
 			}
 		}
 
@@ -161,11 +210,12 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return engine;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private set
 			{
+				engine = value;
 			}
 		}
 
@@ -174,11 +224,12 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return handwheelDevice;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private set
 			{
+				handwheelDevice = value;
 			}
 		}
 
@@ -191,6 +242,11 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				// Enters the channel's handwheel issuer with the device's inputs, the ratios, the axis map and the axes' settings.
+				if (!value || IsEntered || HandwheelDevice == null || !HandwheelDevice.IsAvailable)
+					return;
+				UpdateSettingData();
+				IsEntered = Engine.Enter();
 			}
 		}
 
@@ -199,11 +255,12 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return isEntered;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private set
 			{
+				isEntered = value;
 			}
 		}
 
@@ -212,14 +269,23 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if (!value)
+					return;
+				IsEntered = false;
+				Engine.Leave();
 			}
 		}
 
+		/// <summary>
+		/// Abort and Stop drop the pulses not yet moved (the issuer's Abort); the handwheel stays entered.
+		/// </summary>
 		public override bool Abort
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if (value)
+					Engine.Abort();
 			}
 		}
 
@@ -228,6 +294,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if (value)
+					Engine.Abort();
 			}
 		}
 
@@ -236,17 +304,23 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return this.Engine.GetFrp();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this.Engine.SetFrp(value);
 			}
 		}
 
+		/// <summary>The handwheel is entered in the channel's mode HW and left as the channel leaves it.</summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnModeChanged(object sender, ChannelModeChangedEventArgs e)
 		{
+			if (e.NewValue == Modes.HW)
+				Enter = true;
+			else if (e.OldValue == Modes.HW)
+				Leave = true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -257,17 +331,27 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
+			this.Engine?.Dispose();
 		}
 
 		/// <summary>
-		/// This indexer returns null for any index rather than throwing.
+		/// One per axis, kept with its settings (read when made).
 		/// </summary>
 		public InnerHandwheel this[int index]
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				InnerHandwheel item;
+				lock (this.items)
+				{
+					if (!this.items.TryGetValue(index, out item))
+					{
+						this.items.Add(index, item = new InnerHandwheel(this, index, Name + "[" + index + "]"));
+						item.Load = true;
+					}
+				}
+				return item;
 			}
 		}
 
@@ -310,11 +394,12 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return isStrictCount;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				isStrictCount = value;
 			}
 		}
 
@@ -330,11 +415,12 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return useAccChangeTime;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				useAccChangeTime = value;
 			}
 		}
 
@@ -343,11 +429,12 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return ratioArray.Length;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				Array.Resize(ref ratioArray, value);
 			}
 		}
 
@@ -365,45 +452,57 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return new ArrayData<double>(RatioCount, GetRatio, SetRatio);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				RatioArray = value?.ToArray();
 			}
 		}
 
+		/// <summary>The mm a pulse of each ratio the device's ratio input selects (0: x1, 1: x10, ...).</summary>
 		[Param("Control")]
 		public double[] RatioArray
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return ratioArray;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				ratioArray = value ?? new double[0];
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private double GetRatio(int index)
 		{
-			return 0;
+			return index >= 0 && index < ratioArray.Length ? ratioArray[index] : 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool SetRatio(int index, double value)
 		{
+			if (index < 0 || index >= ratioArray.Length)
+				return false;
+			ratioArray[index] = value;
 			return true;
 		}
 
+		/// <summary>
+		/// As Jog's: assigning any value reads back (or writes) the handwheel's parameters and its axes'.
+		/// </summary>
 		public virtual bool Load
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				SerializationContext.GetContext(this).Deserialize(PresistenceService.Load(this));
+				for (int i = 0; i < (this.Channel?.Axes.Length ?? 0); i++)
+					this[i].Load = true;
 			}
 		}
 
@@ -412,6 +511,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				PresistenceService.Save(this, SerializationContext.GetContext(this).Serialize());
+				for (int i = 0; i < (this.Channel?.Axes.Length ?? 0); i++)
+					this[i].Save = true;
 			}
 		}
 
@@ -433,10 +535,27 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 			return true;
 		}
 
+		/// <summary>
+		/// Hands the handwheel's setting to the engine as setting text, which its issuer reads as it enters: the device's
+		/// inputs (their addresses), the mm a pulse of each ratio, the axis map and the axes' settings (1-based), e.g.
+		/// "PulseCount = 0, Ratio = 1, AxisNo = 2, Ratios = { 0.001, 0.01 }, Map = { [1] = 0 }, Axes = { [1] = { Velocity = 20, ... } }".
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[VersionScope(Scope.MajorVersion)]
 		public void UpdateSettingData()
 		{
+			var text = new System.Text.StringBuilder();
+			text.AppendFormat(CultureInfo.InvariantCulture, "PulseCount = {0}, Ratio = {1}, AxisNo = {2}, Ratios = {{ {3} }}, Map = {4}, Axes = {{ ",
+				HandwheelDevice.PulseCountAddress, HandwheelDevice.RatioAddress, HandwheelDevice.AxisNoAddress,
+				string.Join(", ", ratioArray.Select(r => r.ToString("R", CultureInfo.InvariantCulture))), GetHWMapString());
+			for (int i = 0; i < (this.Channel?.Axes.Length ?? 0); i++)
+			{
+				InnerHandwheel item = this[i];
+				text.AppendFormat(CultureInfo.InvariantCulture,
+					"[{0}] = {{ Velocity = {1}, StartupVelocity = {2}, Acceleration = {3}, Deceleration = {4}, Jerk = {5}, AccChangeTime = {6} }}, ",
+					i + 1, item.Velocity, item.StartupVelocity, item.Acceleration, item.Deceleration, item.Jerk, item.AccChangeTime);
+			}
+			this.Engine.SettingData = text.Append("}").ToString();
 		}
 	}
 }

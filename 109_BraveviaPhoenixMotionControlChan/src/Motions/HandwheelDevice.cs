@@ -11,7 +11,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
   /// <summary>
   /// Handwheel inputs for one channel. Mappings, addresses and info values are filled only by
   /// Initialization; until then the addresses and info values are 0 and the mapping properties are
-  /// null.
+  /// null. PulseCount, Ratio and AxisNo read their PLC inputs through their port mappings (0 without one).
   /// </summary>
   public  class HandwheelDevice
     {
@@ -25,7 +25,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 		/// <summary>
 		/// 手轮装置是否有效
 		/// </summary>
-		internal bool IsAvailable { get { return true; } }
+		internal bool IsAvailable { get { return PulseCount_PortMapping != null; } }
 
 	
 		/// <summary>
@@ -62,7 +62,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 		///手轮的脉冲数,整数，有正有负 
 		/// </summary>
 		[Attr("Port", "In")]
-		public virtual int PulseCount {get;set;}
+		public virtual int PulseCount { get { return PulseCount_PortMapping?.GetValue() ?? 0; } set { PulseCount_PortMapping?.SetValue(value); } }
 
 		/// <summary>
 		/// 手轮的脉冲数PLC地址
@@ -81,7 +81,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 		/// 手轮的倍率对应的PLC信息
 		/// </summary>
 		[Attr("Port", "In")]
-		public virtual int Ratio { get; set; }
+		public virtual int Ratio { get { return Ratio_PortMapping?.GetValue() ?? 0; } set { Ratio_PortMapping?.SetValue(value); } }
 
 		/// <summary>
 		/// 手轮的倍率PLC地址
@@ -101,7 +101,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 		/// 选中的运动轴对应的PLC地址
 		/// </summary>
 		[Attr("Port", "In")]
-		public virtual int AxisNo { get; set; }
+		public virtual int AxisNo { get { return AxisNo_PortMapping?.GetValue() ?? 0; } set { AxisNo_PortMapping?.SetValue(value); } }
 
 		/// <summary>
 		/// 手轮的轴编号PLC地址

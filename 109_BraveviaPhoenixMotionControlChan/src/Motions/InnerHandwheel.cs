@@ -111,6 +111,12 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         /// <param name="name">轴名。</param>
         public InnerHandwheel(Handwheel site, int index, string name)
         {
+            Site = site;
+            Index = index;
+            Name = name;
+            // The channel's axis of this slot.
+            Axis[] axes = site.Channel?.Axes;
+            axis = axes != null && index >= 0 && index < axes.Length ? axes[index] : null;
         }
 
         /// <summary>
@@ -256,8 +262,10 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         /// </summary>
         public virtual bool Load
         {
+            // As InnerJogs': assigning any value reads the axis's parameters back from its parameter file.
             set
             {
+                SerializationContext.GetContext(this).Deserialize(PresistenceService.Load(this));
             }
         }
 
@@ -268,6 +276,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         {
             set
             {
+                PresistenceService.Save(this, SerializationContext.GetContext(this).Serialize());
             }
         }
 

@@ -9,6 +9,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 		Manual = 2,
 		Track = 3,
 		Jog = 4,
-		Increase = 5
+		Increase = 5,
+		Handwheel = 6
 	}
 }

@@ -19,10 +19,20 @@ Machine = {
     -- DrillTap = { Map = "<spindle>:<axis>" } (channel axis indexes); work coordinates WorkCoor = { Coors = "G54,...", Current = "G54" }
     -- (default G54-G59), tools Tools = { Count = n } and cutter compensations CutterCompensations = { Count = n }
     -- (entry 0: none); Track is the track view's look-ahead of the loaded program; Spindle = the name of the core
-    -- axis that is the channel's spindle (its item "Spindle": speed S, actual speed SA, override SR).
+    -- axis that is the channel's spindle (its item "Spindle": speed S, actual speed SA, override SR); Handwheel (in
+    -- the channel's mode HW) = { HandwheelDevice = the G path of its device, Map = "<device's axis number>:<channel
+    -- axis>,..." }, whose device the channel's handwheel gear "Gear" (the pad's guide) also reads.
     Channels = { [0] = "Ch0" },
     Ch0 = { Type = "MC", Index = 0, Map = "0,1,2,3", Mode = "Auto", DrillTap = { Map = "3:2" }, Spindle = "S",
-            Motions = { "Auto", "Jog", "Increase", "DrillTap", "WorkCoor", "Tools", "Track", "CutterCompensations" } },
+            Handwheel = { HandwheelDevice = "G.HandwheelDevice", Map = "1:0,2:1,3:2" },
+            Motions = { "Auto", "Jog", "Increase", "DrillTap", "WorkCoor", "Tools", "Track", "CutterCompensations", "Handwheel" } },
+    -- The handwheel device (G.HandwheelDevice): its pulse count, ratio (0: x1, 1: x10, 2: x100, 3: x1000) and axis
+    -- number (0: none) are inputs of the stand-in board, each the G path of the port it reads (the LD5S's handwheel).
+    HandwheelDevice = {
+        PulseCount = "G.Device0.Adapter.Bus0.Controller0.Handwheel_PulseCount",
+        Ratio = "G.Device0.Adapter.Bus0.Controller0.Handwheel_Ratio",
+        AxisNo = "G.Device0.Adapter.Bus0.Controller0.Handwheel_AxisNo",
+    },
     -- The machine's fixed position (the control pad's back to fixed position, Target.Location.ToFixedPosition):
     -- the machine position each axis named goes to.
     FixedPosition = { X = 100, Y = 100, Z = 50 },

@@ -1,7 +1,8 @@
 -- Boot script of the Machine toc: makes the machine of Config.lua (beside it) through the parts' own classes while
 -- the tocs load, and puts it into G under the names the parts read: G.Setting, G.Localizer (.Lang), G.Device0 and
 -- G.Device (the motion-control device), G.DeviceManager, G.Axes, G.Mcc (the motion core), G.Servos (the bus drives),
--- G.Ch<i> and G.Channels[i] (each with its "QEC" and the "Spindle" it names), G.Monitor (the axis monitor), G.Absolute (absolute encoders),
+-- G.HandwheelDevice (the handwheel's inputs), G.Ch<i> and G.Channels[i] (each with its "QEC", the "Spindle" it names and its
+-- handwheel gear "Gear"), G.Monitor (the axis monitor), G.Absolute (absolute encoders),
 -- G.MonitorinDiagnosisAddress (load monitoring), G.Distribute (axis redistribution), G.BitPortManager (the
 -- controllers' bit ports); MonitorEx is opened on the device manager and the firmware update list
 -- (FirmwareUpdate.Instance) on the device. The device manager's licence check and connection watch, the drives'
@@ -86,6 +87,29 @@ CLR.Phoenix.AddPhoenix("G.Mcc", core.MCC)
 CLR.Phoenix.AddPhoenix("G.Servos", servos)
 CLR.Phoenix.AddPhoenix("G.Distribute", distribute)
 
+-- The handwheel device of Machine.HandwheelDevice: each input is a port mapping of the port its G path names, bound to
+-- that port as the PLC's IO mapping binds one and addressed as the board's handwheel issuer reads it (the port's
+-- AnalogPortInfo: bus * 1000 + controller * 100 + analog input); its Initialization reads them as the globals
+-- <input>_PortMapping of a script state of its own.
+luanet.load_assembly("Bravevia.Phoenix.Plc")
+local InPortMapping = luanet.import_type("Bravevia.Phoenix.Plc.InPortMapping`1[[System.Int32, mscorlib]]")
+local FuncOfInt = luanet.ctype(luanet.import_type("System.Func`1[System.Int32]"))
+local Delegate = luanet.import_type("System.Delegate")
+local handwheelDevice = luanet.import_type("Bravevia.Phoenix.MotionControl.Channel.Motions.HandwheelDevice")("HandwheelDevice")
+local deviceLua = luanet.import_type("LuaNet.NLua")()
+for input, path in pairs(Machine.HandwheelDevice) do
+    local controllerPath, port = path:match("^(.*)%.([^.]+)$")
+    local controller = CLR.Phoenix.GetPhoenix(controllerPath)
+    local mapping = InPortMapping(0)
+    mapping.Portname = path
+    mapping.Address = tonumber(controller[port .. "_Obj"].AnalogPortInfo)
+    mapping:Binding(path, controller, Delegate.CreateDelegate(FuncOfInt, controller, "get_" .. port))
+    deviceLua:set_Item(input .. "_PortMapping", mapping)
+end
+handwheelDevice:Initialization(deviceLua, "Machine.HandwheelDevice")
+deviceLua:Dispose()
+CLR.Phoenix.AddPhoenix("G.HandwheelDevice", handwheelDevice)
+
 -- The NC channels over the axes, each configured by the table of its name in Machine.
 local channels = luanet.import_type("Bravevia.Phoenix.MotionControl.Channel.Channels")()
 local MCChannel = luanet.import_type("Bravevia.Phoenix.MotionControl.Channel.MCChannel")
@@ -98,8 +122,9 @@ for i = 0, rawlen(Machine.Channels) do
     local qec = QEC("QEC")      -- the channel's quadrant error compensation, its component "QEC" (Channel.QEC)
     channel:Add(qec, "QEC")
     qec:Initialization()
-    -- The handwheel gear of the channel's Auto, its component "Gear".
-    local gear = luanet.import_type("Bravevia.Phoenix.MotionControl.Channel.HandwheelGear")(nil, "Gear", channel.Auto)
+    -- The handwheel gear of the channel's Auto, its component "Gear", on the device of the channel's handwheel.
+    local handwheel = channel:get_Item("Handwheel")
+    local gear = luanet.import_type("Bravevia.Phoenix.MotionControl.Channel.HandwheelGear")(handwheel and handwheel.HandwheelDevice, "Gear", channel.Auto)
     channel:Add(gear, "Gear")
     gear:Initialization()
     channels:set_Item(i, channel)
