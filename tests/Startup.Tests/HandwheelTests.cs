@@ -39,7 +39,7 @@ namespace Startup.Tests
 
                 double before = y.Position;
                 NativeDriver.SetAnalogIn(HandwheelBoard, 0, count += 100);
-                Assert.True(Within(() => Math.Abs(y.Position - (before + 1)) < 1e-9), "Y at " + y.Position + ", not " + (before + 1));
+                Assert.True(SpinWait.SpinUntil(() => Math.Abs(y.Position - (before + 1)) < 1e-9, 10000), "Y at " + y.Position + ", not " + (before + 1));
                 Thread.Sleep(200);
                 Assert.Equal(before + 1, y.Position, 9);
 
@@ -79,12 +79,12 @@ namespace Startup.Tests
 
                 channel.Auto.LoadFile = file;
                 channel.Auto.Start = true;
-                Assert.True(Within(() => channel.State == ChannelState.Running), "the program did not start");
+                Assert.True(SpinWait.SpinUntil(() => channel.State == ChannelState.Running, 10000), "the program did not start");
                 Thread.Sleep(500);
                 Assert.Equal(start, x.Position);
 
                 // 5 pulses every 10 ms (about 500 a second) until X went half a millimetre.
-                Assert.True(Within(() => { NativeDriver.SetAnalogIn(HandwheelBoard, 0, count += 5); return x.Position > start + 0.5; }), "X did not advance");
+                Assert.True(SpinWait.SpinUntil(() => { NativeDriver.SetAnalogIn(HandwheelBoard, 0, count += 5); Thread.Sleep(10); return x.Position > start + 0.5; }, 10000), "X did not advance");
                 double stood = double.NaN;
                 Assert.True(SpinWait.SpinUntil(() => { double p = x.Position; Thread.Sleep(300); return (stood = x.Position) == p; }, 5000), "X goes on without the handwheel");
                 Assert.True(stood < start + 20);
