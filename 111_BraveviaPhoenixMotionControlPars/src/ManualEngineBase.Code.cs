@@ -7,7 +7,8 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
     {
         /// <summary>
         /// Handles one up-buffer entry of the issuer: its notifications set IssuerState, from which State
-        /// follows. Once the issuer reports Stopped, the pump goes back to waiting.
+        /// follows. Once the issuer reports Stopped, the pump goes back to waiting, unless a run started after it
+        /// (its Start read in the same drain) sets it polling again.
         /// </summary>
         private unsafe void ProcessCode(IntPtr ptr)
         {
@@ -22,6 +23,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                 case Notify.Resumed:
                     IssuerState = IssuerState.RunNormal;
                     IsStarting = false;
+                    StartPump();
                     break;
                 case Notify.Paused:
                     IssuerState = IssuerState.PausedNormal;

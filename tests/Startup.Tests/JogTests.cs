@@ -59,6 +59,29 @@ namespace Startup.Tests
         }
 
         [Fact]
+        public void TheControlPadsJogOfY_PressedAsXsIsReleased_LeavesTheJogAndChannelIdleWhenReleased()
+        {
+            var channel = (Channel)Phoenix.GetObject("#Ch0");
+            var jog = (Jog)channel["Jog"];
+            int x = channel.Axes[0].Index, y = channel.Axes[1].Index;
+            try
+            {
+                new NcTune.ManualCommand(1, true, x).Execute(null);
+                Assert.True(SpinWait.SpinUntil(() => jog.State == TaskState.Running, 10000), "the jog of X did not start");
+                new NcTune.ManualCommand(1, false, x).Execute(null);
+                new NcTune.ManualCommand(1, true, y).Execute(null);
+                Thread.Sleep(100);
+                new NcTune.ManualCommand(1, false, y).Execute(null);
+
+                Assert.True(SpinWait.SpinUntil(() => jog.State == TaskState.Idle && channel.State == ChannelState.Idle, 20000), "the jog reads " + jog.State + ", the channel " + channel.State);
+            }
+            finally
+            {
+                jog.Stop = true;
+            }
+        }
+
+        [Fact]
         public void Turbo_SwitchesAHomedAxissJogBetweenItsLowAndHighSpeed()
         {
             var channel = (Channel)Phoenix.GetObject("#Ch0");
