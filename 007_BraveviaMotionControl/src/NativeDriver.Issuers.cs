@@ -13,8 +13,9 @@
 // handwheel map, then the issuer's map) at that axis's Velocity, every pulse counted (an abort drops those not yet
 // moved); its setting text gives the inputs (analog inputs, bus * 1000 + controller * 100 + input), ratios, map and
 // velocities ("PulseCount = 0, Ratio = 1, AxisNo = 2, Ratios = { 0.001, 0.01 }, Map = { [1] = 0 },
-// Axes = { [1] = { Velocity = 20 } }"). The NC issuer keeps the state it was last set to (RUN, PAUSE, STOP, ABORT)
-// in its state word, where the parse pipeline follows it, and the handwheel-gear state it was last set to.
+// Axes = { [1] = { Velocity = 20 } }"). The NC issuer keeps the state it was last set to (RUN, PAUSE, STOP, ABORT;
+// ABORT while its group's estop holds) in its state word, where the parse pipeline follows it, and the handwheel-gear
+// state it was last set to. While a group's estop holds, a jog or step run or a handwheel entered ends at once (Stopped, reason 3).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -40,6 +41,8 @@ namespace Bravevia.MotionControl
 
         private const int UpEntrySize = 16;
         private readonly Dictionary<string, IssuerBlock> issuers = new Dictionary<string, IssuerBlock>();
+        // The groups (channel indexes) whose estop holds, from EnterEstop until LeaveEstop.
+        private readonly HashSet<int> estops = new HashSet<int>();
 
         private class IssuerBlock
         {
@@ -105,7 +108,8 @@ namespace Bravevia.MotionControl
             switch (header->Function)
             {
                 case "FnapSetState":
-                    *block.State = ((FNAP_NCCMDISSUER_CTRLSTATE*)header)->State;
+                    // While the group's estop holds the state stays ABORT: a run set going ends at once (reason 3).
+                    *block.State = InEstop(name) ? (int)STATE.ABORT : ((FNAP_NCCMDISSUER_CTRLSTATE*)header)->State;
                     ((FNAP_NCCMDISSUER_CTRLSTATE*)header)->Ret = true;
                     return true;
                 case "FnapSetG00Frp":
@@ -132,6 +136,10 @@ namespace Bravevia.MotionControl
                         // Pulses turned before the handwheel is entered move nothing.
                         block.LastCount = AnalogIn(block.Inputs[0]);
                         *block.State = 1;
+                        if (InEstop(name))
+                        {
+                            EndInEstop(block);
+                        }
                     }
                     return true;
                 case "FnapSetHWGearState":
@@ -191,6 +199,12 @@ namespace Bravevia.MotionControl
             }
             *block.State = 1;
             Notify(block, 0, 0);
+            if (InEstop(name))
+            {
+                // The group's estop holds: the run ends at once, as the estop ends one.
+                EndInEstop(block);
+                return;
+            }
             StartMove(block, axis, run->Direction, velocity, step ? distance : double.PositiveInfinity);
         }
 
@@ -420,11 +434,12 @@ namespace Bravevia.MotionControl
         }
 
         /// <summary>
-        /// The MCC's EnterEstop of a group (channel index): the group's NC issuer is set to ABORT (the run on it ends
-        /// where its axes are), its jog, step and handwheel issuers end (Stopped, reason 3).
+        /// The MCC's EnterEstop of a group (channel index): the group's estop holds until its LeaveEstop; the group's NC
+        /// issuer is set to ABORT (the run on it ends where its axes are), its jog, step and handwheel issuers end (Stopped, reason 3).
         /// </summary>
         private void Estop(int group)
         {
+            estops.Add(group);
             foreach (var issuer in issuers)
             {
                 if (!issuer.Key.EndsWith("Issuer" + group))
@@ -435,11 +450,26 @@ namespace Bravevia.MotionControl
                 {
                     *issuer.Value.State = (int)STATE.ABORT;
                 }
-                else if (*issuer.Value.State != 0)
+                else
                 {
-                    *issuer.Value.State = 0;
-                    Notify(issuer.Value, 10, 3);
+                    EndInEstop(issuer.Value);
                 }
+            }
+        }
+
+        /// <summary>True while the estop of the issuer's group (the index its name ends with) holds.</summary>
+        private bool InEstop(string name)
+        {
+            return estops.Any(group => name.EndsWith("Issuer" + group));
+        }
+
+        /// <summary>Ends the issuer's run as an estop does: state 0, Stopped (reason 3).</summary>
+        private static void EndInEstop(IssuerBlock block)
+        {
+            if (*block.State != 0)
+            {
+                *block.State = 0;
+                Notify(block, 10, 3);
             }
         }
 

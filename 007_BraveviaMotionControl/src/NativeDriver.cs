@@ -7,7 +7,8 @@
 // (SetPosition/SetRawPosition: command, feedback and machine position alike) and takes IsActivated,
 // IsSpindle and a spindle's DefaultRev and MaxRev from the setting text Mcc={Axis={[i]={IsActivated=...}}}; its cycle is 1 ms.
 // Its EnterEstop of a group (channel) aborts the run on that channel's NC issuer and ends its jog, step and handwheel
-// runs; LeaveEstop starts nothing.
+// runs; until its LeaveEstop of the group a run of these started ends at once the same way (nothing moves the group's
+// axes). LeaveEstop starts nothing again; a start after it moves.
 // A background thread runs the board's cycle: each cycle the jog, step and handwheel issuers move their axes
 // (NativeDriver.Issuers.cs), every controller's monitor up-FIFO gets a row
 // of slot 0 (the feedback of its axes) and one of slot 1 (their command position), in pulses (controller
@@ -75,6 +76,7 @@ namespace Bravevia.MotionControl
                         return true;
                     case "LeaveEstop":
                         // Nothing starts again: what the estop ended stays ended until the host starts it.
+                        estops.Remove(((FNAP_ESTOP_DATAFP*)header)->Index);
                         return true;
                     case "FnapCreatePortChecker":
                         FNAP_PORT_CHECKER* fnap = (FNAP_PORT_CHECKER*)header;

@@ -67,5 +67,51 @@ namespace Startup.Tests
             }
             Assert.Equal(Modes.Auto, channel.Mode);
         }
+
+        [Fact]
+        public void InCh0sEstop_AProgramAJogAndAStepMoveNothing_AndAfterLeavingItAStepMoves()
+        {
+            var channel = (Channel)Phoenix.GetObject("#Ch0");
+            var jog = (Jog)channel["Jog"];
+            var step = (Increase)channel["Increase"];
+            var x = channel.Axes[0];
+            var y = channel.Axes[1];
+            var z = channel.Axes[2];
+            double[] before = { x.Position, y.Position, z.Position };
+            double distance = step[1].Distance;
+            string file = Path.Combine(Path.GetTempPath(), "estop-" + Guid.NewGuid().ToString("N") + ".nc");
+            File.WriteAllText(file, string.Format(CultureInfo.InvariantCulture, "G01 X{0} F600\nM30\n", before[0] + 30));
+            try
+            {
+                channel.Auto.LoadFile = file;
+                step[1].Distance = 3;
+                channel.EnterEstop();
+                channel.Auto.Start = true;
+                new NcTune.ManualCommand(-1, true, z.Index).Execute(null);
+                step[1].P = true;
+                Assert.True(SpinWait.SpinUntil(() => channel.Auto.State == TaskState.Idle && jog.State == TaskState.Idle && step.State == TaskState.Idle, 10000),
+                    "in the estop: Auto " + channel.Auto.State + ", Jog " + jog.State + ", Increase " + step.State);
+                Thread.Sleep(300);
+                Assert.Equal(before, new[] { x.Position, y.Position, z.Position });
+                new NcTune.ManualCommand(-1, false, z.Index).Execute(null);
+                step[1].P = false;
+
+                channel.LeaveEstop();
+                step[1].P = true;
+                Assert.True(SpinWait.SpinUntil(() => Math.Abs(y.Position - (before[1] + 3)) < 1e-9, 10000), "Y at " + y.Position + ", not " + (before[1] + 3));
+            }
+            finally
+            {
+                channel.LeaveEstop();
+                step[1].P = false;
+                step.Stop = true;
+                jog.Stop = true;
+                step[1].Distance = distance;
+                if (channel.State != ChannelState.Idle)
+                    channel.Stop = true;
+                SpinWait.SpinUntil(() => channel.State == ChannelState.Idle, 10000);
+                File.Delete(file);
+            }
+        }
     }
 }
