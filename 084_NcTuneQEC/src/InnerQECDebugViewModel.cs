@@ -33,6 +33,7 @@ namespace NcTune.QEC
 		private Dictionary<double, double> circleErrs;
 		private string resolution;
 		private double roundness;
+		private bool runEnded; //本次循圆程序已结束
 		//存储参数 表格界面绑定数据
 		public ObservableCollection<QECDataEntity> QECDataCollection { get; set; } = new ObservableCollection<QECDataEntity>();
 		#region Property
@@ -308,6 +309,7 @@ namespace NcTune.QEC
 						TestSpeed = TestSpeed,
                         quadrantError = new double[]{ -1, -1, -1, -1 }  //重置为默认值则开始采集数据 （底层判断）
 					};
+					runEnded = false;
 					qecAdjust.StartTest(adjustParam);
                     //开启监测
 					Runtime.Instance.Application.MajorTimer.IdleTick += WaitTestFinished;
@@ -517,6 +519,10 @@ namespace NcTune.QEC
 			{
 				RaisePropertyChanged(() => State);
 			};
+			// The test's program starts on the channel's task thread, so the channel may still be idle
+			// before it runs; the data is taken only once the program has ended.
+			if (channel.Auto != null)
+				channel.Auto.TaskEndedEx += autoType => runEnded = true;
 		}
 		private void ResourceService_LanguageChanged(object sender, EventArgs e)
 		{
@@ -658,9 +664,9 @@ namespace NcTune.QEC
 		/// </summary>
 		private void WaitTestFinished(object sender, EventArgs e)
 		{
-			// While the channel is paused or in any other state, the handler stays subscribed and
-			// checks again on the next idle tick.
-			if (ownerChannel.State != ChannelState.Idle)
+			// While the channel is paused or in any other state, or the program has not ended yet, the
+			// handler stays subscribed and checks again on the next idle tick.
+			if (ownerChannel.State != ChannelState.Idle || !runEnded)
 			{
 				//暂停等特殊情况下
 				return; 
