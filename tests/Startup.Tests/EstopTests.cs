@@ -81,6 +81,10 @@ namespace Startup.Tests
             double distance = step[1].Distance;
             string file = Path.Combine(Path.GetTempPath(), "estop-" + Guid.NewGuid().ToString("N") + ".nc");
             File.WriteAllText(file, string.Format(CultureInfo.InvariantCulture, "G01 X{0} F600\nM30\n", before[0] + 30));
+            // The start is queued to the channel's task thread: the run has been tried once it ended.
+            int ended = 0;
+            Action<int> onEnded = type => Interlocked.Increment(ref ended);
+            channel.Auto.TaskEndedEx += onEnded;
             try
             {
                 channel.Auto.LoadFile = file;
@@ -89,8 +93,8 @@ namespace Startup.Tests
                 channel.Auto.Start = true;
                 new NcTune.ManualCommand(-1, true, z.Index).Execute(null);
                 step[1].P = true;
-                Assert.True(SpinWait.SpinUntil(() => channel.Auto.State == TaskState.Idle && jog.State == TaskState.Idle && step.State == TaskState.Idle, 10000),
-                    "in the estop: Auto " + channel.Auto.State + ", Jog " + jog.State + ", Increase " + step.State);
+                Assert.True(SpinWait.SpinUntil(() => ended == 1 && channel.Auto.State == TaskState.Idle && jog.State == TaskState.Idle && step.State == TaskState.Idle, 10000),
+                    "in the estop: runs ended " + ended + ", Auto " + channel.Auto.State + ", Jog " + jog.State + ", Increase " + step.State);
                 Thread.Sleep(300);
                 Assert.Equal(before, new[] { x.Position, y.Position, z.Position });
                 new NcTune.ManualCommand(-1, false, z.Index).Execute(null);
@@ -102,6 +106,7 @@ namespace Startup.Tests
             }
             finally
             {
+                channel.Auto.TaskEndedEx -= onEnded;
                 channel.LeaveEstop();
                 step[1].P = false;
                 step.Stop = true;
