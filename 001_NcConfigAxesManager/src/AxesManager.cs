@@ -80,7 +80,10 @@ namespace NcConfig.AxesManager
             List<Axis> axisList = GetAxisListFromCoreToc();
             // ToDictionary throws if two entries share an ID, so axis IDs in Core.toc must be
             // unique.
-            axisDictionary = axisList.ToDictionary(item => item.ID, item => item);
+            if (axisList != null)
+            {
+                axisDictionary = axisList.ToDictionary(item => item.ID, item => item);
+            }
         }
 
         private List<Axis> GetAxisListFromCoreToc()
@@ -652,11 +655,10 @@ namespace NcConfig.AxesManager
             {
                 Dictionary<object, object> table = GetPEFileTable(peFullName, out peFileText);
 
-                // Here the whole text is replaced by a new Axis block, so other entries of the
-                // file are not carried over.
+                // Here a new Axis block is put in front of the other entries of the file.
                 if (!table.ContainsKey("Axis"))
                 {
-                    peFileText = "[\"Axis\"] = {" + Environment.NewLine + "\t" + defaultPEFileText + Environment.NewLine + "}," + Environment.NewLine;
+                    peFileText = "[\"Axis\"] = {" + Environment.NewLine + "\t" + defaultPEFileText + Environment.NewLine + "}," + Environment.NewLine + peFileText;
                 }
                 else
                 {
