@@ -264,6 +264,9 @@ namespace NcConfig.ViewModel
                 isRecoveryUserData = result == MessageBoxResult.Yes;
             }
 
+            if (ConfigDirectory == null)
+                ConfigDirectory = Phoenix.Instance.ActiveConfigDir;
+
             if (!ConfigDirectory.Equals(Phoenix.Instance.ActiveConfigDir, StringComparison.OrdinalIgnoreCase))
             {
                 var result = MessageBox.Show(
