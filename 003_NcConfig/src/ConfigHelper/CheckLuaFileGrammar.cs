@@ -24,6 +24,21 @@ namespace NcConfig.ConfigHelper
             }
         }
 
+        private class LexerErrorListener : IAntlrErrorListener<int>
+        {
+            private readonly List<string> errors;
+
+            public LexerErrorListener(List<string> errors)
+            {
+                this.errors = errors;
+            }
+
+            public void SyntaxError(TextWriter output, IRecognizer recognizer, int offendingSymbol, int line, int charPositionInLine, string msg, RecognitionException e)
+            {
+                this.errors.Add($"line {line}/ column {charPositionInLine} {msg}");
+            }
+        }
+
         public static bool Check(string file, out string message)
         {
             var result = true;
@@ -31,13 +46,15 @@ namespace NcConfig.ConfigHelper
             try
             {
                 var text = PathService.GetFileText(file);
+                var listener = new ErrorListener();
                 var zuaLexer = new ZuaLexer(CharStreams.fromstring(text));
+                zuaLexer.RemoveErrorListeners();
+                zuaLexer.AddErrorListener(new LexerErrorListener(listener.ErrorMessage));
                 var commonTokenStream = new CommonTokenStream((ITokenSource)zuaLexer);
                 var zuaParser = new ZuaParser((ITokenStream)commonTokenStream);
                 // The default console listener is removed so errors are only collected, not
                 // printed.
                 zuaParser.RemoveErrorListeners();
-                var listener = new ErrorListener();
                 zuaParser.AddErrorListener(listener);
                 // chunk is the start rule; the parser recovers and keeps reporting, so several
                 // errors can be collected.
