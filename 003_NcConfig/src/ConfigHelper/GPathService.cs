@@ -336,8 +336,13 @@ namespace NcConfig.ConfigHelper
                             if (_ref != null)
                             {
                                 // A reference is followed by resolving its target path again from
-                                // the root.
-                                current = GetPhoenixItem(_ref.RefPath);
+                                // the root, and the key is then looked up in that target.
+                                var _target = GetPhoenixItem(_ref.RefPath);
+                                current = null;
+                                if (_target?.Type == PhoenixItemType.PCE_Container)
+                                    _target.GetItem<IPhoenixContainer>()?.Indexer.TryGetValue(node.KeyString, out current);
+                                else if (_target?.Type == PhoenixItemType.PCE_Object)
+                                    _target.GetItem<IPhoenixObject>()?.SubItems.TryGetValue(node.KeyString, out current);
                             }
                             else
                                 current = null;
