@@ -35,9 +35,9 @@ namespace NcConfig.ConfigHelper
 
         public void OnComplete()
         {
-            // The list is enumerated directly. An observer that unsubscribes inside a callback
-            // changes it mid-loop, and List<T> then throws InvalidOperationException.
-            foreach (var observer in _observers)
+            // A snapshot of the list is enumerated, so an observer that unsubscribes inside a
+            // callback does not change the collection being looped over.
+            foreach (var observer in _observers.ToArray())
             {
                 observer.OnCompleted();
             }
@@ -45,7 +45,7 @@ namespace NcConfig.ConfigHelper
 
         public void OnError(Exception error)
         {
-            foreach (var observer in _observers)
+            foreach (var observer in _observers.ToArray())
             {
                 observer.OnError(error);
             }
@@ -53,7 +53,7 @@ namespace NcConfig.ConfigHelper
 
         public void OnNext(T value)
         {
-            foreach (var observer in _observers)
+            foreach (var observer in _observers.ToArray())
             {
                 observer.OnNext(value);
             }
