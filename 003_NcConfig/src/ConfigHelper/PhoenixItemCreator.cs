@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Text;
@@ -106,7 +107,7 @@ namespace NcConfig.ConfigHelper
                     dic.Add(mod.Key, mod.Value);
 
                     //attach
-                    if (subNode.Attributes["Attach"] != null && factory != null)
+                    if (subNode.Attributes["Attach"] != null && factory?.Attach != null)
                     {
                         var attachPackageName = string.Empty;
                         var attachMefName = string.Empty;
@@ -595,9 +596,9 @@ namespace NcConfig.ConfigHelper
                     }
                     else
                     {
-                        // double.TryParse follows the current culture, so the decimal separator
-                        // depends on the machine.
-                        if (double.TryParse(input, out var doubleValue) == false)
+                        // Parsed with the invariant culture, so the decimal separator is always
+                        // a dot regardless of the machine.
+                        if (double.TryParse(input, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var doubleValue) == false)
                         {
                             throw new InvalidProgramException("Unsupport def value " + input + " for double");
                         }
