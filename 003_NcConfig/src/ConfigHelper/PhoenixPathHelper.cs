@@ -57,7 +57,7 @@ namespace NcConfig.ConfigHelper
             path = PhoenixPathHelper.RemoveGPathPrefix(path);
             var result = new List<PathNodeNodeInfo>();
             outItemNodes = result;
-            if (string.IsNullOrEmpty(path))
+            if (string.IsNullOrWhiteSpace(path))
             {
                 return false;
             }
