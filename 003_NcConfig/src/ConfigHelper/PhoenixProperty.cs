@@ -34,7 +34,7 @@ namespace NcConfig.ConfigHelper
             // value as it was passed in.
             this.SetAction = (value) =>
             {
-                this._value = Convert.ChangeType(value,typeof(T));
+                this._value = (value is T || (value == null && default(T) == null)) ? value : Convert.ChangeType(value,typeof(T));
                 this._provider.OnNext(value);
             };
             this.Check = (value) =>
