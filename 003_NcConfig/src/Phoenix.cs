@@ -178,7 +178,7 @@ namespace NcConfig
                     // The Assets folder sits beside the OEM folder, so "D:\App\OEM" gives
                     // "D:\App\Assets". With a trailing separator the parent is the OEM folder
                     // itself, which gives "D:\App\OEM\Assets".
-                    string _the_same_dir = Directory.GetParent(OEMConfigDir)?.FullName;
+                    string _the_same_dir = string.IsNullOrEmpty(OEMConfigDir) ? null : Directory.GetParent(OEMConfigDir)?.FullName;
                     if (!string.IsNullOrEmpty(_the_same_dir))
                     {
                         _assetsDir = Path.Combine(_the_same_dir, "Assets");
@@ -964,7 +964,7 @@ namespace NcConfig
                 }
             }
 
-            if (DefaultConfigDir != null)
+            if (!string.IsNullOrEmpty(DefaultConfigDir))
             {
                 string defaultSettingFile = Path.Combine(DefaultConfigDir, SETTING_FILE_NAME);
                 if (File.Exists(defaultSettingFile))
@@ -982,7 +982,7 @@ namespace NcConfig
                 }
             }
 
-            if (OEMConfigDir != null)
+            if (!string.IsNullOrEmpty(OEMConfigDir))
             {
                 string oemSettingFile = Path.Combine(OEMConfigDir, SETTING_FILE_NAME);
                 if (File.Exists(oemSettingFile))
