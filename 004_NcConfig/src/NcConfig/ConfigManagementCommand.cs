@@ -71,7 +71,7 @@ namespace NcConfig
         {
             if (IsMachineModelActive)
             {
-                return GetAsciiCode(MachineModelValue);
+                return GetAsciiCode(ChineseName) + GetAsciiCode(EnglishName);
             }
             return GetAsciiCode(ChineseName) + GetAsciiCode(EnglishName);
         }
