@@ -419,6 +419,13 @@ namespace NcConfig
 
         private void BackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                TaskService.BuildMessageViewCategory.AppendLine("Switch config failed: " + e.Error.Message);
+                ShowWaitWindow.Close();
+                System.Windows.MessageBox.Show(e.Error.Message, ResourceService.GetString("NcConfigAddins.ConfigManagement.ConfigSwitch"), MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                return;
+            }
             // OnReLoading brackets the reload so listeners can tell that the change comes from
             // switching sets.
             this.machine.OnReLoading = true;
@@ -440,8 +447,11 @@ namespace NcConfig
                 // is cleared first, then OEM is copied, then Active is merged on top, so Active
                 // values win where both have a file.
                 this.DeleteDirectory(this.CurrentConfig.ConfigPath);
-                this.CopyDirectory(this.machine.OEMPath, this.CurrentConfig.ConfigPath, true);
-                this.CopyDirectory(this.machine.ActivePath, this.CurrentConfig.ConfigPath, true);
+                if (!this.CopyDirectory(this.machine.OEMPath, this.CurrentConfig.ConfigPath, true)
+                    || !this.CopyDirectory(this.machine.ActivePath, this.CurrentConfig.ConfigPath, true))
+                {
+                    throw new IOException("Saving the current config failed.");
+                }
                 // Config.cfg：客户项目需要初始化机型
                 string configPath = Path.Combine(this.CurrentConfig.ConfigPath, "Config.cfg");
                 if (!File.Exists(configPath))
@@ -526,8 +536,8 @@ namespace NcConfig
             finally
             {
                 // The wait window is also closed in RunWorkerCompleted. Exceptions are not caught
-                // here, so they reach RunWorkerCompleted through e.Error, and that handler does
-                // not read it.
+                // here, so they reach RunWorkerCompleted through e.Error, and that handler
+                // reports them and skips the reload.
                 ShowWaitWindow.Close();
             }
         }
@@ -624,15 +634,16 @@ namespace NcConfig
                     // 导入时根据中英文名称进行识别，若存在，则重命名
                     string chnName = GetConfigName(targetDir)[0];
                     string engName = GetConfigName(targetDir)[1];
-                    // ToDictionary throws on duplicate Chinese names among the existing sets. The
-                    // outer catch then reports that the import failed.
-                    var configNameDict = this.ConfigCollection.ToDictionary(p => p.ChineseName, p => p.EnglishName);
-                    while (configNameDict.ContainsKey(chnName))
+                    // Existing Chinese and English names are collected separately, so duplicate
+                    // names among the existing sets are allowed.
+                    var chnNames = this.ConfigCollection.Select(p => p.ChineseName).ToList();
+                    var engNames = this.ConfigCollection.Select(p => p.EnglishName).ToList();
+                    while (chnNames.Contains(chnName))
                     {
                         chnName += "_副本";
                         duplicateFlag = true;
                     }
-                    while (configNameDict.ContainsValue(engName))
+                    while (engNames.Contains(engName))
                     {
                         engName += "_copy";
                         duplicateFlag = true;
@@ -1053,8 +1064,12 @@ namespace NcConfig
                         sourceDirName = srcdir;
                         temp += srcdir.Substring(srcdir.LastIndexOf("\\") + 1);
                         // Subfolders are copied without the merge flag, so merging only ever
-                        // applies to files at the top level.
-                        CopyDirectory(sourceDirName, temp);
+                        // applies to files at the top level. A failed subfolder copy fails the
+                        // whole copy.
+                        if (!CopyDirectory(sourceDirName, temp))
+                        {
+                            return false;
+                        }
                     }
                 }
                 return true;
