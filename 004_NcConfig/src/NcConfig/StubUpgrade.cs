@@ -31,7 +31,7 @@ namespace NcConfig
                 var localMatch =
                     Regex.Match(
                         localLine, 
-                        @"\b(\S+)\s*=\s*(\S+)\b", 
+                        @"\b(\S+)\s*=\s*(\S+)", 
                         RegexOptions.None);
                 if (localMatch.Success)
                 {
