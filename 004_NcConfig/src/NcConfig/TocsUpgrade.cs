@@ -53,7 +53,7 @@ namespace NcConfig
                     var s = v[1].ToString().Replace(".. ", ".. \"");
                     // Adding a key that is already present throws, so a duplicate key makes the
                     // method return null.
-                    dic.Add(v[0].ToString(), s + "\"");
+                    dic.Add(v[0].ToString(), s.Contains(".. \"") ? s + "\"" : s);
                 }
 
                 lua.Dispose();
@@ -152,7 +152,7 @@ namespace NcConfig
                     if (!isOemDifferentFromDefault)
                     {
                         // Added entries must be inserted before the CNCPort line. If a line
-                        // containing the key already exists, it is replaced instead of added
+                        // with the same key already exists, it is replaced instead of added
                         // again.
                         if (keyString.Equals("CNCPort"))
                         {
@@ -160,9 +160,9 @@ namespace NcConfig
                             foreach (var addLine in tempConfigDic)
                             {
                                 var s = "\t{\"" + addLine.Key + "\", " + addLine.Value + "};";
-                                // This is a substring match, so a key that is contained in another
-                                // entry's text can replace the wrong line.
-                                var index = newLines.FindIndex(s1 => s1.Contains(addLine.Key));
+                                // The key is compared with the text between the first pair of
+                                // double quotes of each line.
+                                var index = newLines.FindIndex(s1 => s1.Split('"').Length > 2 && s1.Split('"')[1] == addLine.Key);
                                 if (index != -1)
                                 {
                                     newLines[index] = s;
