@@ -594,6 +594,7 @@ namespace ControllerApp
                         if (axes[axis.Index].IsOutLimit)
                         {
                             Log.StateOut("Information", $"APP.BeyondLimit{axis.Index}", title, source);
+                            axes[axis.Index].IsOutLimit = false;
                         }
                     }
                     continue;
