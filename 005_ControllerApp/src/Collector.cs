@@ -219,6 +219,11 @@ namespace ControllerApp
             // flushed.
             IsActive = false;
             arg.ProgressValue = 0;
+            // Queued flushes still read Label, so they finish before it is flipped.
+            if (task != null)
+            {
+                task.Wait();
+            }
             for (int i = 0; i < OptionNum; i++)
             {
                 if (options[i].Count != 0)
@@ -279,6 +284,7 @@ namespace ControllerApp
                 if (options[i].Count != 0)
                 {
                     dataMonitor[i].Dispose();
+                    dataMonitor[i] = default(DataMonitor);
                 }
             }
             return ret;
@@ -290,17 +296,19 @@ namespace ControllerApp
         /// <param name="option">监控项索引</param>
         private void RecordData(int option)
         {
-            task = Task.Factory.StartNew(() =>
+            Action flush = () =>
             {
                 // This runs on a pool thread when a buffer fills. The lock keeps flushes through
                 // the shared handle one at a time. RecordData reads Label when the task runs,
                 // which points at the just-filled buffer as long as no further swap has happened.
-                // The task field is overwritten, so Stop waits only on the latest task.
+                // Each task follows the previous one, so waiting on the task field waits for all
+                // queued flushes.
                 lock (locker)
                 {
                     dataMonitor[option].RecordData();
                 }
-            });
+            };
+            task = task == null ? Task.Factory.StartNew(flush) : task.ContinueWith(t => flush());
         }
 
         /// <summary>
@@ -308,19 +316,22 @@ namespace ControllerApp
         /// </summary>
         private void RecordData()
         {
-            // A still-running flush is waited for first, so the final flush does not overlap it.
-            if (task != null && task.Status == TaskStatus.Running)
+            // A queued or running flush is waited for first, so the final flush does not overlap it.
+            if (task != null)
             {
                 task.Wait();
             }
 
             task = Task.Factory.StartNew(() =>
             {
-                for (int i = 0; i < OptionNum; i++)
+                lock (locker)
                 {
-                    if (options[i].Count != 0)
+                    for (int i = 0; i < OptionNum; i++)
                     {
-                        dataMonitor[i].RecordData();
+                        if (options[i].Count != 0)
+                        {
+                            dataMonitor[i].RecordData();
+                        }
                     }
                 }
             });
@@ -407,10 +418,16 @@ namespace ControllerApp
                 if (disposing)
                 {
                     options = null;
-                    task.Dispose();
-                    for (int i = 0; i < OptionNum; i++)
+                    if (task != null)
                     {
-                        dataMonitor[i].Dispose();
+                        task.Dispose();
+                    }
+                    if (dataMonitor != null)
+                    {
+                        for (int i = 0; i < OptionNum; i++)
+                        {
+                            dataMonitor[i].Dispose();
+                        }
                     }
                 }
                 disposedValue = true;

@@ -101,5 +101,15 @@ namespace ControllerApp.Tests
                 Assert.Equal(2, (int)Xml(zip, "End.xml", "Count", 0));
             }
         }
+
+        [Fact]
+        public void ACollectorDisposedBeforeAnyStartDoesNotThrow()
+        {
+            TestHost.Start();
+            var controllers = new List<Controller> { TestHost.Device.Adapter.Buses[0].Controllers[0] };
+            var collector = new Collector(MotionControlCore.Axes, controllers);
+
+            collector.Dispose();
+        }
     }
 }
