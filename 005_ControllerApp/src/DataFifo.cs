@@ -169,7 +169,8 @@ namespace ControllerApp
         private bool IsEnoughToAlign()
         {
             // Empty queues count as aligned, so this returns true when every non-empty queue holds
-            // at least 1000. It also returns true when all queues are empty.
+            // at least 1000. It returns false when all queues are empty.
+            bool hasData = false;
             for (int i = 0; i < this.axisCount; i++)
             {
                 for (int j = 0; j < this.slotCount; j++)
@@ -178,10 +179,12 @@ namespace ControllerApp
                     {
                         return false;
                     }
+
+                    hasData |= 0 != this.dataFifo[i, j].Count;
                 }
             }
 
-            return true;
+            return hasData;
         }
         #endregion
     }

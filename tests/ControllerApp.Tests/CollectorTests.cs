@@ -111,5 +111,22 @@ namespace ControllerApp.Tests
 
             collector.Dispose();
         }
+
+        [Fact]
+        public void AForcedDispatchOfEmptyMonitorQueuesHandsOutNoFrames()
+        {
+            MonitorEx owner = MonitorEx.Instance;
+            bool[,] kept = owner.IsMonitor;
+            owner.IsMonitor = new bool[1, 4];
+            owner.IsMonitor[0, 0] = true;
+            var fifo = new DataFifo(owner, 1, 4);
+            int frames = -1;
+            fifo.DataDispatcher += (s, e) => frames = e.Data.Count;
+
+            fifo.TryDispatchData(true);
+            owner.IsMonitor = kept;
+
+            Assert.Equal(0, frames);
+        }
     }
 }
