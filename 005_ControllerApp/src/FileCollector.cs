@@ -377,7 +377,8 @@ namespace ControllerApp
                 if (recordedCount >= totalCount)
                 {
                     // 采集完成，停止采集
-                    if (!Stop())
+                    // Only the obsolete Start path (no monitor attached) unhooks its handlers here.
+                    if (!(monitor != null ? StopCollect() : Stop()))
                     {
                         Log.Warning(Localizer.LS("App.FileCollectorColseFailed", "采集文件关闭失败！"));
                     }
