@@ -232,7 +232,7 @@ namespace ControllerApp
         /// <summary>
         /// 进度
         /// </summary>
-        public int Sechdule { get => (completedCount * 100 + CurrentSechdule) / targerCount; }
+        public int Sechdule { get => targerCount == 0 ? 0 : (completedCount * 100 + CurrentSechdule) / targerCount; }
 
         /// <summary>
         /// 当前设备升级器
@@ -285,10 +285,12 @@ namespace ControllerApp
         /// </summary>
         public void DoUpdate()
         {
-            // Nothing happens, and no event is raised, without Initialization and a successfully
-            // parsed FirmwareCFGEx.
+            // Without Initialization and a successfully parsed FirmwareCFGEx nothing is updated;
+            // Finished reports the failure and IsUpdating is cleared.
             if (inners == null || !canUpdate)
             {
+                Finished?.Invoke(this, false);
+                IsUpdating = false;
                 return;
             }
 
