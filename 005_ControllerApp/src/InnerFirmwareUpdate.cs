@@ -161,7 +161,7 @@ namespace ControllerApp
             }
             catch (Exception ex)
             {
-                ErrorCode = ConvertToErrorCode(updater.ErrorCode);
+                ErrorCode = updater == null ? SendFrameError.Invalid : ConvertToErrorCode(updater.ErrorCode);
                 Log.Inner(ex.Message, ex.StackTrace);
                 Log.Warning(string.Format(Localizer.LS("APP.FirmwareSynUpdate", "FirmwareUpdate更新失败")), null);
 
@@ -204,7 +204,7 @@ namespace ControllerApp
                 }
                 catch (Exception ex)
                 {
-                    ErrorCode = ConvertToErrorCode(updater.ErrorCode);
+                    ErrorCode = updater == null ? SendFrameError.Invalid : ConvertToErrorCode(updater.ErrorCode);
                     Log.Inner(ex.Message, ex.StackTrace);
                     Log.Warning(string.Format(Localizer.LS("APP.FirmwareSynUpdate", "FirmwareUpdate更新失败")), null);
 
