@@ -56,7 +56,7 @@ namespace ControllerApp
                 Controller[] ctrlSub = device.Adapter.AdapterBus.Controllers;
                 // Only the first controller on the adapter bus is taken. It gets index 0, followed
                 // by every controller of each bus in bus order; the indexer follows this order.
-                if (ctrlSub != null) { ctrls.Add(ctrlSub[0]); }
+                if (ctrlSub != null && ctrlSub.Length > 0) { ctrls.Add(ctrlSub[0]); }
             }
 
             if (device.Adapter != null && device.Adapter.Buses != null)
