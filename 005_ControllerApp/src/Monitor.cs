@@ -59,7 +59,7 @@ namespace ControllerApp
                     /* 关闭采集工具 */
                     foreach (ServoMonitor monitor in servoMonitor)
                     {
-                        monitor.Stop();
+                        monitor?.Stop();
                     }
                     GetWorkCoor = null;
                 }
@@ -163,7 +163,7 @@ namespace ControllerApp
         public bool IsMonitorActive
         {
             // Only the first controller's monitor decides whether monitoring is active.
-            get { return servoMonitor[0].IsMonitoring; }
+            get { return servoMonitor[0] != null && servoMonitor[0].IsMonitoring; }
         }
 
         public bool IsCollectActive
@@ -173,7 +173,7 @@ namespace ControllerApp
 
         public bool StartMonitor()
         {
-            if (IsMonitorActive) { return false; }
+            if (IsMonitorActive || servoMonitor[0] == null) { return false; }
 
             // The non-short-circuit & still calls Start when SetOption returns false.
             return SetOption() & servoMonitor[0].Start(null);
@@ -181,7 +181,7 @@ namespace ControllerApp
 
         public bool StartCollect(Function getWorkCoor, string path = null)
         {
-            if (IsMonitorActive || IsCollectActive) { return false; }
+            if (IsMonitorActive || IsCollectActive || servoMonitor[0] == null) { return false; }
 
             /* 防止没有填充工作坐标的时候启动监控功能 */
             if (getWorkCoor == null) { throw new ArgumentNullException(nameof(getWorkCoor)); }
@@ -223,7 +223,7 @@ namespace ControllerApp
             bool isOk = true;
             foreach (ServoMonitor monitor in servoMonitor)
             {
-                isOk &= monitor.Stop();
+                isOk &= monitor == null || monitor.Stop();
             }
             return isOk;
         }
@@ -235,10 +235,10 @@ namespace ControllerApp
             {
                 isOk = collector.Stop(GetWorkCoor());
             }
-            // Stop is called on every monitor even when no collection was active.
+            // Stop is called on every present monitor even when no collection was active.
             foreach (ServoMonitor monitor in servoMonitor)
             {
-                isOk &= monitor.Stop();
+                isOk &= monitor == null || monitor.Stop();
             }
 
             ProgressValue = 0;
