@@ -172,7 +172,7 @@ namespace ControllerApp
                                 return s.Equals(this.DefaultType);
                             });
                         }
-                        if (result != -1)
+                        if (result != -1 && this.bitPortManager != null)
                         {
                             //配置所有OutPut口
                             foreach (KeyValuePair<string, BitPortInfo> item in this.bitPortManager.OutBitPorts)
