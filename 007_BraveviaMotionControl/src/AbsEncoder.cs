@@ -212,6 +212,7 @@ namespace Bravevia.MotionControl
             if (step != ABS_STATE.ABS_NONE && step != ABS_STATE.ABS_INVALID)
             {
                 para.StepException = new ApplicationException("Abs_Set失败，当前状态正忙！");
+                return;
             }
 
             //将纯粹的AxisMask付给siteclass 再将SV置零
