@@ -51,10 +51,11 @@ namespace Bravevia.MotionControl
         private void SetCallBack(object obj)
         {
             AdvancedCommandsParaMeters para = (AdvancedCommandsParaMeters)obj;
-            // A busy state is only recorded. The new payload still replaces the pending one.
+            // While busy, an error is raised and the pending payload is kept.
             if (Step != AdvancedCommandsStep.IDLE)
             {
                 para.StepException = new ApplicationException("不可设置状态");
+                return;
             }
 
             dataPackage = para.Buffer;
