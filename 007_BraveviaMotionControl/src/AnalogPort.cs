@@ -51,12 +51,12 @@ namespace Bravevia.MotionControl
 
             if (sign)
             {
-                intMAX = ((1 << length) - 1) & ~(1 << (length - 1));
-                intMIN = (1 << (length - 1)) | (~((1 << (length)) - 1));
+                intMAX = ((1L << length) - 1L) & ~(1L << (length - 1));
+                intMIN = (1L << (length - 1)) | (~((1L << (length)) - 1L));
             }
             else
             {
-                intMAX = (1 << length) - 1;
+                intMAX = (1L << length) - 1L;
                 intMIN = 0;
             }
         }
@@ -257,11 +257,11 @@ namespace Bravevia.MotionControl
                 // not rounded.
                 Int64 tmp = (Int64)(((val - doubleMIN) * (intMAX - intMIN) / (doubleMAX - doubleMIN) + intMIN));
 
-                tmp &= ((1 << length) - 1);
+                tmp &= ((1L << length) - 1L);
                 Int32 x;
                 x = Owner.AnalogOut[index].Value;
                 // Keeps the bits above the field and replaces only the low length bits.
-                x &= ~((1 << length) - 1);
+                x &= ~(Int32)((1L << length) - 1L);
                 x |= (Int32)tmp;
                 Owner.AnalogOut[index].Value = x;                
             }
