@@ -75,8 +75,8 @@ namespace Bravevia.MotionControl
 
         private bool Verify(ref ConfigAdapter aptPara)
         {
-            // Any type other than 1 is rejected, so the BIT case never gets past this check.
-            if (aptPara.Type !=1 || aptPara.Vals == null)
+            // Any type other than 1 (INT) or 2 (BIT) is rejected.
+            if ((aptPara.Type != 1 && aptPara.Type != 2) || aptPara.Vals == null)
                 return false;
             if (aptPara.Addr < 0 || aptPara.Vals.Length != aptPara.Len || aptPara.Len == 0)
                 return false;
