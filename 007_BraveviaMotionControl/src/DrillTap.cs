@@ -221,6 +221,7 @@ namespace Bravevia.MotionControl
 
             if (!owner.WriteAppInfo(sendBuffer))
             {
+                para.StepException = new ApplicationException("攻丝参数写入失败");
                 return;
             }
 
