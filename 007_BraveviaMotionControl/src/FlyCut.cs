@@ -115,6 +115,10 @@ namespace Bravevia.MotionControl
                 *(pInfo + 3) = (byte)para.Data;
             }
             para.Result = owner.WriteAppInfo(buffer);
+            if (!para.Result && para.Pnn == CommandID.SetData)
+            {
+                this.Status = DataStatus.Idle;
+            }
         }
 
         /// <summary>
