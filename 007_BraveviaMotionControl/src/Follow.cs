@@ -126,7 +126,11 @@ namespace Bravevia.MotionControl
                 *((UInt32*)(pInfo+4)) = para.ZeroEncoder;
             }
             para.Result = owner.WriteAppInfo(info);
-            // The state becomes Reading even if the write failed. The next call is then refused
+            if (!para.Result)
+            {
+                return;
+            }
+            // The state becomes Reading once the write succeeds. The next call is then refused
             // until GetZeroEncoderEnable reads a reply.
             State = ReadZeroEncoderState.Reading;
             // Clearing this makes GetZeroEncoderEnable wait for the board's new reply rather than
@@ -351,6 +355,10 @@ namespace Bravevia.MotionControl
                 *(pInfo + 8) = para.Index;
             }
             para.Result = owner.WriteAppInfo(info);
+            if (!para.Result)
+            {
+                return;
+            }
             // Same pending-read rule as ZeroEncoderSetCallback, but tracked per channel.
             States[para.Index] = ReadZeroEncoderState.Reading;
             isZeroEncoderEnables[para.Index] = false;
