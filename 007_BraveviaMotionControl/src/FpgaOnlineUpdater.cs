@@ -252,10 +252,11 @@ namespace Bravevia.MotionControl
                             var beginB = blockB.BeginSector;
                             var endB = blockB.EndSector;
 
-                            // Sectors are compared with strict inequalities. Blocks that start on
-                            // the same sector, or where one ends exactly where another begins, do
-                            // not trigger OverlappedData.
-                            if ((beginB < beginA && beginA < endB) || (beginB < endA && endA < endB))
+                            // Blocks that start on the same sector, or whose address ranges
+                            // intersect (also inside a partly filled last sector), trigger
+                            // OverlappedData. Blocks where one ends exactly where another begins
+                            // do not.
+                            if (beginA == beginB || (blockA.m_nBaseAddr < blockB.m_nBaseAddr + blockB.m_Data.Length && blockB.m_nBaseAddr < blockA.m_nBaseAddr + blockA.m_Data.Length))
                             {
                                 Error = OverlappedData;
                                 throw new InvalidDataException("InvalidData_OverlappedData");
@@ -777,15 +778,16 @@ namespace Bravevia.MotionControl
             // The old stream is replaced without being disposed.
             m_Blocks[i1].m_Data = new MemoryStream(DataTemp);
 
-            // The spill goes to the start of the next block whatever that block's base address is.
-            // It writes up to num bytes and assumes the block is at least that long.
+            // The spill goes to the next block, at the addresses it covers there, and stops at
+            // that block's end.
             if (n < length && i1 + 1 < m_Blocks.Count)
             {
                 int num = length - n;
+                uint baseNext = m_Blocks[i1 + 1].m_nBaseAddr;
                 DataTemp = m_Blocks[i1 + 1].m_Data.ToArray();
-                for (n = 0; n < num; n++)
+                for (long a = Math.Max((long)baseNext, (long)StartAddr + n); a < (long)StartAddr + n + num && a - baseNext < DataTemp.Length; a++)
                 {
-                    DataTemp[n] = 0xFF;
+                    DataTemp[a - baseNext] = 0xFF;
                 }
                 m_Blocks[i1 + 1].m_Data = new MemoryStream(DataTemp);
             }
