@@ -252,6 +252,10 @@ namespace Bravevia.MotionControl
         /// </summary>
         private unsafe void VerifyBinFile()
         {
+            if (buffer.Length < (int)PLCBIN_HEADER.PLC_HEADER_LENGTH)
+            {
+                throw new CReadPlcFileException(LAMBDA_PLC_ERROR.PLC_FILE_CRC_ERROR);
+            }
             fixed (byte* p = buffer)
             {
                 uint crc32 = Crc32.MemCRC32(p + (int)PLCBIN_HEADER.PLC_HEADER_CODEOFFSET, (uint)(buffer.Length - (int)PLCBIN_HEADER.PLC_HEADER_CODEOFFSET));
@@ -335,10 +339,12 @@ namespace Bravevia.MotionControl
             this.sendTime = 0;
             this.sendPkgCount = 0;
             this.receivedPkgCount = 0;
-            this.SendDisable();
-            this.SendResetData();
-            this.SendData();
-            this.SendEnable();
+            if (!this.SendDisable() || !this.SendResetData() || !this.SendData() || !this.SendEnable())
+            {
+                this.step = PlcState.PLC_IDLE;
+                this.sendTime = 0;
+                parameters.StepException = new ApplicationException("Set失败，向控制器发送数据失败");
+            }
         }
 
         /// <summary>
@@ -352,6 +358,8 @@ namespace Bravevia.MotionControl
                 new ApplicationException("Set失败，正在执行PLC功能或者PLC执行失败");
             }
             this.step = PlcState.PLC_STOPPED;
+            this.sendPkgCount = 0;
+            this.receivedPkgCount = 0;
             this.SendDisable();
         }
 
@@ -390,10 +398,10 @@ namespace Bravevia.MotionControl
                 else if (*(ushort*)(p + 1) == 12545 ||
                     *(ushort*)(p + 1) == 12546)
                 {
-                    // Any matching reply clears the watchdog timestamp, so Update does not report
-                    // a timeout.
-                    sendTime = 0;
+                    // A matching reply restarts the watchdog while more replies are due, and clears
+                    // it once none are left or the run has ended.
                     receivedPkgCount++;
+                    sendTime = receivedPkgCount < sendPkgCount ? GetTickCount() : 0;
                     if (receivedPkgCount <= sendPkgCount)
                     {
                         LAMBDA_PLC_ERROR err = (LAMBDA_PLC_ERROR)package[3];
@@ -416,6 +424,10 @@ namespace Bravevia.MotionControl
                         {
                             ErrorCode = err;
                             step = PlcState.PLC_IDLE;
+                        }
+                        if (step == PlcState.PLC_IDLE)
+                        {
+                            sendTime = 0;
                         }
 
                     }

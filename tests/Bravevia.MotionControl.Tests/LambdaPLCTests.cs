@@ -42,5 +42,22 @@ namespace Bravevia.MotionControl.Tests
             Assert.StartsWith("文件校验失败", e.Message);
             Assert.Throws<ArgumentException>(() => other.Set(Image(), 750));
         }
+
+        [Fact]
+        public void StopAfterRunEndedEarlyLetsSetRunAgain()
+        {
+            LambdaPLC plc = Plc("DevPlcStop");
+            plc.Set(Image(), 1000);                                 // stop, clear, 1 code packet, start
+            plc.Dispatch(new byte[] { 4, 0x01, 0x31, 0 });
+            plc.Dispatch(new byte[] { 4, 0x02, 0x31, 3 });          // clear: a data error is expected
+            plc.Dispatch(new byte[] { 4, 0x02, 0x31, 1 });          // code packet refused: run ends early
+            Assert.Equal(LAMBDA_PLC_ERROR.PLC_PKG_ERROR_INVALID_PACKAGE, plc.ErrorCode);
+
+            plc.StopLambdaPLC();
+            plc.Dispatch(new byte[] { 4, 0x01, 0x31, 0 });          // answer to the stop
+            Assert.Equal(LAMBDA_PLC_ERROR.PLC_PKG_NOERROR, plc.ErrorCode);
+            plc.Set(Image(), 1000);
+            Assert.Equal(LAMBDA_PLC_ERROR.PLC_IS_WORKING, plc.ErrorCode);
+        }
     }
 }
