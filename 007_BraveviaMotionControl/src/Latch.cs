@@ -40,13 +40,11 @@ namespace Bravevia.MotionControl
         }
 
         /// <summary>
-        /// Single-port mode: one input port latches this axis. The scene is recorded before the
-        /// index is checked, so an out-of-range axisIndex throws IndexOutOfRangeException here
-        /// instead of the ArgumentException below.
+        /// Single-port mode: one input port latches this axis. The scene is recorded on the
+        /// application thread and kept only if the axis is accepted.
         /// </summary>
         public void Enter(int axisIndex, string latchPort, LatchType type)
         {
-            this.latchScene[axisIndex] = LatchScene.LATCH_MULTIAXIS_SINGLEPORT;
             if (this.Axes.Length == 0)
             {
                 throw new ArgumentException("当前控制器轴数量错误，无法执行锁存功能！");
@@ -73,20 +71,31 @@ namespace Bravevia.MotionControl
             pramaters.LatchPort[0] = this.owner.GetBitPort(latchPort);
             pramaters.Type[0] = type;
             pramaters.StepException = null;
-            this.owner.Owner.Owner.appThread.appSynchronizationContext.Send(new SendOrPostCallback(this.EnterCallBack), pramaters);
+            this.owner.Owner.Owner.appThread.appSynchronizationContext.Send(new SendOrPostCallback(delegate (object o) {
+                LatchScene previousScene = this.latchScene[axisIndex];
+                this.latchScene[axisIndex] = LatchScene.LATCH_MULTIAXIS_SINGLEPORT;
+                this.EnterCallBack(o);
+                if ((pramaters.StepException != null) || (pramaters.ArgException != null))
+                {
+                    this.latchScene[axisIndex] = previousScene;
+                }
+            }), pramaters);
             if (pramaters.StepException != null)
             {
                 throw pramaters.StepException;
+            }
+            if (pramaters.ArgException != null)
+            {
+                throw pramaters.ArgException;
             }
         }
 
         /// <summary>
         /// Multi-port mode: several ports latch one axis, each with its own edge type. As in the
-        /// single-port overload, the scene is written before the index is validated.
+        /// single-port overload, the scene is written only if the axis is accepted.
         /// </summary>
         public void Enter(int axisIndex, AxisLatchInfo[] axisLatchInfo)
         {
-            this.latchScene[axisIndex] = LatchScene.LATCH_SINGLEAXIS_MULTIPORT;
             if (this.Axes.Length == 0)
             {
                 throw new ArgumentException("当前控制器轴数量错误，无法执行锁存功能！");
@@ -119,10 +128,22 @@ namespace Bravevia.MotionControl
                 pramaters.Type[j] = axisLatchInfo[j].Type;
             }
             pramaters.StepException = null;
-            this.owner.Owner.Owner.appThread.appSynchronizationContext.Send(new SendOrPostCallback(this.EnterCallBack), pramaters);
+            this.owner.Owner.Owner.appThread.appSynchronizationContext.Send(new SendOrPostCallback(delegate (object o) {
+                LatchScene previousScene = this.latchScene[axisIndex];
+                this.latchScene[axisIndex] = LatchScene.LATCH_SINGLEAXIS_MULTIPORT;
+                this.EnterCallBack(o);
+                if ((pramaters.StepException != null) || (pramaters.ArgException != null))
+                {
+                    this.latchScene[axisIndex] = previousScene;
+                }
+            }), pramaters);
             if (pramaters.StepException != null)
             {
                 throw pramaters.StepException;
+            }
+            if (pramaters.ArgException != null)
+            {
+                throw pramaters.ArgException;
             }
         }
 
