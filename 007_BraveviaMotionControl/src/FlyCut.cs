@@ -150,8 +150,13 @@ namespace Bravevia.MotionControl
                 *(pInfo + 5) = (byte)para.Config.Mask;
                 if (para.Config.Data != null)
                 {
-                    // Data longer than 25 bytes would write past the 31-byte buffer. Callers must
-                    // keep it within that limit.
+                    // Data longer than 25 bytes would write past the 31-byte buffer, so it is
+                    // refused.
+                    if (para.Config.Data.Length > buffer.Length - 6)
+                    {
+                        para.Result = false;
+                        return;
+                    }
                     for (int i = 0; i < para.Config.Data.Length; i++)
                     {
                         *(pInfo + 6 + i) = (byte)para.Config.Data[i];

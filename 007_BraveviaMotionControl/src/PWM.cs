@@ -59,6 +59,7 @@ namespace Bravevia.MotionControl
         {
             PWMOnLightMode para = new PWMOnLightMode();
             para.OnLightMode = onLightMode;
+            para.Result = true;
             owner.Owner.Owner.appThread.appSynchronizationContext.Send(SetOnLightModeCallback, para);
             return para.Result;
         }
@@ -75,8 +76,7 @@ namespace Bravevia.MotionControl
                 pData[1] = 1;
                 // Code 0x0801, which Dispatch matches when it reads OnLightMode back.
                 pData[2] = 8;
-                // Result starts false and is never set to true, so this method always reports
-                // failure.
+                // Result starts true and is cleared below if the write fails.
                 pData[3] = (byte)para.OnLightMode;
             }
 
@@ -117,6 +117,11 @@ namespace Bravevia.MotionControl
 
                 if (para.Config.Data != null)
                 {
+                    if (para.Config.Data.Length > pkg.Length - 6)
+                    {
+                        para.Result = false;
+                        return;
+                    }
                     for (int i = 0; i < para.Config.Data.Length; i++)
                     {
                         (pData + 6)[i] = para.Config.Data[i];
