@@ -18,7 +18,7 @@ namespace Bravevia.MotionControl
         private const int BIT_PORT_CONFIG = 0x13;
         /// <summary>
         /// Command byte of the analog port protection packet; it reuses the buffer sized for the
-        /// bit ports.
+        /// bit ports when that buffer is large enough.
         /// </summary>
         private const int ANALOG_PORT_CONFIG = 0x51;
 
@@ -35,8 +35,8 @@ namespace Bravevia.MotionControl
             AppName = "PortConfig";
             portCount = coutOfPort;
             // Three header bytes plus a type/value pair per bit port, e.g. 8 ports give 8*2 + 3 =
-            // 19 bytes. The analog packet needs 16*2 + 3 = 35 bytes, so portCount must be at least
-            // 16 or the analog loop writes past the end.
+            // 19 bytes. The analog packet needs 16*2 + 3 = 35 bytes, so Update uses a separate
+            // buffer for it when portCount is below 16.
             buffer = new byte[portCount*2 + 3];
             Port = new ConfigPort[portCount];
             AnalogPort = new ConfigPort[SUPPORT_ANALOG_PORT_MAX];
@@ -88,16 +88,17 @@ namespace Bravevia.MotionControl
 
             /* 发送模拟量端口保护数据
              */
-            buffer[0] = (Byte)(AnalogPort.Length * 2 + 3);
-            buffer[1] = ANALOG_PORT_CONFIG;
-            buffer[2] = 0;
+            Byte[] analogBuffer = buffer.Length >= AnalogPort.Length * 2 + 3 ? buffer : new Byte[AnalogPort.Length * 2 + 3];
+            analogBuffer[0] = (Byte)(AnalogPort.Length * 2 + 3);
+            analogBuffer[1] = ANALOG_PORT_CONFIG;
+            analogBuffer[2] = 0;
 
             for (int i = 0; i < AnalogPort.Length; i++)
             {
-                buffer[3 + i * 2] = AnalogPort[i].type;
-                buffer[3 + i * 2 + 1] = AnalogPort[i].value;
+                analogBuffer[3 + i * 2] = AnalogPort[i].type;
+                analogBuffer[3 + i * 2 + 1] = AnalogPort[i].value;
             }
-            if (!owner.WriteAppInfo(buffer))
+            if (!owner.WriteAppInfo(analogBuffer))
             {
                 return;
             }
