@@ -91,8 +91,11 @@ namespace Bravevia.MotionControl
         {
             // Every call clears the flat buffer, even when the frame belongs to another app. Read
             // therefore sees only data from the most recent dispatched frame.
-            Array.Clear(upBuffer,0,upBuffer.Length);
-            upBufferIndex = 0;
+            lock (locker)
+            {
+                Array.Clear(upBuffer,0,upBuffer.Length);
+                upBufferIndex = 0;
+            }
             unsafe
             {
                 fixed (byte* fixBuffer = package)
@@ -111,10 +114,13 @@ namespace Bravevia.MotionControl
                         if (type1 == (byte)0)
                         {
                             // Only port type 0 fills the flat buffer. The copy stops at 480 bytes.
-                            for (int i = 0; i < dataLength && upBufferIndex < upBuffer.Length; i++)
+                            lock (locker)
                             {
-                                upBuffer[upBufferIndex] = fixBuffer[i + 3];
-                                upBufferIndex++;
+                                for (int i = 0; i < dataLength && upBufferIndex < upBuffer.Length; i++)
+                                {
+                                    upBuffer[upBufferIndex] = fixBuffer[i + 3];
+                                    upBufferIndex++;
+                                }
                             }
                         }
                         if (type1 == 0|| type1 == 1 ||
@@ -200,12 +206,15 @@ namespace Bravevia.MotionControl
             RS232Parameters para = (RS232Parameters)obj;
             // Returns a copy of all 480 bytes, with zeros after the data. The caller cannot tell
             // the real length from this buffer alone.
-            para.Buffer = new byte[upBuffer.Length];
-            for (int i = 0; i < upBuffer.Length; i++)
+            lock (locker)
             {
-                para.Buffer[i] = upBuffer[i];
+                para.Buffer = new byte[upBuffer.Length];
+                for (int i = 0; i < upBuffer.Length; i++)
+                {
+                    para.Buffer[i] = upBuffer[i];
+                }
+                upBufferIndex = 0;
             }
-            upBufferIndex = 0;
         }
         /// <summary>
         /// 获取上传数据。
