@@ -412,9 +412,9 @@ namespace Bravevia.MotionControl {
         public void SetDrillTap(int sIndex, int zIndex, double ratio, bool enable)
         {
             // The doubled braces produce literal braces from string.Format. ratio is formatted
-            // with the current culture, so a culture that uses a decimal comma changes the text
-            // that is sent. The result of ReadSetting is ignored.
-            ReadSetting(string.Format("Mcc={{SIndex = {0}; ZIndex = {1}; DrillTapRatio = {2}; DrillTapEnable = {3}}}", sIndex, zIndex, ratio, enable ? "true" : "false"));
+            // with the invariant culture, so the decimal separator is always a dot.
+            // The result of ReadSetting is ignored.
+            ReadSetting(string.Format(System.Globalization.CultureInfo.InvariantCulture, "Mcc={{SIndex = {0}; ZIndex = {1}; DrillTapRatio = {2}; DrillTapEnable = {3}}}", sIndex, zIndex, ratio, enable ? "true" : "false"));
         }
     }
 }
