@@ -45,8 +45,8 @@ namespace Bravevia.MotionControl
         public double EstopTime
         {
             get { return Pointer->EstopTime; }
-            // Formatted with the current culture, as in the axis scripts.
-            set { mcc.ReadSetting(string.Format("Mcc={{EstopTime = {0}}}", value)); }
+            // Formatted with the invariant culture so the decimal separator is always a period.
+            set { mcc.ReadSetting(string.Format(System.Globalization.CultureInfo.InvariantCulture, "Mcc={{EstopTime = {0}}}", value)); }
         }
         public int ALECType
         {
