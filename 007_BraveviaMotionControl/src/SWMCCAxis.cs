@@ -121,9 +121,9 @@ namespace Bravevia.MotionControl
         /// </summary>
         private string GenAxisCode(string key, object index, object value)
         {
-            // The value is formatted with the current culture, so a double can come out with a
-            // comma decimal separator.
-            string strValue = value.ToString();
+            // The value is formatted with the invariant culture, so a double always uses a dot
+            // decimal separator.
+            string strValue = Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
             // A bool would format as "True" or "False", so it is rewritten in the lowercase form
             // the script expects.
             if (value is bool)

@@ -86,5 +86,23 @@ namespace Bravevia.MotionControl.Tests
             Assert.False(device.RegInfo.IsSucceed);
             Assert.True(device.RegInfo.IsExpired);
         }
+
+        [Fact]
+        public void AxisSettingKeepsItsFractionUnderCommaCulture()
+        {
+            Device device = Open("DevCulture", "LD5S");
+            device.RTCNC.RTMCC.Configure(new Device.MCCKInfo { NumOfController = 1, NumOfAxis = 2 });
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                device.RTCNC.RTMCC.SWAxes[0].DefaultRev = 1500.5;
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(1500.5, device.RTCNC.RTMCC.SWAxes[0].DefaultRev);
+        }
     }
 }
