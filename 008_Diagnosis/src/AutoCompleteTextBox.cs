@@ -96,14 +96,15 @@ namespace Diagnosis
                 //在文本框当前字符串中插入当前сcmb的项目字符串
                 string old = textBox.Text;
                 int len = old.Length;
-                // The text from the last '.' up to the next quote, else the next ')', else the
-                // end, is replaced by the chosen item. For example, "Phoenix.G.Ax)" with "Axis"
-                // chosen becomes "Phoenix.G.Axis)".
-                int index = old.LastIndexOf(".", len);
+                // The text from the last '.' before the caret up to the nearer of the next quote
+                // or ')', else the end, is replaced by the chosen item. For example,
+                // "Phoenix.G.Ax)" with "Axis" chosen becomes "Phoenix.G.Axis)".
+                int caret = textBox.SelectionStart;
+                int index = old.LastIndexOf(".", caret > 0 ? caret - 1 : 0);
                 int index1 = old.IndexOf("\"", index);
                 int index2 = old.IndexOf(")", index);
 
-                if (index1 > -1)
+                if (index1 > -1 && (index2 == -1 || index1 < index2))
                 {
                     old = old.Remove(index + 1, index1 - 1 - index);
                 }
