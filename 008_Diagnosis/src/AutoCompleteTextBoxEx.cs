@@ -117,10 +117,11 @@ namespace Diagnosis
                 string text = textBox.Text;
                 int length = text.Length;
                 //点
-                int indexLastDot = text.LastIndexOf(dot.ToString(), length);
+                int caret = textBox.SelectionStart > 0 ? textBox.SelectionStart - 1 : 0;
+                int indexLastDot = Math.Max(text.LastIndexOf(dot.ToString(), caret), text.LastIndexOf(SHARPTAG.ToString(), caret));
                 if (indexLastDot == -1)
                 {
-                    indexLastDot = text.LastIndexOf(SHARPTAG.ToString(), length);
+                    indexLastDot = text.LastIndexOf(SHARPTAG.ToString(), caret);
                 }
                 //删除两点之间的字符，散列符号是一个特例
                 int indexStr = text.IndexOf("\"", indexLastDot);
@@ -129,7 +130,7 @@ namespace Diagnosis
                     indexStr = text.IndexOf("'", indexLastDot);
                 }
                 int indexBrace = text.IndexOf(")", indexLastDot);
-                if (indexStr > -1)
+                if (indexStr > -1 && (indexBrace == -1 || indexStr < indexBrace))
                 {
                     text = text.Remove(indexLastDot + 1, indexStr - 1 - indexLastDot);
                 }
@@ -228,7 +229,7 @@ namespace Diagnosis
                     //当前点的位置
                     int lastDot = txt.LastIndexOf(dot.ToString(), currentIndex);
                     // A name typed right after '#' with no dot gets no suggestions.
-                    if (lastDot == -1)
+                    if (lastDot < sharpIndex)
                     {
                         return;
                     }
