@@ -672,7 +672,7 @@ namespace Diagnosis
                                 // parse as an int and is stored as an index.
                                 if (f == '\'' || f == '\"' || e == '\'' || e == '\"')
                                 {
-                                    if (f != e)
+                                    if (f != e || sb.Length < 2)
                                     {
                                         return false;
                                     }

@@ -434,7 +434,7 @@ namespace Diagnosis
                                 l == quatoted || l == doubleQuated)//为string
                             {
                                 //格式
-                                if (f != l)
+                                if (f != l || strBuilder.Length < 2)
                                 {
                                     return false;
                                 }
