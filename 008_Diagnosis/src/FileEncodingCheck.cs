@@ -208,7 +208,7 @@ namespace Diagnosis
 
                 // Every byte-order mark tested below starts with 0xEF or higher, so a smaller
                 // first byte means there is no mark.
-                if (data[0] < 0xef)//239
+                if (data.Length < 2 || data[0] < 0xef)//239
                     return Encoding.Default;
                 else
                 {

@@ -70,6 +70,24 @@ namespace RuntimeComponents.Tests
         }
 
         [Fact]
+        public void TheFileRiskScanEndsWhenAModFileIsEmpty()
+        {
+            string dir = Toc(("empty.mod", new byte[0]));
+            Runtime.Instance.Setting["IOFilePath"] = Path.Combine(dir, "IODefine.cfg");
+            var scan = new FileEncodingCheck();
+            try
+            {
+                scan.Scan();
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+
+            Assert.Equal(100, scan.Progress());
+        }
+
+        [Fact]
         public void TheSpecificationScanFindsCallsOfLocalFunctionsInTocPrograms()
         {
             // The local (not to be called) functions are the ones the preview engine's scripts mark "-- @local $name$".
