@@ -20,6 +20,7 @@ namespace Diagnosis
         bool isCollecting = false;
         int pathCount = 0;
         string currentAccessor = string.Empty;
+        Task refreshTask;
 
         /// <summary>
         /// DataContext is set before InitializeComponent, so the CurrentAccessor binding has its
@@ -56,7 +57,7 @@ namespace Diagnosis
         {
             // RefreshData runs off the UI thread while the timer tick reports progress through
             // CurrentAccessor.
-            Task.Factory.StartNew(() =>
+            refreshTask = Task.Factory.StartNew(() =>
             {
                 this.RefreshData();
             });
@@ -113,10 +114,10 @@ namespace Diagnosis
         private void UpDateCurrentAccessor(object sender, EventArgs e)
         {
             // While the file is absent and collection runs, shows the accessor being collected.
-            // Otherwise it shows the count and stops ticking.
+            // Otherwise, once the refresh task has finished, it shows the count and stops ticking.
             if (!File.Exists(XmlPath) && isCollecting)
                 CurrentAccessor = "正在收集: " + GCollection.CurrentAccessor;
-            else
+            else if (refreshTask == null || refreshTask.IsCompleted)
             {
                 CurrentAccessor = string.Format("收集结束, 寻址数量 {0}", pathCount);
                 DeleteTimerTick();
