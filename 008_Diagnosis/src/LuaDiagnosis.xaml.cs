@@ -48,14 +48,21 @@ namespace Diagnosis
             if (!System.IO.File.Exists(viewModel.SelectedFile.FilePath))
                 return;
 
-            using (StreamReader reader = new StreamReader(viewModel.SelectedFile.FilePath))
+            try
             {
-                string content = reader.ReadToEnd();
-                richContent.Document.Blocks.Clear();
-                Paragraph paragraph = new Paragraph();
-                Run run = new Run(content);
-                paragraph.Inlines.Add(run);
-                richContent.Document.Blocks.Add(paragraph);
+                using (StreamReader reader = new StreamReader(new FileStream(viewModel.SelectedFile.FilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete)))
+                {
+                    string content = reader.ReadToEnd();
+                    richContent.Document.Blocks.Clear();
+                    Paragraph paragraph = new Paragraph();
+                    Run run = new Run(content);
+                    paragraph.Inlines.Add(run);
+                    richContent.Document.Blocks.Add(paragraph);
+                }
+            }
+            catch (IOException)
+            {
+                // A file that cannot be opened yet leaves the previous content shown.
             }
         }
 
