@@ -134,7 +134,7 @@ namespace Diagnosis
 
             foreach (AnalysisEntity item in AnalysisContent)
             {
-                if (worker.CancellationPending)
+                if (worker.IsBusy && worker.CancellationPending)
                     return;
                 item.Status = AnalysisStatus.Waiting;
                 item.Clear();
