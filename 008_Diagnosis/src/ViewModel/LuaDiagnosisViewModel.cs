@@ -155,8 +155,7 @@ namespace Diagnosis.ViewModel
         {
             get { return this.clearFileListCommand ?? (this.clearFileListCommand = new Util.RelyCommand((o) =>
             {
-                // Deletes the files on disk but leaves FileList unchanged, so entries can remain
-                // for files that no longer exist.
+                // Deletes the files on disk, then empties FileList and the selections.
                 foreach (var v in this.FileList)
                 {
                     try
@@ -174,6 +173,11 @@ namespace Diagnosis.ViewModel
 
                     }
                 }
+
+                this.FileList.Clear();
+                this.SelectedFile = null;
+                this.SelectedBaseFile = null;
+                this.SelectedCompareFile = null;
             })); }
         }
 
