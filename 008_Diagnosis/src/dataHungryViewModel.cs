@@ -112,9 +112,11 @@ namespace Diagnosis
             var addressLine = reader.ReadLine().Split('\t');
             // Column 0 is the row label. Blank columns are skipped, and each series keeps its
             // column number as its index.
+            var columns = new List<int>();
             for (int i = 1; i < addressLine.Length; i++)
             {
               if (string.IsNullOrWhiteSpace(addressLine[i])) { continue; }
+              columns.Add(i);
               this.FifoEntities.Add(new DataEntity(addressLine[i], i) { MaxThreshold = this.maxThreshold, IsMaxThreshold = this.isMaxThreshold });
             }
             //提取数据
@@ -133,8 +135,8 @@ namespace Diagnosis
                 // them after the loop had moved on.
                 this.FifoEntities[i].PointCollection.Dispatcher.Invoke(() =>
                 {
-                  // Series k takes its value from column k + 1, the column after the timestamp.
-                  this.FifoEntities[i].PointCollection.Add(new Point(tick, double.Parse(items[i + 1])));
+                  // Series k takes its value from the column its address was read from.
+                  this.FifoEntities[i].PointCollection.Add(new Point(tick, double.Parse(items[columns[i]])));
                 });
               }
             }
@@ -225,6 +227,7 @@ namespace Diagnosis
       this.FifoEntities.Clear();
       // A fresh statistics object discards the header values of the previous file.
       this.DataStatistics = new DataStatisticsModel();
+      this.NotifyPropertyChanged(nameof(this.DataStatistics));
       FiFoFileName = "空";
     }
 

@@ -100,9 +100,11 @@ namespace Diagnosis
             this.DataStatistics.PEPercentage = headTitle2[2];
             //解析被跟踪注册地址
             var addressLine = reader.ReadLine().Split('\t');
+            var columns = new List<int>();
             for (int i = 1; i < addressLine.Length; i++)
             {
               if (string.IsNullOrWhiteSpace(addressLine[i])) { continue; }
+              columns.Add(i);
               this.FifoEntities.Add(new DataEntity(addressLine[i], i) { MaxThreshold = this.maxThreshold, IsMaxThreshold = this.isMaxThreshold });
             }
             //提取数据
@@ -119,7 +121,7 @@ namespace Diagnosis
                 // The blocking Invoke keeps i and items current inside the lambda.
                 this.FifoEntities[i].PointCollection.Dispatcher.Invoke(() =>
                 {
-                  this.FifoEntities[i].PointCollection.Add(new Point(tick, double.Parse(items[i + 1])));
+                  this.FifoEntities[i].PointCollection.Add(new Point(tick, double.Parse(items[columns[i]])));
                 });
               }
             }
