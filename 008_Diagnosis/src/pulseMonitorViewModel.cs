@@ -157,6 +157,7 @@ namespace Diagnosis
       this.FifoEntities.Clear();
       // A fresh statistics object drops the previous header values and the series it referenced.
       this.DataStatistics = new DataStatisticsModel();
+      this.NotifyPropertyChanged(nameof(this.DataStatistics));
       FiFoFileName = "空";
     }
   }
