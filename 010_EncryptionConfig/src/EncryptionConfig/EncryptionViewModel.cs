@@ -118,6 +118,11 @@ namespace EncryptionConfig
                 newProcess.Start();
                 // Blocks the calling thread until the tool exits.
                 newProcess.WaitForExit();
+                if (newProcess.ExitCode != 0)
+                {
+                    ExecutiveInfo = Path.GetFileName(encryptTool) + " exit code: " + newProcess.ExitCode;
+                    return;
+                }
             }
             catch(Exception ex)
             {
