@@ -881,13 +881,13 @@ namespace Bravevia.MotionControl
         }
         public bool JogMode
         {
-            get { return ((this.Mode_Obj.Int64Value & 1) == 12 ? true : false); }
+            get { return ((this.Mode_Obj.Int64Value & 0xf) == 1 ? true : false); }
 
             private set { throw new System.Exception("输入端口，无法设置!"); }
         }
         public bool AutoMode
         {
-            get { return ((this.Mode_Obj.Int64Value & 0x0) == 12 ? true : false); }
+            get { return ((this.Mode_Obj.Int64Value & 0xf) == 0x0 ? true : false); }
 
             private set { throw new System.Exception("输入端口，无法设置!"); }
         }
@@ -895,14 +895,14 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((this.Mode_Obj.Int64Value & 3) == 12 ? true : false);
+                return ((this.Mode_Obj.Int64Value & 0xf) == 3 ? true : false);
             }
 
             private set { throw new System.Exception("输入端口，无法设置!"); }
         }
         public bool IncMode
         {
-            get { return ((this.Mode_Obj.Int64Value & 4) == 12 ? true : false); }
+            get { return ((this.Mode_Obj.Int64Value & 0xf) == 4 ? true : false); }
 
             private set { throw new System.Exception("输入端口，无法设置!"); }
         }

@@ -88,6 +88,23 @@ namespace Bravevia.MotionControl.Tests
         }
 
         [Fact]
+        public void Wh108PanelReadsTheSelectedMode()
+        {
+            WH108 panel = (WH108)Open("DevWH108", "WH108A").Adapter.Buses[0].Controllers[0];
+
+            NativeDriver.SetAnalogIn(panel, 3, 1);
+            Assert.True(panel.JogMode);
+            Assert.False(panel.AutoMode);
+            NativeDriver.SetAnalogIn(panel, 3, 0);
+            Assert.True(panel.AutoMode);
+            NativeDriver.SetAnalogIn(panel, 3, 3);
+            Assert.True(panel.HWMode);
+            NativeDriver.SetAnalogIn(panel, 3, 4);
+            Assert.True(panel.IncMode);
+            Assert.False(panel.JogMode);
+        }
+
+        [Fact]
         public void AxisSettingKeepsItsFractionUnderCommaCulture()
         {
             Device device = Open("DevCulture", "LD5S");
