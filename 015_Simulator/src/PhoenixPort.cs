@@ -405,6 +405,7 @@ namespace Simulator
             }
             catch (System.Exception)
             {
+                _is_ReadPipeConnecting = false;
                 Interlocked.Increment(ref m_nNumofError);
             }
         }
@@ -439,6 +440,7 @@ namespace Simulator
             }
             catch (System.Exception)
             {
+                _is_WritePipeConnecting = false;
                 Interlocked.Increment(ref m_nNumofError);
             }
         }

@@ -327,6 +327,7 @@ namespace Simulator
             }
             catch (Exception)
             {
+                m_IsReadPipeConnecting = false;
                 System.Threading.Interlocked.Increment(ref this.m_nNumofError);
             }
         }
@@ -359,6 +360,7 @@ namespace Simulator
             }
             catch (Exception)
             {
+                m_IsWritePipeConnecting = false;
                 System.Threading.Interlocked.Increment(ref this.m_nNumofError);
             }
         }
