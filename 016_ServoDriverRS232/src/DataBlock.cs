@@ -34,7 +34,20 @@ namespace ServoDriverRS232
         /// <summary>
         /// 轴编号
         /// </summary>
-        public byte Axis { get; set; }
+        public byte Axis
+        {
+            get { return axis; }
+            set
+            {
+                axis = value;
+                if (!DynamicGenerationSendCommand)
+                {
+                    BuildSendCommand();
+                }
+            }
+        }
+
+        private byte axis;
 
         /// <summary>
         /// 命令
@@ -78,10 +91,10 @@ namespace ServoDriverRS232
             // within the declared data length.
             this.sendBuffer = new DataBlockBufferWrite(sendNumOfDataBlock + 4);
             this.receiverBuffer = new DataBlockBufferRead(receiverNumOfDataBlock + 4);
-            this.Axis = axis;
+            this.axis = axis;
             this.Command = command;
             this.DynamicGenerationSendCommand = dynamicGenerationSendCommand;
-            // Static frames are built once here, before derived constructors run, so they cannot
+            // Static frames are built here (and again when Axis changes), before derived constructors run, so they cannot
             // include derived fields.
             if (!DynamicGenerationSendCommand)
             {
