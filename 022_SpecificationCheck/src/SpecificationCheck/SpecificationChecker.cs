@@ -40,9 +40,9 @@ namespace SpecificationCheck
                     int endIndex = -1;
                     do
                     {
-                        // A line starting with "--" but not "--[[" is a whole-line comment, so
-                        // nothing after it is scanned.
-                        if (matchLine.Trim().StartsWith(SIMPLE_COMMENT_TAG) && !matchLine.Trim().StartsWith(START_COMMENT_TAG))
+                        // Outside a block comment, a line starting with "--" but not "--[[" is a
+                        // whole-line comment, so nothing after it is scanned.
+                        if (!isComment && matchLine.Trim().StartsWith(SIMPLE_COMMENT_TAG) && !matchLine.Trim().StartsWith(START_COMMENT_TAG))
                         {
                             break;
                         }
