@@ -41,7 +41,7 @@ namespace ModbusTcpMaster
         {
             // (1)控制器传入的value是一个以分号,冒号间隔的配置字符串 (2)字符串最后有一个";"
             var query = attachInfo.Split(";".ToArray(), StringSplitOptions.RemoveEmptyEntries).ToList()
-                                 .Select(kvstr => new KeyValuePair<string, string>(kvstr.Split(':')[0], kvstr.Split(':')[1])).ToList()
+                                 .Select(kvstr => new KeyValuePair<string, string>(kvstr.Split(':')[0].Trim(), kvstr.Split(':')[1].Trim())).ToList()
                                  .Where(kv => string.Compare(kv.Key, targetKeyword, true) == 0).ToList();
             if (query.Count == 0)
                 throw new CdmConfigNotExists($"名为<{Name}的IProtocol在解析attachInfo时找不到<{targetKeyword}>项. attachInfo:<{attachInfo}>");

@@ -80,6 +80,15 @@ namespace Modbus.Tests
             Assert.Throws<CdmConfigNotExists>(() => master.Start(null, "Target:127.0.0.1;DataFormat:ABCD;"));
         }
 
+        [Fact]
+        public void StartsOnAttachInfoWithASpaceAfterEachSeparator()
+        {
+            master.Start(null, $"Target:127.0.0.1; Port:{slave.Port}; DataFormat:ABCD;");
+            Assert.True(master.WriteByKey("Count", 7));
+            Assert.Equal(7, master.ReadByKey<int>("Count"));
+            master.Stop();
+        }
+
         public void Dispose()
         {
             slave.Dispose();
