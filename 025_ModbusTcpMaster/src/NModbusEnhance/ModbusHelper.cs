@@ -15,11 +15,13 @@ namespace ModbusTcpMaster.NModbusEnhance
         {
             // Wraps from 65535 to 1, so 0 is never handed out after the first call.
             lock (_transactionIdLock)
+            {
                 _transactionId = _transactionId == UInt16.MaxValue ? (ushort)1 : (ushort)(_transactionId + 1);
 
-            // Read outside the lock, so a concurrent call can change the value before it is
-            // returned.
-            return _transactionId;
+                // Read inside the lock, so a concurrent call cannot change the value before it is
+                // returned.
+                return _transactionId;
+            }
         }
 
         #region Fields
