@@ -277,6 +277,8 @@ namespace ModbusTcpMaster
             if (data.Length == 0 || data.Length > 246)
                 throw new ArgumentException(string.Format(
                 $"The length of argument data<{data.Length}> must be between 1 and 246 inclusive."));
+            if (data.Length % 2 != 0)
+                throw new ArgumentException($"The length of argument data<{data.Length}> must not be odd");
 
             var request = new WriteMultipleRegistersRequest(slaveAddress, startAddress, data);
 
