@@ -175,7 +175,7 @@ namespace Simulator
                 {
                     // Both null means the link is already torn down, so there is nothing to do.
                     bool readwrite_null = m_ReadPipe == null && m_WritePipe == null;
-                    bool readwrite_connected = (_is_ReadPipeConnecting || m_ReadPipe.IsConnected) && (_is_WritePipeConnecting || m_WritePipe.IsConnected);
+                    bool readwrite_connected = m_ReadPipe != null && m_WritePipe != null && (_is_ReadPipeConnecting || m_ReadPipe.IsConnected) && (_is_WritePipeConnecting || m_WritePipe.IsConnected);
                     if (!(readwrite_null || readwrite_connected))
                     {
                         Uninitialize();

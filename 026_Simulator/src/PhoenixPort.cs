@@ -249,7 +249,7 @@ namespace Simulator
                     // The client never reconnects on its own; it only tears down when a pipe is
                     // neither connected nor connecting.
                     bool a = ((this.m_ReadPipe == null) && (this.m_WritePipe == null));
-                    bool b = (this.m_IsReadPipeConnecting || this.m_ReadPipe.IsConnected) && (this.m_IsWritePipeConnecting || this.m_WritePipe.IsConnected);
+                    bool b = (this.m_ReadPipe != null) && (this.m_WritePipe != null) && (this.m_IsReadPipeConnecting || this.m_ReadPipe.IsConnected) && (this.m_IsWritePipeConnecting || this.m_WritePipe.IsConnected);
                     if (!(a || b))
                     {
                         this.Uninitialize();
