@@ -252,12 +252,23 @@ namespace Bravevia.Phoenix.NcCore.Extension
         /// <param name="value"></param>
         private void SetItem(int index, MCChannel value)
         {
-            // Replacing an existing index only swaps the entry: the new channel gets no state
-            // handler, estop or interlock wiring, and the old one keeps its handlers.
+            // Replacing an existing index unhooks and disposes the old channel, then wires the
+            // new one like a fresh entry.
             if (items.ContainsKey(index))
             {
-                items[index] = value;
-                return;
+                MCChannel old = items[index];
+                if (ReferenceEquals(old, value))
+                {
+                    return;
+                }
+                ITask oldTask = old.Components[0] as ITask;
+                if (oldTask != null)
+                {
+                    oldTask.StateChanged -= MCAuto_StateChanged;
+                }
+                OwnerChannel.estopManager.EstopChanged -= old.OnEstopChanged;
+                old.Dispose();
+                items.Remove(index);
             }
             items.Add(index, value);
             // Only the first component is checked for a task; the state handler hangs on it, and
@@ -266,13 +277,16 @@ namespace Bravevia.Phoenix.NcCore.Extension
             if (task != null)
             {
                 task.StateChanged += MCAuto_StateChanged;
-                value.Interlock.RegisterLock = value.Name;
             }
             // The shared estop manager, source and interlock are taken from the owner channel, so
             // Site must already be set here.
             value.estopManager = OwnerChannel.estopManager;
             value.EstopSource = OwnerChannel.EstopSource;
             value.Interlock = OwnerChannel.Interlock;
+            if (task != null)
+            {
+                value.Interlock.RegisterLock = value.Name;
+            }
 
             // This subscription is removed in Dispose through OwnerChannel.estopManager, so the
             // owner must be unchanged at that point.
