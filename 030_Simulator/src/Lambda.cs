@@ -180,7 +180,7 @@ namespace Simulator
         {
             if (package[2] == 0x11)
             {
-                if (package.Length < 4 + 2 * Axes.Length + 1 + 1)
+                if (package.Length < 4 + 2 * Axes.Length + 1)
                 {
                     return false;
                 }

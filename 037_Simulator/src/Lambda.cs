@@ -345,7 +345,7 @@ namespace Simulator
             byte optionCode = package[3];
             if (commandCode == 0x11 && optionCode == 0x00)
             {
-                if (package.Length < 4 + 2 * Axes.Length + 1 + 1)
+                if (package.Length < 4 + 2 * Axes.Length + 1)
                     return false;
 
                 bool isExisted = package.Length == 4 + 2 * Axes.Length + 1 + 1;

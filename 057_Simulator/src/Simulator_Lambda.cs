@@ -209,7 +209,7 @@ namespace Simulator
             if (cmd == 0x11 && valueType == 0)
             {
                 // 多轴
-                if (package.Length < 4 + 2 * this.Axes.Length + 1 + 1)
+                if (package.Length < 4 + 2 * this.Axes.Length + 1)
                     return false;
 
                 bool tagFilter = package.Length == (4 + 2 * this.Axes.Length + 2);
