@@ -736,10 +736,17 @@ namespace LuaNet
 			// The last segment is an int only when it came from a bare [n]. ParsePath rejects name
 			// and quoted segments that parse as integers, so this TryParse never turns a string
 			// key into an index.
-			bool result = int.TryParse(l, out index) ? Read(ref value, index) : Read(ref value, l);
-			for (int i = 0; i < indent; i++)
-				Leave();
-			CLuaDLL.Pop(LuaState, 1);
+			bool result;
+			try
+			{
+				result = int.TryParse(l, out index) ? Read(ref value, index) : Read(ref value, l);
+			}
+			finally
+			{
+				for (int i = 0; i < indent; i++)
+					Leave();
+				CLuaDLL.Pop(LuaState, 1);
+			}
 			return result;
 		}
 		public bool GetValue(string path, ref int value)
@@ -762,10 +769,17 @@ namespace LuaNet
 			}
 			string l = address[n - 1].ToString();
 			int index = -1;
-			bool result = int.TryParse(l, out index) ? Read(ref value, index) : Read(ref value, l);
-			for (int i = 0; i < indent; i++)
-				Leave();
-			CLuaDLL.Pop(LuaState, 1);
+			bool result;
+			try
+			{
+				result = int.TryParse(l, out index) ? Read(ref value, index) : Read(ref value, l);
+			}
+			finally
+			{
+				for (int i = 0; i < indent; i++)
+					Leave();
+				CLuaDLL.Pop(LuaState, 1);
+			}
 			return result;
 		}
 		public bool GetValue(string path, ref uint value)
@@ -788,10 +802,17 @@ namespace LuaNet
 			}
 			string l = address[n - 1].ToString();
 			int index = -1;
-			bool result = int.TryParse(l, out index) ? Read(ref value, index) : Read(ref value, l);
-			for (int i = 0; i < indent; i++)
-				Leave();
-			CLuaDLL.Pop(LuaState, 1);
+			bool result;
+			try
+			{
+				result = int.TryParse(l, out index) ? Read(ref value, index) : Read(ref value, l);
+			}
+			finally
+			{
+				for (int i = 0; i < indent; i++)
+					Leave();
+				CLuaDLL.Pop(LuaState, 1);
+			}
 			return result;
 		}
 		public bool GetValue(string path, ref bool value)
@@ -814,10 +835,17 @@ namespace LuaNet
 			}
 			string l = address[n - 1].ToString();
 			int index = -1;
-			bool result = int.TryParse(l, out index) ? Read(ref value, index) : Read(ref value, l);
-			for (int i = 0; i < indent; i++)
-				Leave();
-			CLuaDLL.Pop(LuaState, 1);
+			bool result;
+			try
+			{
+				result = int.TryParse(l, out index) ? Read(ref value, index) : Read(ref value, l);
+			}
+			finally
+			{
+				for (int i = 0; i < indent; i++)
+					Leave();
+				CLuaDLL.Pop(LuaState, 1);
+			}
 			return result;
 		}
 		public bool GetValue(string path, int size, ref string value)
@@ -841,10 +869,17 @@ namespace LuaNet
 			string l = address[n - 1].ToString();
 			int index = -1;
 			// A negative size reads the string with no length limit.
-			bool result = int.TryParse(l, out index) ? Read(ref value, size, index) : Read(ref value, size, l);
-			for (int i = 0; i < indent; i++)
-				Leave();
-			CLuaDLL.Pop(LuaState, 1);
+			bool result;
+			try
+			{
+				result = int.TryParse(l, out index) ? Read(ref value, size, index) : Read(ref value, size, l);
+			}
+			finally
+			{
+				for (int i = 0; i < indent; i++)
+					Leave();
+				CLuaDLL.Pop(LuaState, 1);
+			}
 			return result;
 		}
 		private bool EnterTable(List<object> ps, ref int indent)
@@ -855,24 +890,40 @@ namespace LuaNet
 			for (int i = 0; i < n - 1; i++)
 			{
 				object o = ps[i];
-				if (o is int)
+				int level = m_nLevel;
+				try
 				{
-					if (!this.Enter((int)o))
+					if (o is int)
 					{
-						// A failed Enter has still pushed a nil and counted a level, so it is
-						// counted for the caller's Leave loop.
-						indent += 1;
-						return false;
+						if (!this.Enter((int)o))
+						{
+							// A failed Enter has still pushed a nil and counted a level, so it is
+							// counted for the caller's Leave loop.
+							indent += 1;
+							return false;
+						}
+					}
+					else
+					{
+						string l = o.ToString();
+						if (!this.Enter(l))
+						{
+							indent += 1;
+							return false;
+						}
 					}
 				}
-				else
+				catch
 				{
-					string l = o.ToString();
-					if (!this.Enter(l))
-					{
+					// On a throw every entered level and the _G below them are removed here
+					// before the exception goes on to the caller.
+					if (m_nLevel > level)
 						indent += 1;
-						return false;
-					}
+					for (int j = 0; j < indent; j++)
+						Leave();
+					indent = 0;
+					CLuaDLL.Pop(LuaState, 1);
+					throw;
 				}
 				indent += 1;
 			}

@@ -171,9 +171,9 @@ namespace LuaNet.Tests
                 Assert.Equal(1.5, d);
                 Assert.True(lua.GetValue("a.name", -1, ref s));
                 Assert.Equal("主轴", s);
-                // Too long a string throws with the entered tables still on the stack.
+                // Too long a string throws after the entered tables and _G are popped.
                 Assert.Throws<Exception>(() => lua.GetValue("a.name", 1, ref s));
-                Assert.Equal(2, CLuaDLL.LuaGetTop(lua.LuaState));
+                Assert.Equal(0, CLuaDLL.LuaGetTop(lua.LuaState));
                 Assert.True(lua.PopAll());
                 foreach (var bad in new[] { "a..b", "1a", "a[x]", "a[\"1\"]", "a[]", "a[1" })
                 {
@@ -189,6 +189,21 @@ namespace LuaNet.Tests
                 Assert.Equal(0, CLuaDLL.DoString(lua.LuaState, "assert(missing == nil) neg = { v = -1 }"));
                 uint u = 0;
                 Assert.Throws<Exception>(() => lua.GetValue("neg.v", ref u));
+            }
+        }
+
+        [Fact]
+        public void PathThroughANumberThrowsAndLeavesTheStackAsBefore()
+        {
+            using (var lua = new CLua())
+            {
+                Assert.Equal(0, CLuaDLL.DoString(lua.LuaState, "a = { b = 1, c = { d = 2 } }"));
+                double d = 0;
+                for (int i = 0; i < 20; i++)
+                    Assert.Throws<Exception>(() => lua.GetValue("a.b.x", ref d));
+                Assert.Equal(0, CLuaDLL.LuaGetTop(lua.LuaState));
+                Assert.True(lua.GetValue("a.c.d", ref d));
+                Assert.Equal(2.0, d);
             }
         }
 
