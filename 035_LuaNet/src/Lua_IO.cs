@@ -114,9 +114,9 @@ namespace LuaNet
         [LuaFunction]
         public static string ReadAllText(string path)
         {
-            // Reads with the system ANSI code page unless the file has a byte order mark, so text
-            // written by WriteAllText as UTF-8 without a BOM may read back wrongly.
-            return File.ReadAllText(path, Encoding.Default);
+            // Reads with the system ANSI code page unless the file has a byte order mark or its
+            // bytes are valid UTF-8, as text written by WriteAllText is.
+            return File.ReadAllText(path, ReadEncoding(path));
         }
 
         /// <summary>
@@ -130,7 +130,7 @@ namespace LuaNet
         {
             try
             {
-                return File.ReadAllText(path, Encoding.Default);
+                return File.ReadAllText(path, ReadEncoding(path));
             }
             catch
             {
@@ -149,7 +149,7 @@ namespace LuaNet
         public static string[] ReadAllLines(string path)
         {
             // Uses the same ANSI default as ReadAllText.
-            return File.ReadAllLines(path, Encoding.Default);
+            return File.ReadAllLines(path, ReadEncoding(path));
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace LuaNet
         {
             try
             {
-                return File.ReadAllLines(path, Encoding.Default);
+                return File.ReadAllLines(path, ReadEncoding(path));
             }
             catch
             {
@@ -180,9 +180,26 @@ namespace LuaNet
         [LuaFunction]
         public static void WriteAllText(string path, string contents)
         {
-            // Writes UTF-8 without a BOM, which differs from the Encoding.Default used by the read
-            // functions.
+            // Writes UTF-8 without a BOM; the read functions take valid UTF-8 as UTF-8 instead of
+            // Encoding.Default.
             File.WriteAllText(path, contents);
+        }
+
+        /// <summary>
+        /// UTF-8 when every byte of the file is valid UTF-8, else the system ANSI code page. A byte
+        /// order mark still decides over both when the file is read.
+        /// </summary>
+        private static Encoding ReadEncoding(string path)
+        {
+            try
+            {
+                new UTF8Encoding(false, true).GetCharCount(File.ReadAllBytes(path));
+                return Encoding.UTF8;
+            }
+            catch (DecoderFallbackException)
+            {
+                return Encoding.Default;
+            }
         }
 
         #endregion
