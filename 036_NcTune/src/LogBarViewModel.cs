@@ -260,6 +260,8 @@ namespace NcTune
                 }
                 items.Insert(0, item);
             }
+            Application.Current.Dispatcher.Invoke(new Action(() =>
+            {
             for (int i = 0; i < items.Count; i++)
             {
                 LogItem item = items[i];
@@ -286,6 +288,7 @@ namespace NcTune
                     }
                 }
             }
+            }));
         }
 
         /// <summary>
