@@ -982,7 +982,8 @@ namespace Simulator
                 for (int i = 0; i < servoIDList.Count; i++)
                 {
                     MIIServo servo = GetServo(servoIDList[i]);
-                    sortedServos.Add(servo);
+                    if (servo != null)
+                        sortedServos.Add(servo);
                 }
             }
             fixed (byte* p = package)

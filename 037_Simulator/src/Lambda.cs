@@ -1030,7 +1030,8 @@ namespace Simulator
                 for (int i = 0; i < servoIDList.Count; i++)
                 {
                     MIIServo svo = GetServo(servoIDList[i]);
-                    sortedServos.Add(svo);
+                    if (svo != null)
+                        sortedServos.Add(svo);
                 }
             }
 
