@@ -29,7 +29,10 @@ namespace Bravevia.TcpConfig
             get
             {
                 object obj;
-                Phoenix.Framework.Phoenix.TryGetObject(RealPath, out obj);
+                if (!Phoenix.Framework.Phoenix.TryGetObject(RealPath, out obj) || obj == null)
+                {
+                    return DefaultValue;
+                }
                 return obj.ToString();
             }
         }
