@@ -144,6 +144,7 @@ namespace Bravevia.TcpConfig
         internal void Query(string name, DateTime start, DateTime end, string status = "")
         {
             LogDatas = DataServiceInstance.Load(null, start, end);
+            gridLogParas.ItemsSource = LogDatas;
         }
 
         /// <summary>
