@@ -76,7 +76,7 @@ namespace Bravevia.Phoenix.Framework
             {
                 PhoenixUser u = item.Value;
 
-                if ((levels[u.Level] <= l) && (u.IsLogin)) return true;
+                if (levels.ContainsKey(u.Level) && (levels[u.Level] <= l) && (u.IsLogin)) return true;
             }
             return false;
         }
