@@ -22,13 +22,8 @@ namespace NcTune.Absolute
         {
             get
             {
-                if (channel == null)
-                {
-                    // Read only while no channel has been found yet; once a channel is set, later
-                    // calls filter the already narrowed list instead of re-reading the property.
-                    axesIndex = (string)this.Codon.Properties["aIndex"];
-
-                }
+                // The full list is re-read on every call; the narrowed result below is kept for Run.
+                axesIndex = (string)this.Codon.Properties["aIndex"];
                 Axes axes = Phoenix.GetObject(Codon.AddIn.DataContext["Axes"]) as Axes;
                 string[] axesSplit = axesIndex.Split(new char[] { ',' });
                 List<string> axesIndexList = new List<string>();
@@ -40,7 +35,7 @@ namespace NcTune.Absolute
                     if (axisIndex < axes.Length)
                     {
                         // The channel field ends up holding the channel of the last listed axis
-                        // that exists, and Run checks and switches only that channel.
+                        // that exists; Run checks and switches the channel of every listed axis.
                         channel = GetChannel(axes[axisIndex]);
                         if (channel != null
                             && channel.State == ChannelState.Idle
@@ -77,26 +72,31 @@ namespace NcTune.Absolute
 
         public override void Run()
         {
-            if (channel.State != ChannelState.Idle)
-            {
-                Log.Warning(ResourceService.GetString("NcTune.Absolute.WrongState"), null);
-                return;
-            }
-            if (channel.Mode != "Home")
-            {
-                if (!ModeManager.ToHome(channel))
-                {
-                    Log.Warning(ResourceService.GetString("NcTune.Absolute.WrongMode"), null);
-                    return;
-                }
-            }
-            // Indexes are applied to the current channel's axes, relying on those matching the
-            // global axes list.
+            // Indexes are global axis indexes, as in IsEnabled; each axis's own channel is checked
+            // and switched to HOME before any axis is cleared.
             string[] axesSplit = axesIndex.Split(new char[] { ',' });
+            Axes axes = Phoenix.GetObject(Codon.AddIn.DataContext["Axes"]) as Axes;
             foreach (string ai in axesSplit)
             {
-                ChannelManager.CurrentChannel.Axes[int.Parse(ai)].ClearAbsBasePulse = true;
-                ChannelManager.CurrentChannel.Axes[int.Parse(ai)].IsHomed = false;
+                Bravevia.Phoenix.MotionControl.Channel.Channel axisChannel = GetChannel(axes[int.Parse(ai)]);
+                if (axisChannel.State != ChannelState.Idle)
+                {
+                    Log.Warning(ResourceService.GetString("NcTune.Absolute.WrongState"), null);
+                    return;
+                }
+                if (axisChannel.Mode != "Home")
+                {
+                    if (!ModeManager.ToHome(axisChannel))
+                    {
+                        Log.Warning(ResourceService.GetString("NcTune.Absolute.WrongMode"), null);
+                        return;
+                    }
+                }
+            }
+            foreach (string ai in axesSplit)
+            {
+                axes[int.Parse(ai)].ClearAbsBasePulse = true;
+                axes[int.Parse(ai)].IsHomed = false;
             }
         }
 
@@ -175,8 +175,8 @@ namespace NcTune.Absolute
             {
                 if (axes[i].Activated==true && axes[i].EncoderType == 1)
                 {
-                    ChannelManager.CurrentChannel.Axes[i].ClearAbsBasePulse = true;
-                    ChannelManager.CurrentChannel.Axes[i].IsHomed = false;
+                    axes[i].ClearAbsBasePulse = true;
+                    axes[i].IsHomed = false;
                 }
             }
 
