@@ -170,8 +170,8 @@ namespace NcTune.Absolute
         /// </summary>
         public override void Run()
         {
-            // The all-axes command returns here without logging, unlike the single-axis one, and
-            // does not switch channels to HOME.
+            // The all-axes command returns here without logging, unlike the single-axis one; it
+            // switches channels to HOME only once there is an axis to set.
             if (!AbsoluteHelper.CanAllCannelExecute())
             {
                 return;
@@ -198,6 +198,17 @@ namespace NcTune.Absolute
             if (string.IsNullOrWhiteSpace(temStr))
             {
                 return;
+            }
+
+            //切换到HOME模式
+            foreach (Channel channel in ChannelManager.Channels)
+            {
+                bool flag = ModeManager.ToHome(channel);
+                if (!flag)
+                {
+                    Bravevia.Phoenix.LogService.Log.Warning(ResourceService.GetString("NcTune.Absolute.WrongMode"), null);
+                    return;
+                }
             }
             
             //设置G代码
