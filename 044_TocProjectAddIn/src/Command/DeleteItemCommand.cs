@@ -118,9 +118,10 @@ namespace Toc.Project.AddIn.Command
                                     {
                                         break;
                                     }
-                                    // The match is by substring and ignores case. At most one line
+                                    // The match is by whole file name and ignores case. At most one line
                                     // is removed.
-                                    if (line.IndexOf(file.Name, StringComparison.OrdinalIgnoreCase) < 0)
+                                    if (!line.Split(',')
+                                        .Any(s => string.Equals(s.Trim().Trim('"'), file.Name, StringComparison.OrdinalIgnoreCase)))
                                     {
                                         continue;
                                     }
