@@ -366,7 +366,7 @@ namespace Toc.Project.AddIn.Command
 		private bool RenameFileInTocForReNameFile(string tocFilePath, string oldFile, string newFile)
 		{
 			string[] lines = File.ReadAllLines(tocFilePath, System.Text.Encoding.Default);
-			Regex regex = new Regex(@"\b" + oldFile + @"\b", RegexOptions.IgnoreCase);
+			Regex regex = new Regex(@"\b" + Regex.Escape(oldFile) + @"\b", RegexOptions.IgnoreCase);
 			string txt = newFile;
 
 			var result = false;
