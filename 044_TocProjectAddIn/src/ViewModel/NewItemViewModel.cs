@@ -138,6 +138,11 @@ namespace Toc.Project.AddIn.ViewModel
                 if (toc != null)
                 {
                     string fileName = this.Name;
+                    if (fileName != null && fileName.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
+                    {
+                        NcMessageBox.Show(ResourceService.GetString("NcConfig.TocBR.InvalidName"), MessageBoxImage.Information, MessageBoxButton.OK);
+                        return;
+                    }
                     // Path.GetExtension keeps the dot and the comparison is case-sensitive. With
                     // ExtName ".plc", "prog.txt" and "prog.PLC" both become "prog.plc".
                     if (string.Compare(Path.GetExtension(fileName), this.SelectedFileTemplate.ExtName, false) != 0)
