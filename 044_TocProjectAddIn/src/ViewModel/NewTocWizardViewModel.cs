@@ -250,8 +250,8 @@ namespace Toc.Project.AddIn.ViewModel
 
                 // The new module goes right after the last enabled entry, so it comes before any
                 // disabled entries. Example: entries [on, on, off] give insert = 2. If none is
-                // enabled, it goes one before the end.
-                int insert = TocList.Count - 1;
+                // enabled, it goes one before the end, or first in an empty list.
+                int insert = Math.Max(0, TocList.Count - 1);
                 for (int i = TocList.Count - 1; i >= 0; i--)
                 {
                     if (TocList[i].IsEnable)
