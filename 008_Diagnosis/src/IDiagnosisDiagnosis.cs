@@ -16,12 +16,13 @@ namespace Diagnosis
     }
 
     /// <summary>
-    /// Scan lifecycle, in order: waiting, ongoing, completed.
+    /// Scan lifecycle, in order: waiting, ongoing, completed (or stopped when the scan throws).
     /// </summary>
     public enum AnalysisStatus
     {
         Waiting,
         Ongoing,
-        Completed
+        Completed,
+        Stopped
     }
 }

@@ -14,6 +14,7 @@ using System.Windows.Data;
 using System.Xml.Linq;
 using System.Windows.Forms;
 using Bravevia.Phoenix.Framework;
+using Bravevia.Phoenix.LogService;
 
 namespace Diagnosis
 {
@@ -313,7 +314,18 @@ namespace Diagnosis
                 ProcessMsg = item.Name;
                 // Adds 200 ms per item, which is 600 ms for the three items.
                 Thread.Sleep(200);
-                item.StartAnalyze();
+                try
+                {
+                    item.StartAnalyze();
+                }
+                catch (Exception ex)
+                {
+                    Log.Warning(ex.Message, ex.StackTrace);
+                    item.Status = AnalysisStatus.Stopped;
+                    Update();
+                    item.Update();
+                    continue;
+                }
                 item.Status = AnalysisStatus.Completed;
 
                 // Raises change notifications so the bound progress bar and result text update.

@@ -12,6 +12,7 @@ using System.Text;
 using System.Threading;
 
 using ICSharpCode.Core;
+using ICSharpCode.SharpDevelop;
 
 using GalaSoft.MvvmLight.Command;
 
@@ -340,7 +341,18 @@ namespace Diagnosis
                 ProcessMsg = item.Name;
                 // Adds 200 ms per category, so N categories take at least N × 200 ms.
                 Thread.Sleep(200);
-                item.StartAnalyze();
+                try
+                {
+                    item.StartAnalyze();
+                }
+                catch (Exception ex)
+                {
+                    TaskService.BuildMessageViewCategory.AppendLine(ex.Message + ex.StackTrace);
+                    item.Status = AnalysisStatus.Stopped;
+                    Update();
+                    item.Update();
+                    continue;
+                }
 
                 item.Status = AnalysisStatus.Completed;
                 // Notified after Status is Completed, so the bar and the row trigger pick up the
