@@ -66,13 +66,13 @@ namespace Bravevia.MotionControl
             this.Axis6_Alarm_Obj = new InBitPort(this, "Axis6_Alarm_Obj", 22, 42, 38, this.m_pInPortAttributes + 38);
             this.Axis7_Alarm_Obj = new InBitPort(this, "Axis7_Alarm_Obj", 23, 43, 39, this.m_pInPortAttributes + 39);
             this.Axis0_Zero_Obj = new InBitPort(this, "Axis0_Zero_Obj", 24, 44, 40, this.m_pInPortAttributes + 40);
-            this.Axis1_Zero_Obj = new InBitPort(this, "Axis1_Zero_Obj", 25, 41, 41, this.m_pInPortAttributes + 41);
-            this.Axis2_Zero_Obj = new InBitPort(this, "Axis2_Zero_Obj", 26, 42, 42, this.m_pInPortAttributes + 42);
-            this.Axis3_Zero_Obj = new InBitPort(this, "Axis3_Zero_Obj", 27, 43, 43, this.m_pInPortAttributes + 43);
-            this.Axis4_Zero_Obj = new InBitPort(this, "Axis4_Zero_Obj", 28, 45, 44, this.m_pInPortAttributes + 44);
-            this.Axis5_Zero_Obj = new InBitPort(this, "Axis5_Zero_Obj", 29, 46, 45, this.m_pInPortAttributes + 45);
-            this.Axis6_Zero_Obj = new InBitPort(this, "Axis6_Zero_Obj", 30, 47, 46, this.m_pInPortAttributes + 46);
-            this.Axis7_Zero_Obj = new InBitPort(this, "Axis7_Zero_Obj", 31, 48, 47, this.m_pInPortAttributes + 47);
+            this.Axis1_Zero_Obj = new InBitPort(this, "Axis1_Zero_Obj", 25, 45, 41, this.m_pInPortAttributes + 41);
+            this.Axis2_Zero_Obj = new InBitPort(this, "Axis2_Zero_Obj", 26, 46, 42, this.m_pInPortAttributes + 42);
+            this.Axis3_Zero_Obj = new InBitPort(this, "Axis3_Zero_Obj", 27, 47, 43, this.m_pInPortAttributes + 43);
+            this.Axis4_Zero_Obj = new InBitPort(this, "Axis4_Zero_Obj", 28, 48, 44, this.m_pInPortAttributes + 44);
+            this.Axis5_Zero_Obj = new InBitPort(this, "Axis5_Zero_Obj", 29, 49, 45, this.m_pInPortAttributes + 45);
+            this.Axis6_Zero_Obj = new InBitPort(this, "Axis6_Zero_Obj", 30, 50, 46, this.m_pInPortAttributes + 46);
+            this.Axis7_Zero_Obj = new InBitPort(this, "Axis7_Zero_Obj", 31, 51, 47, this.m_pInPortAttributes + 47);
             // X00 sits at index 48, the same value PortPrefixBases gives for "X". For example, X05
             // is 48 + 5 = 53, which matches the index used below. Renumbering these ports means
             // changing that base too.
