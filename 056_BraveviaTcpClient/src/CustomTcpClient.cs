@@ -217,7 +217,10 @@ namespace Bravevia.TcpClient
                 // half on whole lines. For example, with a limit of 2048 and 2100 characters, the
                 // search starts at index 1049.
                 if (value.Length > RecWrapStrSize)
-                    recWrapStr = value.Substring(0, value.IndexOf("\r\n", value.Length / 2 - 1));
+                {
+                    int cut = value.IndexOf("\r\n", value.Length / 2 - 1);
+                    recWrapStr = cut >= 0 ? value.Substring(0, cut) : value.Substring(0, RecWrapStrSize);
+                }
                 else
                     recWrapStr = value;
             }
@@ -342,7 +345,7 @@ namespace Bravevia.TcpClient
             {
                 cli.Close();
                 Thread.Sleep(TcpVar.WaitSleepTime);
-                return cli.IsConnected;
+                return !cli.IsConnected;
             }
             return true;
         }
@@ -392,10 +395,10 @@ namespace Bravevia.TcpClient
             {
                 if (value == true)
                 {
-                    // The connection is closed and automatic reconnect is turned off, so the timer
+                    // Automatic reconnect is turned off and the connection is closed, so the timer
                     // does not reopen the connection.
-                    Close();
                     IsAutoConnect = false;
+                    Close();
                 }
             }
         }

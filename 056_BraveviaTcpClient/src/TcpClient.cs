@@ -626,8 +626,8 @@ namespace Bravevia.TcpClient
             {
                 if (value == true)
                 {
-                    Close();
                     IsAutoConnect = false;
+                    Close();
                 }
             }
         }
