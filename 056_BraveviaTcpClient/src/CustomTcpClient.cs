@@ -30,7 +30,7 @@ namespace Bravevia.TcpClient
         private bool enable;        //启用连接
         private System.Timers.Timer timer;  //定时扫描器
         private string recStr = string.Empty;
-        private static int intTimer;
+        private int intTimer;
 
         /// <summary>
         /// 发送或接收数据最大容量
@@ -236,7 +236,7 @@ namespace Bravevia.TcpClient
 
                 if (value == true)
                 {
-                    // Clears the shared guard before starting, so the first tick is not skipped by
+                    // Clears the guard before starting, so the first tick is not skipped by
                     // a guard left set.
                     System.Threading.Interlocked.Exchange(ref intTimer, 0);
                     timer.Start();
@@ -276,7 +276,7 @@ namespace Bravevia.TcpClient
         }
 
         /// <summary>
-        /// The guard is static, so at most one tick runs at a time across all instances; a tick
+        /// The guard belongs to this instance, so at most one of its ticks runs at a time; a tick
         /// that finds it already set returns at once instead of overlapping a reconnect wait still
         /// in progress.
         /// </summary>

@@ -40,7 +40,9 @@ namespace Bravevia.TcpClient
 
         private System.Timers.Timer timer;
 
-        private static int intTimer;
+        private int intTimer;
+
+        private readonly object syncRoot = new object();
 
         private string serverIP = "127.0.0.1";
 
@@ -247,6 +249,8 @@ namespace Bravevia.TcpClient
             {
                 return;
             }
+            try
+            {
 
             if (null == cli)
             {
@@ -282,6 +286,8 @@ namespace Bravevia.TcpClient
             }
             if (cli.IsConnected == true)
             {
+                lock (syncRoot)
+                {
                 #region MyRegion
                 TcpConfig.TcpConfig tcpConfig = TcpConfig.TcpConfig.Instance;
                 #region 检查本地机 远程某些Grpootname 是不连接
@@ -342,9 +348,13 @@ namespace Bravevia.TcpClient
                     }
                 }
                 #endregion
+                }
             }
-
+            }
+            finally
+            {
             Interlocked.Exchange(ref intTimer, 0);
+            }
         }
 
         /// <summary>
@@ -474,18 +484,18 @@ namespace Bravevia.TcpClient
                     startIndex = item.IndexOf("QN=");
                     if (startIndex >= 0)
                     {
-                        strQN = item.Substring(startIndex + 3, item.Length - 3);
+                        strQN = item.Substring(startIndex + 3);
                     }
                     startIndex = item.IndexOf("CN=");
                     if (startIndex >= 0)
                     {
                         //命令类型
-                        opttype = item.Substring(startIndex + 3, item.Length - 3);
+                        opttype = item.Substring(startIndex + 3);
                     }
                     startIndex = item.IndexOf("MN=");
                     if (startIndex >= 0)
                     {
-                        sMN = item.Substring(startIndex + 3, item.Length - 3);
+                        sMN = item.Substring(startIndex + 3);
                     }
                     startIndex = item.IndexOf("CP=");
                     if (startIndex >= 0)
@@ -515,6 +525,8 @@ namespace Bravevia.TcpClient
                                     {
                                         var b = gandv[1] == "1" ? true : false;
                                         Phoenix.TrySetObject("#" + gandv[0] + ".IsConnected", b);
+                                        lock (syncRoot)
+                                        {
                                         if (RoteConnState.ContainsKey(gandv[0]))
                                         {
                                             RoteConnState[gandv[0]] = b;
@@ -522,6 +534,7 @@ namespace Bravevia.TcpClient
                                         else
                                         {
                                             RoteConnState.Add(gandv[0], b);
+                                        }
                                         }
                                     }
                                 }
@@ -583,6 +596,8 @@ namespace Bravevia.TcpClient
                         {
                             string RemoteGrootbname = param;
                             Phoenix.TrySetObject("#" + RemoteGrootbname + ".IsConnected", false);
+                            lock (syncRoot)
+                            {
                             if (RoteConnState.ContainsKey(RemoteGrootbname))
                             {
                                 RoteConnState[RemoteGrootbname] = false;
@@ -590,6 +605,7 @@ namespace Bravevia.TcpClient
                             else
                             {
                                 RoteConnState.Add(RemoteGrootbname, false);
+                            }
                             }
                             CloseResetOwnGetGPath(RemoteGrootbname);
                             ResetUploadInfo = RemoteGrootbname;
@@ -859,7 +875,7 @@ namespace Bravevia.TcpClient
             }
             set
             {
-                lock (GpathKeyValues)
+                lock (syncRoot)
                 {
                     if (value == "ResetUploadInfo")
                     {
@@ -880,6 +896,8 @@ namespace Bravevia.TcpClient
         }
         private void CloseResetOwnGetGPath(string key = "")
         {
+            lock (syncRoot)
+            {
             foreach (var item in TcpConfig.TcpConfig.Instance.ConnClientModes.Keys)
             {
                 if (string.IsNullOrEmpty(key) || item == key)
@@ -898,6 +916,7 @@ namespace Bravevia.TcpClient
                         }
                     }
                 }
+            }
             }
         }
 
