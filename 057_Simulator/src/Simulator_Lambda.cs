@@ -719,7 +719,7 @@ namespace Simulator
                     case 2: *p1 = 0x1102; break;
                     case 3: *p1 = 0x1103; break;
                     case 4: *p1 = 0x1104; break;
-                    default: break;
+                    default: *p1 = (UInt16)(0x1100 + axisIndex); break;
                 }
 
                 int* p2 = (int*)(p + 4);
