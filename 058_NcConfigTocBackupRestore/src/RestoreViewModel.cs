@@ -409,14 +409,14 @@ namespace NcConfig.TocBackupRestore
 									var buffer = new byte[bufferSize];
 									int recvLen = 0;
 
-									// Copying stops after the first read shorter than the buffer.
-									// A zero-length read writes nothing.
+									// Copying stops at the first zero-length read, which marks the
+									// entry's end. A zero-length read writes nothing.
 									do
 									{
 										recvLen = zipInputStream.Read(buffer, 0, bufferSize);
 										outputStream.Write(buffer, 0, recvLen);
 									}
-									while (recvLen == bufferSize);
+									while (recvLen > 0);
 
 									outputStream.Flush();
 									outputStream.Close();
