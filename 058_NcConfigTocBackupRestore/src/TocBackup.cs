@@ -18,9 +18,14 @@ namespace NcConfig.TocBackupRestore
         {
             // This relies on the menu condition having required a selected SolutionFolderNode.
             SolutionFolderNode projectFolderNode = ProjectBrowserPad.Instance.ProjectBrowserControl.SelectedNode as SolutionFolderNode;
-            // The folder's first item must be an ISolutionFileItem; an empty folder or another
-            // item type throws here.
-            string sourcePath = System.IO.Path.GetDirectoryName((projectFolderNode.Folder.Items.FirstOrDefault() as ISolutionFileItem).FileName);
+            // The folder's first item must be an ISolutionFileItem; for an empty folder or another
+            // item type there is no source path and the command does nothing.
+            ISolutionFileItem firstFileItem = projectFolderNode.Folder.Items.FirstOrDefault() as ISolutionFileItem;
+            if (firstFileItem == null)
+            {
+                return;
+            }
+            string sourcePath = System.IO.Path.GetDirectoryName(firstFileItem.FileName);
             string projectName = projectFolderNode.Folder.Name;
             TocBackupWizardWindow wizard = new TocBackupWizardWindow(sourcePath, projectName)
             {
