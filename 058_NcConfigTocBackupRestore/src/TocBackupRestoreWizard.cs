@@ -161,14 +161,15 @@ namespace NcConfig.TocBackupRestore
             if (CurrentPage == null)
                 return;
 
-            // The page handler runs before the pop. Pop throws on an empty stack, so Back must
+            // The page handler runs before the pop. Peek throws on an empty stack, so Back must
             // stay blocked while the history is empty.
             CurrentPage.ExecuteLastPageCommand(sender, e);
-            //获取后退的目标页面，出栈
-            string targetPageName = visitedWizardPages.Pop();
+            //获取后退的目标页面，跳转成功后出栈
+            string targetPageName = visitedWizardPages.Peek();
 
             //跳转到目标页面
-            TryJumpWizardPage(targetPageName, false);
+            if (TryJumpWizardPage(targetPageName, false))
+                visitedWizardPages.Pop();
         }
 
         /// <summary>
