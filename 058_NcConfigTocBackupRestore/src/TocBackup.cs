@@ -18,9 +18,9 @@ namespace NcConfig.TocBackupRestore
         {
             // This relies on the menu condition having required a selected SolutionFolderNode.
             SolutionFolderNode projectFolderNode = ProjectBrowserPad.Instance.ProjectBrowserControl.SelectedNode as SolutionFolderNode;
-            // The folder's first item must be an ISolutionFileItem; for an empty folder or another
-            // item type there is no source path and the command does nothing.
-            ISolutionFileItem firstFileItem = projectFolderNode.Folder.Items.FirstOrDefault() as ISolutionFileItem;
+            // The source path is the directory of the folder's first file item; for a folder
+            // without one there is no source path and the command does nothing.
+            ISolutionFileItem firstFileItem = projectFolderNode.Folder.Items.OfType<ISolutionFileItem>().FirstOrDefault();
             if (firstFileItem == null)
             {
                 return;
