@@ -701,13 +701,13 @@ namespace Bravevia.MotionControl
                     template += @"
         public bool HomeMode { get { return (Mode_Obj.Int64Value & 0x0F) == 0x0C; } private set { throw new Exception(""输入端口，无法设置!""); } }";
                     template += @"
-        public bool JogMode { get { return (Mode_Obj.Int64Value & 0x01) == 0x0C; } private set { throw new Exception(""输入端口，无法设置!""); } }";
+        public bool JogMode { get { return (Mode_Obj.Int64Value & 0x0F) == 0x01; } private set { throw new Exception(""输入端口，无法设置!""); } }";
                     template += @"
-        public bool AutoMode { get { return (Mode_Obj.Int64Value & 0x00) == 0x0C; } private set { throw new Exception(""输入端口，无法设置!""); } }";
+        public bool AutoMode { get { return (Mode_Obj.Int64Value & 0x0F) == 0x00; } private set { throw new Exception(""输入端口，无法设置!""); } }";
                     template += @"
-        public bool HWMode { get { return (Mode_Obj.Int64Value & 0x03) == 0x0C; } private set { throw new Exception(""输入端口，无法设置!""); } }";
+        public bool HWMode { get { return (Mode_Obj.Int64Value & 0x0F) == 0x03; } private set { throw new Exception(""输入端口，无法设置!""); } }";
                     template += @"
-        public bool IncMode { get { return (Mode_Obj.Int64Value & 0x04) == 0x0C; } private set { throw new Exception(""输入端口，无法设置!""); } }";
+        public bool IncMode { get { return (Mode_Obj.Int64Value & 0x0F) == 0x04; } private set { throw new Exception(""输入端口，无法设置!""); } }";
                 }
                 else
                 {
