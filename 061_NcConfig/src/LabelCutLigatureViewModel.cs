@@ -540,7 +540,11 @@ namespace NcConfig
                             var primary = directoryName.Replace("Addin", "");
                             if (!string.IsNullOrEmpty(primary))
                             {
-                                int.Parse(primary);
+                                int number;
+                                if (!int.TryParse(primary, out number))
+                                {
+                                    continue;
+                                }
                             }
                             // Rows are added in folder order, while SaveIP later writes row i to
                             // folder "Addin" + i. The two line up only when the folders run Addin,
