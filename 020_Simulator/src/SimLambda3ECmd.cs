@@ -1046,18 +1046,11 @@ namespace Simulator
     /// <summary>
     /// LTMOD OFF Latch down 커맨드
     /// </summary>
-    public class M2DownCmd_LATCH : M2UpFullCmd
+    public class M2DownCmd_LATCH : M2DownCmd
     {
-        /// <summary>
-        /// Because this class derives from a reply type, the inherited Alarm and Status properties
-        /// read the same bytes 1 and 2–3 as LT_SGN and Option.
-        /// </summary>
         public Byte LT_SGN { get { return this.CmdData[1]; } set { this.CmdData[1] = value; } }
         public UInt16 Option { get { unsafe { fixed (byte* st = this.CmdData) { return *((UInt16*)(st + 2)); } } } set { unsafe { fixed (byte* st = this.CmdData) { *((UInt16*)(st + 2)) = value; } } } }
 
-        /// <summary>
-        /// TPOS and VFF use the same bytes 4–11 as the inherited Monitor1 and Monitor2.
-        /// </summary>
         public UInt32 TPOS { get { unsafe { fixed (byte* st = this.CmdData) { return *((UInt32*)(st + 4)); } } } set { unsafe { fixed (byte* st = this.CmdData) { *((Int32*)(st + 4)) = (Int32)value; } } } }
         public UInt32 VFF { get { unsafe { fixed (byte* st = this.CmdData) { return *((UInt32*)(st + 8)); } } } set { unsafe { fixed (byte* st = this.CmdData) { *((Int32*)(st + 8)) = (Int32)value; } } } }
         public Byte SMON_1_2 { get { return this.CmdData[12]; } set { this.CmdData[12] = value; } }

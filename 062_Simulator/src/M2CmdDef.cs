@@ -1443,7 +1443,7 @@ namespace Simulator
     /// <summary>
     /// CMD: LATCH
     /// </summary>
-    public class M2DownCmd_LATCH : M2UpFullCmd
+    public class M2DownCmd_LATCH : M2DownCmd
     {
         /// <summary>
         /// 位置捕捉数据选择
