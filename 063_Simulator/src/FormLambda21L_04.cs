@@ -2138,9 +2138,10 @@ namespace Simulator
             this.cb_EncoderDirection6.Name = "cb_EncoderDirection6";
             this.cb_EncoderDirection6.Size = new System.Drawing.Size(108, 16);
             this.cb_EncoderDirection6.TabIndex = 5;
-            this.cb_EncoderDirection6.Tag = "4";
+            this.cb_EncoderDirection6.Tag = "5";
             this.cb_EncoderDirection6.Text = "编码器方向为正";
             this.cb_EncoderDirection6.UseVisualStyleBackColor = true;
+            this.cb_EncoderDirection6.CheckedChanged += new System.EventHandler(this.EncoderDir_CheckedChanged);
             // 
             // AlarmReset5
             // 
