@@ -227,6 +227,13 @@ namespace Simulator
                 byte enablePort = package[4];
                 byte latchPort = package[5];
                 byte axisIndex = package[2];
+
+                //check range
+                if (axisIndex >= Axes.Length)
+                {
+                    return true;
+                }
+
                 ConfigLatch(axisIndex, enablePort, latchPort, latchMode);
             }
             return true;

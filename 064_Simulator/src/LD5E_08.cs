@@ -264,6 +264,12 @@ namespace Simulator
                 // Byte 2 serves both as part of the command code and as the axis index.
                 byte axisIndex = package[2];
 
+                //check range
+                if (axisIndex >= Axes.Length)
+                {
+                    return true;
+                }
+
                 ConfigLatch(axisIndex, enablePort, latchPort, modeByte);
             }
 

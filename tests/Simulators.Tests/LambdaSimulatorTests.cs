@@ -69,6 +69,21 @@ namespace Simulators.Tests
             }
         }
 
+        [Theory]
+        [InlineData("LD5E-08")]
+        [InlineData("LD5S")]
+        public void LambdaSimulator_ignores_a_latch_config_for_an_axis_it_lacks(string type)
+        {
+            int bus = SimulatorProcess.FreeBus();
+            using (var sim = new SimulatorProcess("064_Simulator/bin/Debug/net48/LambdaSimulator.exe", type + " " + bus + " 0", bus))
+            {
+                sim.SendAppInfo(CMD_APPINFO.Pnn_Latch_Axis5, 0x01, 0x02);   // the board has axes 0 to 4
+                sim.Send((byte)DCMD.DCMD_OUTMAP_INFO, new byte[0]);
+                sim.Read((byte)DCMD.DCMD_OUTMAP_INFO);
+                Assert.False(sim.Exited(1000), sim.Errors);
+            }
+        }
+
         [Fact]
         public void Lambda21ASimulator_LD21A_sets_outputs_and_moves_axes()
         {
