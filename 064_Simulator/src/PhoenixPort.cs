@@ -408,6 +408,7 @@ namespace Simulator
             }
             catch (Exception)
             {
+                this.m_IsReadPipeConnecting = false;
                 Interlocked.Increment(ref this.m_nNumofError);
             }
         }
@@ -439,6 +440,7 @@ namespace Simulator
             }
             catch (Exception)
             {
+                this.m_IsWritePipeConnecting = false;
                 Interlocked.Increment(ref this.m_nNumofError);
             }
         }
