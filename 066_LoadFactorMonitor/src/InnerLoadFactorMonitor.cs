@@ -98,7 +98,10 @@ namespace LoadFactorMonitor
 			}
 			// Remembered so that ResetMonitorOption can put channel 3 back; until the first call
 			// it holds 255.
-			originalOption = monitor.Options[3];
+			if (!isMonitoring || monitor.Options[3] != tqrOption)
+			{
+				originalOption = monitor.Options[3];
+			}
 			monitor.Options[3] = tqrOption;
 		}
 

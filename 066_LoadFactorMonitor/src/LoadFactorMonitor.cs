@@ -19,6 +19,8 @@ namespace LoadFactorMonitor
 		private Monitor monitor;
 		//监测器是否被中断
 		private bool isInterruptedMonitor;
+		//负载监测是否已开启
+		private bool isLoadMonitoring;
 
 		public event EventHandler StartedEvent;
 		public event EventHandler StoppingEvent;
@@ -52,10 +54,13 @@ namespace LoadFactorMonitor
 			}
 
 			// An already running monitor is stopped so the channel options can change, and the
-			// flag makes StopMonitor start it again.
+			// flag makes StopMonitor start it again; the load monitor's own run is not such a one.
 			if (monitor.IsMonitorActive)
 			{
-				isInterruptedMonitor = true;
+				if (!isLoadMonitoring)
+				{
+					isInterruptedMonitor = true;
+				}
 				monitor.StopMonitor();
 			}
 
@@ -64,6 +69,7 @@ namespace LoadFactorMonitor
 				innerMonitor.SetMonitorOption();
 			}
 			monitor.StartMonitor();
+			isLoadMonitoring = true;
 			StartedEvent?.Invoke(this, null);
 
 		}
@@ -71,6 +77,7 @@ namespace LoadFactorMonitor
 		//关闭监测
 		public void StopMonitor()
 		{
+			isLoadMonitoring = false;
 			//监测器已经关闭时，不进行处理
 			if (!monitor.IsMonitorActive)
 			{

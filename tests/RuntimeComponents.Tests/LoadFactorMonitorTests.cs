@@ -57,5 +57,21 @@ namespace RuntimeComponents.Tests
             Assert.Equal(0, monitor[1].CurrentLoadFactor);
             Assert.Equal(0xFF, Monitor.Instance[1].Options[3]);
         }
+
+        [Fact]
+        public void AStartWhileLoadMonitoringRunsStillStopsAndRestoresTheChannel()
+        {
+            var controller = TestHost.Start().Adapter.Buses[0].Controllers[0];
+            Monitor.Instance.Initialization(MotionControlCore.Axes, new List<Controller> { controller });
+            MotionControlCore.Axes[1].CommMode = 1;
+            var monitor = new LoadFactorMonitor.LoadFactorMonitor();
+            monitor.Initialize(Monitor.Instance);
+
+            monitor.Start = true;
+            monitor.Start = true;
+            monitor.Stop = true;
+            Assert.False(Monitor.Instance.IsMonitorActive);
+            Assert.Equal(0xFF, Monitor.Instance[1].Options[3]);
+        }
     }
 }
