@@ -95,6 +95,7 @@ namespace LoadFactorMonitor
 			}
 			if (isInterruptedMonitor)
 			{
+				isInterruptedMonitor = false;
 				monitor.StartMonitor();
 			}
 		}
