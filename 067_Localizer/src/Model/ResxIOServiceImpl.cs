@@ -81,7 +81,7 @@ namespace Localizer.Model
             var match = Regex.Match(
                 fileInfo.Name,
                 @"\.([^\.]*)\.[^\.]+\z");
-            if (match?.Groups?.Count <= 1)
+            if (!match.Success || string.IsNullOrEmpty(match.Groups[1].Value))
             {
                 throw new Exception(
                     ResourceService.GetString(
