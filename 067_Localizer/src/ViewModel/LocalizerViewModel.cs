@@ -156,6 +156,13 @@ namespace Localizer.ViewModel
             };
             worker.RunWorkerCompleted += (sender, e) =>
             {
+                // A failed load leaves the grid unbuilt and editing off.
+                if (e.Error != null)
+                {
+                    ProgressBarVisibility = Visibility.Collapsed;
+                    MessageBox.Show(e.Error.Message);
+                    return;
+                }
                 // Resource items come first, then languages, then columns. The columns are built
                 // from the checked LanguageItems and bind by index into each item's
                 // ResourceStrings.
