@@ -39,17 +39,29 @@ namespace Localizer.ViewModel
         }
 
 
+        private readonly CorpusChangedHandler corpusChangedHandler;
+
         public NewLanguageViewModel()
         {
             Initialize();
             // Refreshes the list when the local corpus changes, so a language just added or
             // imported drops out.
-            LocalizerManager.LocalCorpusChanged += OnLocalCorpusChanged;
+            // The handler holds this instance only weakly, so the finalizer can still run.
+            var weakSelf = new WeakReference(this);
+            corpusChangedHandler = newCorpus =>
+            {
+                var self = weakSelf.Target as NewLanguageViewModel;
+                if (self != null)
+                {
+                    self.OnLocalCorpusChanged(newCorpus);
+                }
+            };
+            LocalizerManager.LocalCorpusChanged += corpusChangedHandler;
         }
 
         ~NewLanguageViewModel()
         {
-            LocalizerManager.LocalCorpusChanged -= OnLocalCorpusChanged;
+            LocalizerManager.LocalCorpusChanged -= corpusChangedHandler;
         }
 
         public void OnLocalCorpusChanged(Corpus newCorpus)
