@@ -100,7 +100,15 @@ namespace Localizer.ViewModel
             }
             set
             {
+                if (this.resourceStrings != null)
+                {
+                    this.resourceStrings.ItemChanged -= OnItemChanged;
+                }
                 this.resourceStrings = value;
+                if (this.resourceStrings != null)
+                {
+                    this.resourceStrings.ItemChanged += OnItemChanged;
+                }
                 RaisePropertyChanged(() => ResourceStrings);
                 // Assigning a whole new collection marks the model dirty regardless of CanEdit.
                 LocalizerViewModel.Instance.IsDirty = true;
