@@ -67,12 +67,8 @@ namespace Log.AddIn.Helper
                 if (result > 0)
                 {
                     // last_insert_rowid is per connection, so it must run on the same connection
-                    // as the insert; GetDataSet closes that connection afterwards.
-                    var view = GetDataSet(connection, CommandType.Text, "Select last_insert_rowid();");
-                    if (view.Tables[0].Rows.Count > 0)
-                    {
-                        result = PublicFunction.IntParse(view.Tables[0].Rows[0][0]);
-                    }
+                    // as the insert; ExecuteScalar leaves that connection open.
+                    result = PublicFunction.IntParse(ExecuteScalar(connection, CommandType.Text, "Select last_insert_rowid();"));
                 }
                 return result;
             }
@@ -85,8 +81,8 @@ namespace Log.AddIn.Helper
         {
             int result = 0;
             {
-                // Runs on a fresh connection from the default string, not on the one passed in.
-                var view = GetDataSet(SqliteHelper.Connection, CommandType.Text, "Select LAST_INSERT_ID();");
+                // Runs on the connection passed in.
+                var view = GetDataSet(connection, CommandType.Text, "Select last_insert_rowid();");
                 if (view.Tables[0].Rows.Count > 0)
                 {
                     result = PublicFunction.IntParse(view.Tables[0].Rows[0][0]);
