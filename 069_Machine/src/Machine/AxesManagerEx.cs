@@ -156,6 +156,7 @@ public class AxesManagerEx
         try
         {
             XmlDocument xmlDoc = new XmlDocument();
+            Directory.CreateDirectory(Path.GetDirectoryName(serverManagerFilePath));
             // With no file in any layer, a skeleton is built with one "0" Value per axis in each
             // of ServoIDBases and ServoIDs.
             if (!File.Exists(serverManagerFile))
