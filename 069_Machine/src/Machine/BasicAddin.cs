@@ -440,7 +440,7 @@ namespace Machine
                             }
                             else
                             {
-                                break;
+                                continue;
                             }
                             string logicAddress = node.Attributes["L"]?.Value ?? "";
                             string desc = node.Attributes["D"]?.Value ?? "";
