@@ -41,6 +41,30 @@ namespace NcConfig.Tests
         }
 
         [Fact]
+        public void SavingTheComponentListRewritesTocsLuaWithoutTheDisabledToc()
+        {
+            var model = MachineComponentsViewModel.Instance;
+            var tocs = model.OEMPath + "Tocs.lua";
+            string saved = File.Exists(tocs) ? File.ReadAllText(tocs) : null;
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(tocs)));
+            File.WriteAllText(tocs, "Tocs = { }\nTocs.__TocFiles = {\n\t{\"Drill\", \"Drill/\"};\n\t{\"Saw\", \"Saw/\"};\n}");
+            try
+            {
+                model.SaveTocFun(new Dictionary<string, bool> { { "Saw", false } });
+                string written = File.ReadAllText(tocs);
+                Assert.Contains("\"Drill\"", written);
+                Assert.DoesNotContain("\"Saw\"", written);
+            }
+            finally
+            {
+                if (saved == null)
+                    File.Delete(tocs);
+                else
+                    File.WriteAllText(tocs, saved);
+            }
+        }
+
+        [Fact]
         public void MachineManifestRegistersTheConfigTreeAndAutostart()
         {
             var autostart = AddInTree.BuildItems<ICommand>("/SharpDevelop/Workbench/AutostartNothingLoaded", null);

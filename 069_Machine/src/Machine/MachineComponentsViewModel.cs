@@ -36,7 +36,7 @@ namespace Machine
 local AddToc = function(name)
 	local t = Tocs.__TocFiles
 	for k, v in ipairs(t) do
-		if v[0] == name then
+		if v[1] == name then
 			return
 		end
 	end
@@ -52,7 +52,7 @@ end
 local DeleteToc = function(name)
 	local t = Tocs.__TocFiles
 	for k, v in ipairs(t) do
-		if v[0] == name then
+		if v[1] == name then
 			table.remove(t, k)
 		end
 	end
@@ -69,27 +69,27 @@ Edit = function(t, path)
 	}
 
 	for k, v in ipairs(lastItems) do
-		if v[1] == false then
+		if v[2] == false then
 			for k1, v1 in ipairs(Tocs.__TocFiles) do
-				if v[0] == v1[0] then
-					v[1] = true
-					DeleteToc(v[0])
+				if v[1] == v1[1] then
+					v[2] = true
+					DeleteToc(v[1])
 				end
 			end
 		end
 	end
 
 	for k, v in ipairs(t) do
-		if v[1] then
-			AddToc(v[0])
+		if v[2] then
+			AddToc(v[1])
 		else
-			DeleteToc(v[0])
+			DeleteToc(v[1])
 		end
 	end
 
 	for k, v in ipairs(lastItems) do
-		if v[1] == true then
-			AddToc(v[0])
+		if v[2] == true then
+			AddToc(v[1])
 		end
 	end
 
@@ -110,14 +110,14 @@ Tocs.__TocFiles = {
 ]])
 
 	for k, v in ipairs(Tocs.__TocFiles) do
-		if string.find(v[1], binDir, 1, true) ~= nil then
-			out:write('\t{""' .. v[0] .. '"", binDir};\n')
-		elseif string.find(v[1], defaultDir, 1, true) ~= nil then
-			out:write('\t{""' .. v[0] .. '"", defaultDir .. ""Tocs/"" .. ""' .. v[0] .. '/""};\n')
-		elseif string.find(v[1], oemDir, 1, true) ~= nil then
-			out:write('\t{""' .. v[0] .. '"", oemDir .. ""Tocs/"" .. ""' .. v[0] .. '/""};\n')
+		if string.find(v[2], binDir, 1, true) ~= nil then
+			out:write('\t{""' .. v[1] .. '"", binDir};\n')
+		elseif string.find(v[2], defaultDir, 1, true) ~= nil then
+			out:write('\t{""' .. v[1] .. '"", defaultDir .. ""Tocs/"" .. ""' .. v[1] .. '/""};\n')
+		elseif string.find(v[2], oemDir, 1, true) ~= nil then
+			out:write('\t{""' .. v[1] .. '"", oemDir .. ""Tocs/"" .. ""' .. v[1] .. '/""};\n')
 		else
-			out:write('\t{""' .. v[0] .. '"", tocsDir .. ""' .. v[0] .. '/""};\n')
+			out:write('\t{""' .. v[1] .. '"", tocsDir .. ""' .. v[1] .. '/""};\n')
 		end
 	end
 
@@ -2275,7 +2275,7 @@ end
 					{
 						foreach (var t in listStubTags)
 						{
-							if (Regex.Match(bingdingNames, "^(Target\\.)?" + t).Success)
+							if (Regex.Match(bingdingNames, "^(Target\\.)?" + t + "(\\.|$)").Success)
 							{
 								dicStubToAddinNew.Add(bingdingNames, t);
 								break;
