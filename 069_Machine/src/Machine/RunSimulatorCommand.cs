@@ -128,8 +128,8 @@ namespace Machine
                         sb.AppendLine("taskkill /IM LambdaSimulator.exe");
                         sb.AppendLine("");
                         break;
-                    // LD20A has a start case but no close case here, so its simulator is not
-                    // killed.
+                    // LD20A starts the same 21A simulator, so it shares this close case.
+                    case "LD20A":
                     case "LD21A":
                         sb.AppendLine("tasklist|find /i \"Lambda21ASimulator.exe\"");
                         sb.AppendLine("echo 正在关闭Lambda仿真器...");
