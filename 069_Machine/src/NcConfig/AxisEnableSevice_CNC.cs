@@ -96,7 +96,7 @@ namespace NcConfig
             //required values from attributes
             string logicAddress = element.Attribute("L").Value;
             string physicalAddress = element.Attribute("P")?.Value;
-            if(physicalAddress != null )
+            if(physicalAddress != null && Regex.IsMatch(physicalAddress, "{ *" + LDFLAG + " *}"))
             {
                 // A {LD} placeholder becomes the object name of the first controller on the first
                 // bus link whose name starts with "LD". If no such controller exists, indexing [0]
@@ -334,6 +334,7 @@ namespace NcConfig
             {
                 MessageBox.Show("Class: AxisEnableSevice Func: SaveAxis\n" + ex.Message + "\n" + ex.StackTrace, "NcConfig",
                    MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                throw;
             }
         }
 
@@ -571,7 +572,7 @@ namespace NcConfig
                 foreach (MappingPort item in PortList)
                 {
                     string newAddress = Regex.Replace(item.LogicAddress, @"{ *Axis *}", axisID.ToString());
-                    string newPhysicalAddress = Regex.Replace(item.PhysicalAddress, @"{ *Axis *}", mccAxisIndex.ToString());
+                    string newPhysicalAddress = item.PhysicalAddress == null ? null : Regex.Replace(item.PhysicalAddress, @"{ *Axis *}", mccAxisIndex.ToString());
                     string newDesc = Regex.Replace(item.Desc, @"{ *Axis *}", axisID.ToString());
 
                     string newName = newDesc;
@@ -660,9 +661,9 @@ namespace NcConfig
                 foreach (MappingPort item in PortList)
                 {
                     string logicAddress = Regex.Replace(item.LogicAddress, @"{ *Axis *}", axisID.ToString());
-                    string physicalAddress = Regex.Replace(item.PhysicalAddress, @"{ *Axis *}", mccAxisIndex.ToString());
+                    string physicalAddress = item.PhysicalAddress == null ? null : Regex.Replace(item.PhysicalAddress, @"{ *Axis *}", mccAxisIndex.ToString());
                     //PhysicalAddress maybe ""
-                    if (portDict.ContainsKey(logicAddress) && portDict[logicAddress].PhysicalAddress != "")
+                    if (physicalAddress != null && portDict.ContainsKey(logicAddress) && portDict[logicAddress].PhysicalAddress != "")
                     {
                         portDict[logicAddress].PhysicalAddress = physicalAddress;
                     }
