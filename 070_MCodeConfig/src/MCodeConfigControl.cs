@@ -123,10 +123,13 @@ namespace MCodeConfig
                             if (MCodeManager.Instance.MCodeAdds[i].MCodeName.ToString() == oldValue)
                             {
                                 // The old number is the fallback if the new text does not parse,
-                                // since TryParse would otherwise write 0; TryParse sets record to
-                                // 0 on failure though, so "abc" still gives 0.
+                                // since TryParse would otherwise write 0.
                                 var record = int.Parse(oldValue);
-                                int.TryParse(value, out record);
+                                int parsed;
+                                if (int.TryParse(value, out parsed))
+                                {
+                                    record = parsed;
+                                }
                                 MCodeManager.Instance.MCodeAdds[i].MCodeName = record;
                                 break;
                             }
