@@ -13,8 +13,13 @@ using NcConfig.Controls;
 
 namespace MCodeConfig
 {
-    public class CodeErrorListener : BaseErrorListener
+    public class CodeErrorListener : BaseErrorListener, IAntlrErrorListener<int>
     {
+        public void SyntaxError(TextWriter output, IRecognizer recognizer, int offendingSymbol, int line, int charPositionInLine, string msg, RecognitionException e)
+        {
+            TaskService.BuildMessageViewCategory.AppendLine(string.Format("Error:\r\n   {0}: line {1}/ column {2} {3}", e, line, charPositionInLine, msg));
+        }
+
         public override void SyntaxError(TextWriter output, IRecognizer recognizer, IToken offendingSymbol, int line, int charPositionInLine, string msg, RecognitionException e)
         {
             // Every pad whose class is the compiler message view is brought forward before the

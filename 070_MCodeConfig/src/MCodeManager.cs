@@ -113,9 +113,10 @@ namespace MCodeConfig
                 var mCodeList = System.IO.File.ReadAllLines(this.UsersDefineMCodeListFile);                
                 foreach (var v in mCodeList)
                 {
-                    // Every comma splits a field. Lines with fewer than four fields are skipped
-                    // and fields after the fourth are ignored, e.g. "101,Clamp,ClampOn,C:\a.lua"
-                    // gives code 101, value ClampOn.
+                    // Every comma splits a field. Lines with fewer than four fields are skipped.
+                    // The value and path are the last two fields and the description is all
+                    // between, so it may hold commas, e.g. "101,Clamp,left,ClampOn,C:\a.lua"
+                    // gives code 101, description "Clamp,left", value ClampOn.
                     var attrs = v.Split(',');
                     if(attrs.Length > 3)
                     {
@@ -124,9 +125,9 @@ namespace MCodeConfig
                         // A non-numeric code leaves _add at 0 instead of failing the line.
                         Int32.TryParse(attrs[0], out _add);
                         mCode.MCodeName = _add;
-                        mCode.MCodeDescribe = attrs[1];
-                        mCode.MCodeValue = attrs[2];
-                        mCode.MCodePath = attrs[3];
+                        mCode.MCodeDescribe = string.Join(",", attrs, 1, attrs.Length - 3);
+                        mCode.MCodeValue = attrs[attrs.Length - 2];
+                        mCode.MCodePath = attrs[attrs.Length - 1];
                         mCodeAdds.Add(mCode);
                     }
                 }
@@ -169,7 +170,10 @@ namespace MCodeConfig
                     sb.AppendLine(tocContent);
 
                     //防止ncprog文件丢失引起机床启动问题
-                    this.WriteFile(this.UsersDefineNcprogFile, "");
+                    if (!File.Exists(this.UsersDefineNcprogFile))
+                    {
+                        this.WriteFile(this.UsersDefineNcprogFile, "");
+                    }
 
                     // The Contains test keeps the manifest line from being appended a second time.
                     if (!tocContent.Contains("MCode.ncprog") && File.Exists(this.UsersDefineNcprogFile))
@@ -240,7 +244,7 @@ namespace MCodeConfig
         {
             // Children are cleared before rebuilding, so an early return on an invalid entry
             // leaves the branch with only the entries before it.
-            if(this.ModView.Mods != null)
+            if(this.ModView.Mods != null && this.ModView.Mods.Count > 0)
             {
                 this.ModView.Mods[0].Children.Clear();
             }
@@ -399,9 +403,9 @@ namespace MCodeConfig
                     string description = "    <Action Path=\"" + mCode.MCodeValue + "\" Desc=\"${LS:" + mCode.MCodeValue + "," + mCode.MCodeDescribe + "}\"/>";
                     for (int i = 0; i < descriptions.Count; i++ )
                     {
-                        // Matching is by substring, so the first line containing the value
-                        // anywhere is replaced.
-                        if (descriptions[i].Contains(mCode.MCodeValue))
+                        // Matching is by the Path attribute, so the first line whose path
+                        // equals the value is replaced.
+                        if (descriptions[i].Contains("Path=\"" + mCode.MCodeValue + "\""))
                         {
                             descriptions[i] = description;
                             _isReplace = true;
@@ -448,11 +452,11 @@ namespace MCodeConfig
                 }
             }
 
-            // Only the first line containing the value is removed; an empty value matches the
-            // first line. The file is rewritten even when nothing matched.
+            // Only the first line whose Path attribute equals the value is removed. The file is
+            // rewritten even when nothing matched.
             for(int i = 0; i < descriptions.Count; i++)
             {
-                if (descriptions[i].Contains(mCodeValue))
+                if (descriptions[i].Contains("Path=\"" + mCodeValue + "\""))
                 {
                     descriptions.Remove(descriptions[i]);
                     break;
@@ -590,6 +594,8 @@ namespace MCodeConfig
             TaskService.BuildMessageViewCategory.ClearText();
             var str = CharStreams.fromstring(content);
             ZuaLexer lexer = new ZuaLexer(str);
+            lexer.RemoveErrorListeners();
+            lexer.AddErrorListener(new CodeErrorListener());
             CommonTokenStream tokens = new CommonTokenStream(lexer);
 
             ZuaParser parser = new ZuaParser(tokens);            

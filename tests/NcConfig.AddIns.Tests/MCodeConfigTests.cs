@@ -47,6 +47,27 @@ namespace NcConfig.AddIns.Tests
         }
 
         [Fact]
+        public void AUserMCodeWithACommaInItsDescriptionLoadsBackWhole()
+        {
+            Directory.CreateDirectory(UsersDefine);
+            var program = Path.Combine(UsersDefine, "121.lua");
+            File.WriteAllText(program, "M121 = function()\n  Clamp(false)\nend");
+            try
+            {
+                var manager = new MCodeManager();
+                manager.MCodeAdds.Add(new MCodeAddViewModel { MCodeName = 121, MCodeDescribe = "Clamp, left", MCodeValue = "UsersMCode.M121", MCodePath = program });
+                manager.SaveMCodeFile();
+
+                var loaded = new MCodeManager().MCodeAdds.Single(a => a.MCodeName == 121);
+                Assert.Equal(("Clamp, left", "UsersMCode.M121", program), (loaded.MCodeDescribe, loaded.MCodeValue, loaded.MCodePath));
+            }
+            finally
+            {
+                Directory.Delete(UsersDefine, true);
+            }
+        }
+
+        [Fact]
         public void UsersDefineModEntriesAreSavedAndLoadedBack()
         {
             Directory.CreateDirectory(UsersDefine);
