@@ -164,7 +164,6 @@ namespace MCodeConfig
             }
             RaisePropertyChanged("Actions");
             RaisePropertyChanged("Ports");
-            IsModified = false;
         }
 
         /// <summary>
