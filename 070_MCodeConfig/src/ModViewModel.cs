@@ -66,10 +66,10 @@ namespace MCodeConfig
         /// </summary>
         internal void Reload()
         {
-            // Cleared first so the IsModified reset below is ignored and parsing does not count as
-            // an edit; Parse sets it back to true.
-            isInited = false;
+            // Cleared after the IsModified reset so parsing does not count as an edit; Parse sets
+            // it back to true.
             IsModified = false;
+            isInited = false;
             EditingMember = null;
             // Throws if the first load found no file, because Mods is still null.
             Mods.Clear();
@@ -195,6 +195,7 @@ namespace MCodeConfig
             // The GUI is supported only when every element was tagged, meaning nothing in the file
             // went unrecognised. For example, 12 tagged out of 12 elements gives true, and 11 of
             // 12 leaves it false.
+            IsSupportGUI = false;
             if (doc.SelectNodes("//*[@_isreaded='y']").Count == doc.SelectNodes("//*").Count)
             {
                 IsSupportGUI = true;
