@@ -617,7 +617,7 @@ namespace ModBus
                 {
                     using (StreamReader file = new StreamReader(deviceSettingFilePath, System.Text.Encoding.Default, false))
                     {
-                        deviceSettings = JsonConvert.DeserializeObject<List<DeviceSettings>>(file.ReadToEnd());
+                        deviceSettings = JsonConvert.DeserializeObject<List<DeviceSettings>>(file.ReadToEnd()) ?? new List<DeviceSettings>();
                     }
                 }
                 catch (Exception ex)

@@ -24,6 +24,11 @@ namespace Modbus.Tests
         public System.Collections.Generic.Dictionary<string, bool> EstopSource { get; } = new System.Collections.Generic.Dictionary<string, bool> { { "ModbusAlarm", false } };
     }
 
+    public class MbLocalizer
+    {
+        public string Lang { get; set; } = "en-US";
+    }
+
     public class DeviceManagerTests : IDisposable
     {
         private readonly ModbusSlave slave = new ModbusSlave();
@@ -89,6 +94,29 @@ namespace Modbus.Tests
             finally
             {
                 Log.LogItemCallBack -= onLog;
+            }
+        }
+
+        [Fact]
+        public void AnEmptyDeviceSettingFileGivesNoDevices()
+        {
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ModBusConfig");
+            bool made = !Directory.Exists(folder);
+            Directory.CreateDirectory(folder);
+            string file = Path.Combine(folder, "DeviceSetting.ini");
+            File.WriteAllText(file, "");
+            Phoenix.SetObject("G.Localizer", new MbLocalizer());
+            try
+            {
+                manager.ReadDeviceSetting();
+                Assert.Empty(manager.UsedDevices);
+                Assert.Equal(manager.MaxDeviceCount, manager.Devices.Count);
+            }
+            finally
+            {
+                File.Delete(file);
+                if (made)
+                    Directory.Delete(folder, true);
             }
         }
 
