@@ -392,7 +392,14 @@ namespace ModBus
 
             // If this first attempt fails, Init still continues. The state timer started below
             // keeps retrying in the background.
-            ModbusClient.Connect();
+            try
+            {
+                ModbusClient.Connect();
+            }
+            catch (Exception ex)
+            {
+                Log.Error(ex.Message, null);
+            }
             if (ModbusClient.Connected)
             {
                 Log.Information(
@@ -456,10 +463,17 @@ namespace ModBus
                 return;
             }
             //设备未连接
-            if (!this.IsConnected)
+            if (this.Settings.Enabled && !this.IsConnected)
             {
                 //重新连接
-                ModbusClient.Connect();
+                try
+                {
+                    ModbusClient.Connect();
+                }
+                catch (Exception ex)
+                {
+                    Log.Inner(ex.Message, null);
+                }
             }
             //设备开启，未连接
             if (this.Settings.Enabled && !this.IsConnected && !isShowDeviceState)
@@ -935,6 +949,11 @@ namespace ModBus
             {
                 if (disposing)
                 {
+                    stateTimer.Stop();
+                    if (ModbusClient != null && IsConnected)
+                    {
+                        ModbusClient.Disconnect();
+                    }
                     string msgInfo = string.Format(
                       Localizer.LS("ModBus.UI.ConnectFail", "[{0}]{1}:设备连接失败!"), Settings.DeviceNo, this.Settings.Name);
                     string errorMsg = string.Format(
