@@ -50,6 +50,11 @@ namespace ModBus
 
 			newEditObjValue = e.EditingElement;
 
+			if (e.EditAction == DataGridEditAction.Cancel)
+			{
+				return;
+			}
+
 			//写参数
 			if (iColumnIndex == 8)
 			{
@@ -92,14 +97,18 @@ namespace ModBus
 			int iRowIndex = e.Row.GetIndex(); //行
 			int iColumnIndex = e.Column.DisplayIndex; //列
 
-			// The old value is taken only when the cell content is a ComboBox with a selection;
-			// otherwise oldValue keeps whatever the previous edit left.
+			// The old value is taken from a ComboBox selection or from the TextBlock text of the
+			// write cell.
 			oldEditObjValue = e.Column.GetCellContent(dgParams.Items[iRowIndex]);
 
 			//记录写参数旧值
 			if (iColumnIndex == 8 && oldEditObjValue is ComboBox && (oldEditObjValue as ComboBox).SelectedValue != null)
 			{
 				oldValue = (oldEditObjValue as ComboBox).SelectedValue.ToString();
+			}
+			else if (iColumnIndex == 8 && oldEditObjValue is TextBlock)
+			{
+				oldValue = (oldEditObjValue as TextBlock).Text;
 			}
 		}
 
