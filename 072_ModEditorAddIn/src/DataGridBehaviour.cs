@@ -99,8 +99,12 @@ namespace ModEditor.AddIn
         /// </summary>
         private void OnMainWindowPreviewMouseWheel(object o, MouseWheelEventArgs e)
         {
-            // dataGrid is dereferenced here without a null check, so this handler needs the
-            // associated object to be a DataGrid.
+            // The handler does nothing when the associated object is not a DataGrid.
+            if (null == this.dataGrid)
+            {
+                return;
+            }
+
             var popu = this.dataGrid.FindVisualChild<Popup>();
             if (popu != null)
             {
