@@ -95,14 +95,11 @@ namespace ModEditor.AddIn
 
         internal void Reload()
         {
-            // isInited must be cleared before IsModified is reset, otherwise the setter would
-            // ignore the reset; here it is cleared first so the collection rebuild in Parse does
-            // not count as an edit.
-            this.isInited = false;
-
-            // Because isInited was just set to false, this assignment is ignored by the setter and
-            // isModified keeps its previous value until the next edit.
+            // IsModified is reset while isInited is still set, so the setter accepts the reset;
+            // isInited is then cleared so the collection rebuild in Parse does not count as an
+            // edit.
             this.IsModified = false;
+            this.isInited = false;
             this.EditingMember = null;
 
             this.Mods.Clear();
@@ -311,6 +308,7 @@ namespace ModEditor.AddIn
             // stamped gives 39 != 40, not supported.
             var allCount = doc.SelectNodes("//*").Count;
             var readCount = doc.SelectNodes("//*[@_isreaded='y']").Count;
+            this.IsSupportGUI = false;
             if (readCount == allCount)
             {
                 this.IsSupportGUI = true;
