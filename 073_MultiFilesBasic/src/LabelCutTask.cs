@@ -235,11 +235,10 @@ namespace MultiFilesBasic
             // give "2440*1220".
             if (string.IsNullOrEmpty(fileItem.PlateType) && File.Exists(fileItem.CutPath))
             {
-                // The pattern requires at least one digit after the integer part, so a
-                // single-digit value such as "5" does not match. A value like "2440" still
-                // captures "244", because the final digit is taken as the decimal part.
-                Regex lengthRegex = new Regex("BoardLength *\"(\\d+)\\.?\\d+?\" *");
-                Regex widthRegex = new Regex("BoardWidth *\"(\\d+)\\.?\\d+?\" *");
+                // The decimal part is optional, so values such as "5" or "2440" are captured
+                // whole.
+                Regex lengthRegex = new Regex("BoardLength *\"(\\d+)(?:\\.\\d+)?\" *");
+                Regex widthRegex = new Regex("BoardWidth *\"(\\d+)(?:\\.\\d+)?\" *");
                 using (StreamReader sr = new StreamReader(fileItem.CutPath, System.Text.Encoding.Default))
                 {
                     string firstLine = sr.ReadLine();
