@@ -460,7 +460,7 @@ namespace MultiFilesBasic
                 Files.Add(file);
 
             //刀路文件排序时,修改CurProcessIndex位置
-            if (CurProcessIndex >= currentIndex && CurProcessIndex != -1)
+            if (CurProcessIndex >= currentIndex && CurProcessIndex != -1 && currentIndex > -1)
                 CurProcessIndex += 1;
 
             // 重绘文件索引

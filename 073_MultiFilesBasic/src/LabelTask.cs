@@ -34,7 +34,7 @@ namespace MultiFilesBasic
             // entries long.
             stateDictionary.Add("Abnormal", new List<StateType>() { StateType.LabelAbnormal, StateType.FrontAbnormal, StateType.BackAbnormal, StateType.Abnormal });
             stateDictionary.Add("Processing", new List<StateType>() { StateType.LabelProcessing, StateType.FrontProcessing, StateType.BackProcessing, StateType.Processing });
-            stateDictionary.Add("Completed", new List<StateType>() { StateType.LabelCompleted, StateType.Completed, StateType.BackCompleted, StateType.Completed });
+            stateDictionary.Add("Completed", new List<StateType>() { StateType.LabelCompleted, StateType.FrontCompleted, StateType.BackCompleted, StateType.Completed });
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace MultiFilesBasic
             }
             //如果已进入处理单元，相当于窗体中选中对应位置插入刀路文件，
             //此时处理图像的index会随之递增
-            if (CurProcessIndex >= currentIndex&&CurProcessIndex!=-1)
+            if (currentIndex > -1 && currentIndex < Files.Count - 1 && CurProcessIndex >= currentIndex&&CurProcessIndex!=-1)
             {
                 CurProcessIndex++;
             }

@@ -65,7 +65,8 @@ namespace RuntimeComponents.Tests
             Assert.Equal(StateType.LabelCompleted, files[0].CurState);
             Assert.Equal(0, task.NextWaitFileIndex);
             Run(task, files[0].PositiveCutPath, "Completed");
-            Assert.Equal(StateType.Completed, files[0].CurState);
+            Assert.Equal(StateType.FrontCompleted, files[0].CurState);
+            Assert.Equal(0, task.NextWaitFileIndex);
             Run(task, files[0].NegativeCutPath, "Abnormal");
             Assert.Equal(StateType.BackAbnormal, files[0].CurState);
             Run(task, files[0].NegativeCutPath, "Completed");
