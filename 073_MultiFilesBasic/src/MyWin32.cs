@@ -64,7 +64,7 @@ namespace MultiFilesBasic
         /// Returns zero on success; fAnyOperationsAborted is set when the user cancels.
         /// </summary>
         [DllImport("shell32.dll", CharSet = CharSet.Unicode)]
-        public static extern int SHFileOperation([In] ref SHFILEOPSTRUCT lpFileOp);
+        public static extern int SHFileOperation([In, Out] ref SHFILEOPSTRUCT lpFileOp);
  
     }
 }
