@@ -337,7 +337,7 @@ namespace MultiFilesBasic
                 }
 
 
-                // A group is a run of adjacent files with the same stripped name. When a new name
+                // A group is up to two adjacent files with the same stripped name. When a new name
                 // starts, the finished group goes to the table that has received fewer files so
                 // far, or to table 1 on a tie. Example: groups of 2, 1 and 2 files go to table 1
                 // (2), table 2 (1), then table 2 (3).
@@ -347,7 +347,7 @@ namespace MultiFilesBasic
                 }
                 else
                 {
-                    if (groupItem.GroupName == fileName)//存在两个文件属于统一个组
+                    if (groupItem.GroupName == fileName && groupItem.FilesNumber < 2)//存在两个文件属于统一个组
                     {
                         groupItem.AddSecondFile(i);
                     }
