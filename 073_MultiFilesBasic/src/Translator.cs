@@ -147,15 +147,15 @@ namespace MultiFilesBasic
                 {
                     //MSG"B5000K_LC-IF_3.png"   
                     Regex regexMsg = new Regex("^MSG\"(.*)\"");
-                    // Requires at least two digits, so a single-digit coordinate such as X5 does
-                    // not match.
-                    Regex regexX = new Regex(@"X([-+]?\d+\.?\d+?) *");
-                    Regex regexY = new Regex(@"Y([-+]?\d+\.?\d+?) *");
-                    Regex regexR = new Regex(@"R(\d*)");
+                    // Accepts an optional sign and an optional fractional part, so a single-digit
+                    // coordinate such as X5 matches.
+                    Regex regexX = new Regex(@"X([-+]?\d+(?:\.\d+)?) *");
+                    Regex regexY = new Regex(@"Y([-+]?\d+(?:\.\d+)?) *");
+                    Regex regexR = new Regex(@"R([-+]?\d+(?:\.\d+)?)");
                     // Only the integer part is captured; BoardLength "2400.5" gives "2400", so
                     // PlateType reads like "2400*1200".
-                    Regex regexBoardLength = new Regex(@"BoardLength *""(\d+)\.?\d+?"" *");
-                    Regex regexBoardWidth = new Regex(@"BoardWidth *""(\d+)\.?\d+?"" *");
+                    Regex regexBoardLength = new Regex(@"BoardLength *""(\d+)(?:\.\d+)?"" *");
+                    Regex regexBoardWidth = new Regex(@"BoardWidth *""(\d+)(?:\.\d+)?"" *");
                     using (StreamReader sr = new StreamReader(sourceFilePath, Encoding.Default))
                     {
                         string item;
@@ -178,8 +178,12 @@ namespace MultiFilesBasic
                                 //巨型贴标文件判断
                                 if (!string.IsNullOrEmpty(temp))
                                 {
-                                    item2 = item;
-                                    item = temp;
+                                    if (regexMsg.IsMatch(temp))
+                                    {
+                                        item2 = item;
+                                        item = temp;
+                                    }
+                                    temp = string.Empty;
                                 }
                                 if (regexMsg.IsMatch(item))
                                 {
@@ -238,7 +242,7 @@ namespace MultiFilesBasic
         /// CUiCncLogoCto:正则匹配
         /// </summary>
         private static string cycleRegex = @"< *?Cycle +[\s\S]*? *?>([\s\S]*?)</Cycle>";
-        private static string labelNameRegex = @"< *?Field +Name *= *"" *LabelName *"" +Value *= *"" *([^/>/S]*) *"" */>";
+        private static string labelNameRegex = @"< *?Field +Name *= *"" *LabelName *"" +Value *= *"" *([^/>]*) *"" */>";
         private static string xRegex = @"< *?Field +Name *= *"" *X *"" +Value *= *"" *([^/>/S]*) *"" */>";
         private static string yRegex = @"< *?Field +Name *= *"" *Y *"" +Value *= *"" *([^/>/S]*) *"" */>";
         private static string rRegex = @"< *?Field +Name *= *"" *R *"" +Value *= *"" *([^/>/S]*) *"" */>";

@@ -714,9 +714,9 @@ namespace Bravevia.Wood.UI.Controls
             // A label is a line starting MSG"file" followed by a line carrying X and Y. R is
             // optional and reads as 0 when absent.
             Regex fileReg = new Regex(@"^MSG""(.*)""");
-            Regex xReg = new Regex(@"X([-+]?\d+\.?\d+?) *");
-            Regex yReg = new Regex(@"Y([-+]?\d+\.?\d+?) *");
-            Regex r = new Regex(@"R(\d*)");
+            Regex xReg = new Regex(@"X([-+]?\d+(?:\.\d+)?) *");
+            Regex yReg = new Regex(@"Y([-+]?\d+(?:\.\d+)?) *");
+            Regex r = new Regex(@"R([-+]?\d+(?:\.\d+)?)");
 
             pv.LabelEntitys.Clear();
             string str, nextStr = string.Empty;
@@ -728,8 +728,12 @@ namespace Bravevia.Wood.UI.Controls
                     string XY = string.Empty;
                     if (!string.IsNullOrEmpty(nextStr))
                     {
-                        XY = str;
-                        str = nextStr;
+                        if (fileReg.IsMatch(nextStr))
+                        {
+                            XY = str;
+                            str = nextStr;
+                        }
+                        nextStr = string.Empty;
                     }
                     if (fileReg.IsMatch(str))//读取标签
                     {
@@ -753,8 +757,8 @@ namespace Bravevia.Wood.UI.Controls
                         else
                         {
                             // When the line after a MSG line lacks X or Y, that line is kept here.
-                            // On later passes it is examined in place of the read line, and the
-                            // read line serves as its coordinates.
+                            // On the next pass, if it is a MSG line, it is examined in place of the
+                            // read line, and the read line serves as its coordinates.
                             nextStr = XY;
                         }
                     }

@@ -135,5 +135,21 @@ namespace RuntimeComponents.Tests
             Assert.False(FileTranslator.CycTranslateToNC(source, "bmp", out nc));
             Directory.Delete(output, true);
         }
+
+        [Fact]
+        public void ALaserNcFileKeepsItsCoordinatesAndTheCyclesAfterAComment()
+        {
+            string folder = Path.Combine(dir, "uv" + Guid.NewGuid().ToString("N")), output = Path.Combine(Path.GetTempPath(), Path.GetFileName(folder));
+            Directory.CreateDirectory(folder);
+            string source = Path.Combine(folder, "door.nc");
+            File.WriteAllText(source, "BoardLength \"2440\" BoardWidth \"1220\"\nMSG\"a.png\"\nX10.25 Y-20.5 R-90\n(next)\nMSG\"b.png\"\nX5 Y7\n");
+            FileTranslator.MCode = "M600";
+            var file = new FileItem();
+
+            Assert.True(FileTranslator.NcTranslateToNC(file, source, "bmp", out string nc));
+            Assert.Equal("2440*1220", file.PlateType);
+            Assert.Equal("M600 {P=\"bmp/a.png\", X=10.25, Y=-20.5, R=-90,ID=1,NP=\"\"} \nM600 {P=\"bmp/b.png\", X=5, Y=7, R=0,ID=2,NP=\"\"} \n ", File.ReadAllText(nc));
+            Directory.Delete(output, true);
+        }
     }
 }
