@@ -431,7 +431,7 @@ namespace MultiFilesTask
                 case FILE_STATUS_COLUMN_INDEX:
                     if (newEditObjValue is ComboBox)
                     {
-                        newValueToString = (newEditObjValue as ComboBox).SelectedValue.ToString();
+                        newValueToString = Convert.ToString((newEditObjValue as ComboBox).SelectedValue);
                     }
                     break;
                 case WORK_AREA_COLUMN_INDEX:
@@ -499,7 +499,7 @@ namespace MultiFilesTask
             {
                 // The extension is cut at the last dot so names are compared without it, the same
                 // way as the picked file name.
-                fileNameList.Add(this.TaskProcess.CurrentTask.Files[i].Name.Substring(0, this.TaskProcess.CurrentTask.Files[i].Name.LastIndexOf(".")));
+                fileNameList.Add(System.IO.Path.GetFileNameWithoutExtension(this.TaskProcess.CurrentTask.Files[i].Name));
             }
             // Duplicate checking is on only when the config asks for it. Names are compared
             // without extensions, so "a.nc" and "a.txt" count as the same.
@@ -928,7 +928,7 @@ namespace MultiFilesTask
             int tFilesTotalCount = TaskProcess.CurrentTask.Files.Count;
             for (int i = 0; i < tFilesTotalCount; i++)    //赋值
             {
-                fileNameList.Add(TaskProcess.CurrentTask.Files[i].Name.Substring(0, TaskProcess.CurrentTask.Files[i].Name.LastIndexOf(".")));
+                fileNameList.Add(Path.GetFileNameWithoutExtension(TaskProcess.CurrentTask.Files[i].Name));
             }
             int count = 0;
             for (int i = 0; i < filesArray.Length; i++)     //依次检测所要添加的刀路文件名是否与刀路列表中的文件名重复                

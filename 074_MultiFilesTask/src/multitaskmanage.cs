@@ -631,8 +631,8 @@ namespace MultiFilesTask
             for (int i = 0; i < TaskProcess.CurrentTask.FilterFiles.Count; i++)
             {
                 // Names are compared without their extensions, so "a.nc" and "a.tap" count as
-                // duplicates. Each stored name is expected to contain a dot.
-                existNames.Add(TaskProcess.CurrentTask.FilterFiles[i].Name.Substring(0, TaskProcess.CurrentTask.FilterFiles[i].Name.LastIndexOf(".")));
+                // duplicates.
+                existNames.Add(Path.GetFileNameWithoutExtension(TaskProcess.CurrentTask.FilterFiles[i].Name));
             }
 
             // The duplicate check runs only when the configuration forbids repeated names.
@@ -1019,7 +1019,7 @@ namespace MultiFilesTask
             int originalCount = TaskProcess.CurrentTask.FilterFiles.Count;
             for (int i = 0; i < originalCount; i++)
             {
-                existNames.Add(TaskProcess.CurrentTask.FilterFiles[i].Name.Substring(0, TaskProcess.CurrentTask.FilterFiles[i].Name.LastIndexOf(".")));
+                existNames.Add(Path.GetFileNameWithoutExtension(TaskProcess.CurrentTask.FilterFiles[i].Name));
             }
 
             int addedCount = 0;
