@@ -86,7 +86,9 @@ namespace MultiFilesTask
                 }
 
                 e.Handled = true;
+                return;
             }
+            base.OnKeyDown(e);
         }
 
         protected override void OnBeginningEdit(DataGridBeginningEditEventArgs e)
