@@ -70,7 +70,8 @@ namespace Bravevia.Phoenix.UI.Controls
             {
                 return;
             }
-            this.axesErrFilePath = Path.GetFullPath(Bravevia.Phoenix.Framework.Phoenix.G.Setting.AxesErrFilePath);
+            string path = Bravevia.Phoenix.Framework.Phoenix.G.Setting.AxesErrFilePath;
+            this.axesErrFilePath = string.IsNullOrWhiteSpace(path) ? path : Path.GetFullPath(path);
             this.Loaded += new RoutedEventHandler(this.OnLoaded);
         }
         /// <summary>

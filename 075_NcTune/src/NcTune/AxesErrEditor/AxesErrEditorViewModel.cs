@@ -91,8 +91,12 @@ namespace NcTune.AxesErrEditor
 		/// <summary>
 		/// Resolved once, when the single instance is created.
 		/// </summary>
-		private string axesErrFilePath = Path.GetFullPath(
+		private string axesErrFilePath = ResolveAxesErrFilePath(
 			PhoenixDelegate.Get<string>("#Setting.AxesErrFilePath", string.Empty));
+		private static string ResolveAxesErrFilePath(string path)
+		{
+			return string.IsNullOrWhiteSpace(path) ? path : Path.GetFullPath(path);
+		}
 		public double Err_Modulus { get; internal set; } = 1;
 		#endregion
 		
@@ -522,6 +526,10 @@ namespace NcTune.AxesErrEditor
 									// 100.003.
 									showList[j].Positive = showList[j].Positive + importList[j].Positive - showList[j].Nominal;
 									showList[j].Negative = showList[j].Negative + importList[j].Negative - showList[j].Nominal;
+								}
+								ClearErrPoints();
+								for (int j = 0; j < nominalCount; j++) {
+									AddErrPoints(showList[j]);
 								}
 							}else{
 								LogService.Log.Information(string.Format(ResourceService.GetString("NcTune.AxesErrEditor.CancelAxis"), item));
