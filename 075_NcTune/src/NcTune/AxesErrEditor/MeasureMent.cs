@@ -116,9 +116,11 @@ namespace NcTune.AxesErrEditor
         {
             get
             {
-                // Reads the values last cached by the PositiveErr and NegativeErr getters, not the
-                // raw fields. Nominal cancels out: positive 10.004, negative 10.010, nominal 10
+                // Recomputes the deviations from the raw fields, as the PositiveErr and NegativeErr
+                // getters do. Nominal cancels out: positive 10.004, negative 10.010, nominal 10
                 // gives 0.010 - 0.004 = 0.006.
+                positiveErr = positive - nominal;
+                negativeErr = negative - nominal;
                 reverseGap = negativeErr - positiveErr;
                 return Math.Round(reverseGap, 6);
             }
