@@ -60,5 +60,15 @@ namespace NcTune.Tests
                 app.Shutdown();
             }
         }
+
+        [Fact]
+        public void AChannelWithoutSpindlePairsTakesTheJogWithoutFailing()
+        {
+            MCChannel channel = TestHost.Channel("D2", "Motions = { 'Auto', 'Increase', 'DrillTap' }, DrillTap = { Map = '' }");
+            var vm = new InnerDrillTapViewModel(channel);
+            Assert.True(vm.RotaxClockwiseCommand.CanExecute(null));
+            vm.RotaxClockwiseCommand.Execute(null);
+            Assert.Equal("Inc", channel.Mode);
+        }
     }
 }

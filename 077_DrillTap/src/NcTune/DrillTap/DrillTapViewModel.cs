@@ -127,7 +127,7 @@ namespace NcTune.DrillTap
         /// spindle use the key and curves keyed by the feed axis use the value.
         /// </summary>
         public Dictionary<int, int> s2zMap = new Dictionary<int, int>();
-        private List<Axis> spindles;//s[i]->规划到机床的脉冲，有位置控制作用
+        private List<Axis> spindles = new List<Axis>();//s[i]->规划到机床的脉冲，有位置控制作用
         private Dictionary<int, double> lastSPulse = new Dictionary<int, double>();
         private Dictionary<int, double> lastZPulse = new Dictionary<int, double>();
         private Dictionary<int, double> lastLogicSpeed = new Dictionary<int, double>();
@@ -178,7 +178,7 @@ namespace NcTune.DrillTap
             increase = channel.Increase;
             drillTap = channel.DrillTap as Bravevia.Phoenix.MotionControl.Channel.DrillTap;
             // If the channel lacks any of these parts, the constructor stops here, leaving
-            // spindles and SpindleEntities null; RefreshPulse checks spindles for this case.
+            // spindles empty and SpindleEntities null, so the loops over spindles do nothing.
             if (auto == null || drillTap == null || increase == null)
             {
                 return;
@@ -783,6 +783,8 @@ namespace NcTune.DrillTap
                 foreach (var item in s2zMap)
                 {
                     increase[item.Key].Distance = lastInc[item.Key];
+                    // Only the first mapped spindle was jogged and saved.
+                    break;
                 }
                 CurDebugState = DebugState.Normal;
                 drillTap.IsFollowTap = rawFollowStatus;
