@@ -77,9 +77,9 @@ namespace NcTune.DrillTap
             // plot changes run there rather than on the thread that raised the event.
             Runtime.Instance.Application.PostMajor((o) =>
             {
-                // The guard reads the first s2zMap entry's follow-error list; it ends the redraw
-                // early while that list is empty.
-                if (this.dataContext.FollowErrs[this.dataContext.s2zMap.FirstOrDefault().Value].Count == 0)
+                // The guard reads the follow-error list of the s2zMap entry for the selected axis;
+                // it ends the redraw early while that list is empty.
+                if (!this.dataContext.s2zMap.Any(p => this.dataContext.channel.Axes[p.Value].Name == this.dataContext.CurrentAxisName && this.dataContext.FollowErrs[p.Value].Count > 0))
                 {
                     return;
                 }
