@@ -440,6 +440,15 @@ namespace NcTune.FirmwareUpdate
         private void Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             var entity = this;
+            if (e.Error != null)
+            {
+                entity.State = UpdateState.Failed;
+                entity.TipStr = ResourceService.GetString("NcTune.FirmwareUpdate.UnknownError");
+                Log.Warning(entity.CtrlName + e.Error.Message, null);
+                this.IsUpdating = false;
+                LockForm.Close(lockID);
+                return;
+            }
             // After an attempt, only a major-version or file-name error leaves the controller
             // selectable again. Any other result, success included, turns CanUpdate off.
             if (entity.IsUpdated)
@@ -576,6 +585,10 @@ namespace NcTune.FirmwareUpdate
         {
             if (!this.disposedValue)
             {
+                if (disposing)
+                {
+                    ICSharpCode.SharpDevelop.SD.ResourceService.LanguageChanged -= this.OnLanguageChanged;
+                }
                 if (this.worker != null)
                 {
                     this.worker.Dispose();
