@@ -1114,7 +1114,7 @@ namespace NcTune
 					return;
 				}
 				
-				var varChangedWindow = new EditFileWindow(openFilePath);
+				var varChangedWindow = new EditFileWindow(fileOpenDialog.FileName);
 				varChangedWindow.ShowDialog();
 				
 				if(Phoenix.GetObject("Phoenix.G.BatchOption") != null){
