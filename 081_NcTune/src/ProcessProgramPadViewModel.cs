@@ -77,6 +77,7 @@ namespace NcTune
             cvb.Mode = BindingMode.OneWay;
             codeView.SetBinding(CodeView.SourceProperty, cvb);
 
+            filePath = auto.FilePath;
             RaisePropertyChanged("FileName");
             RaisePropertyChanged("CodeView");
         }
