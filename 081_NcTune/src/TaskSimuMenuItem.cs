@@ -27,14 +27,14 @@ namespace NcTune
         }
 
         /// <summary>
-        /// Reads the auto field that IsEnabled assigns, so it relies on IsEnabled having been
-        /// evaluated first with a channel that has an "Auto" motion.
+        /// Reads the auto field that IsEnabled assigns, and reports unchecked until IsEnabled has
+        /// been evaluated with a channel that has an "Auto" motion.
         /// </summary>
         public override bool IsChecked
         {
             get
             {
-                return auto.IsSimulation;
+                return auto != null && auto.IsSimulation;
             }
         }
 

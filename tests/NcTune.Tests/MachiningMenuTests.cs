@@ -41,6 +41,14 @@ namespace NcTune.Tests
         }
 
         [Fact]
+        public void TheSimulationMenuReadsUncheckedBeforeItsEnabledStateIsAsked()
+        {
+            MCChannel channel = TestHost.Channel("S1", "Motions = { 'Auto' }");
+            Assert.False(new TaskSimuMenuItem().IsChecked);
+            channel.Dispose();
+        }
+
+        [Fact]
         public void LoadProgram_OpensItsDialogWithTheShippedFilter()
         {
             ICSharpCode.Core.ResourceService.RegisterStringResources(Path.Combine(Path.GetDirectoryName(typeof(MachiningMenuTests).Assembly.Location), "Resources", "NcTune.StringResources.resx"));
