@@ -808,6 +808,8 @@ namespace NcTune
                 object obj = Value;
                 if (IsNode)
                     return string.Empty;
+                if (obj == null)
+                    return displayValue = string.Empty;
 
                 if (!string.IsNullOrWhiteSpace(Editor))
                 {
