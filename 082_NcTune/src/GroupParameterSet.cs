@@ -767,12 +767,13 @@ namespace NcTune
 
         private string FindCh(System.Xml.Linq.XElement item,bool isFindPath=false)
         {
-            // Falls back to "0" when there is no Ch attribute, even if the parent level had a
-            // channel.
+            // Uses the nearest Ch attribute on the element or its parent levels, and falls back
+            // to "0" when none has one.
             string CurrentCh = "0";
-            if (item.Attribute("Ch") != null)
+            var chAttribute = item.AncestorsAndSelf().Select(it => it.Attribute("Ch")).FirstOrDefault(it => it != null);
+            if (chAttribute != null)
             {
-                CurrentCh = item.Attribute("Ch").Value.ToString();
+                CurrentCh = chAttribute.Value.ToString();
             }
             if (isFindPath && item.Attribute("Path")!=null)
             {
