@@ -116,11 +116,15 @@ namespace NcTune
                         }
                         if (!this.IsNode && value == true)
                         {
-                            // Counts checked entries across the whole list. Example: 3 leaves with
+                            // Counts checked leaves under the same parent. Example: 3 leaves with
                             // 2 checked makes the parent null, and all 3 checked makes it true.
                             int num = 0;
+                            int total = 0;
                             foreach (var item in List)
                             {
+                                if (item.Parent != this.Parent)
+                                    continue;
+                                total++;
                                 if (item.IsSelected == true)
                                     num++;
                             }
@@ -128,7 +132,7 @@ namespace NcTune
                             {
                                 this.Parent.IsSelected = false;
                             }
-                            else if (num == List.Count)
+                            else if (num == total)
                             {
                                 this.Parent.IsSelected = true;
                             }
