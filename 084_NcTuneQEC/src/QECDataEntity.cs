@@ -47,7 +47,7 @@ namespace NcTune.QEC
                 // an unchanged cell neither reconverts the value nor clears Owner.IsFinished. A
                 // value that isn't numeric makes double.Parse throw here, before GetInputValue
                 // runs.
-                if (Math.Abs(double.Parse(VerticalValue.ToString()) - double.Parse(value.ToString())) < 1e-9)
+                if (Math.Abs(double.Parse(GetCompareValue(VerticalValue).ToString()) - double.Parse(value.ToString())) < 1e-9)
                     return;
                 // GetInputValue throws when the value fails its check. The old value is then kept
                 // and Owner.IsFinished stays as it was.
@@ -76,7 +76,7 @@ namespace NcTune.QEC
             set
             {
                 // Uses the same 1e-9 no-change guard as the vertical setter.
-                if (Math.Abs(double.Parse(HorizontalValue.ToString()) - double.Parse(value.ToString())) < 1e-9)
+                if (Math.Abs(double.Parse(GetCompareValue(HorizontalValue).ToString()) - double.Parse(value.ToString())) < 1e-9)
                     return;
                 HorizontalValue = GetInputValue(value);
                 Owner.IsFinished = false;
@@ -237,6 +237,15 @@ namespace NcTune.QEC
         #endregion
 
         #region 显示值处理方法
+        /// <summary>
+        /// Returns the stored value in the unit the user edits in, for the no-change comparison.
+        /// </summary>
+        private object GetCompareValue(object value)
+        {
+            if (Bravevia.Phoenix.Framework.UnitService.NeedToSLU(actualUnit) && Bravevia.Phoenix.Framework.UnitService.UnitSystem ==  Bravevia.Phoenix.MotionControl.Channel.UnitType.SLU)
+                return GetDisplayValue(value, true);
+            return value;
+        }
         /// <summary>
         /// Input mode returns the full-precision imperial value, so re-entering it reproduces the
         /// stored metric value. Display mode rounds to 4 places in imperial and 3 in metric. Values
