@@ -408,12 +408,14 @@ namespace NcTune
         public StatisticsViewModel()
         {
             this.statisticsInfoCollection = new Dictionary<Channel, StatisticsInfo>();
+            // With no current channel the channel change handler builds the info later.
+            if (ChannelManager.CurrentChannel != null)
+            {
+                var info = new StatisticsInfo(ChannelManager.CurrentChannel);
+                this.statisticsInfoCollection.Add(ChannelManager.CurrentChannel, info);
+                Source = info;
+            }
             ChannelManager.CurrentChannelChanged += ChannelManager_ChannelChangedEventHandler;
-            var info = new StatisticsInfo(ChannelManager.CurrentChannel);
-            // The current channel at construction must not be null, because it is used both as a
-            // dictionary key and to build the info.
-            this.statisticsInfoCollection.Add(ChannelManager.CurrentChannel, info);
-            Source = info;
         }
 
         private void ChannelManager_ChannelChangedEventHandler(object o, ChannelChangedEventArgs e)

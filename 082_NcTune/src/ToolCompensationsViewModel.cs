@@ -27,11 +27,15 @@ namespace NcTune
             // One inner view model per channel, kept for reuse, so going back to a channel shows
             // the same state.
             entityCollection = new Dictionary<Channel, InnerToolCompensationsViewModel>();
+            // The first entry is for the channel that is current at construction time; with none,
+            // the channel change handler builds it later.
+            if (ChannelManager.CurrentChannel != null)
+            {
+                InnerToolCompensationsViewModel model = new InnerToolCompensationsViewModel(ChannelManager.CurrentChannel);
+                this.DataContext = model;
+                this.entityCollection.Add(ChannelManager.CurrentChannel, model);
+            }
             ChannelManager.ChannelChangedEventHandler += this.ChannelManager_ChannelChangedEventHandler;///这种没有移除方法
-            // The first entry is for the channel that is current at construction time.
-            InnerToolCompensationsViewModel model = new InnerToolCompensationsViewModel(ChannelManager.CurrentChannel);
-            this.DataContext = model;
-            this.entityCollection.Add(ChannelManager.CurrentChannel, model);
         }
 
 

@@ -16,11 +16,16 @@ namespace NcTune.QEC
         public QECDebugViewModel()
         {
             this.entityCollection = new Dictionary<Channel, InnerQECDebugViewModel>();
+            // With no current channel there is no inner view model yet; the channel change
+            // handler builds it once a channel becomes current. The handler is attached after the
+            // inner view model is built, so a failed build leaves no handler behind.
+            if (ChannelManager.CurrentChannel != null)
+            {
+                InnerQECDebugViewModel viewModel = new InnerQECDebugViewModel(ChannelManager.CurrentChannel);
+                entityCollection.Add(ChannelManager.CurrentChannel, viewModel);
+                DataContext = viewModel;
+            }
             ChannelManager.CurrentChannelChanged += new System.EventHandler<ChannelChangedEventArgs>(ChannelManager_ChannelChangedEventHandler);
-            InnerQECDebugViewModel viewModel = new InnerQECDebugViewModel(ChannelManager.CurrentChannel);
-            // A null current channel would throw here, because a dictionary key cannot be null.
-            entityCollection.Add(ChannelManager.CurrentChannel, viewModel);
-            DataContext = viewModel;
         }
 
         void ChannelManager_ChannelChangedEventHandler(object o, ChannelChangedEventArgs e)

@@ -25,10 +25,15 @@ namespace NcTune.QEC
         public QECStudyViewModel()
         {
             entityCollection = new Dictionary<Channel, InnerQECStudyViewModel>();
+            // With no current channel the channel change handler builds the inner view model
+            // later; the handler is attached after the build, so a failed build leaves none.
+            if (ChannelManager.CurrentChannel != null)
+            {
+                var viewModel = new InnerQECStudyViewModel(ChannelManager.CurrentChannel);
+                entityCollection.Add(ChannelManager.CurrentChannel, viewModel);
+                DataContext = viewModel;
+            }
             ChannelManager.CurrentChannelChanged += ChannelManager_ChannelChangedEventHandler;
-            var viewModel = new InnerQECStudyViewModel(ChannelManager.CurrentChannel);
-            entityCollection.Add(ChannelManager.CurrentChannel, viewModel);
-            DataContext = viewModel;
         }
 
         private Dictionary<Channel, InnerQECStudyViewModel> entityCollection;
