@@ -417,6 +417,11 @@ namespace NcTune.QEC
                            // The circle is centred on the current work-coordinate position of the
                            // two chosen axes. workCoor may be null; the constructor only warns
                            // about that.
+                           if (workCoor == null)
+                           {
+                               Log.Warning("通道中不存在工件坐标系模块！");
+                               return;
+                           }
                            var tempPoint = workCoor.Current.WorkCoor;
                            Point2D center = new Point2D() { Abscissa = tempPoint[HorizontalIndex], Ordinate = tempPoint[VerticalIndex] };
 
@@ -490,6 +495,11 @@ namespace NcTune.QEC
 
                         if (FrameSpeed >= 1 && FrameSpeed <= limitedSpeed)
                         {
+                            if (workCoor == null)
+                            {
+                                Log.Warning("通道中不存在工件坐标系模块！");
+                                return;
+                            }
                             var tempPoint = workCoor.Current.WorkCoor;
                             Point2D center = new Point2D() { Abscissa = tempPoint[HorizontalIndex], Ordinate = tempPoint[VerticalIndex] };
                             // The preview runs only at MaxRadius.
@@ -631,7 +641,7 @@ namespace NcTune.QEC
         #endregion
         /// <summary>
         /// Throws when the channel has no QEC module. A missing work coordinate system only
-        /// produces a warning, but Start and Frame then fail when they read it.
+        /// produces a warning, and Start and Frame then warn and return.
         /// </summary>
         public InnerQECStudyViewModel(Channel channel)
         {
