@@ -23,18 +23,20 @@ namespace NcTune
             {
                 // Enabled only when both the wrapped command and the flag fixed at construction
                 // allow it.
-                return inner.IsEnabled&&condition;
+                return inner != null && inner.IsEnabled && condition;
             }
             set
             {
                 // Writes reach only the wrapped command; the construction flag never changes.
-                inner.IsEnabled = value;
+                if (inner != null)
+                    inner.IsEnabled = value;
             }
         }
 
         public override void Run()
         {
-            inner.Run();
+            if (inner != null)
+                inner.Run();
         }
     }
 }
