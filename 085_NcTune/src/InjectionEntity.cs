@@ -153,7 +153,7 @@ namespace NcTune
                     this.Content = StringParser.Parse(this.Content);
                     if(this.Codon.Name == "MenuItem" || this.Codon.Name == "SubMenuItem")
                     {
-                        if(this.Content.Contains("&"))
+                        if(this.Content.Contains("&") && this.Content.IndexOf('(') >= 0)
                         {
                             // Labels with an access key are cut at the first '(' so the shortcut
                             // part is dropped.
