@@ -51,6 +51,7 @@ namespace NcTune.Wizard
 					catch (Exception exception)
 					{
 						Log.Warning(exception.Message);
+						return;
 					}
 					// The code is assigned before StartCode so that the start runs this macro
 					// text.
