@@ -50,6 +50,7 @@ namespace NcTune.Wizard
 					catch (Exception exception)
 					{
 						Log.Warning(exception.Message);
+						return;
 					}
 					// The code is assigned before StartCode so that the start runs the inner
 					// macro.
@@ -97,6 +98,7 @@ namespace NcTune.Wizard
 					catch (Exception exception)
 					{
 						Log.Warning(exception.Message);
+						return;
 					}
 					// The code is assigned before StartCode so that the start runs the outer
 					// macro.
