@@ -73,6 +73,7 @@ namespace NcTune.Wizard
                     catch (Exception ex)
                     {
                        Log.Warning(ex.Message, null);
+                       return;
                     }
                     // Code is written before StartCode is raised so that the start picks up this
                     // macro.
