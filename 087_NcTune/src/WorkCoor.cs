@@ -59,7 +59,8 @@ namespace NcTune
 
             WorkCoorDataContext dataContext = new WorkCoorDataContext(ChannelManager.CurrentChannel);
 
-            dataContexts.Add(ChannelManager.CurrentChannel, dataContext);
+            if (ChannelManager.CurrentChannel != null)
+                dataContexts.Add(ChannelManager.CurrentChannel, dataContext);
 
             this.DataContext = dataContext;
         }
@@ -543,6 +544,7 @@ namespace NcTune
             channel = vm.channel;
 
             coor = channel["WorkCoor"] as WorkCoor;
+            coor.WorkCoorTypeChanged += (s, e) => OnPropertyChanged("IsCurrentCoor");
             WorkCoorClearCommand = new WorkCoorClearCommand(channel, this);
             SetWorkCoorCommand = new SetWorkCoorCommand(channel,vm);
 
