@@ -232,8 +232,10 @@ namespace NcTune
         /// </summary>
         void ResourceService_LanguageChanged(object sender, EventArgs e)
         {
-            workCoorGrid.Columns[0].Header = ResourceService.GetString("NcTune.WorkCoor.Coor");
-            toolGrid.Columns[0].Header = ResourceService.GetString("NcTune.WorkCoor.ToolNumber");
+            if (workCoorGrid.Columns.Count > 0)
+                workCoorGrid.Columns[0].Header = ResourceService.GetString("NcTune.WorkCoor.Coor");
+            if (toolGrid.Columns.Count > 0)
+                toolGrid.Columns[0].Header = ResourceService.GetString("NcTune.WorkCoor.ToolNumber");
         }
 
         private void publicGrid_PreviewKeyDown(object sender, KeyEventArgs e)
@@ -719,8 +721,10 @@ namespace NcTune
                     new XAttribute("Value", "True"), new XAttribute("SourceName", "value"));
                 var setter1 = new XElement(presentation + "Setter", new XAttribute("Property", "Background"),
                     new XAttribute("Value", "Red"), new XAttribute("TargetName", "value"));
+                trigger.Add(setter);
                 trigger1.Add(setter1);
                 dataTempateTriggers.Add(trigger);
+                dataTempateTriggers.Add(trigger1);
 
                 var dataTempateElement = new XElement(presentation + "DataTemplate",
                     new XAttribute("xmlns", "http://schemas.microsoft.com/winfx/2006/xaml/presentation"),
