@@ -169,7 +169,8 @@ namespace Package
 				// The 32 extra bytes cover the four 5-byte delimiters (20 bytes).
 				long totalSize = packupFileStream.Length + configFileStream.Length + zipFileStream.Length + 32;
 				ProgressInfo.Message = ResourceService.GetString("NcConfig.Package.CheckingDiskMemory");
-				var spaceEnough = DriveInfo.GetDrives().FirstOrDefault(d => d.Name.Equals(Path.GetPathRoot(buildPath), StringComparison.OrdinalIgnoreCase)).TotalFreeSpace;
+				var targetDrive = DriveInfo.GetDrives().FirstOrDefault(d => d.Name.Equals(Path.GetPathRoot(buildPath), StringComparison.OrdinalIgnoreCase));
+				var spaceEnough = targetDrive != null ? targetDrive.TotalFreeSpace : long.MaxValue;
 				if (totalSize > spaceEnough)
 				{
 					throw new Exception(string.Format(ResourceService.GetString("NcConfig.Package.DiskMemoryNotEnough"), Path.GetPathRoot(buildPath)));
