@@ -405,6 +405,7 @@ namespace PackUp
                     PackUpNotify.WriteNotifyProgress(Resources.Info_ZipFile + fileName, ProgressValue);
                 };
 
+                SetDefaultCodePage();
                 FastZip fastZip = new FastZip(events);
                 //压缩时进入子目录
                 fastZip.CreateZip(zipFilePath, temp_ReleasePath, true, "");
@@ -1097,10 +1098,10 @@ namespace PackUp
                 }
 
 
-                // The root string must exactly match DriveInfo.Name, for example "C:\". The
-                // comparison here is case-sensitive, unlike the one in CopyNeedFiles. If no drive
-                // matches, FirstOrDefault returns null and the next call throws.
-                if (totalLength > DriveInfo.GetDrives().FirstOrDefault(d => d.Name == Path.GetPathRoot(buildPath)).TotalFreeSpace)
+                // The root string is compared with DriveInfo.Name, for example "C:\", ignoring
+                // case as in CopyNeedFiles. If no drive matches, such as on a network share, the
+                // space check is skipped.
+                if (totalLength > (DriveInfo.GetDrives().FirstOrDefault(d => d.Name.Equals(Path.GetPathRoot(buildPath), StringComparison.OrdinalIgnoreCase))?.TotalFreeSpace ?? long.MaxValue))
                 {
                     throw new Exception(string.Format("磁盘 {0} 可用空间不足！", Path.GetPathRoot(buildPath)));
                 }
