@@ -637,7 +637,10 @@ namespace PackUp
 
         private void btnClose_Click(object sender, EventArgs e)
         {
-            this.worker.CancelAsync();
+            if (this.worker.WorkerSupportsCancellation)
+            {
+                this.worker.CancelAsync();
+            }
             this.Close();
         }
 
