@@ -67,7 +67,7 @@ namespace PackUp
                 this.DefaultProject = new Project();
                 // The defaults file is optional; without it DefaultProject keeps its initial
                 // values.
-                if (System.IO.File.Exists(defaultPath))
+                if (!string.IsNullOrWhiteSpace(defaultPath) && System.IO.File.Exists(this.GetFullPath(defaultPath)))
                 {
                     var doc1 = XElement.Load(this.GetFullPath(defaultPath));
                     this.DefaultProject.FileFilter = doc1.Element("FileFilter")?.Value;
@@ -187,7 +187,7 @@ namespace PackUp
                 Log.Write("config.initailize : " + custPageConfigPath);
                 // A separate custom page file, when present, replaces CustomizePages from the
                 // project file entirely.
-                if (System.IO.File.Exists(custPageConfigPath))
+                if (!string.IsNullOrWhiteSpace(custPageConfigPath) && System.IO.File.Exists(this.GetFullPath(custPageConfigPath)))
                 {
                     var doc4 = XElement.Load(this.GetFullPath(custPageConfigPath));
                     this.CurrentProject.CustomizePages = doc4.Element("CustomizePages");
