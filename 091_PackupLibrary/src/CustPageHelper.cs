@@ -51,6 +51,10 @@ namespace Packup.Library
                             break;
                     }
                 }
+                else if (reader.NodeType == XmlNodeType.EndElement && reader.LocalName == endElement)
+                {
+                    break;
+                }
             }
         }
 
