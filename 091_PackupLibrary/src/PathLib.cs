@@ -388,35 +388,73 @@ namespace Packup.Library
                 return;
             }
 
-            // The existing target is deleted first, and read-only is cleared so Delete succeeds.
-            // It is gone even if the copy then fails.
+            // The existing target is moved aside first, and read-only is cleared so Move succeeds.
+            // It is put back if the copy then fails, unless the disk has no room for both files.
+            string backupFileName = null;
+            var backupAttributes = FileAttributes.Normal;
+            long backupLength = 0;
             if (File.Exists(destFileName))
             {
+                backupAttributes = File.GetAttributes(destFileName);
                 File.SetAttributes(destFileName, FileAttributes.Normal);
-                File.Delete(destFileName);
-
-                Log.Write("删除: " + destFileName);
+                backupLength = new FileInfo(destFileName).Length;
+                backupFileName = destFileName + "." + Path.GetRandomFileName();
+                File.Move(destFileName, backupFileName);
             }
 
-            using (var sourceFileStream = File.Open(sourceFileName,FileMode.Open,FileAccess.Read,FileShare.ReadWrite))
+            try
             {
-                // Drive names from DriveInfo look like "C:\", so the root is upper-cased to match.
-                // A root that matches no drive counts as 0 free bytes, so the copy throws.
-                if (GetHardDiskSpace(Path.GetPathRoot(destFileName).ToUpper()) < sourceFileStream.Length)
+                using (var sourceFileStream = File.Open(sourceFileName,FileMode.Open,FileAccess.Read,FileShare.ReadWrite))
                 {
-                    throw new SpaceNotEnoughException(string.Format("{0}: {1} byte", destFileName, sourceFileStream.Length))
+                    // Drive names from DriveInfo look like "C:\", so the root is upper-cased to match.
+                    // A local root that matches no drive counts as 0 free bytes, so the copy throws.
+                    // Network share roots are not checked.
+                    var destRoot = Path.GetPathRoot(Path.GetFullPath(destFileName)).ToUpper();
+                    var freeSpace = destRoot.StartsWith(@"\\") ? long.MaxValue : GetHardDiskSpace(destRoot);
+                    if (freeSpace < sourceFileStream.Length - backupLength)
                     {
-                        File = destFileName,
-                        NeedBytes = sourceFileStream.Length
-                    };
-                }
+                        throw new SpaceNotEnoughException(string.Format("{0}: {1} byte", destFileName, sourceFileStream.Length))
+                        {
+                            File = destFileName,
+                            NeedBytes = sourceFileStream.Length
+                        };
+                    }
+                    // Without room for both files the old target is deleted before the copy, as it
+                    // fits only in the space the old target frees.
+                    if (backupFileName != null && freeSpace < sourceFileStream.Length)
+                    {
+                        File.Delete(backupFileName);
+                        backupFileName = null;
+                        Log.Write("删除: " + destFileName);
+                    }
 
-                // WriteThrough flushes each write to disk before returning.
-                using (var destFileStream = new FileStream(destFileName, FileMode.Create, FileAccess.ReadWrite, FileShare.None, 4096, FileOptions.WriteThrough))
-                {
-                    sourceFileStream.Position = 0;
-                    sourceFileStream.CopyTo(destFileStream);
+                    // WriteThrough flushes each write to disk before returning.
+                    using (var destFileStream = new FileStream(destFileName, FileMode.Create, FileAccess.ReadWrite, FileShare.None, 4096, FileOptions.WriteThrough))
+                    {
+                        sourceFileStream.Position = 0;
+                        sourceFileStream.CopyTo(destFileStream);
+                    }
                 }
+            }
+            catch
+            {
+                if (backupFileName != null)
+                {
+                    if (File.Exists(destFileName))
+                    {
+                        File.Delete(destFileName);
+                    }
+                    File.Move(backupFileName, destFileName);
+                    File.SetAttributes(destFileName, backupAttributes);
+                }
+                throw;
+            }
+
+            if (backupFileName != null)
+            {
+                File.Delete(backupFileName);
+
+                Log.Write("删除: " + destFileName);
             }
         }
 
@@ -498,6 +536,7 @@ namespace Packup.Library
                     // could block the child.
                     process.BeginOutputReadLine();
                     process.BeginErrorReadLine();
+                    process.StandardInput.Close();
                 }
 
                 process.WaitForExit();

@@ -84,6 +84,27 @@ namespace Packup.Library.Tests
         }
 
         [Fact]
+        public void CopyFileReplacesATargetGivenRelativeToTheCurrentFolder()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "PackupLibTests-" + Guid.NewGuid().ToString("N"))).FullName;
+            var cwd = Environment.CurrentDirectory;
+            try
+            {
+                File.WriteAllText(Path.Combine(dir, "new.cfg"), "new");
+                File.WriteAllText(Path.Combine(dir, "App.cfg"), "old");
+                Environment.CurrentDirectory = dir;
+                PathLib.CopyFile(Path.Combine(dir, "new.cfg"), "App.cfg");
+                Assert.Equal("new", File.ReadAllText(Path.Combine(dir, "App.cfg")));
+                Assert.Equal(new[] { "App.cfg", "new.cfg" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void CreateProcessReportsFailures()
         {
             Assert.False(PathLib.CreateProcess("/bin/sh", "/", "-c \"exit 3\""));
