@@ -30,8 +30,8 @@ namespace PEVersion
             string strVersion = "";
             
             // The [\s*] class allows a single whitespace or '*' after "nuget". The name stops at
-            // the first non-word character, so "nuget Foo.Bar 1.0" gives "Foo".
-            string patten1 = @"^nuget[\s*](\w+)";
+            // the first character that is neither a word character nor '.', so "nuget Foo.Bar 1.0" gives "Foo.Bar".
+            string patten1 = @"^nuget[\s*]([\w.]+)";
             // The last match wins: the version runs from the first digit to the end of the line,
             // so "nuget Foo 1.0" gives "1.0". A digit inside the name would start the version
             // there.

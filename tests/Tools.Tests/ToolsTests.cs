@@ -87,6 +87,14 @@ namespace Tools.Tests
         }
 
         [Fact]
+        public void PEVersionKeepsDottedPackageNames()
+        {
+            var paket = new PEVersion.Paket("nuget Bravevia.Phoenix.Framework 1.2.0.0");
+
+            Assert.Equal(Tuple.Create("Bravevia.Phoenix.Framework", "1.2.0.0"), Assert.Single(paket.versions));
+        }
+
+        [Fact]
         public void AxisConfigWritesAndReadsBackAxes()
         {
             string file = Path.Combine(NewDir(), "SimulatorAxeConfig.xml");
