@@ -552,7 +552,7 @@ namespace ProcessStatistic
             }
             // A chosen day gives the same start and end date. A month gives its first to last day,
             // and with neither the whole year is used.
-            if (dayComboBox.SelectedItem.ToString() != "")
+            if (Convert.ToString(dayComboBox.SelectedItem) != "")
             {
                 dt_start = new DateTime(Convert.ToInt32(yearComboBox.SelectedItem), Convert.ToInt32(monthComboBox.SelectedItem), Convert.ToInt32(dayComboBox.SelectedItem));
                 dt_end = new DateTime(Convert.ToInt32(yearComboBox.SelectedItem), Convert.ToInt32(monthComboBox.SelectedItem), Convert.ToInt32(dayComboBox.SelectedItem));
@@ -597,7 +597,7 @@ namespace ProcessStatistic
             {
                 tCaption = string.Format("{0}{1}{2}", tCaption, monthComboBox.SelectedItem, Localizer.LS("ProcessStatistic.Month", "月"));
             }
-            if (dayComboBox.SelectedItem.ToString() != "")
+            if (Convert.ToString(dayComboBox.SelectedItem) != "")
             {
                 tCaption = string.Format("{0}{1}{2}", tCaption, dayComboBox.SelectedItem, Localizer.LS("ProcessStatistic.Day", "日"));
             }
@@ -608,7 +608,7 @@ namespace ProcessStatistic
             // year branches below set it back to 1 because their buckets start at day 1 or month
             // 1.
             int? min = (dayComboBox.SelectedItem != null) ? 0 : 1;
-            if (dayComboBox.SelectedItem.ToString() != "")
+            if (Convert.ToString(dayComboBox.SelectedItem) != "")
             {
                 max = 23;
             }
@@ -651,7 +651,7 @@ namespace ProcessStatistic
                 showArea = true;
             }
             int year = Convert.ToInt32(yearComboBox.SelectedItem);
-            if (dayComboBox.SelectedItem.ToString() != "")
+            if (Convert.ToString(dayComboBox.SelectedItem) != "")
             {
                 int month = Convert.ToInt32(monthComboBox.SelectedItem);
                 int day = Convert.ToInt32(dayComboBox.SelectedItem);
