@@ -38,6 +38,17 @@ namespace Bravevia.Phoenix.LogService
                 return;
             saveTimer = new Timer(_ => { lock (store) DBHelper.Save(); }, null, SAVE_PERIOD, SAVE_PERIOD);
             AppDomain.CurrentDomain.ProcessExit += (s, e) => DBHelper.Close();
+            // A domain that is unloaded gets no ProcessExit: what is queued is saved, and no save is left running
+            // when the domain's threads are aborted (a cut-off save would raise the log's error dialog there).
+            AppDomain.CurrentDomain.DomainUnload += (s, e) =>
+            {
+                lock (store)
+                {
+                    saveTimer.Dispose();
+                    DBHelper.Close();
+                    DBHelper.SetSaveForbid(true);
+                }
+            };
         }
 
         public static LogItem Information(string text, string source = null)

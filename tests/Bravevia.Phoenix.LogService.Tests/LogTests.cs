@@ -75,6 +75,23 @@ namespace Bravevia.Phoenix.LogService.Tests
         }
 
         [Fact]
+        public void AnEntryWrittenJustBeforeItsDomainIsUnloadedIsKept()
+        {
+            string text = Unique("unload");
+            AppDomain domain = AppDomain.CreateDomain("log", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.SetData("text", text);
+            domain.DoCallBack(WriteTheDomainsText);
+            AppDomain.Unload(domain);
+
+            Assert.Contains(Log.Query("select * from Log order by ID desc limit 100"), i => i.Text == text);
+        }
+
+        static void WriteTheDomainsText()
+        {
+            Log.Information((string)AppDomain.CurrentDomain.GetData("text"));
+        }
+
+        [Fact]
         public void FlagWithTraceStackGetsTheCallersStackAsSource()
         {
             string flag = Unique("Traced");

@@ -84,7 +84,7 @@ namespace Simulators.Tests
             {
                 try { stream.Connect(500); return; }
                 catch (Exception) when (watch.ElapsedMilliseconds < 30000 && !Process.HasExited) { Thread.Sleep(200); }
-                // Xvfb now and then refuses a display connection while many programs open one.
+                // An Xvfb started without -noreset drops a display connection being made when its last client leaves.
                 catch (Exception) when (restarts++ < 2 && errors.ToString().Contains("Could not open display")) { Process = Start(); }
                 catch (Exception e) { lock (errors) throw new IOException("no pipe " + pipe + ": " + errors, e); }
             }
