@@ -90,11 +90,13 @@ namespace SystemFunction
             }
             if (xml.ChildNodes.Count > 0)
             {
-                // Casting each child to XmlElement throws on text or comment nodes, which ends the
-                // whole fill through the caller's catch.
-                foreach (XmlElement item in xml.ChildNodes)
+                // Only element children are visited; text and comment nodes are skipped.
+                foreach (XmlNode node in xml.ChildNodes)
                 {
-                    FillDataTable(item);   //递归函数
+                    if (node is XmlElement item)
+                    {
+                        FillDataTable(item);   //递归函数
+                    }
                 }
             }
         }
