@@ -98,7 +98,7 @@ namespace SystemFunction
                         // their value from the file.
                         DeviceInfo pConfig = DeviceInfoS.Where(p => p.ID == hs.Attribute("ID").Value.ToString()).FirstOrDefault();
                         if (pConfig != null)
-                            hs.Attribute("Value").Value = pConfig.Value;
+                            hs.SetAttributeValue("Value", pConfig.Value);
                     }
                 }
                 // Always writes to the machine folder, even when the values were read from the
