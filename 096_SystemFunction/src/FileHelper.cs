@@ -190,19 +190,17 @@ namespace SystemFunction
                     // that follows is swallowed.
                     XmlNode root = xml.SelectSingleNode("Properties");   // 查找node
 
-                    if (root["Property"] == null)
+                    // The Property child whose key is the language setting; other keys are left alone.
+                    XmlElement property = (XmlElement)root.SelectSingleNode("Property[@key='CoreProperties.UILanguage']");
+
+                    if (property == null)
                     {
-                        root.AppendChild(xml.CreateElement("Property"));
+                        property = xml.CreateElement("Property");
+                        property.SetAttribute("key", "CoreProperties.UILanguage");
+                        root.AppendChild(property);
                     }
 
-                    // root["Property"] is the first Property child only. If it holds another key,
-                    // that key is overwritten with the language setting.
-                    if (root["Property"].GetAttribute("key").Equals("CoreProperties.UILanguage") == false)
-                    {
-                        root["Property"].SetAttribute("key", "CoreProperties.UILanguage");
-                    }
-
-                    root["Property"].InnerText = value;
+                    property.InnerText = value;
 
                     xml.Save(filePath);
                 }
@@ -241,17 +239,16 @@ namespace SystemFunction
 
                     XmlNode root = xml.SelectSingleNode("Properties");   // 查找node
 
-                    if (root["Property"] == null)
+                    XmlElement property = (XmlElement)root.SelectSingleNode("Property[@key='CoreProperties.UILanguage']");
+
+                    if (property == null)
                     {
-                        root.AppendChild(xml.CreateElement("Property"));
+                        property = xml.CreateElement("Property");
+                        property.SetAttribute("key", "CoreProperties.UILanguage");
+                        root.AppendChild(property);
                     }
 
-                    if (root["Property"].GetAttribute("key").Equals("CoreProperties.UILanguage") == false)
-                    {
-                        root["Property"].SetAttribute("key", "CoreProperties.UILanguage");
-                    }
-
-                    root["Property"].InnerText = value;
+                    property.InnerText = value;
 
                     xml.Save(filePath);
                 }
