@@ -203,6 +203,19 @@ namespace RuntimeComponents.Tests
         }
 
         [Fact]
+        public void AnIoItemWithoutAnEnglishDescriptionShowsItsChineseOne()
+        {
+            HostObjects("en-US");
+            string file = Path.Combine(Runtime.Instance.Setting.ActiveConfigDir, "_DAC", "IODesc.cfg");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "<IO><Item L=\"Phoenix.G.Bits.X1\" Desc=\"急停\" enDesc=\"E-stop\"/><Item L=\"Phoenix.G.Bits.X2\" Desc=\"门\"/></IO>");
+
+            var reader = new SystemFunction.IODescReader.IODescReader();
+            Assert.Equal(("E-stop", "门"), (reader["#Bits.X1"], reader["#Bits.X2"]));
+            File.Delete(file);
+        }
+
+        [Fact]
         public void TheFileHelperCreatesFoldersAndLooksIntoZipFiles()
         {
             string zip = Path.Combine(dir, "backup.zip");

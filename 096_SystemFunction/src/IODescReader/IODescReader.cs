@@ -41,7 +41,7 @@ namespace SystemFunction.IODescReader
                 // Duplicate L keys keep the first item's description; later ones are skipped.
                 if (!IODescDic.ContainsKey(xe.Attribute("L").Value))
                 {
-                    IODescDic.Add(xe.Attribute("L").Value, xe.Attribute(language).Value);
+                    IODescDic.Add(xe.Attribute("L").Value, (xe.Attribute(language) ?? xe.Attribute("Desc")).Value);
                 }
             }
         }
