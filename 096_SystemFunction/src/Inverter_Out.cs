@@ -440,6 +440,7 @@ namespace SystemFunction
 
                     portsInstance.InverterOnPath = p.InverterOnPath;
                     portsInstance.InverterOnValue = p.InverterOnValue;
+                    portsInstance.CheckInverterOnValue = p.CheckInverterOnValue;
                     portsInstance.InverterOffValue = p.InverterOffValue;
 
                 }
