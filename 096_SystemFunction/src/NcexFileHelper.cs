@@ -16,10 +16,10 @@ namespace SystemFunction
         internal static readonly Dictionary<string, string> ModalCommandsFormat =
             new Dictionary<string, string>
             {
-                {"F","\\bF(\\d+(.\\d+)?)\\b" },
+                {"F","\\bF(\\d+(\\.\\d+)?)" },
                 {"T","\\bT(\\d+)\\b" },
                 {"M","\\bM0?([345])\\b" },
-                {"S","\\bS(\\d+(.\\d+)?)\\b" },
+                {"S","\\bS(\\d+(\\.\\d+)?)" },
                 {"G1","\\bG(1[789])\\b" },
                 {"G5","\\b(G5[4-9](P\\d+)?)\\b" }
             };

@@ -41,6 +41,12 @@ namespace RuntimeComponents.Tests
         }
 
         [Fact]
+        public void AFeedOrSpeedWrittenRightBeforeAnotherCodeIsPassedOnAsItsNumber()
+        {
+            Assert.Equal("Parser.F(3000)\nParser.S(12000)\n", NcexFileHelper.GenerateParserModalCommands("G1 F3000X10\nS12000M3\n"));
+        }
+
+        [Fact]
         public void CombinedToolCodesAreSplitIntoOneToolChangePerBit()
         {
             var helper = new MelriNorFileHelper { SourcePath = Path.Combine(dir, "a.nc"), DestPath = Path.Combine(dir, "a.npc") };
