@@ -98,6 +98,7 @@ namespace SystemFunction
 
 
         static ConcurrentDictionary<string, Dictionary<string, string>> customAttrs = null;
+        static readonly object customAttrsLock = new object();
         // 保存XML($PhoenixPath, $$attrsList), $$attrsList: ($attrName, $attrValue)
         static ConcurrentDictionary<string, Dictionary<string, string>> CustomAttrs
         {
@@ -106,15 +107,18 @@ namespace SystemFunction
                 // Built once, on first use. The three files are read in this order, so a later
                 // directory's Member with the same Path replaces the earlier one: active over OEM,
                 // OEM over default.
-                if (customAttrs == null)
+                lock (customAttrsLock)
                 {
-                    customAttrs = new ConcurrentDictionary<string, Dictionary<string, string>>();
-                    string filename = "Parameter.attr";
-                    ParseCustomAttrs(Path.Combine(Runtime.Instance.Setting.DefaultConfigDir, filename));
-                    ParseCustomAttrs(Path.Combine(Runtime.Instance.Setting.OEMConfigDir, filename));
-                    ParseCustomAttrs(Path.Combine(Runtime.Instance.Setting.ActiveConfigDir, filename));
+                    if (customAttrs == null)
+                    {
+                        customAttrs = new ConcurrentDictionary<string, Dictionary<string, string>>();
+                        string filename = "Parameter.attr";
+                        ParseCustomAttrs(Path.Combine(Runtime.Instance.Setting.DefaultConfigDir, filename));
+                        ParseCustomAttrs(Path.Combine(Runtime.Instance.Setting.OEMConfigDir, filename));
+                        ParseCustomAttrs(Path.Combine(Runtime.Instance.Setting.ActiveConfigDir, filename));
+                    }
+                    return customAttrs;
                 }
-                return customAttrs;
             }
         }
 
