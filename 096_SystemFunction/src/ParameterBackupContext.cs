@@ -516,7 +516,7 @@ namespace SystemFunction
         }
 
         /// <summary>
-        /// The getter remembers the last value read. The setter skips a value equal to it by
+        /// The getter and each successful write remember the last value. The setter skips a value equal to it by
         /// object.Equals, so a boxed 1 (int) differs from 1.0 (double). Only a successful write
         /// sets IsModify.
         /// </summary>
@@ -549,6 +549,7 @@ namespace SystemFunction
                 {
                     return;
                 }
+                previousValue = value;
                 IsModify = true;
             }
         }
@@ -606,10 +607,10 @@ namespace SystemFunction
                     double d = 0;
                     d = double.Parse(v);
                     // The check sees the input times Multiple, rounded to FormatValue decimals
-                    // when set, but the unscaled value is stored. Example: Multiple 1000 and input
+                    // when set and not negative, but the unscaled value is stored. Example: Multiple 1000 and input
                     // 0.5 checks 500 and stores 0.5.
                     var metricValue = d * this.Multiple;
-                    if (FormatValue != null)
+                    if (FormatValue != null && FormatValue >= 0)
                         metricValue = Math.Round(metricValue, (int)FormatValue);
 
                     string message = null;

@@ -159,6 +159,37 @@ namespace RuntimeComponents.Tests
             Assert.Equal(250.0, values.Speed);
         }
 
+        public class Counted
+        {
+            [Param("Control")]
+            public int Count { get; set; } = 5;
+        }
+
+        [Fact]
+        public void AnIntParameterIsRecoveredBackToTheValueItHadBefore()
+        {
+            TestHost.Start();
+            var uiLua = typeof(Bravevia.Phoenix.UI.Interactions.Scripts).GetField("lua", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            if (uiLua.GetValue(null) == null)
+                uiLua.SetValue(null, new LuaNet.NLua());
+            dynamic app = new ExpandoObject();
+            app.SetupName = "RtcSetup";
+            G.AddObject("AppInfo", app);
+            var values = new Counted();
+            G.AddObject("PbCounts", values);
+            string view = Path.Combine(dir, "view.xml"), backup = Path.Combine(dir, "backup.xml"), other = Path.Combine(dir, "other.xml");
+            File.WriteAllText(view, "<ParameterView><Group><Item Path=\"Phoenix.G.PbCounts.Count\"/></Group></ParameterView>");
+            File.WriteAllText(other, "<ParameterBackup AppName=\"RtcSetup\"><Item Path=\"Phoenix.G.PbCounts.Count\" Value=\"6\"/></ParameterBackup>");
+            var manager = new ParameterBackupManager(view, "");
+
+            manager.Backup = backup;
+            manager.Recover = other;
+            Assert.Equal(6, values.Count);
+            manager.Recover = backup;
+            Assert.True(manager.Result);
+            Assert.Equal(5, values.Count);
+        }
+
         private static readonly dynamic localizer = new ExpandoObject();
 
         /// <summary>G.Setting and G.Localizer as the host puts them (the language given).</summary>
