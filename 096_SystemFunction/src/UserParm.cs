@@ -145,7 +145,7 @@ namespace SystemFunction
         {
             get
             {
-                string reg1 = Phoenix.G.Servos[2].Param[0x60B9];
+                string reg1 = Phoenix.G.Servos[index].Param[0x60B9];
                 if (!reg1.Equals("--"))
                     return Convert.ToUInt16(reg1, 16) >> 14;
                 // -1 means the register value is unavailable ("--").
