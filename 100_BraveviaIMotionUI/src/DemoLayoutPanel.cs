@@ -50,7 +50,7 @@ namespace Bravevia.IMotion.UI
                 if (x > panel.DisplayRectangle.Right)
                 {
                     Offset(ref location, buffer);
-                    x = location.X;
+                    x = location.X + control.Margin.Left + control.Width + control.Margin.Right;
                 }
                 buffer.Add(control);
             }
