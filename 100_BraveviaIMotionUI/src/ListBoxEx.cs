@@ -29,7 +29,9 @@ namespace Bravevia.IMotion.UI
             messages = messages ?? new[] { Environment.NewLine };
             // CRLF is folded to LF first, so splitting on '\n' leaves no stray '\r' at the end of
             // a line.
-            this.Items.AddRange(messages.Select(p => p ?? string.Empty).SelectMany(p => p.Replace("\r\n", "\n").Split('\n')).Select(p => new LabelItem() { Text = p, WordWrap = true }).ToArray());
+            var items = messages.Select(p => p ?? string.Empty).SelectMany(p => p.Replace("\r\n", "\n").Split('\n')).Select(p => new ListBoxItem() { Text = p }).ToArray();
+            this.Items.AddRange(items);
+            results.AddRange(items);
             return results.ToArray();
         }
 
