@@ -121,10 +121,10 @@ namespace Bravevia.IMotion.UI
 
         private void BindingManagerBase_PositionChanged(object sender, EventArgs e)
         {
-            var p = bindingManagerBase.Current as Parameter;
+            var p = bindingManagerBase.Count > 0 ? bindingManagerBase.Current as Parameter : null;
             // Each description line becomes its own centered div. For example, "A\r\nB" gives two
             // divs holding A and B, and a null description gives one empty div.
-            var s = (p.Description ?? string.Empty).Split(new[] { "\n", "\r\n" }, StringSplitOptions.None);
+            var s = (p?.Description ?? string.Empty).Split(new[] { "\n", "\r\n" }, StringSplitOptions.None);
             var g = string.Join(string.Empty, s.Select(h => string.Format("<div align=\"vcenter\">{0}</div>", h)));
             superGridControl1.PrimaryGrid.Footer.Text = g;
         }
