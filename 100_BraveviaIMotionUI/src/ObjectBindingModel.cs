@@ -57,6 +57,8 @@ namespace Bravevia.IMotion.UI
                 // Raised before the write so the ValueChanged callback fired by this write skips
                 // re-sending the same value.
                 IsSetting = true;
+                try
+                {
                 if (IsProperty && PropertyDescriptor != null)
                 {
                     // The value must convert to the member type through Convert.ChangeType, for
@@ -69,7 +71,11 @@ namespace Bravevia.IMotion.UI
                     object v = Convert.ChangeType(value, FieldInfo.FieldType);
                     FieldInfo.SetValue(Source, v);
                 }
-                IsSetting = false;
+                }
+                finally
+                {
+                    IsSetting = false;
+                }
             }
         }
         private void PropertyValueChanged(object sender,EventArgs e)

@@ -117,6 +117,23 @@ namespace Bravevia.IMotion.UI.Tests
             Assert.Equal(150L, bubbled.Last());
         }
 
+        public class Counter
+        {
+            public int Count { get; set; }
+        }
+
+        [Fact]
+        public void BindingModelStillWritesAfterATextThatDoesNotConvert()
+        {
+            var counter = new Counter();
+            var model = new ObjectBindingModel { Member = "Count" };
+            model.SetSource(counter);
+
+            Assert.ThrowsAny<FormatException>(() => model.SetValue("abc"));
+            model.SetValue("3");
+            Assert.Equal(3, counter.Count);
+        }
+
         [Fact]
         public void WaveCsvExportHoldsTheSamplesOfEachChannel()
         {
