@@ -81,6 +81,13 @@ namespace Bravevia.IMotion.UI
             {
                 var param = Rows[e.RowIndex].DataBoundItem as Parameter;
                 var viewCell = Rows[e.RowIndex].Cells[e.ColumnIndex];
+                if (((IParameter)param).DataType == EC_DataType.String || ((IParameter)param).DataType == EC_DataType.StrW10)
+                {
+                    e.Value = e.Value?.ToString();
+                    e.ParsingApplied = true;
+                    viewCell.ValueType = typeof(string);
+                    return;
+                }
                 // The text must parse in the current base and pass ParameterUtil.CanSetValue. With
                 // HexMode on, "FFh" parses to 255.
                 if (ConvertValue(e.Value.ToString(), HexMode, out long result) && ParameterUtil.CanSetValue(param, result))
@@ -99,7 +106,7 @@ namespace Bravevia.IMotion.UI
                     // unchanged. The cell's ValueType then follows that value's own type.
                     e.Value = ((IParameter)param).EEPValue;
                     e.ParsingApplied = true;
-                    viewCell.ValueType = e.Value.GetType();
+                    if (e.Value != null) viewCell.ValueType = e.Value.GetType();
                 }
             }
         }
@@ -130,7 +137,7 @@ namespace Bravevia.IMotion.UI
                 {
                     //激活值编辑
                     var col = Columns.OfType<DataGridViewColumn>().FirstOrDefault(p => p.DataPropertyName == "EEPValue");
-                    CurrentCell = col != null ? CurrentRow.Cells[col.Index] : CurrentCell;
+                    CurrentCell = col != null && CurrentRow != null ? CurrentRow.Cells[col.Index] : CurrentCell;
                     BeginEdit(false);
                     return true;
                 }
@@ -265,6 +272,7 @@ namespace Bravevia.IMotion.UI
             // two's complement, so FFFFFFFFFFFFFFFF gives -1.
             if (string.IsNullOrEmpty(value) || value == "N/A") return false;
             else if (!hexMode && long.TryParse(value, out result)) return true;
+            else if (hexMode && value.StartsWith("-") && long.TryParse(value.Substring(1), NumberStyles.HexNumber, null, out result)) { result = -result; return true; }
             else if (hexMode && long.TryParse(value, NumberStyles.HexNumber, null, out result)) return true;
             else return false;
         }
