@@ -128,8 +128,13 @@ namespace Bravevia.IMotion.UI
             }
             else
             {
-                if (long.TryParse(value, System.Globalization.NumberStyles.HexNumber, null, out result))
+                bool negative = value.StartsWith("-");
+                if (long.TryParse(negative ? value.Substring(1) : value, System.Globalization.NumberStyles.HexNumber, null, out result))
                 {
+                    if (negative)
+                    {
+                        result = -result;
+                    }
                     return true;
                 }
             }
