@@ -108,8 +108,16 @@ namespace Bravevia.IMotion.UI
         {
             // With no WorkHandler, rt stays false and the form reports failure.
             bool rt = false;
-            if (WorkHandler != null)
-                rt = WorkHandler(); //开始执行需要处理的耗时操作
+            try
+            {
+                if (WorkHandler != null)
+                    rt = WorkHandler(); //开始执行需要处理的耗时操作
+            }
+            catch (Exception ex)
+            {
+                rt = false;
+                LogHelper.Error(ex.GetBaseMessage(), LogLevel.Fatal);
+            }
 
             Action action = delegate()
             {
@@ -158,6 +166,7 @@ namespace Bravevia.IMotion.UI
             }
             else
             {
+                Status = exeStatus;
                 WorkHandler = null; //清空函数
                 if (workTread.ThreadState != System.Threading.ThreadState.Stopped) //终止线程
                     workTread.Abort();

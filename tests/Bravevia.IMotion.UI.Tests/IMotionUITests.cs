@@ -174,6 +174,37 @@ namespace Bravevia.IMotion.UI.Tests
         }
 
         [Fact]
+        public void WaveFileWithSeriesOfUnequalLengthReadsBack()
+        {
+            var csv = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "imotion-" + Guid.NewGuid().ToString("N"))).FullName, "wave.csv");
+            // The writer pads the shorter series with empty cells.
+            var data = new DataNode(new[] { new double[] { 1, 2, 3 }, new double[] { 4 } }, 0.5);
+            File.WriteAllText(csv, "*Head*\nInterval,0.5\n" + data, Encoding.GetEncoding("GB2312"));
+
+            var read = new WaveCSVFileContext(csv);
+            Assert.Equal(new double[] { 1, 2, 3 }, read.Data.YValues[0]);
+            Assert.Equal(4, read.Data.YValues[1][0]);
+        }
+
+        [Fact]
+        public void ProgressDialogWhoseWorkThrowsEndsAsAFailure()
+        {
+            var status = ExecuteStatus.None;
+            OnUiThread(() =>
+            {
+                using (var form = new ProgressBarForm { WorkHandler = () => throw new InvalidOperationException("no drive") })
+                {
+                    form.Show();
+                    var close = Field<Button>(form, "btnClose");
+                    Assert.True(Pump(() => close.Visible));
+                    Call(form, "buttonClose_Click");
+                    status = form.Status;
+                }
+            });
+            Assert.Equal(ExecuteStatus.失败, status);
+        }
+
+        [Fact]
         public void TrialRunStartAndStopChangeTheTrialRunStatus()
         {
             Connect();
