@@ -183,7 +183,14 @@ namespace Bravevia.IMotion.UI
             {
                 var t = await Task.Run(() => AppService.TrialRunTarget.StopTrialRun(axis));
 
-                await Task.Delay(350, (tokenSources[axis] = new CancellationTokenSource()).Token);
+                try
+                {
+                    await Task.Delay(350, (tokenSources[axis] = new CancellationTokenSource()).Token);
+                }
+                catch (OperationCanceledException)
+                {
+                    return false;
+                }
             }
 
             return await Task.Run(() => func(axis, direction));
