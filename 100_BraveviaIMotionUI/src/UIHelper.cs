@@ -163,7 +163,7 @@ namespace Bravevia.IMotion.UI
         {
             // Matches exact types only, so forms of subclasses stay open. An empty list closes
             // nothing.
-            var forms = Application.OpenForms.OfType<Form>().Where(p => Array.IndexOf(types, p.GetType()) >= 0);
+            var forms = Application.OpenForms.OfType<Form>().Where(p => Array.IndexOf(types, p.GetType()) >= 0).ToList();
             foreach (Form form in forms)
             {
                 form.Close();
