@@ -185,6 +185,8 @@ namespace Bravevia.IMotion.UI
 
         protected override void OnHandleCreated(EventArgs e)
         {
+            base.OnHandleCreated(e);
+
             if (AppService.FirmwareTarget != null)
             {
                 // Removing the handler first keeps it attached only once if the handle is created
@@ -196,6 +198,8 @@ namespace Bravevia.IMotion.UI
 
         protected override void OnHandleDestroyed(EventArgs e)
         {
+            base.OnHandleDestroyed(e);
+
             if (AppService.FirmwareTarget != null)
             {
                 AppService.FirmwareTarget.FirmwareUpgrading -= FirmwareTarget_OnFirmwareProgressChanged;
@@ -212,7 +216,7 @@ namespace Bravevia.IMotion.UI
             }
         }
 
-        protected override async void OnFormClosing(FormClosingEventArgs e)
+        protected override void OnFormClosing(FormClosingEventArgs e)
         {
             try
             {
@@ -234,7 +238,7 @@ namespace Bravevia.IMotion.UI
                         {
                             TaskDialogEx.Info(Lang.GetText("Prompt when closing firmware upgrade window in boot mode"));
 
-                            if (await Task.Run(() => target.ResetSoftware(false)))
+                            if (target.ResetSoftware(false))
                             {
                                 TaskDialogEx.Info(Lang.GetText("Prompt after successful soft restart"));
                             }
