@@ -88,7 +88,7 @@ namespace Bravevia.IMotion.UI
 
         private void dataGridVibrate_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == Clear.Index)
+            if (e.RowIndex >= 0 && e.ColumnIndex == Clear.Index)
             {
                 WaveFilterSetting setting = dgvVibrate.Rows[e.RowIndex].DataBoundItem as WaveFilterSetting;
                 // EEPValue is written directly, so these reset values bypass the range check in
