@@ -414,7 +414,10 @@ namespace Bravevia.IMotion.UI
                 }
                 for(int j=2;j < datas[i].Length; j++)
                 {
-                    list[j - 2][i] = double.Parse(datas[i][j]);
+                    if (!string.IsNullOrEmpty(datas[i][j]))
+                    {
+                        list[j - 2][i] = double.Parse(datas[i][j]);
+                    }
                 }
             }
             YValues = list.ToArray();
