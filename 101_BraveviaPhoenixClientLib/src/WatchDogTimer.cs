@@ -75,10 +75,15 @@ namespace Bravevia.Phoenix.ClientLib
 		/// <param name="e">事件参数。</param>
 		private void OnTimer(object sender, ElapsedEventArgs e)
 		{
-			Elapsed.Invoke(this, e);
-			// Restarts the next interval unless Stop ran meanwhile; if a handler throws, this line
-			// is skipped and the timer stays stopped.
-			timer.Enabled = enable;
+			try
+			{
+				Elapsed?.Invoke(this, e);
+			}
+			finally
+			{
+				// Restarts the next interval unless Stop ran meanwhile, even if a handler throws.
+				timer.Enabled = enable;
+			}
 		}
 
 		/// <summary>
