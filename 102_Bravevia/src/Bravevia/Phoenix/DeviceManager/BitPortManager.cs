@@ -572,7 +572,7 @@ namespace Bravevia.Phoenix.DeviceManager
 
             if (string.IsNullOrWhiteSpace(phyPath))
             {
-                if (cacheDic.ContainsKey(logicPath))
+                if (logicPath != null && cacheDic.ContainsKey(logicPath))
                 {
                     cacheDic.Remove(logicPath);
                 }
