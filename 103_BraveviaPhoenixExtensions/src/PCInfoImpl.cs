@@ -1,6 +1,8 @@
 using System;
 using System.Net;
+using System.Linq;
 using System.Net.NetworkInformation;
+using System.Net.Sockets;
 
 namespace Bravevia.Phoenix.Extensions
 {
@@ -46,17 +48,18 @@ namespace Bravevia.Phoenix.Extensions
 
                 // Get network adapter information
                 NetworkInterface[] adapters = NetworkInterface.GetAllNetworkInterfaces();
-                // Only the first Ethernet adapter that has both a unicast address and a gateway is
+                // Only the first Ethernet adapter that has both an IPv4 unicast address and a gateway is
                 // used. If none qualifies, the three address properties stay null.
                 foreach (NetworkInterface adapter in adapters)
                 {
                     if (adapter.NetworkInterfaceType == NetworkInterfaceType.Ethernet)
                     {
                         IPInterfaceProperties adapterProperties = adapter.GetIPProperties();
-                        if (adapterProperties.UnicastAddresses.Count > 0 && adapterProperties.GatewayAddresses.Count > 0)
+                        UnicastIPAddressInformation ipv4Address = adapterProperties.UnicastAddresses.FirstOrDefault(a => a.Address.AddressFamily == AddressFamily.InterNetwork);
+                        if (ipv4Address != null && adapterProperties.GatewayAddresses.Count > 0)
                         {
-                            IPAddress = adapterProperties.UnicastAddresses[0].Address.ToString();
-                            IPv4Mask = adapterProperties.UnicastAddresses[0].IPv4Mask.ToString();
+                            IPAddress = ipv4Address.Address.ToString();
+                            IPv4Mask = ipv4Address.IPv4Mask.ToString();
                             DefaultGateWay = adapterProperties.GatewayAddresses[0].Address.ToString();
 
                             break;
