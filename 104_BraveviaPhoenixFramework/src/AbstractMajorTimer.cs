@@ -111,8 +111,9 @@ namespace Bravevia.Phoenix.Framework
 
             if (isDiagnostic)
             {
-                // Both perf counters must be created by the derived class before the first tick
-                // when IsDiagnostic is true; they are never assigned here.
+                // Both perf counters are created at the first diagnostic tick.
+                innerQueryPerfCounter = innerQueryPerfCounter ?? new HiPerfTimer();
+                idleQueryPerfCounter = idleQueryPerfCounter ?? new HiPerfTimer();
                 double ie = innerQueryPerfCounter.Duration();
 
                 // Records a diagnostic interval when one span reaches IntervalThreshold or the
