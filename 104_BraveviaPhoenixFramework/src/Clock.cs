@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 
 namespace Bravevia.Phoenix.Framework
 {
@@ -15,10 +16,14 @@ namespace Bravevia.Phoenix.Framework
 
         public static ulong TickCount64
         {
-            // The cast through uint turns negative TickCount values after about 24.9 days into
-            // positive ones. The count still wraps to 0 after about 49.7 days, so this is not a
-            // true 64-bit count.
-            get { return (ulong)(uint)Environment.TickCount; }
+            // Milliseconds taken from the 64-bit Stopwatch timestamp. The count does not wrap
+            // after about 49.7 days, so this is a true 64-bit count.
+            get
+            {
+                long ts = Stopwatch.GetTimestamp();
+                long freq = Stopwatch.Frequency;
+                return (ulong)(ts / freq * 1000 + ts % freq * 1000 / freq);
+            }
         }
     }
 }
