@@ -225,11 +225,11 @@ namespace Bravevia.Phoenix.Framework
         public string BodyString(bool isSet, bool isCache)
         {
             string retString;
-            // The first item in a chain has nothing to check and only emits the interrupt. Later
+            // The first item in a chain has nothing to check and emits no prefix. Later
             // items prepend the generated type check and interrupt when it fails.
             if (PreItem == null)
             {
-                retString = TryInterrupt(isSet);
+                retString = string.Empty;
             }
             else
             {
@@ -304,7 +304,7 @@ if (_key_ == null) {
 else if (current == null) {
     check = false;
 }
-else if (current.GetType() == typeof(IUnitBoard)) {
+else if (current is IUnitBoard) {
     item = ((IUnitBoard)current)[_key_];
     if (_key_ == _type_.__group__IndentifierPropertyName) {
         check = false;
@@ -343,7 +343,7 @@ else {
                 }
                 else
                 {
-                    return string.Format("return {0} ", isCache ? VarGMString : FuncString);
+                    return string.Format("return {0}; ", isCache ? VarGMString : FuncString);
                 }
             }
             else
@@ -381,7 +381,7 @@ else {
             {
                 if (isSet)
                 {
-                    return "item1.SetValue(value, index);";
+                    return string.Format("{0}.SetValue(value, index);", pre.VarSMString);
                 }
                 else
                 {
