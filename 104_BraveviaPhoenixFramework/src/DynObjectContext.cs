@@ -96,9 +96,9 @@ namespace Bravevia.Phoenix.Framework
                 // A null value writes nothing before the newline, so an unset property still takes
                 // one line.
                 if (ser != null)
-                    result += SerializeHelper.MapSerializeStringWithPo(ser);
+                    result += item.Name + "=[" + SerializeHelper.MapSerializeStringWithPo(ser) + "]";
                 else if (dobj != null)
-                    result += SerializeHelper.PoSerializeString(dobj);
+                    result += item.Name + "=[" + SerializeHelper.PoSerializeString(dobj) + "]";
                 // Deserialize reads one property per line, so the newline after each item is what
                 // keeps properties apart.
                 result += "\n";
