@@ -85,13 +85,13 @@ namespace Bravevia.Phoenix.Framework
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                // Always reports true, so any caller branching on this treats every record as
-                // terminating.
-                return true;
+                // Reports the flag given at construction or through the setter.
+                return isTerminating;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                isTerminating = value;
             }
         }
 
