@@ -32,7 +32,7 @@ namespace Bravevia.Phoenix.Framework
         public static object Compile(List<CompileEntity> enties)
         {
             // One using line is emitted for each distinct namespace of the entity types.
-            List<string> nameSpaces = enties.Select(p => p.Type.Namespace).Distinct().ToList();
+            List<string> nameSpaces = enties.Select(p => p.Type.Namespace).Where(ns => !string.IsNullOrEmpty(ns)).Distinct().ToList();
             StringBuilder usingStr = new StringBuilder();
             foreach (var ns in nameSpaces)
             {
@@ -62,11 +62,11 @@ namespace Bravevia.Phoenix.Framework
                 string prev = ent.Instance == ent.Holder ? "source" : ent.Holder.Name;
                 if (ent.IsString)
                 {
-                    link += string.Format(" {0})({1}is string ? {1} : {1}.ToString())", GCompileHelper.IsWindows ? "__refvalue" : "__refvalue((TypedReference)", prev);
+                    link += string.Format(" {0})({1} is string ? {1} : {1}.ToString())", GCompileHelper.IsWindows ? "__refvalue" : "__refvalue((TypedReference)", prev);
                 }
                 else
                 {
-                    link += string.Format(" {0})({1}).TransTo(valuetype))", GCompileHelper.IsWindows ? "__refvalue" : "__refvalue((TypedReference)", prev);
+                    link += string.Format(" {0})({1}).TransTo(valuetype))", "__refvalue((TypedReference)", prev);
                 }
                 // For example, an int entity "speed" produces "int speed = ((int)...);". These
                 // lines are shared by every generated class.
@@ -122,8 +122,8 @@ namespace Bravevia.Phoenix.Framework
     {
         public void Invoke(Type type, object source, object newValue)
         {
+            Type valuetype = type;
             " + instancesStr.ToString() + @"
-            valuetype = type;
             " + conts + @"
         }
     }");
@@ -340,8 +340,8 @@ namespace Bravevia.Phoenix.Manager
         }
 
         /// <summary>
-        /// Maps common CLR types to C# keywords. Other types use Type.ToString(), which for generic
-        /// or nested types is not valid C#.
+        /// Maps common CLR types to C# keywords. Other types use the C# code provider's type
+        /// output.
         /// </summary>
         public static string TypeTransForm(Type type)
         {
@@ -383,7 +383,7 @@ namespace Bravevia.Phoenix.Manager
             }
             else
             {
-                return type.ToString();
+                return new CSharpCodeProvider().GetTypeOutput(new CodeTypeReference(type));
             }
         }
     }
