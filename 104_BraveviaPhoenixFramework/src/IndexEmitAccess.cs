@@ -52,6 +52,10 @@ namespace Bravevia.Phoenix.Framework
             {
                 PropertyInfo = pi;
                 IndexType = indexType;
+                if (pi.CanRead)
+                    GetFunc = (s, i) => pi.GetValue(s, new object[] { i });
+                if (pi.CanWrite)
+                    SetFunc = (s, i, v) => pi.SetValue(s, v, new object[] { i });
             }
 
             /// <summary>
