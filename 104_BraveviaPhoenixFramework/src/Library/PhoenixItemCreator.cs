@@ -51,6 +51,9 @@ namespace Bravevia.Phoenix.Framework.Library
                 xml.Load(stream);
                 foreach (XmlNode node in xml.GetElementsByTagName("Mod"))
                 {
+                    if (node.ParentNode?.Name == "Mod")
+                        continue;
+
                     var item = HandleNode(node);
                     items.Add(item.Key, item.Value);
                 }
@@ -167,13 +170,13 @@ namespace Bravevia.Phoenix.Framework.Library
 
         private KeyValuePair<string, IPhoenixItem> Generic_Attribute(XmlNode node, string typeName)
         {
-            var type = Type.GetType(typeName) ?? throw new PhoenixCompileException($"꼇콘賈痰橄昑{typeName}");
+            var type = ResolveType(typeName) ?? throw new PhoenixCompileException($"꼇콘賈痰橄昑{typeName}");
 
-            if (Marshal.SizeOf(type) != Marshal.SizeOf(typeof(Object)))
+            if (!type.IsPrimitive && type != typeof(string))
                 throw new PhoenixCompileException($"{typeName}꼇角긍뇹잿令，꼇콘賈痰絞덜빗陋！");
 
             var name = node.Attributes["Name"].Value ?? string.Empty;
-            var desc = node.Attributes["Desc"].Value ?? string.Empty;
+            var desc = node.Attributes["Desc"]?.Value ?? string.Empty;
             var csvalue = GetValue(name);
 
             var gen = typeof(PhoenixProperty<>).MakeGenericType(type);
@@ -194,6 +197,25 @@ namespace Bravevia.Phoenix.Framework.Library
             return new KeyValuePair<string, IPhoenixItem>(name, item);
         }
 
+
+        private static Type ResolveType(string typeName)
+        {
+            switch (typeName)
+            {
+                case "string":
+                    return typeof(string);
+                case "int":
+                    return typeof(int);
+                case "double":
+                    return typeof(double);
+                case "float":
+                    return typeof(float);
+                case "long":
+                    return typeof(long);
+                default:
+                    return Type.GetType(typeName);
+            }
+        }
 
         private int GetArrayCount(string typeName)
         {
@@ -255,11 +277,11 @@ namespace Bravevia.Phoenix.Framework.Library
             foreach (var item in lines)
             {
                 string[] temp = item.Split(new char[] { ',' });
-                if (temp.Length !=3 )
+                if (temp.Length < 3)
                     continue;
 
                 if (temp[0] == propertyName)
-                    return temp[1];
+                    return string.Join(",", temp, 1, temp.Length - 2);
 
             }
             throw new NotImplementedException($"灌뻔뚤瞳{filePath}櫓꼇닸瞳{propertyName}돨令앳멕！");
