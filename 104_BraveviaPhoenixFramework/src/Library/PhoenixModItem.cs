@@ -11,8 +11,7 @@ namespace Bravevia.Phoenix.Framework.Library
     public sealed class PhoenixModItem<T>
     {
         /// <summary>
-        /// Get returns this field, so until Set is called it holds default(T) and not the option's
-        /// DefaultValue.
+        /// Get returns this field; until Set is called it holds the option's DefaultValue.
         /// </summary>
         private T _data;
         private PhoenixItemModOption<T> _option;
@@ -31,6 +30,7 @@ namespace Bravevia.Phoenix.Framework.Library
         {
             this.Name = name;
             _option = option;
+            _data = option.DefaultValue;
         }
 
         public T Get()
@@ -59,15 +59,14 @@ namespace Bravevia.Phoenix.Framework.Library
         }
 
         /// <summary>
-        /// The property built here is given the fixed name "propertyName" and a start value of
-        /// "Initial", whatever T is.
+        /// The property built here is given the item's name and the item's current value as a string.
         /// </summary>
         internal PhoenixModItem CreatePhoenixItem()
         {
             var obj = new PhoenixObject();
 
-            var propertyName = "propertyName";
-            var pro = new PhoenixProperty<string>("Initial");
+            var propertyName = Name;
+            var pro = new PhoenixProperty<string>(Convert.ToString(Get()));
             pro.AddOption(_option);
             pro.AddOption(x => x.Name = propertyName);
 
