@@ -174,8 +174,12 @@ namespace Bravevia.Phoenix.Framework.Library
                                     throw new ArgumentException(tempMessage);
                                 }
                                 itemNodes.Add(new PathNodeNodeInfo(PathNodeNodeType.ITEMID_EXP, new ItemExp { ItemDynamicID = index, ItemExp = sb.ToString() }));
-                                // Moves past the closing ']', so parsing resumes with the next
-                                // character.
+                                // Moves past the closing ']' and a '/' right after it, so parsing
+                                // resumes with the next segment.
+                                if (pos + 1 < len && path[pos + 1] == '/')
+                                {
+                                    pos++;
+                                }
                                 i = pos;
                                 nodeValue = null;
                             }
