@@ -30,18 +30,19 @@ namespace Bravevia.Phoenix.Framework
             // callback or the timing. Entries are never removed.
             if (false == userdata.TryGetValue(timerName, out o))
             {
-                // Only dueTime is stored and used as the sleep between every call, so period has
-                // no effect. For example, dueTime 500 calls the callback roughly every 500 ms plus
-                // the callback's own run time.
+                // Only dueTime is stored; it is the wait before the first call, and period is the
+                // wait between later calls, plus the callback's own run time.
                 o = dueTime;
 
                 userdata.Add(timerName, o);
 
                 ParameterizedThreadStart t = (e) =>
                 {
+                    int wait = (int)o;
                     while (true)
                     {
-                        Thread.Sleep((int)o);
+                        Thread.Sleep(wait);
+                        wait = period;
 
                         // The callback runs on this background thread, not on the thread that owns
                         // the Lua state.
