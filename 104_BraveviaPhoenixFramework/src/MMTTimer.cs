@@ -77,13 +77,19 @@ namespace Bravevia.Phoenix.Framework
         //结束
         public void Stop()
         {
-            if (!isCancled)
+            lock (stopEvent)
             {
-                isCancled = true;
-                stopEvent.Set();
-                int err = NativeMethods.timeKillEvent(timerID);
-                if (err != 0)
-                    throw new Win32Exception(err, "Timer stop fail");
+                if (!isCancled)
+                {
+                    isCancled = true;
+                    stopEvent.Set();
+                    if (timerID != 0)
+                    {
+                        int err = NativeMethods.timeKillEvent(timerID);
+                        if (err != 0)
+                            throw new Win32Exception(err, "Timer stop fail");
+                    }
+                }
             }
         }
 
@@ -95,11 +101,14 @@ namespace Bravevia.Phoenix.Framework
             timerID = 0;
             OnTimer();
             // Checked after the handler, so a Stop during OnTimer prevents the reschedule.
-            if (!isCancled)
+            lock (stopEvent)
             {
-                IntPtr user1 = IntPtr.Zero;
-                timerID = (int)NativeMethods.timeSetEvent((int)interval, resolution, timeProc, user1,
-                    (uint)((uint)TimerEventType.TIME_ONESHOT | (uint)TimerEventCallback.TIME_CALLBACK_FUNCTION));
+                if (!isCancled)
+                {
+                    IntPtr user1 = IntPtr.Zero;
+                    timerID = (int)NativeMethods.timeSetEvent((int)interval, resolution, timeProc, user1,
+                        (uint)((uint)TimerEventType.TIME_ONESHOT | (uint)TimerEventCallback.TIME_CALLBACK_FUNCTION));
+                }
             }
         }  
 
