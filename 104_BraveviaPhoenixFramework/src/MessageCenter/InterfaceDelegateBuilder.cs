@@ -40,9 +40,12 @@ namespace Bravevia.Phoenix.Framework.MessageCenter
             return id;
         }
 
+        private static long memorySeq;
+        private static ConditionalWeakTable<object, string> memoryIds = new ConditionalWeakTable<object, string>();
+
         private static string GetMemory(object obj)
         {
-            return string.Format("{0}@{1:X8}", obj.GetType().FullName, RuntimeHelpers.GetHashCode(obj));
+            return memoryIds.GetValue(obj, o => string.Format("{0}@{1:X8}", o.GetType().FullName, Interlocked.Increment(ref memorySeq)));
         }
 
         public static void RemoveObject(string instanceId)
