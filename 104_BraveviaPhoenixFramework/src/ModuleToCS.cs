@@ -102,6 +102,7 @@ namespace Bravevia.Phoenix.Framework
                     fileName = Path.GetFileNameWithoutExtension(path);
                     nFrom = 0;
                     nTo = fileName.IndexOf("_");
+                    if (nTo == -1) nTo = fileName.Length;
                     nLength = nTo - nFrom;
                     bigClassName = fileName.Substring(nFrom, nLength);
                     name = ModsZ + "/" + bigClassName;
@@ -112,6 +113,7 @@ namespace Bravevia.Phoenix.Framework
                     fileName = Path.GetFileNameWithoutExtension(path);
                     nFrom = 0;
                     nTo = fileName.IndexOf("_");
+                    if (nTo == -1) nTo = fileName.Length;
                     nLength = nTo - nFrom;
                     bigClassName = fileName.Substring(nFrom, nLength);
                     name = ModsZ + "/" + bigClassName;
@@ -205,7 +207,7 @@ namespace Bravevia.Phoenix.Framework
         ///" + pName + @"
         ///</summary>");
                                                 fields.AppendLine("        [PhoenixItemMember(" + GeneralMemberOption(paraXml, ci) + ")]");
-                                                fields.AppendLine("        public IPhoenixObject " + fullClassName + " { get; set; }");
+                                                fields.AppendLine("        public IPhoenixObject " + Path.GetFileNameWithoutExtension(fullClassName) + " { get; set; }");
                                                 ci.Structure.Append(1.GenerateTabs() + fields);
                                             }
                                             else
@@ -248,7 +250,7 @@ namespace Bravevia.Phoenix.Framework
         ///" + pName + @"
         ///</summary>");
                                                 fields.AppendLine("        [PhoenixItemMember(" + GeneralMemberOption(dynXml, ci) + ")]");
-                                                fields.AppendLine("        public IPhoenixObject " + fullClassName + " { get; set; }");
+                                                fields.AppendLine("        public IPhoenixObject " + Path.GetFileNameWithoutExtension(fullClassName) + " { get; set; }");
                                                 ci.Structure.Append(1.GenerateTabs() + fields);
                                             }
                                             else
@@ -687,7 +689,7 @@ namespace Bravevia.Phoenix.Project
             {
                 builder.Append(fieldName + "");
             }
-            var temp = classDict[Path.GetFileNameWithoutExtension(ci.ClassName)].TryConvert<ClassInfo>();
+            var temp = classDict[ci.ClassName].TryConvert<ClassInfo>();
             int index;
             if (temp.IsDyn)
             {
