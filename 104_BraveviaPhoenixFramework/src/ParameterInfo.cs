@@ -342,7 +342,7 @@ namespace Bravevia.Phoenix.Framework
                 }
                 // Range checking is set for every brace form, whether or not L= was found.
                 CheckType = CType.Check_Range;
-                Check = dataLua.DoString(funcString)[0];
+                Check = dataLua.DoString("local t = {" + funcString + "} return {t.L and tostring(t.L), t.G and tostring(t.G)}")[0];
                 return true;
             }
             if (funcString[0] == '[')
@@ -387,7 +387,7 @@ namespace Bravevia.Phoenix.Framework
                 // Static members evaluate the text as Lua. Otherwise a static method named by the
                 // placeholder is found on the StaticHost type and invoked with no arguments.
                 if (accessor.StaticMember)
-                local = local.Substring(0, match.Index) + dataLua.DoString("return " + match.Value)[0] + local.Substring(match.Index + match.Length);
+                local = local.Substring(0, match.Index) + dataLua.DoString("return " + match.Value.Substring(2))[0] + local.Substring(match.Index + match.Length);
                 else
                 local = local.Substring(0, match.Index) + this.accessor.StaticHost.GetType().GetMethod(
                      match.Value.Trim('$', '(', ' '),BindingFlags.IgnoreCase | BindingFlags.Static |
@@ -579,7 +579,7 @@ namespace Bravevia.Phoenix.Framework
 
                 while (st.Success)
                 {
-                    if (st.Groups.Count == 4)
+                    if (st.Groups[1].Success)
                     {
                         switch(st.Groups[1].ToString())
                         {
