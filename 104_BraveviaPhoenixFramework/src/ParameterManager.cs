@@ -115,6 +115,7 @@ namespace Bravevia.Phoenix.Framework
             CacheForm.格式按明(CacheForm.明缓存)["parameterManager.machineDir"] = MachineDir;
 
             BuildParameterObject();
+            _savedFlag = true;
         }
 
         /// <summary>
@@ -213,6 +214,7 @@ namespace Bravevia.Phoenix.Framework
         public void Terminate()
         {
             GCMM.Remove("MachineDataCol");
+            _savedFlag = false;
             mapping = new ParameterDataMapping();
             machineMappingList = new List<MachineDataMapping>();
         }
