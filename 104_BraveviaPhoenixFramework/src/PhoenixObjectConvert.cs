@@ -48,7 +48,6 @@ namespace Bravevia.Phoenix.Framework
         private StringBuilder PhoenixObjectToLua(IPhoenixObject phoenixObject, string paraType, string tab = "+")
         {
             StringBuilder stringBuilder = new StringBuilder();
-            stringBuilder.AppendLine(@"<?xml version=""1.0"" encoding=""utf-8""?>");
             // Every mapped port except "items" becomes a ["Name"] = "value" pair. All of them sit
             // on the opening brace line, joined by commas; the child items follow after it.
             stringBuilder.AppendLine(@"{" + phoenixObject.PortMapping.Where(item => item.Value != "items").Select(item => PhoenixPropertyToLuaTable(phoenixObject[item.Value])).Join(@","));
@@ -111,7 +110,7 @@ namespace Bravevia.Phoenix.Framework
             // Child objects are written first and joined by commas. Plain properties come after,
             // each on its own line. This order decides the layout of the saved text.
             stringBuilder.AppendLine(container.Where(item => item.Value is IPhoenixObject).Select(item => PhoenixItemToLua(item.Value, paraType, tab)).Join(@",").ToString());
-            var kvs = container.Where(item => item.Value is IPhoenixProperty).Select(item => PhoenixItemToLua(item.Value, paraType, ""));
+            var kvs = container.Where(item => item.Value is IPhoenixProperty).Select(item => PhoenixPropertyToLuaTable(item.Value as IPhoenixProperty));
             if (kvs.Any())
                 stringBuilder.Append(@"," + Environment.NewLine + kvs.Join(@"," + Environment.NewLine));
             return stringBuilder;
