@@ -24,8 +24,8 @@ namespace Bravevia.Phoenix.Framework
         /// <returns></returns>
         public static Func<object, object> CreateGetPropertyEmitDelegate(PropertyInfo pi)
         {
-            // Every factory method returns null, so the GetFunc and SetFunc of each access object
-            // stay null and its GetValue or SetValue throws.
+            // Every factory method returns null; the property and index access objects build their
+            // GetFunc and SetFunc by reflection instead.
             return null;
         }
 

@@ -46,6 +46,10 @@ namespace Bravevia.Phoenix.Framework
             public PropertyDelegate(PropertyInfo pi)
             {
                 PropertyInfo = pi;
+                if (pi.CanRead)
+                    GetFunc = o => pi.GetValue(o, null);
+                if (pi.CanWrite)
+                    SetFunc = (o, v) => pi.SetValue(o, v, null);
             }
 
             /// <summary>
