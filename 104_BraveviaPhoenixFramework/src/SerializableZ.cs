@@ -67,9 +67,10 @@ namespace Bravevia.Phoenix.Framework
             string filePath;
             Dictionary<string, int> countDict = new Dictionary<string, int>();
             countDict[obj.GetType().Name] = 0;
-            foreach (var child in obj as IPhoenixContainer)
+            for (int i = 0; i < obj.Count; ++i)
             {
-                if (child.Value is IPhoenixObject || child.Value is IPhoenixContainer)
+                var child = obj[i];
+                if (child is IPhoenixObject || child is IPhoenixContainer)
                 {
 
                     countDict[obj.GetType().Name]++;
