@@ -102,12 +102,12 @@ namespace Bravevia.Phoenix.Framework.Service.NCCoreService
             set { this.messageType = value; }
         }
         /// <summary>
-        /// The constructor argument is never stored, so MessageType stays null unless the property
-        /// is set by name in the attribute usage.
+        /// The constructor argument is stored as MessageType, which can also be set by name in the
+        /// attribute usage.
         /// </summary>
         public MessageTypeAttribute(string MessageType)
         {
-
+            this.messageType = MessageType;
         }
     }
     /// <summary>
