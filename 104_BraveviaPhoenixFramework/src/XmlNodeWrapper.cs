@@ -99,8 +99,8 @@ namespace Bravevia.Phoenix.Framework
                 return new string[] { string.Empty};
             }
             // Keys are unique, so this yields at most one InnerText. A child added through
-            // AddChild with no XmlElement behind it will throw here.
-            return _childs.Where(i => i.Key == sItemName).Select(i => (i.Value._node as XmlElement).InnerText );
+            // AddChild with no XmlElement behind it yields its stored array items instead.
+            return _childs.Where(i => i.Key == sItemName).SelectMany(i => i.Value._node is XmlElement ? new string[] { ((XmlElement)i.Value._node).InnerText } : i.Value._arrayValues.ToArray());
         }
     }
 }
