@@ -174,5 +174,31 @@ namespace Bravevia.Phoenix.Messaging.Tests
                 client.Dispose();
             }
         }
+
+        [Fact]
+        public void DirectChannel_RequestAfterATimedOutOneGetsItsOwnReply()
+        {
+            var factory = new MQFactory(new EndPoint { Type = ConnectionType.Inproc });
+            using (var server = factory.CreateServer())
+            {
+                server.TaskExecute += req =>
+                {
+                    var name = ((MethodReqMessage)req).MethodName;
+                    Thread.Sleep(name == "Slow" ? 2300 : 100);
+                    var rep = new MethodRepMessage();
+                    rep.Value.Value = name + "-done";
+                    return rep;
+                };
+                server.RunAsync();
+                var client = factory.CreateClient();
+                client.Connect();
+
+                Assert.Equal("执行超时", client.Request<MethodReqMessage, MethodRepMessage>(new MethodReqMessage { MethodName = "Slow" }).Error);
+                // The late reply of the timed-out request arrives before the next request.
+                Thread.Sleep(500);
+                Assert.Equal("Home-done", client.Request<MethodReqMessage, MethodRepMessage>(new MethodReqMessage { MethodName = "Home" }).Value.Value);
+                client.Dispose();
+            }
+        }
     }
 }

@@ -27,6 +27,8 @@ namespace Bravevia.Phoenix.Messaging.DirectChannel
 		private readonly AutoResetEvent normalRequestMres = new AutoResetEvent(false);
 		public AutoResetEvent NormalRequestMres => normalRequestMres;
 
+		private readonly object requestLock = new object();
+
 		private readonly MQTaskScheduler taskScheduler = new MQTaskScheduler();
 		internal readonly Action<PubMessage> SubScribedData;
 
@@ -58,8 +60,10 @@ namespace Bravevia.Phoenix.Messaging.DirectChannel
 			where TInMessage : MessageBase
 			where TOutMessage : RepMessage
 		{
+			var lockTaken = false;
 			try
 			{
+				Monitor.Enter(requestLock, ref lockTaken);
 				if (string.IsNullOrEmpty(message.Id))
 				{
 					message.Id = Guid.NewGuid().ToString();
@@ -76,20 +80,28 @@ namespace Bravevia.Phoenix.Messaging.DirectChannel
 				requestStopWatch.Restart();
 				timeInfo.RecordStart(timeInfo.GetCurrentTimeStamp());
 				server.RemoteExecute(message as ReqMessage);
-				// The event is shared by every request of this client, so concurrent requests can
-				// wake on each other's replies.
-				var find = normalRequestMres.WaitOne(EventWaitTimeOut);
+				// The event is shared by every request of this client, so requests run one at a
+				// time and skip stale signals and replies until their own reply or the timeout.
+				var find = false;
+				RepMessage response = null;
+				var waitWatch = Stopwatch.StartNew();
+				while (!find && normalRequestMres.WaitOne(Math.Max(0, EventWaitTimeOut - (int)waitWatch.ElapsedMilliseconds)))
+				{
+					while (server.DownChannel[ClientId].TryDequeue(out RepMessage reply))
+					{
+						if (reply != null && reply.Id == message.Id)
+						{
+							response = reply;
+							find = true;
+							break;
+						}
+					}
+				}
+
 				if (!find)
 				{
 					matrix.RecordClientError();
 					return MessageExtensions.GenerateErrorResponse<TOutMessage>("执行超时");
-				}
-
-				RepMessage response;
-				// Replies with another id are dequeued and lost; the loop stops at the matching
-				// one or when the queue is empty, leaving null.
-				while (server.DownChannel[ClientId].TryDequeue(out response) && response.Id != message.Id)
-				{
 				}
 
 				if (response == null)
@@ -122,6 +134,13 @@ namespace Bravevia.Phoenix.Messaging.DirectChannel
 				matrix.RecordClientError();
 				return MessageExtensions.GenerateErrorResponse<TOutMessage>(
 					"[内核通信-客户端-请求响应消息]:" + ex.Message + "," + ex.StackTrace);
+			}
+			finally
+			{
+				if (lockTaken)
+				{
+					Monitor.Exit(requestLock);
+				}
 			}
 		}
 
