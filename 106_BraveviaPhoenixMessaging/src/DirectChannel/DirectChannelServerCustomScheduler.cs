@@ -104,8 +104,8 @@ namespace Bravevia.Phoenix.Messaging.DirectChannel
 					receiveMessage.TimeInfo.RecordExecute(Stopwatch.GetTimestamp());
 					var clientId = Encoding.UTF8.GetString(receiveMessage.Token);
 					var client = Clients.FirstOrDefault(x => x.ClientId == clientId);
-					// Only a successful run signals the client; on an exception it waits for its
-					// timeout.
+					// A successful run signals the client here; on an exception it is signalled
+					// once the error is recorded.
 					client?.RequestMres.Set();
 				}
 				catch (Exception e)
@@ -113,6 +113,8 @@ namespace Bravevia.Phoenix.Messaging.DirectChannel
 					receiveMessage.Status = -1;
 					receiveMessage.Error = "[内核通信-服务端-执行操作]:" + e.Message + "," + e.StackTrace;
 					matrix.RecordServerError();
+					var clientId = Encoding.UTF8.GetString(receiveMessage.Token);
+					Clients.FirstOrDefault(x => x.ClientId == clientId)?.RequestMres.Set();
 				}
 
 				matrix.RecordResponse();
