@@ -335,7 +335,7 @@ namespace Bravevia.Phoenix.Messaging.NetMQ
             {
                 tracing.Error("[内核通信-服务端-收取消息]:" + ex.Message, ex);
                 matrix.RecordServerError();
-                throw;
+                return;
             }
         }
 
