@@ -93,8 +93,8 @@ namespace Bravevia.Phoenix.MotionControl.BusServo
             {
                 if (index < 0 || index >= Length)
                     throw new ArrayDataException("索引值超出范围！");
-                // The setter's bool result is discarded, so a failed write is not reported to the
-                // caller.
+                // The setter's bool result is discarded: the setters return false for a value
+                // that is already stored, which is no failure.
                 if (set == null)
                     throw new ArrayDataException("写索引委托为空！");
                 set(index, value);
@@ -125,8 +125,8 @@ namespace Bravevia.Phoenix.MotionControl.BusServo
             if (string.IsNullOrEmpty(name) || map == null || !map.TryGetValue(name, out int index))
                 return false;
             // An unchanged value is not written again, which skips a call into the write delegate;
-            // note this reads the element first, so it needs a getter.
-            if (this[index].Equals(value)) return true;
+            // the element is only read first when a getter exists.
+            if (get != null && this[index].Equals(value)) return true;
 
             // The cast throws InvalidCastException when the dynamic value is not exactly T, for
             // example an int assigned to a T of short.
