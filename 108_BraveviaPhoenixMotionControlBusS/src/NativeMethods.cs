@@ -311,6 +311,7 @@ namespace Bravevia.Phoenix.MotionControl.BusServo
         /// The three conversion terms come back through the ref arguments.
         /// </summary>
         [DllImport(Dll, CallingConvention = CallingConvention.Cdecl, BestFitMapping = false)]
+        [return: MarshalAsAttribute(UnmanagedType.I1)]
         public static extern bool Comm_GetVelocityConversion(ValueType_ModuleHandle handle,
             ref ValueType_VelocityConversion numerator, 
             ref ValueType_VelocityConversion denomintor,
