@@ -52,7 +52,7 @@ namespace Bravevia.Phoenix.MotionControl.BusServo {
         private readonly ServoServices ownerService;
         private readonly ServoSpindle spindle;
         private bool lastIsConnected;
-        private bool isFirstPosing;
+        private bool isFirstPosing = true;
         private ServoType servoType;
         private MotionMode lastMode;
         private bool isZeroSpeedState;
@@ -472,7 +472,7 @@ namespace Bravevia.Phoenix.MotionControl.BusServo {
                     // 800.
                     var targetSpeed = spindle.S * spindle.SR / 100.0;
                     UpdateWiseECCurrentSpeed();
-                    var speedDif = Math.Abs(targetSpeed - currentSpeed_WiseEC);
+                    var speedDif = Math.Abs(targetSpeed - Math.Abs(currentSpeed_WiseEC));
                     isMaxSpeedState = Math.Abs(speedDif) < spindle.SMaxReachThreshhold;                    
                     break;
                 default:
