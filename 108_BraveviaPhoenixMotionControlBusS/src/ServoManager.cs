@@ -913,8 +913,11 @@ namespace Bravevia.Phoenix.MotionControl.BusServo
                             else
                             {
                                 // This stops at the first drive that is neither SUCCEED nor
-                                // OVERTIME, or that exported nothing. That drive's state is then
-                                // what the switch reports, and the file is not saved.
+                                // OVERTIME, or that exported nothing. That drive's state, or a
+                                // failure when it succeeded but exported nothing, is then what
+                                // the switch reports, and the file is not saved.
+                                if (x <= 0 && (state == ServoParamBackupState.SERVOPARAM_BACKUP_SUCCEED || state == ServoParamBackupState.SERVOPARAM_BACKUP_OVERTIME))
+                                    state = ServoParamBackupState.SERVOPARAM_BACKUP_INVALID;
                                 break;
                             }
 
