@@ -881,8 +881,8 @@ namespace Bravevia.Phoenix.MotionControl.BusServo
         }
 
         /// <summary>
-        /// Path comes from the UI callback. The export state is checked once without waiting, so a
-        /// RUNNING result is logged as failure and no file is written.
+        /// Path comes from the UI callback. The export state is polled on the calling thread until
+        /// it leaves RUNNING, and the file is written afterwards.
         /// </summary>
         internal unsafe void ExportAxisParam()
         {
@@ -909,7 +909,9 @@ namespace Bravevia.Phoenix.MotionControl.BusServo
                 ownerService.OwnerManager.RaiseParamExcuted(ownerService.Axis.Name, BackUpAction.EXPORT);
                 int rate = 0, count = 0;
 
-                ServoParamBackupState state = GetExportState(ref rate, null, ref count);
+                ServoParamBackupState state;
+                while ((state = GetExportState(ref rate, null, ref count)) == ServoParamBackupState.SERVOPARAM_BACKUP_RUNNING)
+                    Thread.Sleep(100);
                 switch (state)
                 {
                     case ServoParamBackupState.SERVOPARAM_BACKUP_SUCCEED:
@@ -997,9 +999,10 @@ namespace Bravevia.Phoenix.MotionControl.BusServo
             }
 
             bool resetOk = ownerService.Param.paramNative.FactoryReset();
-            // Result is set to RUNNING whether or not the request was accepted, so IsBusy reads
+            // Result is set to RUNNING only when the request was accepted, so IsBusy reads
             // true from this point on.
-            Result = ServoParamBackupState.SERVOPARAM_BACKUP_RUNNING;
+            if (resetOk)
+                Result = ServoParamBackupState.SERVOPARAM_BACKUP_RUNNING;
 
             if (!resetOk)
             {
