@@ -456,9 +456,10 @@ namespace Bravevia.Phoenix.MotionControl.BusServo
                 case ServoParamDataType.SPDT_CHAR:
                     return BitConverter.ToChar(value, 0);
                 case ServoParamDataType.SPDT_SBYTE:
+                    // Signed bytes are reinterpreted as signed, so negative values read as -128
+                    // to -1.
+                    return unchecked((sbyte)value[0]);
                 case ServoParamDataType.SPDT_BYTE:
-                    // Signed bytes are returned as their raw byte, so negative values read as 128
-                    // to 255.
                     return value[0];
                 case ServoParamDataType.SPDT_INT16:
                     return BitConverter.ToInt16(value, 0);
