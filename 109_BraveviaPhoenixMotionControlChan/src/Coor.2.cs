@@ -205,9 +205,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// <returns>坐标值。</returns>
         public double GetWorkCoor(int index) {
             CheckIndex(index);
-            // Passes the cached origin in as the work coordinate, so the result is twice
-            // MachCoorOrigin for this axis.
-            return WorkCoorToMachCoor(MachCoorOrigin[index], index);
+            // Returns the stored work coordinate for this axis.
+            return WorkCoor[index];
         }
 
         /// <summary>

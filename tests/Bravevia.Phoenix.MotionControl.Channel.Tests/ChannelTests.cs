@@ -294,6 +294,17 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Tests
         }
 
         [Fact]
+        public unsafe void GetWorkCoorReadsTheAxisPositionLessTheOffsetOfItsSystem()
+        {
+            var coor = (Coor)fixture.Channel.WorkCoor.Coors["G56"];
+            Device.Instance.RTCNC.RTMCC.SWAxes[1].Pointer->RawPosition = 50;
+            coor.CoorOffset = new[] { 0.0, 20.0 };
+
+            Assert.Equal(30, coor.GetWorkCoor(1), 6);
+            coor.CoorOffset = new[] { 0.0, 0.0 };
+        }
+
+        [Fact]
         public void AnMCManagerTaskInAChannelStopsItsMCChannelsAndTakesTheirState()
         {
             fixture.Lua.DoString("Owner = { Type = 'MC', Index = 0, Map = '0,1,2', Motions = {} } M1 = { Type = 'MC', Index = 1, Map = '2', Motions = { 'Auto' } }");
