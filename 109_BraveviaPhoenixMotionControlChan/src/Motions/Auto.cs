@@ -71,8 +71,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
             this.assistTask = assistTask;
             modal = new Modal();
 
-            mainTask.StateChanged += MainTask_StateChanged;
             mainTask.StateChanged += Auto_StateChanged;
+            mainTask.StateChanged += MainTask_StateChanged;
             assistTask.StateChanged += AssistTask_StateChanged;
             mainTask.FileLoaded += MainTask_FileLoaded;
             mainTask.SubfileLoaded += MainTask_SubfileLoaded;
@@ -166,7 +166,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
                     OwnerChannel.ModeChanging += OnModeChanging;
                     OwnerChannel.ModeChanged += OnModeChanged;
 
-                    if (!isSimulator)
+                    if (!isSimulator && hw != null)
                     {
                         // On handwheel entry, the modal reset is run both before and after
                         // ResetSelective.
@@ -199,7 +199,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
                 {
                     // The always-enter handwheel type disables accurate resume, and every other
                     // type enables it. This applies only before any task has started.
-                    if ((this.OwnerChannel as ISoftPlate).HW is Subsystem.Hw.HWEasy.HWEasy_AlwaysEnter)
+                    if ((this.OwnerChannel as ISoftPlate)?.HW is Subsystem.Hw.HWEasy.HWEasy_AlwaysEnter)
                         IsAccuResume = false;
                     else
                         IsAccuResume = true;
@@ -233,8 +233,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
                 StopIssuerState = MainIssuerState;
             else
                 StopIssuerState = AssistIssuerState;
-            RaiseTaskStateChanged(e.OldValue, e.NewValue, false);
             RaiseTaskStoped();
+            RaiseTaskStateChanged(e.OldValue, e.NewValue, false);
         }
 
         public bool StartOrContinue
@@ -308,7 +308,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 
             // The array has Priority plus the pre and post lengths, and the cycle items are copied
             // starting at Priority. Any slot that is not filled joins as an empty line.
-            var code = new string[fun.Priority + len];
+            var code = new string[fun.Priority + Math.Max(len, fun.CycleItemRaw.Length)];
             fun.CycleItemRaw.CopyTo(code, fun.Priority);
 
             return string.Join("\r\n", code);
