@@ -142,7 +142,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 
 		private void HandleBatchFile(NcBatchOpenFile file)
 		{
-			this.CurrentWorkItem = this.CreateWorkItem(AutoTaskType.Main);
+			this.CurrentWorkItem = this.CreateWorkItem(AutoTaskType.MainFile);
 			this.CurrentWorkItem.Segment = file.Number;
 			this.CurrentWorkItem.InternalFilePath = file.InternalFilePath;
 			this.CurrentWorkItem.ExternalFilePath = file.ExternalFilePath;
@@ -152,7 +152,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 
 		private void HandleSubfile(NcOpenSubfile file)
 		{
-			this.CurrentWorkItem = this.CreateWorkItem(AutoTaskType.Subfile);
+			this.CurrentWorkItem = this.CreateWorkItem(AutoTaskType.SubFile);
 			this.CurrentWorkItem.Segment = file.Number;
 			this.CurrentWorkItem.InternalFilePath = file.InternalFilePath;
 			this.CurrentWorkItem.ExternalFilePath = file.ExternalFilePath;
@@ -165,7 +165,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 			// All five keys must match, so progress for a file opened under a different number or
 			// path is silently dropped.
 			WorkItemInfo workItemInfo = (from i in this.WorkItems.SubTasks
-			where i.Segment == ncProgress.Number && i.InternalFilePath == ncProgress.InternalFilePath && i.ExternalFilePath == ncProgress.ExternalFilePath && i.NcItemType == (int)ncProgress.NcItemType && i.TaskType == AutoTaskType.Main
+			where i.Segment == ncProgress.Number && i.InternalFilePath == ncProgress.InternalFilePath && i.ExternalFilePath == ncProgress.ExternalFilePath && i.NcItemType == (int)ncProgress.NcItemType && i.TaskType == AutoTaskType.MainFile
 			select i).FirstOrDefault<WorkItemInfo>();
 			if (workItemInfo != null)
 			{
@@ -182,7 +182,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 			// Subfile progress matches only number and internal path; the external path and item
 			// type are not compared.
 			WorkItemInfo workItemInfo = (from i in this.WorkItems.SubTasks
-			where i.Segment == ncProgress.Number && i.InternalFilePath == ncProgress.FilePath && i.TaskType == AutoTaskType.Subfile
+			where i.Segment == ncProgress.Number && i.InternalFilePath == ncProgress.FilePath && i.TaskType == AutoTaskType.SubFile
 			select i).FirstOrDefault<WorkItemInfo>();
 			if (workItemInfo != null)
 			{
@@ -195,7 +195,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 
 		private void HandleNcOpenMemory(NcOpenMemory memory)
 		{
-			this.CurrentWorkItem = this.CreateWorkItem(AutoTaskType.Memory);
+			this.CurrentWorkItem = this.CreateWorkItem(AutoTaskType.MainFile);
 			this.CurrentWorkItem.Name = memory.Name;
 			// In-memory programs have no file, so the name fills both path fields and lets
 			// progress lookups compare paths consistently.
@@ -226,7 +226,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 				this.SavePosition();
 				// A stop or reset appends a fresh Main item but does not make it CurrentWorkItem
 				// or LastMainFile, so the step details below still land on the previous main file.
-				this.CreateWorkItem(AutoTaskType.Main);
+				this.CreateWorkItem(AutoTaskType.MainFile);
 				break;
 			}
 			// Special-route messages still flag positions and append the item above; only the step
