@@ -72,10 +72,10 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
             }
             catch (Exception ex)
             {
+                // Exceptions are logged and the analysis is reported as failed.
                 CLog.Exception(ECHANNEL.CL012, ex);
+                return false;
             }
-            // Exceptions are logged and this still returns true, so callers see success after a
-            // failed analysis.
             return true;
         }
 
@@ -160,9 +160,9 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
             if (string.IsNullOrEmpty(fileContent))
                 return false;
 
-            // The file type is the upper-cased extension taken from the content text, kept only if
+            // The file type is the upper-cased extension taken from the file name, kept only if
             // it occurs in "M|PC", else ".M".
-            var ss = Path.HasExtension(fileContent) ? Path.GetExtension(fileContent).ToUpper() : string.Empty;
+            var ss = Path.HasExtension(FileName) ? Path.GetExtension(FileName).ToUpper() : string.Empty;
             fileType = ("M|PC".Contains(ss)) ? ss : ".M";
             resultLua = new CLua();
             resultLua.DoString(fileContent);
@@ -182,7 +182,7 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         private string AnalyzeResultToString(CLua lua)
         {
             var header = GenerateHeaderInfo(DateTime.Now);
-            return header + lua.ToString();
+            return header + Environment.NewLine + lua.ToString();
         }
 
         private string GenerateHeaderInfo(DateTime dateTime)
