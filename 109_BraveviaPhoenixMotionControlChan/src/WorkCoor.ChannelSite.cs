@@ -69,8 +69,8 @@ namespace Bravevia.Phoenix.MotionControl.Channel {
         /// 获取是否处于设计模式
         /// </summary>
         public virtual bool DesignMode {
-            // Always reports design mode, whatever the container.
-            get { return true; }
+            // Never reports design mode, whatever the container.
+            get { return false; }
         }
 
         /// <summary>
