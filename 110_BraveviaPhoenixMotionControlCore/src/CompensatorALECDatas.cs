@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -125,9 +126,17 @@ namespace Bravevia.Phoenix.MotionControl.Core
             {
                 // A missing negative reading, left as NaN, falls back to the positive one so both
                 // directions get a value.
-                setString.Append($"[{i}] = {{ Nominal = {ALECDatas[index][i].Nominal}; Positive = {ALECDatas[index][i].Positive}; Negative = {(double.IsNaN(ALECDatas[index][i].Negative) ? ALECDatas[index][i].Positive : ALECDatas[index][i].Negative)}; }};\n");
+                setString.Append($"[{i}] = {{ Nominal = {ALECDatas[index][i].Nominal.ToString(CultureInfo.InvariantCulture)}; Positive = {ALECDatas[index][i].Positive.ToString(CultureInfo.InvariantCulture)}; Negative = {(double.IsNaN(ALECDatas[index][i].Negative) ? ALECDatas[index][i].Positive : ALECDatas[index][i].Negative).ToString(CultureInfo.InvariantCulture)}; }};\n");
             }
             return setString.ToString();
+        }
+
+        private void RemoveAppended(int[] previours)
+        {
+            for (int i = 0; i < previours.Length; i++)
+            {
+                ALECDatas[i].RemoveRange(previours[i], ALECDatas[i].Count - previours[i]);
+            }
         }
 
         public void Recover()
@@ -206,7 +215,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
                                     {
                                         Nominal = Double.Parse(nominal),
                                         Positive = Double.Parse(positive),
-                                        Negative = Double.Parse(negative)
+                                        Negative = negative == null ? Double.NaN : Double.Parse(negative)
                                     };
                                     // File values are absolute readings; stored values are errors
                                     // relative to nominal, e.g. nominal 100 read as 100.012 stores
@@ -219,6 +228,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
                                 }
                                 catch (Exception e)
                                 {
+                                    RemoveAppended(previours);
                                     Log.Warning(e.Message, null);
                                     return false;
                                 }
@@ -229,6 +239,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
             }
             catch
             {
+                RemoveAppended(previours);
                 Log.Warning(Localizer.LS("Core.LoadFileExsionNotKnow", "导入的文件格式无法识别！"), null);
                 return false;
             }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using LuaNet;
 using Xunit;
 
@@ -78,6 +79,29 @@ namespace Bravevia.Phoenix.MotionControl.Core.Tests
                 Assert.False(MotionControlCore.Axes.Initialization(lua));
             }
             Assert.Equal(1, MotionControlCore.Axes[1].TargetIndex);
+        }
+
+        [Fact]
+        public void AnAxisErrorImportThatFailsPartwayKeepsThePointsImportedBefore()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "alec-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string good = Path.Combine(dir, "good.xml"), bad = Path.Combine(dir, "bad.xml");
+            // The first point has no negative reading; the second file's second point cannot be read.
+            File.WriteAllText(good, "<Root><Axis Name='X'><CheckPoint Nominal='100' PositivePhysical='100.5'/></Axis></Root>");
+            File.WriteAllText(bad, "<Root><Axis Name='X'><CheckPoint Nominal='200' PositivePhysical='200.5' NegativePhysical='200.25'/>"
+                + "<CheckPoint Nominal='300' PositivePhysical='x' NegativePhysical='300'/></Axis></Root>");
+            var datas = new CompensatorALECDatas();
+            datas.Initialize(Path.Combine(dir, "none.xml"), 2);
+
+            Assert.True(datas.Import(good));
+            Assert.False(datas.Import(bad));
+
+            MeasureMent kept = datas.ALECDatas[0].Single();
+            Assert.Equal(100, kept.Nominal);
+            Assert.Equal(0.5, kept.Positive, 9);
+            Assert.True(double.IsNaN(kept.Negative));
+            Directory.Delete(dir, true);
         }
     }
 }
