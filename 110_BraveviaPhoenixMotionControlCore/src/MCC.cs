@@ -1402,6 +1402,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
                         {
                             string msg = CLuaDLL.ToLString(lua.LuaState, -1);
                             Log.Error(ErrorMsgFormat(msg));
+                            InitializeProxyPorts();
 
                             // On a script error the method returns early. The finally block still
                             // runs and gives MCCData an empty table, so MCCData is never left
@@ -1419,6 +1420,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
 
                     if (CLuaDLL.LuaType(lua.LuaState, 1) != (int)CLuaDLL.LuaTypes.LUA_TTABLE)
                     {
+                        InitializeProxyPorts();
                         return;
                     }
 
@@ -1458,6 +1460,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
                         {
                             string msg = CLuaDLL.ToLString(lua.LuaState, -1);
                             Log.Error(ErrorMsgFormat(msg));
+                            InitializeProxyPorts();
 
                             return;
                         }
