@@ -103,9 +103,9 @@ namespace Bravevia.Phoenix.MotionControl.Core
         {
             get
             {
-                // Arc length is radius times angle in degrees; with the default radius of 57.2958,
-                // 90° gives about 5156.6.
-                return Radius * Angle;
+                // Arc length is radius times angle in radians; with the default radius of 57.2958,
+                // 90° gives 90.
+                return Radius * Angle * PIE / 180;
             }
         }
 
