@@ -566,12 +566,14 @@ namespace Bravevia.Phoenix.MotionControl.Core.Spindle
                     }
 
                     // PLC axis status 1 means running forward, -1 means reverse and 0 means
-                    // stopped. If the PLC already matches the request, nothing is sent, and the
-                    // local flag is not updated in that case either.
+                    // stopped. If the PLC already matches the request, nothing is sent, but the
+                    // local flag and output are still updated.
                     bool isAxisOn = MCC.Instance.GetPLCAxisStatus(Index) == 1;
 
                     if (value == isAxisOn)
                     {
+                        cwOn = value;
+                        P = value;
                         return;
                     }
 
@@ -619,6 +621,8 @@ namespace Bravevia.Phoenix.MotionControl.Core.Spindle
 
                     if (value == isAxisOn)
                     {
+                        ccwOn = value;
+                        N = value;
                         return;
                     }
 
