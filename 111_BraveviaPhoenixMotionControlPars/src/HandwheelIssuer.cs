@@ -157,9 +157,9 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
         /// <returns>是否执行成功</returns>
         public bool MapHwAxis(IntPtr lua)
         {
-            // Calls the native library directly with Handle, whichever mode DeviceProxy.IsV5
-            // selects.
-            return NativeMethods.MapHwAxis(Handle, lua);
+            // Calls the native library directly with Handle when DeviceProxy.IsV5 is set; on the
+            // real-time core it returns true without mapping anything.
+            return !DeviceProxy.IsV5 || NativeMethods.MapHwAxis(Handle, lua);
         }
 
         /// <summary>
