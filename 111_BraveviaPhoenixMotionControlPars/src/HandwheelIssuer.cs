@@ -602,7 +602,8 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
             {
                 // commandOut is written through as a raw byte pointer, so it must point to
                 // writable memory. UpFifo is itself a pointer, which is why it is dereferenced
-                // before Read.
+                // before Read. A buffer smaller than one fifo item is not read into.
+                if ((uint)((CIssuer)(this.Issuer)).UpFifo->DataLen > size) return false;
                 return NcCore.ExternalModule.Invoke<bool>(() => { return (*((CIssuer)(this.Issuer)).UpFifo).Read((byte*)commandOut); });
             }
         }

@@ -275,8 +275,8 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
         [VersionScope]
         public bool ReadUpNcCode(IntPtr commandOut, uint size)
         {
-            // The size argument reaches only the V5 native call. The real-time path reads the
-            // fifo's own DataLen.
+            // The size argument is passed to the V5 native call. The real-time path compares it
+            // with the fifo's own DataLen before reading.
             return this.P_ReadUpNcCode(commandOut, size);
         }
 
@@ -623,7 +623,11 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                     // UpFifo is a raw pointer into the controller's fifo, which is why this block
                     // needs unsafe. Read copies into the caller's buffer at commandOut, so that
                     // buffer must be large enough for DataLen bytes.
-                    size = (uint)this.Issuer.UpFifo->DataLen;
+                    if ((uint)this.Issuer.UpFifo->DataLen > size)
+                    {
+                        return false;
+                    }
+
                     return ExternalModule.Invoke(() => { return this.Issuer.UpFifo->Read((byte*)commandOut); });
                 }
             }

@@ -436,8 +436,8 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
         }
 
         /// <summary>
-        /// commandOut must point to writable memory. Only the native engine receives size; on the
-        /// newer core the fifo's Read gets only the pointer.
+        /// commandOut must point to writable memory. The native engine receives size; on the newer
+        /// core size is compared with the fifo's item length, and Read gets only the pointer.
         /// </summary>
         private unsafe bool P_ReadUpNcCode(IntPtr commandOut, UInt32 size)
         {
@@ -453,6 +453,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                 return ExternalModule.Invoke(() =>
                 {
                     var fifo = Issuer.UpFifo;
+                    if ((uint)fifo->DataLen > size) return false;
                     return fifo->Read((byte*)(void*)commandOut);
 
                 });
