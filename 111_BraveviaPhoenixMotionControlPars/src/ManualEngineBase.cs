@@ -114,7 +114,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
         {
             try
             {
-                return Issuer.WriteSetting(dataLua.LuaState);
+                return Issuer.WriteSetting(luastate);
             }
             catch (Exception ex)
             {
@@ -225,16 +225,15 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                     {
 
                         int retryCount = 0;
-                        // Waits about 21 × 5 ms ≈ 105 ms for the pump to stop, then logs and goes
-                        // on.
+                        // Logs after about 21 × 5 ms ≈ 105 ms and keeps waiting until the pump has
+                        // stopped.
                         while (pumpTask.Status == TaskStatus.Running)
                         {
                             Thread.Sleep(5);
                             retryCount++;
-                            if (retryCount > 20)
+                            if (retryCount == 21)
                             {
                                 Log.Inner("Manual Engine Base", Resources.R_BufferFreedFailed);
-                                break;
                             }
                         }
                         // Task.Dispose throws if the task has not completed; the catch logs that
