@@ -210,7 +210,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                     //等待读到第一条指令后，再返回成功
                     Tracing.Info("TrackEngine." + this.name + ".Start startWaitEvent.WaitOne Start");
                     // This waits with no timeout and holds lockObject. Start returns only after
-                    // the reader sees a node flagged first.
+                    // the reader sees a node flagged first or the reader ends.
                     this.startWaitEvent.WaitOne();
                     Tracing.Info("TrackEngine." + this.name + ".Start startWaitEvent.WaitOne End");
                     return true;
@@ -408,6 +408,11 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
             {
                 Log.Warning(ex.Message);
             }
+            finally
+            {
+                // A reader that ends without seeing a first node still releases the waiting Start.
+                this.startWaitEvent.Set();
+            }
         }
 
         #region public function
@@ -470,8 +475,8 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
             try
             {
                 // Clearing enable ends the reader loop. The wait is at most 21 polls of 5 ms
-                // (about 105 ms). After that it logs and still calls Dispose, which throws on an
-                // unfinished task; the catch logs that, and task is always nulled.
+                // (about 105 ms). After that it logs and waits for the reader to finish before
+                // Dispose; the catch logs any failure, and task is always nulled.
                 this.enable = false;
                 int loop = 0;
                 while (task.Status == TaskStatus.Running)
@@ -484,6 +489,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                         break;
                     }
                 }
+                task.Wait();
                 task.Dispose();
             }
             catch (Exception ex)
