@@ -1996,11 +1996,12 @@ namespace Bravevia.Phoenix.MotionControl.QEC
                 // four quadrants already meet the limits.
                 InitliazeSpdFeedParam(ref qecParamValue);
                 // An eigen-value failure counts towards a limit of three consecutive failures,
-                // which ends the study. Below that limit another run is requested with the area
-                // flag already set.
+                // which ends the study. Below that limit another run is requested and the areas
+                // are searched again on the next pass.
                 if (!GetCircleEigenValue(qecEigenValues))
                 {
                     getEigenErrTimes++;
+                    isFindCompensateArea = false;
                     if (getEigenErrTimes >= 3)
                     {
                         return false;
@@ -4086,7 +4087,7 @@ namespace Bravevia.Phoenix.MotionControl.QEC
                                             && (curDeltaErr + SHARP_ERROR_LIMIT < preDeltaErr))
                                         {
                                             curEigenValue[i] = qECEigenValueGroup[i];
-                                            qECParamGroup[eigenValueMap[i]].RiseType = 2;
+                                            curQECParamGroup[eigenValueMap[i]].RiseType = 2;
                                         }
                                         qECParamGroup[eigenValueMap[i]] = curQECParamGroup[eigenValueMap[i]];
                                         if (qECParamGroup[eigenValueMap[i]].RiseTime <= 2)
@@ -4127,6 +4128,11 @@ namespace Bravevia.Phoenix.MotionControl.QEC
             // command-speed reversals per axis and measures each one's lag and error peak.
             QEC_AREA[] leftAreaIndex = new QEC_AREA[3];//横轴误差区域
             QEC_AREA[] rightAreaIndex = new QEC_AREA[3];//纵轴误差区域
+            for (int areaNo = 0; areaNo < leftAreaIndex.Length; ++areaNo)
+            {
+                leftAreaIndex[areaNo].BeginIndex = -1;
+                rightAreaIndex[areaNo].BeginIndex = -1;
+            }
             double lastLeftErr = 0.0;//横轴上一个误差
             double lastRightErr = 0.0;//纵轴上一个误差
             int leftAreaCnt = 0;
@@ -4466,7 +4472,7 @@ namespace Bravevia.Phoenix.MotionControl.QEC
             // Each estimate is clamped. RiseTime 50 or more becomes 25, and below 0 becomes 0.
             for (int i = 0; i < 4; ++i)
             {
-                if (!finished[i])
+                if (!finished[qecParamMap[i]])
                 {
                     //对于rise这部分时间，理想的时间为第一个波峰，如果取到第二个波峰，可能会导致异常
                     if (qECParamGroups[i].RiseTime >= 50)
@@ -4604,8 +4610,6 @@ namespace Bravevia.Phoenix.MotionControl.QEC
             {
                 feedPos2DArray[i] = feedPos[i];
             }
-            IntPtr posArrayPtr = Marshal.UnsafeAddrOfPinnedArrayElement(feedPos2DArray, 0);
-            Pos2DArray feedPosArray = new Pos2DArray() { Cnt = pointsCount, Pos2Dptr = posArrayPtr };
 
             // Every logData row must hold at least LOGDATA_CHLS values, or the copy throws before
             // the native call.
@@ -4618,6 +4622,11 @@ namespace Bravevia.Phoenix.MotionControl.QEC
                     logData2DArray[i, j] = logData[i][j];
                 }
             }
+            GCHandle posHandle = GCHandle.Alloc(feedPos2DArray, GCHandleType.Pinned);
+            GCHandle logHandle = GCHandle.Alloc(logData2DArray, GCHandleType.Pinned);
+            GCHandle eigenHandle = GCHandle.Alloc(qecEigenValue, GCHandleType.Pinned);
+            IntPtr posArrayPtr = Marshal.UnsafeAddrOfPinnedArrayElement(feedPos2DArray, 0);
+            Pos2DArray feedPosArray = new Pos2DArray() { Cnt = pointsCount, Pos2Dptr = posArrayPtr };
             IntPtr logArrayPtr = Marshal.UnsafeAddrOfPinnedArrayElement(logData2DArray, 0);
             LogDataArray logDataArray = new LogDataArray() { Cnt = logDataCounts, LogDataptr = logArrayPtr };
             IntPtr eigenValueArrayPtr = Marshal.UnsafeAddrOfPinnedArrayElement(qecEigenValue, 0);
@@ -4636,6 +4645,12 @@ namespace Bravevia.Phoenix.MotionControl.QEC
                 Log.Warning("异常：" + ex.Message + ";;"
                     + ex.Source + ";;" + ex.StackTrace + ";;" + str);
                 return false;
+            }
+            finally
+            {
+                eigenHandle.Free();
+                logHandle.Free();
+                posHandle.Free();
             }
         }
 
