@@ -1,3 +1,4 @@
+using System;
 using Bravevia.Phoenix.Framework;
 
 namespace Bravevia.Phoenix.Plc
@@ -25,9 +26,9 @@ namespace Bravevia.Phoenix.Plc
                 if (isEnum)
                 {
                     accessor.DirGetRefMemberValue<object>(out v);
-                    // Unboxing to T works only if the boxed value is T itself; the factory makes
-                    // enums use int for T.
-                    return (T)v;
+                    // The factory makes enums use int for T; the boxed enum is converted, since
+                    // unboxing works only for enums whose underlying type is T.
+                    return (T)Convert.ChangeType(v, typeof(T));
                 }
                 else
                 {
@@ -59,7 +60,7 @@ namespace Bravevia.Phoenix.Plc
             {
                 object v;
                 accessor.DirGetRefMemberValue<object>(out v);
-                return (T)v;
+                return isEnum ? (T)Convert.ChangeType(v, typeof(T)) : (T)v;
             }
             set
             {

@@ -33,11 +33,10 @@ namespace Bravevia.Phoenix.Plc
 
                 if (memberType.IsValueType)
                 {
-                    // Enums map to AccessorObject of int; other value types use their own type
-                    // name, so Type.GetType must find that type from this assembly or core
-                    // library.
-                    string s = memberType.IsEnum ? string.Format("[{0}]", typeof(int)) : string.Format("[{0}]", memberType);
-                    return (IAccessorObject)Activator.CreateInstance(Type.GetType(typeof(AccessorObject<>).ToString().Replace("[T]", s)), path);
+                    // Enums map to AccessorObject of int, as the generated code asks for; other
+                    // value types use their own type, from whatever assembly declares it.
+                    Type s = memberType.IsEnum ? typeof(int) : memberType;
+                    return (IAccessorObject)Activator.CreateInstance(typeof(AccessorObject<>).MakeGenericType(s), path);
                 }
                 return (IAccessorObject)Activator.CreateInstance(typeof(AccessorObject), path);
             });

@@ -119,6 +119,103 @@ namespace Bravevia.Phoenix.Plc.Tests
             Assert.Equal(0, sb.Length);
         }
 
+        [Theory]
+        [InlineData("(A + B)")]
+        [InlineData("(A + B) * 2")]
+        public void ConverterTranslatesParenthesisedSumsWrittenWithSpaces(string expression)
+        {
+            var file = WriteProject("Sum", "",
+                "<contact localId='2'><position x='0' y='0'/><connectionPointIn><connection refLocalId='1'/></connectionPointIn><variable>Go</variable></contact>" +
+                "<block localId='3' typeName='TON' instanceName='T1'><position x='0' y='0'/><inputVariables>" +
+                "<variable formalParameter='IN'><connectionPointIn><connection refLocalId='2'/></connectionPointIn></variable>" +
+                "<variable formalParameter='PT'><connectionPointIn><connection refLocalId='4'/></connectionPointIn></variable></inputVariables></block>" +
+                "<inVariable localId='4'><position x='0' y='1'/><expression>" + expression + "</expression></inVariable>",
+                "<variable name='Go'><type><BOOL/></type></variable><variable name='A'><type><LREAL/></type></variable><variable name='B'><type><LREAL/></type></variable>");
+
+            Assert.True(Program.Build(new KeyValuePair<string, project>(file, Program.GetProject(file)), new StringBuilder()));
+        }
+
+        [Fact]
+        public void AFunctionBlockWithAnInOutVariableCompiles()
+        {
+            var file = WriteProject("Fb",
+                "<pou name='Acc' pouType='functionBlock'><interface><inOutVars><variable name='Total'><type><INT/></type></variable></inOutVars></interface></pou>",
+                "<contact localId='2'><position x='0' y='0'/><connectionPointIn><connection refLocalId='1'/></connectionPointIn><variable>In</variable></contact>" +
+                "<coil localId='3'><position x='0' y='0'/><connectionPointIn><connection refLocalId='2'/></connectionPointIn><variable>Out</variable></coil>",
+                "<variable name='In'><type><BOOL/></type></variable><variable name='Out'><type><BOOL/></type></variable>");
+            var dll = Path.Combine(fixture.Root, "Fb.dll");
+
+            Compiler.Compile(new List<string> { file }, dll, PLCExecuter.Instance.IOMapping.Mapping, false);
+
+            Assert.True(File.Exists(dll));
+        }
+
+        [Fact]
+        public void ThePlcTimerRunsAgainWhenThePlcIsStartedAfterAStop()
+        {
+            var server = OpenServer();
+            using (var client = new TcpClient())
+            {
+                client.Connect(IPAddress.Loopback, server.Setting.ConnectPort);
+                var stream = client.GetStream();
+                Assert.Equal("Success", Send(stream, "Login", server.Setting.Password).Attribute("Success")?.Value);
+                foreach (var code in new[] { "StartPLC", "StopPLC", "StartPLC" })
+                    Assert.Equal("Success", Send(stream, code).Attribute("Success")?.Value);
+
+                Assert.True(SpinWait.SpinUntil(() => PLCExecuter.Instance.NormalTimer.IsEnabled, 5000));
+                Assert.Equal("Success", Send(stream, "StopPLC").Attribute("Success")?.Value);
+            }
+        }
+
+        [Fact]
+        public void InvertingUnsignedValuesGivesTheirComplement()
+        {
+            var inv8 = new B_INV_Byte { IN1 = 5 };
+            var inv16 = new B_INV_UInt16 { IN1 = 0 };
+            var inv32 = new B_INV_UInt32 { IN1 = 1 };
+            var inv64 = new B_INV_UInt64 { IN1 = 0 };
+
+            inv8.EN = inv16.EN = inv32.EN = inv64.EN = true;
+
+            Assert.Equal((byte)250, inv8.OUTPUT);
+            Assert.Equal(ushort.MaxValue, inv16.OUTPUT);
+            Assert.Equal(uint.MaxValue - 1, inv32.OUTPUT);
+            Assert.Equal(ulong.MaxValue, inv64.OUTPUT);
+        }
+
+        [Fact]
+        public void AccessorsReadByteEnumsAndStructsOfOtherAssemblies()
+        {
+            Bravevia.Phoenix.Framework.G.AddObject("PlcTestMachine", new Machine());
+
+            Assert.Equal(1, AccessorObjectFactory.GetAccessorObject<int>("Phoenix.G.PlcTestMachine.Gear").Value);
+            Assert.Equal(1.5, AccessorObjectFactory.GetAccessorObject<Offset>("Phoenix.G.PlcTestMachine.Origin").Value.X);
+        }
+
+        public enum Gear : byte { Low, High }
+
+        public struct Offset { public double X; }
+
+        public class Machine
+        {
+            public Gear Gear { get; set; } = Gear.High;
+            public Offset Origin { get; set; } = new Offset { X = 1.5 };
+        }
+
+        /// <summary>Saves a project with the given function blocks, one program network of the given items and the given globals.</summary>
+        private string WriteProject(string name, string functionBlocks, string items, string globals)
+        {
+            XNamespace ns = "http://www.plcopen.org/xml/tc6_0201";
+            var xml = XElement.Parse(string.Format(
+                "<project xmlns='{0}'><types><pous>{1}<pou name='P' pouType='program'><body WorksheetName='N'><LD><leftPowerRail localId='1'><position x='0' y='0'/></leftPowerRail>{2}</LD>" +
+                "<addData><data name='scanInterval' handleUnknown='preserve'><scanInterval level='Normal'/></data></addData></body></pou></pous></types>" +
+                "<instances><configurations><configuration name='C'><globalVars>{3}</globalVars></configuration></configurations></instances></project>",
+                ns.NamespaceName, functionBlocks, items, globals));
+            var file = Path.Combine(fixture.Root, name + ".plc");
+            xml.Save(file);
+            return file;
+        }
+
         private static PLCServer OpenServer()
         {
             var server = PLCExecuter.Instance.PLCServer;
