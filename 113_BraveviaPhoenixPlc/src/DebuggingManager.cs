@@ -35,6 +35,7 @@ namespace Bravevia.Phoenix.Plc
     /// after every send.
     /// </summary>
     byte[] debuginfo;
+    readonly object debuginfoLock = new object();
     byte[] head;
     byte[] end;
     XmlSerializer xs;
@@ -248,6 +249,7 @@ namespace Bravevia.Phoenix.Plc
         // Locks the selection list so it is not changed while it is being serialized for this
         // client.
         lock (rSocket.MonitorPous)
+        lock (this.debuginfoLock)
         {
           MemoryStream stream = new MemoryStream(3000);
           try
