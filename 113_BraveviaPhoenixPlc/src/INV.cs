@@ -89,9 +89,9 @@ namespace Bravevia.Phoenix.Plc
       {
         if (value)
         {
-          // The inverse is taken over 16 bits, so any input other than -1 gives a value outside
-          // the byte range and throws. Example: 0 gives -1, which throws, while -1 gives 0.
-          OUTPUT = checked((Byte)(~(Int16)(IN1)));
+          // The inverse is taken over 16 bits and truncated to the low byte.
+          // Example: 0 gives 255, and -1 gives 0.
+          OUTPUT = unchecked((Byte)(~checked((Int16)(IN1))));
         }
       }
     }
@@ -151,9 +151,9 @@ namespace Bravevia.Phoenix.Plc
       {
         if (value)
         {
-          // Works like the Byte case, but on 32 bits. Example: -1 gives 0, and 0 gives -1, which
-          // throws.
-          OUTPUT = checked((UInt16)(~(Int32)(IN1)));
+          // Works like the Byte case, but on 32 bits. Example: -1 gives 0, and 0 gives
+          // 65535.
+          OUTPUT = unchecked((UInt16)(~checked((Int32)(IN1))));
         }
       }
     }
@@ -213,9 +213,9 @@ namespace Bravevia.Phoenix.Plc
       {
         if (value)
         {
-          // Only negative inputs from -4294967296 to -1 give a result that fits UInt32. Example:
-          // -1 gives 0, and -5 gives 4.
-          OUTPUT = checked((UInt32)(~(Int64)(IN1)));
+          // The inverse is taken over 64 bits and truncated to the low 32 bits. Example:
+          // -1 gives 0, -5 gives 4, and 0 gives 4294967295.
+          OUTPUT = unchecked((UInt32)(~checked((Int64)(IN1))));
         }
       }
     }
@@ -275,8 +275,8 @@ namespace Bravevia.Phoenix.Plc
       {
         if (value)
         {
-          // Only negative inputs survive the conversion. Example: -1 gives 0.
-          OUTPUT = checked((UInt64)(~(Int64)(IN1)));
+          // The inverse bits are read as unsigned. Example: -1 gives 0, and 0 gives 18446744073709551615.
+          OUTPUT = unchecked((UInt64)(~checked((Int64)(IN1))));
         }
       }
     }
