@@ -865,7 +865,9 @@ namespace Bravevia.Phoenix.Plc
             {
                 // The flag is never cleared, so once UnregisterTimerTicks has run, a later
                 // Launched event attaches nothing.
-                if (isUnregisteringTimerTicks)
+                // With no PLC files the inputs and perf counters were never created, so no scan
+                // handler is attached.
+                if (isUnregisteringTimerTicks || PlcList.Count == 0)
                 {
                     return;
                 }
