@@ -138,7 +138,7 @@ namespace Bravevia.Phoenix.Plc
                 this.ProcessRequest(name);
                 this.FileName = name;
                 bytes = new byte[this.Size];
-                using (System.IO.FileStream fs = new System.IO.FileStream(name, System.IO.FileMode.Open))
+                using (System.IO.FileStream fs = new System.IO.FileStream(name, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
                 {
                     if (fs.Read(bytes, 0, bytes.Length) != bytes.Length)
                     {
@@ -293,8 +293,8 @@ namespace Bravevia.Phoenix.Plc
                         }
                     }
 
-                    // 打开或创建一个文件 [OpenOrCreate]
-                    fs = new FileStream(this.FileName, FileMode.OpenOrCreate, FileAccess.Write, FileShare.Read);
+                    // 创建或覆盖一个文件 [Create]
+                    fs = new FileStream(this.FileName, FileMode.Create, FileAccess.Write, FileShare.Read);
                     fs.Write(this.bytes, 0, this.bytes.Length);
                     return "Success";
                 }
