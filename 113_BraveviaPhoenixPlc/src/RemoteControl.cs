@@ -166,7 +166,7 @@ namespace Bravevia.Phoenix.Plc
             // 监视点
             var isMonitorPou = true;
             var head = varName.Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
-            if (repSocket.IsModule == false && repSocket.MonitorPou.EndsWith(head[0]))
+            if (repSocket.IsModule == false && repSocket.MonitorPou != null && repSocket.MonitorPou.EndsWith(head[0]))
             {
                 isMonitorPou = false;
             }
