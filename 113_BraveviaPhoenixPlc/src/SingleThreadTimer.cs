@@ -15,8 +15,8 @@ namespace Bravevia.Phoenix.Plc
         #region Fields
 
         /// <summary>
-        /// The task is created once in the constructor, so Start can run it only once; the timer
-        /// cannot be restarted after Stop.
+        /// The task is created in the constructor, and Start creates a new one once a stopped task
+        /// has ended.
         /// </summary>
         protected Task threadTask = null;
         protected ManualResetEvent stopEvent = null;
@@ -72,9 +72,17 @@ namespace Bravevia.Phoenix.Plc
 
         public void Start()
         {
-            // IsEnabled is set inside Run, so two quick Start calls can both get past this check
-            // before the task sets it.
-            if (IsEnabled) return;
+            // IsEnabled is set inside Run, so the task status is checked as well; a task that has
+            // been started and not yet ended is not started again.
+            if (IsEnabled || (threadTask.Status != TaskStatus.Created && !threadTask.IsCompleted)) return;
+            // After Stop the ended task is replaced, so the timer ticks again.
+            if (threadTask.IsCompleted)
+            {
+                stopEvent.Reset();
+                cancelTokenSource.Dispose();
+                cancelTokenSource = new CancellationTokenSource();
+                threadTask = new Task(Run, cancelTokenSource.Token, TaskCreationOptions.LongRunning);
+            }
             threadTask.Start();
         }
 
