@@ -11,10 +11,11 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
     public class AccessorVar : Variable
     {
         /// <summary>
-        /// UsedNames belongs to each instance and starts empty, so the rename on duplicate below
-        /// can only see names added within this same object.
+        /// UsedNames refers to one list shared by all instances, so the rename on duplicate below
+        /// sees names added by any accessor variable.
         /// </summary>
-        public List<string> UsedNames = new List<string>(200);
+        public List<string> UsedNames = SharedUsedNames;
+        private static readonly List<string> SharedUsedNames = new List<string>(200);
         public AccessorVar(string name, TypeItem info)
             : base(name, "accessor")
         {
