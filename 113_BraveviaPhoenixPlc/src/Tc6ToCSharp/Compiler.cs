@@ -40,8 +40,8 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
         }
 
         /// <summary>
-        /// These dictionaries are static and never cleared here, so a second GenerateLines call in
-        /// the same process fails on Add for files or globals it has already seen.
+        /// These dictionaries are static and are cleared at the start of each GenerateLines call,
+        /// so a second call in the same process starts from an empty state.
         /// </summary>
         static Dictionary<string, project> xmlProjectDics = new Dictionary<string, project>();
         static Dictionary<string, string> gvFileDics = new Dictionary<string, string>();
@@ -53,6 +53,9 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
         /// </summary>
         public static void GenerateLines(List<string> fileList, string targetDll, IMapping mapping, StringBuilder sb)
         {
+            xmlProjectDics.Clear();
+            gvFileDics.Clear();
+            globalDics.Clear();
             foreach (var fileName in fileList)
             {
                 project proj = Program.GetProject(fileName);
