@@ -70,8 +70,11 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
             }
 
             NetworkLevel level = 0;
-            // Unlike the pou variant, this iterates addData with no null check, so a body without
-            // addData throws.
+            // A body without addData keeps the default level.
+            if (body.addData == null)
+            {
+                return level;
+            }
             foreach (var item in body.addData)
             {
                 if (item.name == "scanInterval")
@@ -111,6 +114,10 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
         public static NetworkLevel GetpouNetworkLevel(this projectTypesPou pou)
         {
             NetworkLevel level = 0;
+            if (pou.addData == null)
+            {
+                return level;
+            }
             foreach (var item in pou.addData)
             {
                 if (item.name == "scanInterval")
