@@ -357,6 +357,8 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
 				for (int i = 0; i < paths.Length; i++)
 				{
 					string curPath = paths[i].Trim();
+					if (curPath.Length == 0)
+						continue;
 					// Each operand between '(', '+' and ')' must resolve on its own; one that does
 					// not fails the whole expression. A single string-typed operand turns the
 					// result into System.String, so "a + b" with a string operand becomes
@@ -368,10 +370,10 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
 							type = "System.String";
 						}
 						curPath = Variate.CallName;
-						// The operand text is used as a regex pattern and only its first match is
+						// The operand text is matched literally and only its first match is
 						// replaced, so each operand is rewritten once, in order, with its call
 						// name.
-						Regex reg = new Regex(paths[i]);
+						Regex reg = new Regex(Regex.Escape(paths[i]));
 						path = reg.Replace(path, curPath, 1);
 					}
 					else
@@ -390,13 +392,15 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
 				string[] paths = path.Split(new[] { '(', '+', '-', '*', '/', ')' });
 				for (int i = 0; i < paths.Length; i++)
 				{
-					var curPath = paths[i];
+					var curPath = paths[i].Trim();
+					if (curPath.Length == 0)
+						continue;
 					if (GetVariableType(curPath, level))
 					{
 						if (!Define.NumberTypes.Contains(Variate.Type))
 							return false;
 						curPath = Variate.CallName;
-						Regex reg = new Regex(paths[i]);
+						Regex reg = new Regex(Regex.Escape(paths[i]));
 						path = reg.Replace(path, curPath, 1);
 					}
 					else
@@ -454,9 +458,8 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
 			try
 			{
 				var e = obj as Element;
-				// This orders by Y only and never returns 0. Equal Y values compare as -1 both
-				// ways, so the order of equal elements is unstable.
-				return this.Y > e.Y ? 1 : -1;
+				// This orders by Y only. Equal Y values compare as 0.
+				return this.Y.CompareTo(e.Y);
 			}
 			catch (System.Exception)
 			{

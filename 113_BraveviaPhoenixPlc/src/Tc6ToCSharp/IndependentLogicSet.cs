@@ -480,10 +480,9 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
             try
             {
                 IndependentLogicSet set = obj as IndependentLogicSet;
-                // Sorts by the output element's Y coordinate; it never returns 0, so equal Y
-                // values are ordered arbitrarily. A non-IndependentLogicSet argument throws
-                // NullReferenceException.
-                return outputElement.Y > set.outputElement.Y ? 1 : -1;
+                // Sorts by the output element's Y coordinate; equal Y values compare as 0. A
+                // non-IndependentLogicSet argument throws NullReferenceException.
+                return outputElement.Y.CompareTo(set.outputElement.Y);
             }
             catch (Exception)
             {
