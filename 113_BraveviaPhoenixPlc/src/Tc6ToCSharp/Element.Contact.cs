@@ -165,7 +165,6 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
                 // Operand getters go into DebugInit, run once, not into the per-scan lines.
                 DebugInit += string.Format("{0}.SetVariableFunc(() => ({1}).ToString(), {2});", this.DebuggingName, this.ActualVariables[id], id);
                 if (id < ActualVariables.Count - 1) DebugInit += "\r\n";
-                lineId.Add(this.ID);
             }
 
             var tempPointIn = new System.Text.StringBuilder(100);

@@ -66,10 +66,9 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
             lineId.Add(Coil.ID);
             debugingLines.Add(string.Format("{0}.SetState(b{1});", Coil.DebuggingName, Previous.ID));
             lineId.Add(Coil.ID);
-            // The coil's variable func goes to DebugInit for emission at initialization, yet its
-            // id is still appended to lineId.
+            // The coil's variable func goes to DebugInit for emission at initialization, so no id
+            // goes to lineId.
             Coil.DebugInit = string.Format("{0}.SetVariableFunc(() => ({1}).ToString());", Coil.DebuggingName, Coil.Variate.CallName);
-            lineId.Add(Coil.ID);
         }
     }
 }
