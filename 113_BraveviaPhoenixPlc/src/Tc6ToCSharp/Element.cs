@@ -29,6 +29,7 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
             // The predecessor's output variable b<ID> must already have been emitted. That is why
             // Previous is generated first.
             lines.Add(string.Format("{0} = b{1};", retVar, Previous.ID));
+            lineId.Add(RET.ID);
             lines.Add(string.Format("if({0}) return;",retVar));
             lineId.Add(RET.ID);
             GenerateDebuggingCode(debuginglines, debuginglineId);
@@ -44,9 +45,11 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
             debuginglines.Add(string.Format("{0}.SetState(b{1});", RET.DebuggingName, Previous.ID));
             lineId.Add(RET.ID);
             debuginglines.Add(string.Format("{0}.Value = b{1};", RET.DebuggingName, Previous.ID));
+            lineId.Add(RET.ID);
             // The debugging build returns as well, so any later debugging lines in this network
             // are skipped whenever the rung is true.
             debuginglines.Add(string.Format("if(b{0}) return;", Previous.ID));
+            lineId.Add(RET.ID);
         }
         public Element Previous { get; set; }
         public RET RET { get; set; }
