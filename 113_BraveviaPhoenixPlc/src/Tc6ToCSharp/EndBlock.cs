@@ -149,10 +149,12 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
                 var fbInstance = instance as FunctionBlockVar;
                 foreach (FunctionBlockOVar ovar in fbInstance.ListOVar)
                 {
-                    // These lines add no line id, so from here on lineId no longer matches lines
-                    // index for index.
+                    // Each connected output line is tagged with the block's id so lineId keeps
+                    // matching lines index for index.
                     lines.Add(string.Format("{0} = {1}.{2};", ovar.ConnectVar, instance.DeclareName, ovar.FunctionBlockOVarName));
+                    lineId.Add(Current.ID);
                     debuginglines.Add(string.Format("{0} = {1}.{2};", ovar.ConnectVar, instance.DeclareName, ovar.FunctionBlockOVarName));
+                    debuginglineId.Add(Current.ID);
                 }
             }
             // Outputs are copied back here only for types that are not user FBs in the current
@@ -208,10 +210,8 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
                 if (inelement != null)
                 {
                     // The variable func is stored as DebugInit, which Ladder emits at init time
-                    // rather than per scan. The id is still appended to lineId without a matching
-                    // debug line.
+                    // rather than per scan, so no id goes to lineId.
                     inelement.DebugInit = string.Format("{0}.SetVariableFunc(() => ({1}).ToString());", inelement.DebuggingName, inelement.Variate.CallName);
-                    lineId.Add(element.ID);
                 }
             }
 
@@ -231,7 +231,6 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
                 if (outelement != null)
                 {
                     outelement.DebugInit = string.Format("{0}.SetVariableFunc(() => ({1}).ToString());", outelement.DebuggingName, outelement.Variate.CallName);
-                    lineId.Add(element.ID);
                 }
             }
         }
