@@ -236,10 +236,14 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
             {
                 var value = var.Value;
                 // Generated inputs are write-only: a private backing field plus a setter-only
-                // property.
+                // property; for in/out variables the property is also readable.
                 sb.AppendLine(string.Format("private {0} {1};", value.Type, value.DeclareName));
                 sb.AppendLine(string.Format("public {0} {1}", value.Type, value.Name));
                 sb.AppendLine("{");
+                if (OVars.ContainsKey(var.Key))
+                {
+                    sb.AppendLine(string.Format("get {{ return {0}; }}", value.DeclareName));
+                }
                 sb.AppendLine(string.Format("set {{ {0} = value; }}", value.DeclareName));
                 sb.AppendLine("}");
             }
@@ -253,8 +257,11 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
             {
                 var value = var.Value;
                 // For outputs the public field holds the value, and the private property with
-                // DeclareName wraps it.
-                sb.AppendLine(string.Format("public {0} {1};", value.Type, value.Name));
+                // DeclareName wraps it; in/out variables use the public input property instead.
+                if (!IVars.ContainsKey(var.Key))
+                {
+                    sb.AppendLine(string.Format("public {0} {1};", value.Type, value.Name));
+                }
                 sb.AppendLine(string.Format("private {0} {1}", value.Type, value.DeclareName));
                 sb.AppendLine("{");
                 sb.AppendLine(string.Format("get {{ return {0}; }}", value.Name));
