@@ -616,7 +616,7 @@ namespace Bravevia.Phoenix.UI.Controls
                 column = this.CurrentColumn.DisplayIndex;
             }
 
-            this.view.Refresh();
+            this.view?.Refresh();
             // The layout must be updated so that row containers exist before SetCellFocus looks
             // them up.
             this.UpdateLayout();
