@@ -18,6 +18,7 @@ namespace Bravevia.Phoenix.UI.Controls
             stop1.Offset = 0.982;
             stop1.Color = color;
             GradientStop stop2 = new GradientStop();
+            stop2.Offset = 1.0;
             stop2.Color = Color.FromArgb(255, 175, 178, 176);
             brush.GradientStops.Add(stop1);
             brush.GradientStops.Add(stop2);
