@@ -34,8 +34,15 @@ namespace Bravevia.Phoenix.UI.Controls
         /// <param name="o"></param>
         /// <param name="e"></param>
         void MultimediaTimerTick(object o ,EventArgs e){
+            elapsedTicks++;
+            if (elapsedTicks < sampleTickCount)
+                return;
+
+            elapsedTicks = 0;
             Sample();
         }
+
+        private int elapsedTicks;
 
         private bool isStarted;
         /// <summary>
@@ -48,6 +55,7 @@ namespace Bravevia.Phoenix.UI.Controls
                 return;
 
             isStarted = true;
+            elapsedTicks = 0;
 
             // Each item subscribes its own handler, which moves cached samples into its Buffer
             // once per timer tick.
