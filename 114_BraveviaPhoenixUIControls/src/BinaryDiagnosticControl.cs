@@ -236,7 +236,7 @@ namespace Bravevia.Phoenix.UI.Controls
 
 
             Dictionary<object, object> KVtmp;//声明KeyValue ValuePaired tmp
-            if (Lua.GetTableItems(paraTable) == null)
+            if (Lua.GetTableItems(paraTable) != null)
             {
                 KVtmp = (Dictionary<object, object>)Lua.GetTableItems(paraTable);
             }
@@ -246,9 +246,9 @@ namespace Bravevia.Phoenix.UI.Controls
 
             }
 
-            // Returning here also skips assigning DatePath to the channels below.
+            // With no Desc/Name table the defaults stay, and DatePath is still assigned below.
             if (KVtmp == null)
-                return;
+                KVtmp = new Dictionary<object, object>();
 
             foreach (KeyValuePair<object, object> keyValue in KVtmp)
             {
@@ -377,6 +377,7 @@ namespace Bravevia.Phoenix.UI.Controls
             // lists.
             if (!isValidLua) {
 
+                luaTablepath = this.LuaPath;
                 if (!luaTablepath.StartsWith("Phoenix"))
                 {
                     luaTablepath = "Phoenix.G." + luaTablepath;
@@ -448,7 +449,7 @@ namespace Bravevia.Phoenix.UI.Controls
 
             // Only a slot with a configured context and a non-null value can be edited by
             // clicking.
-            if (ContextList[index] == null || ContextList[index].Value == null)
+            if (index < 0 || index >= ContextList.Count || ContextList[index] == null || ContextList[index].Value == null)
             {
                 return;
             }
