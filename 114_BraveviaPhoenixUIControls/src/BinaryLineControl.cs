@@ -289,6 +289,7 @@ namespace Bravevia.Phoenix.UI.Controls
             drawingContext.DrawRectangle(transparentBrush, null, new Rect(this.RenderSize));
 
             double width = this.RenderSize.Width;
+            actualWidth = width;
             double height = this.RenderSize.Height;
             if (ResetVerticalLines)
             {
