@@ -17,6 +17,7 @@ namespace Bravevia.Phoenix.UI.Controls
     public class BitPortListView : ListView
     {
         private BitportListViewModel viewModel;
+        private string boundSource;
 
         public BitPortListView()
         {
@@ -43,6 +44,7 @@ namespace Bravevia.Phoenix.UI.Controls
                 // every other BitPortListView.
                 viewModel = BitportListViewModel.Instance as BitportListViewModel;
                 viewModel.Source = Source.ToString();
+                boundSource = Source.ToString();
                 viewModel.Interval = Interval;
                 DoBinding();
             }
@@ -109,14 +111,16 @@ namespace Bravevia.Phoenix.UI.Controls
                 {
                     if (Source != null)
                     {
-                        // Once loaded, a value equal to the current Source is skipped to avoid
+                        // Once loaded, a value equal to the last bound Source is skipped to avoid
                         // rebinding.
-                        if (newValue == Source.ToString()) return;
+                        if (newValue == boundSource) return;
                     }
                 }
 
+                viewModel = BitportListViewModel.Instance as BitportListViewModel;
                 BitportListViewModel.Instance.Source = newValue;
                 DoBinding();
+                boundSource = newValue;
             }
             catch (Exception ex)
             {
@@ -222,9 +226,9 @@ namespace Bravevia.Phoenix.UI.Controls
         /// </summary>
         public bool IsReadOnly
         {
-            // Throws NullReferenceException if set before OnInitialized created the view model
+            // Falls back to the shared instance if set before OnInitialized created the view model
             // reference.
-            set { viewModel.IsReadOnly = value; }
+            set { (viewModel ?? BitportListViewModel.Instance as BitportListViewModel).IsReadOnly = value; }
         }
 
         /// <summary>
