@@ -55,8 +55,14 @@ namespace Bravevia.Phoenix.UI.Controls
         /// </summary>
         private static void SourcePropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
+            var oldItems = e.OldValue as ObservableCollection<BitPortWrapPannelData>;
+            if (oldItems != null)
+            {
+                oldItems.CollectionChanged -= new NotifyCollectionChangedEventHandler(((BitPortWrapPanel)d).BitPortWrapPanel_CollectionChanged);
+            }
             if (e.NewValue == null)
             {
+                ((BitPortWrapPanel)d).Children.Clear();
                 return;
             }
             BitPortWrapPanel b = d as BitPortWrapPanel;
