@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Globalization;
 using System.Xml.Linq;
 using Bravevia.Phoenix.Localization;
 using Bravevia.Phoenix.LogService;
@@ -80,12 +81,12 @@ namespace Bravevia.Phoenix.UI.Controls
                     return;
                 }
                 itemWidth = value;
-                OnPropertyChanged("DataList");
                 foreach (var item in DataList)                //数据模板set
                 {
                     item.Width = value;
                 }
                 Update();        //重新设置编辑窗口按钮的高宽
+                OnPropertyChanged("DataList");
 
             }
         }
@@ -105,12 +106,12 @@ namespace Bravevia.Phoenix.UI.Controls
                     return;
                 }
                 itemHeight = value;
-                OnPropertyChanged("DataList");
                 foreach (var item in DataList)                //数据模板set
                 {
                     item.Height = value;
                 }
                 Update();        //重新设置编辑窗口按钮的高宽
+                OnPropertyChanged("DataList");
             }
         }
 
@@ -256,8 +257,8 @@ namespace Bravevia.Phoenix.UI.Controls
                 {
                     // Spacing is read only when both attributes exist; otherwise the current
                     // values stay.
-                    this.LineHeight = double.Parse(xaLineHeight.Value);
-                    this.ColumnWidth = double.Parse(xaColumnWidth.Value);
+                    this.LineHeight = double.Parse(xaLineHeight.Value, CultureInfo.InvariantCulture);
+                    this.ColumnWidth = double.Parse(xaColumnWidth.Value, CultureInfo.InvariantCulture);
                 }
                 IEnumerable<XElement> item = xe.Elements("Item");          //Item集合
                 foreach (XElement i in item)
@@ -283,8 +284,8 @@ namespace Bravevia.Phoenix.UI.Controls
                             bpwpd.Path = xaPath.Value.ToString();
                             // An Item with a Path but no Width, Height or Content throws here and
                             // ends the load. Items added before it stay.
-                            bpwpd.Width = double.Parse(xawidth.Value);
-                            bpwpd.Height = double.Parse(xaHeight.Value);
+                            bpwpd.Width = double.Parse(xawidth.Value, CultureInfo.InvariantCulture);
+                            bpwpd.Height = double.Parse(xaHeight.Value, CultureInfo.InvariantCulture);
                             bpwpd.Content = xaContent.Value.ToString();
                             DataList.Add(bpwpd);
                         }
