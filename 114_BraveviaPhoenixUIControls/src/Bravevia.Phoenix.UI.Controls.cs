@@ -222,8 +222,10 @@ namespace Bravevia.Phoenix.UI.Controls
         stringBuilder.Append("CONTROL+");
       if ((e.KeyboardDevice.Modifiers & ModifierKeys.Shift) == ModifierKeys.Shift)
         stringBuilder.Append("SHIFT+");
-      if (e.Key == Key.System || e.Key == e.ImeProcessedKey || (int) e.Key == 0)
+      if (e.Key == Key.System || (int) e.Key == 0)
         stringBuilder.Append(e.SystemKey.ToString().ToUpper());
+      else if (e.Key == Key.ImeProcessed)
+        stringBuilder.Append(e.ImeProcessedKey.ToString().ToUpper());
       else
         stringBuilder.Append(e.Key.ToString().ToUpper());
       return stringBuilder.ToString();
@@ -359,8 +361,10 @@ namespace Bravevia.Phoenix.UI.Controls
         stringBuilder.Append("CONTROL+");
       if ((e.KeyboardDevice.Modifiers & ModifierKeys.Shift) == ModifierKeys.Shift)
         stringBuilder.Append("SHIFT+");
-      if (e.Key == Key.System || e.Key == e.ImeProcessedKey || (int) e.Key == 0)
+      if (e.Key == Key.System || (int) e.Key == 0)
         stringBuilder.Append(e.SystemKey.ToString().ToUpper());
+      else if (e.Key == Key.ImeProcessed)
+        stringBuilder.Append(e.ImeProcessedKey.ToString().ToUpper());
       else
         stringBuilder.Append(e.Key.ToString().ToUpper());
       return stringBuilder.ToString();
