@@ -127,7 +127,7 @@ namespace Bravevia.Phoenix.UI.Controls
                 return "W";
             }
 
-            if ((temp >= 52980) && (temp <= 53680))
+            if ((temp >= 52980) && (temp <= 53688))
             {
                 return "X";
             }
