@@ -154,20 +154,20 @@ namespace Bravevia.Phoenix.UI.Controls.Common.FunctionRegister
                     return functions;
                 }
 
-                // XmlDocument.ChildNodes includes an XML declaration or comments, so a file with
-                // "<?xml ...?>" before the root counts as more than one node and is rejected.
-                if (doc.ChildNodes.Count == 1 && doc.ChildNodes[0].Name != FUNCTIONS)
+                // XmlDocument.ChildNodes includes an XML declaration or comments, so the root
+                // element is taken from DocumentElement.
+                if (doc.DocumentElement != null && doc.DocumentElement.Name != FUNCTIONS)
                 {
                     NoRepeatAdd(messages, string.Format("The root element can only be {0}.", FUNCTIONS));
                     return functions;
                 }
-                else if (doc.ChildNodes.Count > 1)
+                else if (doc.DocumentElement == null)
                 {
                     NoRepeatAdd(messages, string.Format("There can only be one root element."));
                     return functions;
                 }
 
-                foreach (XmlNode node in doc.ChildNodes[0].ChildNodes)
+                foreach (XmlNode node in doc.DocumentElement.ChildNodes)
                 {
                     if (node.Name == FUNCTION)
                     {
