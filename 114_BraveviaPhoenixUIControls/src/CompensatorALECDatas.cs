@@ -225,6 +225,13 @@ namespace Bravevia.Phoenix.UI.Controls
                 count = ImportBraveviaFile(filename);
                 if (count == null)
                 {
+                    for (int i = 0; i < ALECDatas.Length; i++)
+                    {
+                        while (ALECDatas[i].MeasureMents.Count > fileAxesCount[i])
+                        {
+                            ALECDatas[i].MeasureMents.RemoveAt(fileAxesCount[i]);
+                        }
+                    }
                     return false;
                 }
             }
@@ -271,6 +278,7 @@ namespace Bravevia.Phoenix.UI.Controls
                                     {
                                         measureMents.RemoveAt(0);
                                     }
+                                    break;
                                 }
                             }
                         }
@@ -314,8 +322,8 @@ namespace Bravevia.Phoenix.UI.Controls
                     if (fileAxesCount[i] > 0)
                     {
                         // count lists one entry per CheckPoint for XML files, so an axis index can
-                        // appear many times here. Each match removes another old-count points from
-                        // the front.
+                        // appear many times here. Only the first match removes the old-count points
+                        // from the front.
                         for (int j = 0; j < count.Count; j++)
                         {
 
@@ -325,6 +333,7 @@ namespace Bravevia.Phoenix.UI.Controls
                                 {
                                     ALECDatas[i].MeasureMents.RemoveAt(0);
                                 }
+                                break;
                             }
                         }
                     }
@@ -470,7 +479,7 @@ namespace Bravevia.Phoenix.UI.Controls
                         // assumed to be already sorted by Sort.
                         List<MeasureMent> list_ = measureMents.Where(s => s.Index > baseCount).OrderBy(o => o.Nominal).ToList();
 
-                        for (int i = 0; i < baseCount; i++)
+                        for (int i = 0; isMerge_ && i < baseCount; i++)
                         {
                             if (measureMents[i].Nominal != list_[i].Nominal)
                             {
@@ -688,7 +697,7 @@ namespace Bravevia.Phoenix.UI.Controls
                                 catch (Exception ex)
                                 {
                                     // One unparsable point aborts the whole import with null.
-                                    // Points already appended are kept.
+                                    // Points already appended are removed by Import.
                                     Log.Warning(ex.Message);
                                     return null;
                                 }
