@@ -54,6 +54,10 @@ namespace Bravevia.Phoenix.UI.Controls
                 {
                     control.SetContext(file);
                     control.GetItems();
+                    if (control.view != null)
+                    {
+                        control.view.Refresh();
+                    }
                 }
             }
             catch
@@ -106,6 +110,10 @@ namespace Bravevia.Phoenix.UI.Controls
                 var control = d as DiscommonParameterView;
                 control.commonFile = file;
                 control.GetItems();
+                if (control.view != null)
+                {
+                    control.view.Refresh();
+                }
             }
             catch
             {
@@ -440,7 +448,10 @@ namespace Bravevia.Phoenix.UI.Controls
         /// </summary>
         private void RefreshFilter(int selectIndex)
         {
-            view.Refresh();
+            if (view != null)
+            {
+                view.Refresh();
+            }
             if (selectIndex < 0)
             {
                 this.SelectedIndex = 0;
