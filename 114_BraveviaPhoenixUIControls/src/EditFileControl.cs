@@ -23,6 +23,8 @@ namespace Bravevia.Phoenix.UI.Controls
         private BackgroundWorker WriteWorker;
         private WriteDelegate writeDelegate;
         private WriteFinish writeFinish;
+        private int loadGeneration;
+        private Encoding fileEncoding = Encoding.Default;
         protected TextRange SelectedTextRange;
 
         public string Path
@@ -64,6 +66,7 @@ namespace Bravevia.Phoenix.UI.Controls
 
         private void WriteWorker_DoWork(object sender, DoWorkEventArgs e)
         {
+            int generation = loadGeneration;
             int currnetno = 0;
             StringBuilder buffer = new StringBuilder();
             // Runs on the worker thread, so it never touches the document directly; every chunk is
@@ -74,6 +77,7 @@ namespace Bravevia.Phoenix.UI.Controls
                 // endings all load line by line. A file ending in a line break yields one extra
                 // empty element, which counts as a last empty line.
                 string[] arrline = sr.ReadToEnd().Split(new string[] { "\r\n", "\r", "\n" }, StringSplitOptions.None);
+                fileEncoding = sr.CurrentEncoding;
                 int totallineno = arrline.Length;
 
                 // Lines are collected into chunks, and each chunk becomes one Paragraph. The first
@@ -91,17 +95,19 @@ namespace Bravevia.Phoenix.UI.Controls
                     {
                         // Background priority keeps input and rendering ahead of loading, so the
                         // window stays responsive while large files stream in.
-                        Dispatcher.BeginInvoke(writeDelegate, System.Windows.Threading.DispatcherPriority.Background, buffer.ToString());
+                        string chunk = buffer.ToString();
+                        Dispatcher.BeginInvoke(new Action(() => { if (generation == loadGeneration) writeDelegate(chunk); }), System.Windows.Threading.DispatcherPriority.Background);
                         buffer.Clear();
                     }
                     else if ((currnetno < totallineno && currnetno % 1000 == 0) || currnetno == totallineno)
                     {
-                        Dispatcher.BeginInvoke(this.writeDelegate, System.Windows.Threading.DispatcherPriority.Background, buffer.ToString());
+                        string chunk = buffer.ToString();
+                        Dispatcher.BeginInvoke(new Action(() => { if (generation == loadGeneration) writeDelegate(chunk); }), System.Windows.Threading.DispatcherPriority.Background);
                         if (currnetno == totallineno)
                         {
                             // This is queued after the last chunk at the same priority, so it runs
                             // only once every chunk has been appended.
-                            Dispatcher.BeginInvoke(writeFinish, System.Windows.Threading.DispatcherPriority.Background, totallineno);
+                            Dispatcher.BeginInvoke(new Action(() => { if (generation == loadGeneration) writeFinish(totallineno); }), System.Windows.Threading.DispatcherPriority.Background);
                         }
                         buffer.Clear();
                     }
@@ -342,6 +348,8 @@ namespace Bravevia.Phoenix.UI.Controls
                 LogService.Log.Warning(Localizer.LS("UI.Controls.R_FileTooBigNotEdit", "文件太大不支持编辑或浏览"), null);
                 return;
             }
+            loadGeneration++;
+            TextChanged -= new TextChangedEventHandler(EditFileControl_TextChanged);
             this.Document.Blocks.Clear();
             // The worker and the delegates are created once and then reused for later loads.
             if (WriteWorker == null)
@@ -690,10 +698,9 @@ namespace Bravevia.Phoenix.UI.Controls
                         int index = tp.GetTextInRun(LogicalDirection.Backward).ToUpper().LastIndexOf(this.FindString.ToUpper());
                         if (index != -1)
                         {
-                            // The match is placed from the line start, with the extra 1 stepping
-                            // over the paragraph's opening symbol. This holds only when the run
-                            // begins at the line start.
-                            TextPointer startP = tp.GetLineStartPosition(0).GetPositionAtOffset(index + 1);
+                            // The match is placed back from tp by the length of the run text
+                            // before it; inside a run text offsets equal character offsets.
+                            TextPointer startP = tp.GetPositionAtOffset(index - tp.GetTextInRun(LogicalDirection.Backward).Length);
                             TextPointer endP = startP.GetPositionAtOffset(this.FindString.Length);
                             this.SelectedTextRange = new TextRange(startP, endP);
                             this.ClearBackGround();
@@ -1122,8 +1129,8 @@ namespace Bravevia.Phoenix.UI.Controls
         }
 
         /// <summary>
-        /// Writes the whole document with the system default encoding, the same one used for
-        /// reading, and replaces any existing file.
+        /// Writes the whole document with the encoding the file was read with, and replaces any
+        /// existing file.
         /// </summary>
         protected virtual bool SaveFileFunc(string path)
         {
@@ -1147,7 +1154,7 @@ namespace Bravevia.Phoenix.UI.Controls
                     // Clearing the attributes lets read-only files be overwritten.
                     File.SetAttributes(path, FileAttributes.Normal);
                 }
-                StreamWriter sw = new StreamWriter(path, false, Encoding.Default);
+                StreamWriter sw = new StreamWriter(path, false, fileEncoding);
                 sw.Write(txt1);
                 sw.Close();
                 IsTextChanged = false;
