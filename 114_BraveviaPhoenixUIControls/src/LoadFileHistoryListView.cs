@@ -21,7 +21,7 @@ namespace Bravevia.Phoenix.UI.Controls
         {
             MachineStatListView listview = d as MachineStatListView;
             // The new value is parsed as XML text. The parse fills or clears the list.
-            listview.SerializedString(e.NewValue.ToString());
+            listview.SerializedString(Convert.ToString(e.NewValue));
             if (listview.list.Count == 0)
             {
                 // An empty result leaves the view with no items source, rather than an empty one.
