@@ -70,7 +70,14 @@ namespace Bravevia.Phoenix.UI.Controls
 
         private void LogBar_Unloaded(object sender, RoutedEventArgs e)
         {
-            Runtime.Instance.Application.MajorTimer.Tick -= new EventHandler(DispatcherTimer_Tick);
+            try
+            {
+                Runtime.Instance.Application.MajorTimer.Tick -= new EventHandler(DispatcherTimer_Tick);
+            }
+            catch
+            {
+                // Without a created Application there is no timer subscription to remove.
+            }
             RemoveCancelKey();
         }
 
