@@ -83,9 +83,8 @@ namespace Bravevia.Phoenix.UI.Controls
 
 
         /// <summary>
-        /// Write-only. Resolves a shared manager by its object path. It has to be set before
-        /// anything reads the manager, as OnInitialized does; otherwise a private manager already
-        /// exists and is still treated as owned.
+        /// Write-only. Resolves a shared manager by its object path. A private manager created by
+        /// an earlier read is disposed and replaced, and the shared one is not treated as owned.
         /// </summary>
         public string LogViewManager
         {
@@ -115,6 +114,12 @@ namespace Bravevia.Phoenix.UI.Controls
                         return;
                     }
 
+                    if (!hasExternalManager && manager != null && manager != obj)
+                    {
+                        manager.Dispose();
+                    }
+
+                    hasExternalManager = true;
                     logViewManager = obj;
                 }
                 catch (Exception ex)
