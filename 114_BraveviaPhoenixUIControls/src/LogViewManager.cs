@@ -297,7 +297,7 @@ namespace Bravevia.Phoenix.UI.Controls
                 {
                     continue;
                 }
-                displayTypes.Add(t);
+                displayTypes.Add(t.Trim());
             }
                       
             
@@ -322,7 +322,7 @@ namespace Bravevia.Phoenix.UI.Controls
                 {
                     continue;
                 }
-                displayTypes.Remove(t);
+                displayTypes.Remove(t.Trim());
             }
             
             if (FilterChanged != null)

@@ -34,5 +34,23 @@ namespace Bravevia.Phoenix.UI.Controls.Tests
             Assert.Contains(text, shown);
             Assert.DoesNotContain("w4-ui information " + text, shown);
         }
+
+        [Fact]
+        public void FlagListWithSpacesHidesAndShowsEveryListedFlag()
+        {
+            var text = "w4-ui feed hold " + Guid.NewGuid();
+            Log.Warning(text);
+
+            var manager = new LogViewManager();
+            manager.Initialize(new[] { "Information", "Warning" });
+            Detach(manager);
+
+            manager.RemoveDisplay("Information, Warning");
+            Assert.DoesNotContain(text, manager.DefaultView.Cast<LogElement>().Select(l => l.Text));
+
+            manager.AddDisplay("Information, Warning");
+            Assert.True(manager.IsDisplay("Warning"));
+            Assert.Contains(text, manager.DefaultView.Cast<LogElement>().Select(l => l.Text));
+        }
     }
 }
