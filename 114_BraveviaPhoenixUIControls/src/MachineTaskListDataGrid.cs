@@ -180,7 +180,11 @@ namespace Bravevia.Phoenix.UI.Controls
             set
             {
                 // Any assigned value triggers a refresh; the value itself is ignored.
-                CollectionViewSource.GetDefaultView(ItemsSource).Refresh();
+                ICollectionView view = CollectionViewSource.GetDefaultView(ItemsSource);
+                if (view != null)
+                {
+                    view.Refresh();
+                }
             }
         }
 
@@ -550,6 +554,8 @@ namespace Bravevia.Phoenix.UI.Controls
                     }
 
                     (SelectedItem as TaskInfo).TaskFiles.Remove(detials.SelectedItem as TaskFileInfo);
+                    // 重排行索引
+                    RerangeFileIndex((SelectedItem as TaskInfo).TaskFiles);
                 }
                 catch
                 {
