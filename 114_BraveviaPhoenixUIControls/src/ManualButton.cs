@@ -530,11 +530,12 @@ namespace Bravevia.Phoenix.UI.Controls
             }
             if (mode == "Inc")
             {
-                InnerIncreases innerIncrese = increase[axisIndex];
                 if (axisIndex < 0 || axisIndex >= channel.Axes.Length)
                 {
                     LogService.Log.Warning(string.Format("Increase[{0}]不存在！", axisIndex));
+                    return;
                 }
+                InnerIncreases innerIncrese = increase[axisIndex];
                 // P or N is set once; in Inc mode Stop does not clear it.
                 if (Direction == 1)
                 {
