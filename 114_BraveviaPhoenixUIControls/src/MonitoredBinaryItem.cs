@@ -152,6 +152,7 @@ namespace Bravevia.Phoenix.UI.Controls
                 }
 
                 path = _path;
+                accessor = null;
                 Rename();
                 Clear();
 
@@ -230,8 +231,8 @@ namespace Bravevia.Phoenix.UI.Controls
             if (string.IsNullOrWhiteSpace(p)) //路径为空，则返回
                 return;
 
-            // The accessor is resolved once and cached; UpdatePath is where it is rebound to a new
-            // path.
+            // The accessor is resolved once and cached; a path change clears it so it is rebound
+            // here or in UpdatePath.
             if (accessor == null)
                 accessor = Bravevia.Phoenix.Framework.Phoenix.GetAccessor(p);
 
