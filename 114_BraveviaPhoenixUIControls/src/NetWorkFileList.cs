@@ -40,7 +40,6 @@ namespace Bravevia.Phoenix.UI.Controls
             // Unregisters before base disposal so no further change events reach this list.
             netWorkWatcher.RemoveNetChangedHandler(NetWorkWatcher_NetWorkChanged);
             base.Dispose(disposing);
-            netWorkWatcher.Dispose();
         }
 
     }
