@@ -197,6 +197,8 @@ namespace Bravevia.Phoenix.UI.Controls
             {
                 if (args.NewValue == null) { return; }
                 if (ParameterContext == null) { return; }
+                // Before initialization completes, OnInitialized performs the binding.
+                if (!IsInitialized) { return; }
 
                 // Skips rebinding once loaded when the path has not really changed; DoBinding also
                 // refuses to bind a second time.
@@ -218,8 +220,17 @@ namespace Bravevia.Phoenix.UI.Controls
         protected virtual void DoBinding()
         {
             // Binding happens at most once; either isBound or an existing Text binding, set in
-            // XAML or by an earlier call, stops it.
-            if (isBound) { return; }
+            // XAML or by an earlier call, stops it. Once bound, the context is pointed at the new path.
+            if (isBound)
+            {
+                if (string.IsNullOrEmpty(LuaPath)) { return; }
+                ParameterContext.ConditionTag = ConditionTag;
+                ParameterContext.Path = LuaPath;
+                ParameterContext.Update();
+                if (ValueBindingExpression != null) { ValueBindingExpression.UpdateTarget(); }
+                if (DisplayValueBindingExpression != null) { DisplayValueBindingExpression.UpdateTarget(); }
+                return;
+            }
             if (DisplayValueBindingExpression != null) { return; }
             if (string.IsNullOrEmpty(LuaPath)) { return; }
 
