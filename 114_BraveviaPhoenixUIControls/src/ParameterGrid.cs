@@ -115,10 +115,7 @@ namespace Bravevia.Phoenix.UI.Controls
                 return;
             }
             parameterGrid.isBinded = false;
-            parameterGrid.SetParameterGrid(path);
-            // 显示参数
-            parameterGrid.DoBinding();
-            parameterGrid.Update();
+            parameterGrid.OnPathChanged(path);
         }
 
         public static readonly DependencyProperty ShowLineNoProperty =
@@ -147,28 +144,21 @@ namespace Bravevia.Phoenix.UI.Controls
         public static void ShowLineNoPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             ParameterGrid parameterGrid = d as ParameterGrid;
-            if (parameterGrid.Source == null)
-            {
-                return;
-            }
             string path = string.Empty;
             if (parameterGrid.Source != null)
             {
                 path = parameterGrid.Source.ToString();
             }
-            if (string.IsNullOrWhiteSpace(path))
-            {
-                return;
-            }
             // An empty ShowLineNo rebuilds the grid without touching LinesNo, so a previous list
             // stays in effect.
             if (e.NewValue == null || string.IsNullOrWhiteSpace(e.NewValue.ToString()))
             {
+                if (string.IsNullOrWhiteSpace(path))
+                {
+                    return;
+                }
                 parameterGrid.isBinded = false;
-                parameterGrid.SetParameterGrid(path);
-                // 显示参数
-                parameterGrid.DoBinding();
-                parameterGrid.Update();
+                parameterGrid.OnPathChanged(path);
                 return;
             }
             string[] linesNo = e.NewValue.ToString().Split(',');
@@ -185,11 +175,12 @@ namespace Bravevia.Phoenix.UI.Controls
                 }
                 parameterGrid.LinesNo.Add(no);
             }
+            if (string.IsNullOrWhiteSpace(path))
+            {
+                return;
+            }
             parameterGrid.isBinded = false;
-            parameterGrid.SetParameterGrid(path);
-            // 显示参数
-            parameterGrid.DoBinding();
-            parameterGrid.Update();
+            parameterGrid.OnPathChanged(path);
             return;
         }
 
@@ -488,9 +479,9 @@ namespace Bravevia.Phoenix.UI.Controls
 
             LogService.Log.Write("Inner", string.Format("触发ParameterGrid的OnMouseDoubleClick函数,当前行为{0},当前列为{1}", SelectedIndex, CurrentColumn.DisplayIndex), null);
             int selectedRow = SelectedIndex;
-            int selectedColumn = CurrentColumn.DisplayIndex;
-            // DisplayIndex is used as the table column index, so reordered columns map to
-            // different data.
+            int selectedColumn = Columns.IndexOf(CurrentColumn);
+            // The column's position in Columns is used as the table column index, so reordered
+            // columns keep their data.
             ParameterContext dataContext = ContextTable.Rows[selectedRow][selectedColumn] as ParameterContext;
             if (dataContext == null) { return; }
             if (!CanEdit(dataContext)) { return; }
