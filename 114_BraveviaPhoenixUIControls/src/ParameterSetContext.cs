@@ -82,10 +82,11 @@ namespace Bravevia.Phoenix.UI.Controls
         {
             get
             {
+                this.noNumberNum = 0;
                 if (this != null && this.Count > 0)
                 {
-                    // This count adds onto noNumberNum, which the loaders also raise. The test
-                    // below reads the running total.
+                    // This count rebuilds noNumberNum from zero on every read. The test below
+                    // reads that total.
                     foreach (ParameterContext p in this)
                     {
                         if (p.Number == null)
@@ -266,6 +267,7 @@ namespace Bravevia.Phoenix.UI.Controls
         protected void Reset()
         {
             this.Clear();
+            this.noNumberNum = 0;
         }
 
         public void Update()

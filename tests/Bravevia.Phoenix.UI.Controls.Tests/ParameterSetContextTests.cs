@@ -16,6 +16,21 @@ namespace Bravevia.Phoenix.UI.Controls.Tests
         public int Tool { get; set; } = 1;
     }
 
+    public class W4Axis
+    {
+        [Attr("Number", "1")]
+        public double Speed { get; set; } = 100;
+
+        [Attr("Number", "2")]
+        public double Acceleration { get; set; } = 500;
+
+        [Attr("Number", "3")]
+        public double Jerk { get; set; } = 5000;
+
+        [Attr("Name", "备注")]
+        public int Note { get; set; }
+    }
+
     public class ParameterSetContextTests
     {
         /// <summary>
@@ -52,6 +67,21 @@ namespace Bravevia.Phoenix.UI.Controls.Tests
             Assert.Equal(1500.0, feed.Speed);
             Assert.False(speed.SetValue("6000", ref error));
             Assert.Equal(1500.0, feed.Speed);
+        }
+
+        [Fact]
+        public void ListMostlyNumberedIsSortedByNumberOnEveryRead()
+        {
+            GiveUiLua();
+            Framework.Phoenix.SetObject("G.W4Axis", new W4Axis());
+            var file = Path.Combine(Path.GetTempPath(), "w4-ui-axis-parameters.lua");
+            File.WriteAllText(file, "Users = { ParameterView = { 'Phoenix.G.W4Axis.Note', 'Phoenix.G.W4Axis.Jerk', 'Phoenix.G.W4Axis.Speed', 'Phoenix.G.W4Axis.Acceleration' } }");
+
+            var set = new ParameterSetContext { Path = file };
+
+            Assert.Equal(4, set.Count);
+            Assert.Equal("Number", Assert.Single(set.CollectionView.SortDescriptions).PropertyName);
+            Assert.Equal("Number", Assert.Single(set.CollectionView.SortDescriptions).PropertyName);
         }
     }
 }
