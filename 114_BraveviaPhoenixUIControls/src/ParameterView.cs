@@ -159,6 +159,8 @@ namespace Bravevia.Phoenix.UI.Controls
 
         private void ParameterView_Loaded(object sender, RoutedEventArgs e)
         {
+            foreach (UpdateEvent ue in UpdateEventList)
+                ue.Attach();
             if (!this.IsVisible)
             {
                 return;
@@ -218,6 +220,8 @@ namespace Bravevia.Phoenix.UI.Controls
 
         private void ParameterView_Unloaded(object sender, RoutedEventArgs e)
         {
+            foreach (UpdateEvent ue in UpdateEventList)
+                ue.Detach();
             if (!isLoadedOnce)
             {
                 e.Handled = true; ;
@@ -679,6 +683,21 @@ namespace Bravevia.Phoenix.UI.Controls
         }
         internal ParameterView UpdateObject { get; set; }
 
+        internal void Attach()
+        {
+            if (eventInfo == null || eventSource == null)
+                return;
+            eventInfo.RemoveEventHandler(eventSource, TriggerEventHandle);
+            eventInfo.AddEventHandler(eventSource, TriggerEventHandle);
+        }
+
+        internal void Detach()
+        {
+            if (eventInfo != null && eventSource != null && updateSourceEventHandle != null)
+                eventInfo.RemoveEventHandler(eventSource, updateSourceEventHandle);
+            timer.Stop();
+        }
+
         #region Event Definition
 
         private System.Reflection.EventInfo eventInfo;
@@ -722,10 +741,11 @@ namespace Bravevia.Phoenix.UI.Controls
             updateSender.FindEventItem(eventAddr, out ei, out source);
             if (ei != null && source != null)
             {
+                updateSender.Detach();
                 updateSender.eventInfo = ei;
                 updateSender.eventSource = source;
-                // A Path change adds a handler to the new source without removing the earlier one,
-                // so each earlier event keeps restarting this timer.
+                // A Path change removes the handler from the earlier source before adding it to
+                // the new one.
                 updateSender.eventInfo.AddEventHandler(updateSender.eventSource, updateSender.TriggerEventHandle);
             }
             else
