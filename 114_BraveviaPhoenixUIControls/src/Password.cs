@@ -130,7 +130,7 @@ namespace Bravevia.Phoenix.UI.Controls
                     else
                     {
                         StringBuilder temp = new StringBuilder(255);
-                        GetPrivateProfileString(sectionName, Flag, null, temp, 255, file);
+                        GetPrivateProfileString(sectionName, Flag, DefaultValue, temp, 255, file);
                         if (temp != null)
                         {
                             passwordValue = temp.ToString();
