@@ -101,7 +101,6 @@ namespace Bravevia.Phoenix.UI.Controls
             // Unregisters before base disposal so the shared watcher stops calling this list.
             removableWatcher.RemoveDriveChangedHandler(RemovableWatcher_RemovableDriveChanged);
             base.Dispose(disposing);
-            removableWatcher.Dispose();
         }
     }
 }
