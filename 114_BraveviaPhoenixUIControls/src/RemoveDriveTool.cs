@@ -139,7 +139,7 @@ namespace Bravevia.Phoenix.UI.Controls
             // Lists only devices that are present and expose an interface of the chosen class.
             IntPtr hDevInfo = NativeMethods.SetupDiGetClassDevs(ref guid, IntPtr.Zero, IntPtr.Zero, DIGCF_PRESENT | DIGCF_DEVICEINTERFACE);
 
-            if (hDevInfo.ToInt32() == INVALID_HANDLE_VALUE)
+            if (hDevInfo.ToInt64() == INVALID_HANDLE_VALUE)
             {
                 throw new Win32Exception(Marshal.GetLastWin32Error());
             }
@@ -179,9 +179,9 @@ namespace Bravevia.Phoenix.UI.Controls
                 //once we know the size required for the buffer, ask again with a buffer of the correct size. 
                 //Also  fill out the cbSize member of the structure.
                 IntPtr deviceInterfaceDetailData = Marshal.AllocHGlobal(requiredSize);
-                // CbSize must be the size of the fixed header, not the allocated size. With Pack =
-                // 2, an int plus a short gives 6.
-                Marshal.StructureToPtr(new SP_DEVICE_INTERFACE_DETAIL_DATA { CbSize = Marshal.SizeOf(typeof(SP_DEVICE_INTERFACE_DETAIL_DATA)) }, deviceInterfaceDetailData, false);
+                // CbSize must be the size of the fixed header, not the allocated size. In a 32-bit
+                // process, with Pack = 2, an int plus a short gives 6; a 64-bit process needs 8.
+                Marshal.StructureToPtr(new SP_DEVICE_INTERFACE_DETAIL_DATA { CbSize = IntPtr.Size == 8 ? 8 : Marshal.SizeOf(typeof(SP_DEVICE_INTERFACE_DETAIL_DATA)) }, deviceInterfaceDetailData, false);
 
                 if (!NativeMethods.SetupDiGetDeviceInterfaceDetail(hDevInfo, interfaceData, deviceInterfaceDetailData, requiredSize, ref requiredSize, devData))
                 {
