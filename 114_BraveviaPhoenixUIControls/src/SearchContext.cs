@@ -355,7 +355,7 @@ namespace Bravevia.Phoenix.UI.Controls
                                     break;
                                 }
 
-                                if (picked == data.Context)
+                                if (picked == data.Context || (data.Index < 0 && next == count - 1))
                                 {
                                     break;
                                 }
@@ -366,7 +366,7 @@ namespace Bravevia.Phoenix.UI.Controls
                             int count = parameterContext.Count;
                             // Mirror of the downward scan: with 5 rows and row 1 selected it
                             // checks 0, 4, 3, 2, 1.
-                            for (int index = data.Index; index > -1; index--)
+                            for (int index = data.Index < 0 ? count : data.Index; index > -1; index--)
                             {
                                 int prior = index - 1;
                                 if (prior < 0)
@@ -384,7 +384,7 @@ namespace Bravevia.Phoenix.UI.Controls
                                     break;
                                 }
 
-                                if (picked == data.Context)
+                                if (picked == data.Context || (data.Index < 0 && prior == 0))
                                 {
                                     break;
                                 }
@@ -395,6 +395,13 @@ namespace Bravevia.Phoenix.UI.Controls
                 bk.RunWorkerCompleted += new RunWorkerCompletedEventHandler(
                 (object o, RunWorkerCompletedEventArgs e) =>
                 {
+                    if (e.Error != null)
+                    {
+                        LogService.Log.Warning(string.Format(Localizer.LS("UI.Controls.xxExceptionMessage", "{0}异常，异常信息：{1}"), "SearchContext", e.Error.Message));
+                        this.Owner.Focus();
+                        return;
+                    }
+
                     // No match: a warning is logged, focus returns to the view and the selection
                     // is unchanged.
                     if (e.Result == null)
