@@ -146,7 +146,7 @@ namespace Bravevia.Phoenix.UI.Controls
         [XmlElement("CurrentFileIndex")]
         public int CurrentFileIndex
         {
-            get { return currentFileIndex = 0; }
+            get { return currentFileIndex; }
             set
             {
                 currentFileIndex = value;
