@@ -42,7 +42,7 @@ namespace Bravevia.Phoenix.UI.Controls
             if (DesignerProperties.GetIsInDesignMode(sender)) return;
 
             if (e.NewValue == e.OldValue) return;
-            (sender as ToolsGrid).DoBinding(e.NewValue.ToString());
+            (sender as ToolsGrid).DoBinding(e.NewValue == null ? null : e.NewValue.ToString());
         }
 
         /// <summary>
@@ -177,7 +177,7 @@ namespace Bravevia.Phoenix.UI.Controls
                 {
                     // The shown cell text changes only when the input dialog reports acceptance.
                     // Update still runs in both cases.
-                    DataGridPlus.GetCell(this, rowIndex, columnIndex).Content = dataContext.DisplayValue;
+                    DataGridPlus.GetCell(this, rowIndex, this.Columns.IndexOf(this.CurrentColumn)).Content = dataContext.DisplayValue;
                 }
                 dataContext.Update();
             }
