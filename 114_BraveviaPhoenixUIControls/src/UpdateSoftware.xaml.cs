@@ -10,6 +10,7 @@ namespace Bravevia.Phoenix.UI.Controls
     public partial class UpdateSoftware : UserControl
     {
         UpdateSoftWareViewModel viewModel;
+        Window hostWindow;
 
         public string SelectedPath
         {
@@ -40,6 +41,7 @@ namespace Bravevia.Phoenix.UI.Controls
             DataContext = viewModel;
             InitializeComponent();
             this.Loaded += new RoutedEventHandler(UpdateSoftware_Loaded);
+            this.Unloaded += new RoutedEventHandler(UpdateSoftware_Unloaded);
             this.IsVisibleChanged += new DependencyPropertyChangedEventHandler(UpdateSoftware_IsVisibleChanged);
         }
 
@@ -64,7 +66,18 @@ namespace Bravevia.Phoenix.UI.Controls
             Window window = Window.GetWindow(this);
             // This is hooked on the whole window, so F12 cycles drives wherever focus is inside
             // it.
+            window.PreviewKeyDown -= W_PreviewKeyDown;
             window.PreviewKeyDown += new System.Windows.Input.KeyEventHandler(W_PreviewKeyDown);
+            hostWindow = window;
+        }
+
+        private void UpdateSoftware_Unloaded(object sender, RoutedEventArgs e)
+        {
+            if (hostWindow != null)
+            {
+                hostWindow.PreviewKeyDown -= W_PreviewKeyDown;
+                hostWindow = null;
+            }
         }
 
         void W_PreviewKeyDown(object sender, KeyEventArgs e)
