@@ -48,6 +48,8 @@ namespace Bravevia.Phoenix.UI.Controls.CodeView
 
         //当前auto对象
         private Auto auto;
+        // 卸载时已断开auto事件
+        private bool autoDetached;
 
         // 检测计时器
         private DispatcherTimer timer;
@@ -77,6 +79,30 @@ namespace Bravevia.Phoenix.UI.Controls.CodeView
 
         public CodeView()
         {
+            Loaded += OnViewLoaded;
+            Unloaded += OnViewUnloaded;
+        }
+
+        private void OnViewUnloaded(object sender, RoutedEventArgs e)
+        {
+            messageTimer?.Stop();
+            timer?.Stop();
+            if (null != auto)
+            {
+                auto.FileLoaded -= AutoLoadFile;
+                auto.FileUnloaded -= AutoUnLoadFile;
+                auto.SubfileLoaded -= AutoLoadFile;
+                autoDetached = true;
+            }
+        }
+
+        private void OnViewLoaded(object sender, RoutedEventArgs e)
+        {
+            if (!autoDetached)
+                return;
+            autoDetached = false;
+            if (!string.IsNullOrWhiteSpace(Source))
+                UpdateSource(Source);
         }
 
         protected override void OnInitialized(EventArgs e)
