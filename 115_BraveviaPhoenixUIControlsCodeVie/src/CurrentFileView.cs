@@ -377,6 +377,7 @@ namespace Bravevia.Phoenix.UI.Controls.CodeView
                           verticalScrollBar.Value = 0;
                           codeArea.CacheFrom = 0;
                           codeArea.CacheTo = 0;
+                          RwLock.ReleaseWriterLock();
                           codeArea.BeRender = !codeArea.BeRender;
                           return;
                       }
@@ -397,6 +398,10 @@ namespace Bravevia.Phoenix.UI.Controls.CodeView
                   }
                   catch (Exception ex)
                   {
+                      if (RwLock.IsWriterLockHeld)
+                      {
+                          RwLock.ReleaseWriterLock();
+                      }
                       Log.Warning(string.Format("CodeView:{0}", ex.Message));
                   }
               });
@@ -447,7 +452,6 @@ namespace Bravevia.Phoenix.UI.Controls.CodeView
 
         internal void Update()
         {
-            RwLock.AcquireWriterLock(-1);
             if (codeArea == null)
             {
                 return;
@@ -462,6 +466,7 @@ namespace Bravevia.Phoenix.UI.Controls.CodeView
                 return;
             }
 
+            RwLock.AcquireWriterLock(-1);
             var from = codeArea.ShowFirstLineNo - getPageCount * codeArea.ShowCount;
             from = from < 0 ? 0 : from;
             var to = codeArea.ShowFirstLineNo + codeArea.ShowCount + getPageCount * codeArea.ShowCount;
@@ -588,6 +593,7 @@ namespace Bravevia.Phoenix.UI.Controls.CodeView
                     if (FileAtEnd(codeArea.ShowFirstLineNo, codeArea.ShowCount, this.FileTotalLineNo))
                     {
                         CurrentLineNo = codeArea.CacheTo;
+                        RwLock.ReleaseWriterLock();
                         codeArea.BeRender = !codeArea.BeRender;
                         e.Handled = true;
                         return;
@@ -605,6 +611,7 @@ namespace Bravevia.Phoenix.UI.Controls.CodeView
                     if (FileAtStart(codeArea.ShowFirstLineNo))
                     {
                         CurrentLineNo = 1;
+                        RwLock.ReleaseWriterLock();
                         codeArea.BeRender = !codeArea.BeRender;
                         e.Handled = true;
                         return;
