@@ -118,7 +118,7 @@ namespace Bravevia.Phoenix.UI.Controls.CodeView
                 if (value != showCount)
                 {
                     showCount = value;
-                    ShowCountChanged(null, null);
+                    ShowCountChanged?.Invoke(null, null);
                 }
             }
         }
@@ -171,6 +171,8 @@ namespace Bravevia.Phoenix.UI.Controls.CodeView
         {
             // Waits without a timeout. It is released at the end of OnRender.
             CurrentFileView.RwLock.AcquireReaderLock(-1);
+            try
+            {
             CultureInfo culture = CultureInfo.CurrentUICulture;
             Typeface typeface = new Typeface(this.FontFamily, this.FontStyle, this.FontWeight, this.FontStretch);
             // E.g. height 400 at FontSize 16 gives 25 rows. A partial row at the bottom is not
@@ -396,7 +398,11 @@ namespace Bravevia.Phoenix.UI.Controls.CodeView
             // Matches the PushClip above.
             drawingContext.Pop();
             base.OnRender(drawingContext);
-            CurrentFileView.RwLock.ReleaseReaderLock();
+            }
+            finally
+            {
+                CurrentFileView.RwLock.ReleaseReaderLock();
+            }
         }
         #endregion
 
