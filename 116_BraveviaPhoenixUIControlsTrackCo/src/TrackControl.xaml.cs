@@ -465,7 +465,8 @@ namespace Bravevia.Phoenix.UI.Controls.TrackControl
 
         /// <summary>
         /// The flags are combined into anchorFlags, so enabling and disabling accumulate across
-        /// calls. The native call always passes the full mask with true rather than just the delta.
+        /// calls. The native flags are cleared first, then the full mask is passed with true rather
+        /// than just the delta.
         /// </summary>
         public void SetAnchorFlags(uint flags, bool isopen = true)
         {
@@ -475,6 +476,7 @@ namespace Bravevia.Phoenix.UI.Controls.TrackControl
             { anchorFlags &= ~flags; }
             if (IsCtrlInitialized())
             {
+                NativeMethods.SetAnchorFlags(trackUi.Track.ctrlInstance, uint.MaxValue, false);
                 NativeMethods.SetAnchorFlags(trackUi.Track.ctrlInstance, anchorFlags, true);
             }
         }
@@ -551,7 +553,21 @@ namespace Bravevia.Phoenix.UI.Controls.TrackControl
             if (disposing)
             {
                 // The host may be shared through FormsHosts by other controls in the same group,
-                // so disposing it here affects them as well.
+                // so it is disposed only when the last member of the group is disposed.
+                if (!string.IsNullOrWhiteSpace(GroupName) && TrackViews.ContainsKey(GroupName))
+                {
+                    TrackViews[GroupName].RemoveAll(v => v == this);
+                    if (TrackViews[GroupName].Count > 0)
+                    { return; }
+                    TrackViews.Remove(GroupName);
+                    WindowsFormsHost host;
+                    if (FormsHosts.TryGetValue(GroupName, out host))
+                    {
+                        FormsHosts.Remove(GroupName);
+                        if (host != null && host != mainHost)
+                        { host.Dispose(); }
+                    }
+                }
                 if (mainHost != null)
                 { mainHost.Dispose(); }
                 if (trackUi != null)
@@ -855,6 +871,32 @@ namespace Bravevia.Phoenix.UI.Controls.TrackControl
                 mainHost.Child = trackUi;
                 Child = mainHost;
 
+                RulerBackColor = rulerBackColor;
+                InnerBorderColor = innerBorderColor;
+                RulerScaleColor = rulerScaleColor;
+                G00Color = g00Color;
+                G01Color = g01Color;
+                G02Color = g02Color;
+                G03Color = g03Color;
+                G00SimuColor = g00SimuColor;
+                G01SimuColor = g01SimuColor;
+                G02SimuColor = g02SimuColor;
+                G03SimuColor = g03SimuColor;
+                CoorDarkenColor = coorDarkenColor;
+                CoorColor = coorColor;
+                GridColor = gridColor;
+                TrackBkLineNumber = trackBkLineNumber;
+                TrackBkFrom = trackBkFrom;
+                TrackBkTo = trackBkTo;
+                DrawGrid = drawGrid;
+                IsFileTrackFirst = isFileTrackFirst;
+                IsShowLineNumber = isShowLineNumber;
+                IsInitPerDoc = isInitPerDoc;
+                IsDrawWorkAreaFrame = isDrawWorkAreaFrame;
+                IsShowCoor = isShowCoor;
+                IsAutoLoadTrack = isAutoLoadTrack;
+                AutoLoadTrackFileSize = autoLoadTrackFileSize;
+
                 // The current file is loaded immediately only when a file is already open and
                 // auto-load is on. IsLoadFile may be null, because GetIsLoadFile is checked as an
                 // optional key.
@@ -865,6 +907,7 @@ namespace Bravevia.Phoenix.UI.Controls.TrackControl
             // non-null. They push the values cached while the control did not exist.
             NativeMethods.SetG00Style(trackUi.Track.ctrlInstance, g00Style);
             NativeMethods.SetQualityTuning(trackUi.Track.ctrlInstance, qulityTuning);
+            QualityGrade = qualityGrade;
             NativeMethods.CustomizeMenu(trackUi.Track.ctrlInstance, menusCustom);
             NativeMethods.SetUnitSystem(trackUi.Track.ctrlInstance, UnitService.UnitSystem);
 
@@ -1971,7 +2014,7 @@ namespace Bravevia.Phoenix.UI.Controls.TrackControl
             get
             {
                 // Reads the option as text through a 512-byte buffer. A parse failure returns 0,
-                // and so does an uninitialized control, rather than the cached qualityGrade.
+                // while an uninitialized control returns the cached qualityGrade.
                 if (IsCtrlInitialized())
                 {
                     IntPtr pName = Marshal.StringToHGlobalUni("QualityGrade");
@@ -1985,7 +2028,7 @@ namespace Bravevia.Phoenix.UI.Controls.TrackControl
                 }
                 else
                 {
-                    return 0;
+                    return qualityGrade;
                 }
 
             }
