@@ -219,6 +219,22 @@ namespace Bravevia.Phoenix.UI.Interactions.Behaviors
 
         protected override void OnDetaching()
         {
+            if (eventInfo != null && eventSource != null)
+            {
+                eventInfo.RemoveEventHandler(eventSource, this.TriggerEventHandle);
+                eventInfo = null;
+                eventSource = null;
+            }
+            if (AssociatedObject != null)
+            {
+                AssociatedObject.Loaded -= OnAssociatedObjectLoaded;
+            }
+            if (window != null)
+            {
+                window.Closed -= OnWindowClosed;
+                window = null;
+                (function as LuaBase)?.Dispose();
+            }
             base.OnDetaching();
         }
 
