@@ -196,6 +196,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Behaviors
             base.OnDetaching();
             this.AssociatedObject.Loaded -= new RoutedEventHandler(OnAssociatedObjectLoaded);
             this.AssociatedObject.Unloaded -= new RoutedEventHandler(OnAssociatedObjectUnloaded);
+            Runtime.Instance.Application.MajorTimer.Tick -= DispatcherTimer_Tick;
             try
             {
                 DetachBinding();
