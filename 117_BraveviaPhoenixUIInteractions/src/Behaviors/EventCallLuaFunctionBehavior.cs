@@ -290,6 +290,12 @@ namespace Bravevia.Phoenix.UI.Interactions.Behaviors{
 
         protected override void OnDetaching()
         {
+            if (eventInfo != null && eventSource != null) {
+                eventInfo.RemoveEventHandler(eventSource, TriggerEventHandle);
+            }
+            if (AssociatedObject != null) {
+                AssociatedObject.Loaded -= OnAssociatedObjectLoaded;
+            }
             base.OnDetaching();
         }
 
