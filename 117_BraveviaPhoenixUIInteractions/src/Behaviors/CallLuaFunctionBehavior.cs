@@ -136,6 +136,10 @@ namespace Bravevia.Phoenix.UI.Interactions.Behaviors
             Dispatcher.BeginInvoke(new Action(() =>
             {
                 (function as LuaBase)?.Dispose();
+                if (eventInfo != null && eventSource != null)
+                {
+                    eventInfo.RemoveEventHandler(eventSource, this.TriggerEventHandle);
+                }
                 if (window != null)
                 {
                     window.Closed -= OnWindowClosed;

@@ -209,6 +209,9 @@ namespace Bravevia.Phoenix.UI.Interactions.Behaviors{
                 if (function as LuaBase != null) {
                     (function as LuaBase).Dispose();
                 }
+                if (eventInfo != null && eventSource != null) {
+                    eventInfo.RemoveEventHandler(eventSource, TriggerEventHandle);
+                }
 
                 if (window != null) {
                     window.Closed -= OnWindowClosed;

@@ -341,6 +341,17 @@ namespace Bravevia.Phoenix.UI.Interactions.Behaviors
 
         protected override void OnDetaching()
         {
+            if (AssociatedObject != null)
+            {
+                AssociatedObject.Loaded -= OnAssociatedObjectLoaded;
+            }
+
+            //取消挂接事件
+            if (this.eventInfo != null && this.eventSource != null)
+            {
+                this.eventInfo.RemoveEventHandler(this.eventSource, TriggerEventHandle);
+            }
+
             base.OnDetaching();
         }
 
@@ -384,6 +395,17 @@ namespace Bravevia.Phoenix.UI.Interactions.Behaviors
 
         private void DisposeRealted()
         {
+            //取消挂接事件
+            if (this.eventInfo != null && this.eventSource != null)
+            {
+                this.eventInfo.RemoveEventHandler(this.eventSource, TriggerEventHandle);
+            }
+
+            if (AssociatedObject != null)
+            {
+                AssociatedObject.Loaded -= OnAssociatedObjectLoaded;
+            }
+
             //释放相关LUA函数
             (this.function as LuaBase)?.Dispose();
 
