@@ -138,7 +138,7 @@ namespace Bravevia.Phoenix.UI.Controls
                 System.Windows.Input.Key key;
                 if (Enum.TryParse<System.Windows.Input.Key>(item.Trim(), out key))
                 {
-                    manualButton.keyList.Add(item.Trim());
+                    manualButton.keyList.Add(key.ToString());
                 }
             }
         }

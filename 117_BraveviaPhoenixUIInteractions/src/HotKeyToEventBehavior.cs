@@ -489,7 +489,8 @@ namespace Bravevia.Phoenix.UI.Interactions
             {
                 // This is an exact, case-sensitive comparison with the Key enum name, so "F5"
                 // matches the F5 key.
-                if (hk.Trim().Equals(key))
+                Key itemKey;
+                if (hk.Trim().Equals(key) || (Enum.TryParse(hk.Trim(), out itemKey) && itemKey.ToString().Equals(key)))
                 {
                     isMatch = true;
                     break;

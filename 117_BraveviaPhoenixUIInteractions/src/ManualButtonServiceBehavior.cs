@@ -100,7 +100,7 @@ namespace Bravevia.Phoenix.UI.Interactions {
         /// <summary>
         /// Key is a comma-separated list of Key enum names, matched case-sensitively. For example
         /// "F5, Space,foo" keeps "F5" and "Space" and drops "foo" and the empty entries. Matching
-        /// later compares against Key.ToString(), so stored names must be exact enum names.
+        /// later compares against Key.ToString(), so the parsed key's own name is stored.
         /// </summary>
         private static void KeyChangedCallback(System.Windows.DependencyObject d, System.Windows.DependencyPropertyChangedEventArgs e) {
             if (System.ComponentModel.DesignerProperties.GetIsInDesignMode(d)) {
@@ -117,7 +117,7 @@ namespace Bravevia.Phoenix.UI.Interactions {
             var keyArr = key.Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries);
             foreach (var item in keyArr) {
                 if (System.Enum.TryParse(item.Trim(), out System.Windows.Input.Key iKey)) {
-                    me.keyList.Add(item.Trim());
+                    me.keyList.Add(iKey.ToString());
                 }
             }
         }

@@ -190,6 +190,16 @@ namespace Bravevia.Phoenix.UI.Interactions.Behaviors{
                 return;
             }
             base.OnDetaching();
+            if (window != null) {
+                window.PreviewKeyDown -= Window_PreviewKeyDown;
+                window.PreviewKeyUp -= Window_PreviewKeyUp;
+                window.Closed -= Window_Closed;
+                window = null;
+            }
+            if (function as LuaBase != null) {
+                (function as LuaBase).Dispose();
+            }
+            function = null;
             AssociatedObject.Loaded -= FrameworkElement_Loaded;
             AssociatedObject.Unloaded -= FrameworkElement_Unloaded;
         }
@@ -278,8 +288,8 @@ namespace Bravevia.Phoenix.UI.Interactions.Behaviors{
             string buttonName = string.Empty;
             ButtonBase buttonBase = AssociatedObject as ButtonBase;
             if (buttonBase != null) {
-                // Content.ToString throws if a button has null Content.
-                buttonName = buttonBase.Content.ToString();
+                // Convert.ToString turns null Content into an empty string.
+                buttonName = Convert.ToString(buttonBase.Content);
             }
             LogService.Log.Inner("Enter HotKeyMultiParameterBehavior by " + buttonName + ":Window_PreviewKeyDown", null);
             // Any held modifier routes to combination matching; otherwise the key is matched as a
@@ -326,7 +336,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Behaviors{
             string buttonName = string.Empty;
             ButtonBase buttonBase = AssociatedObject as ButtonBase;
             if (buttonBase != null) {
-                buttonName = buttonBase.Content.ToString();
+                buttonName = Convert.ToString(buttonBase.Content);
             }
             LogService.Log.Inner("Enter HotKeyMultiParameterBehavior by " + buttonName + ":Window_PreviewKeyUp", null);
             SingleKeyTrigger(e);
@@ -355,6 +365,8 @@ namespace Bravevia.Phoenix.UI.Interactions.Behaviors{
             // gives "ALT+S".
             if (e.Key == System.Windows.Input.Key.System || e.Key == e.ImeProcessedKey || e.Key == System.Windows.Input.Key.None) {
                 keyBuilder.Append(e.SystemKey.ToString().ToUpper());
+            } else if (e.Key == System.Windows.Input.Key.ImeProcessed) {
+                keyBuilder.Append(e.ImeProcessedKey.ToString().ToUpper());
             } else {
                 keyBuilder.Append(e.Key.ToString().ToUpper());
             }
@@ -439,7 +451,8 @@ namespace Bravevia.Phoenix.UI.Interactions.Behaviors{
             }
             bool findStatus = false;
             foreach (var item in keyList) {
-                if (item.Trim().Equals(key)) {
+                Key itemKey;
+                if (item.Trim().Equals(key) || (Enum.TryParse(item.Trim(), out itemKey) && itemKey.ToString().Equals(key))) {
                     findStatus = true;
                     break;
                 }
