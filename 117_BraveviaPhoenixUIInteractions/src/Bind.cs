@@ -364,7 +364,8 @@ namespace Bravevia.Phoenix.UI.Interactions
                     {
                         throw new Exception(Resources.PathBinding_Error + "(" + gpath + ");");
                     }
-                    var localPath = path.Substring(indexLastMark + 1, path.Length - indexLastMark - 1);
+                    var localPath = path.Substring(indexLastMark + 1, path.Length - indexLastMark - 1)
+                        .TrimStart(System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar);
                     var basePathObj = Framework.Phoenix.GetObject(gpath);
                     if (basePathObj == null)
                     {
