@@ -88,15 +88,15 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
 			if (Owner.WindowState == WindowState.Maximized)
 			{
 				//消息框显示在父窗体的中间
-				Left = (Owner.RenderSize.Width / 2.0 - Width / 2.0) * dpiW;
-				Top = (Owner.RenderSize.Height / 2.0 - Height / 2.0) * dpiH;
+				Left = Owner.RenderSize.Width / 2.0 - Width / 2.0;
+				Top = Owner.RenderSize.Height / 2.0 - Height / 2.0;
 			}
 			else
 			{
 				var x = Owner.Left;
 				var y = Owner.Top;
-				Left = (x + Owner.RenderSize.Width / 2.0 - Width / 2.0) * dpiW;
-				Top = (y + Owner.RenderSize.Height / 2.0- Height / 2.0) * dpiH;
+				Left = x + Owner.RenderSize.Width / 2.0 - Width / 2.0;
+				Top = y + Owner.RenderSize.Height / 2.0- Height / 2.0;
 			}
 
 			// Template parts are found in OnApplyTemplate, so content is placed once the window
