@@ -253,6 +253,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
                     };
                     // Image must be an absolute URI string. It is loaded once and bound as a fixed
                     // source, so later changes to the item's Image are not picked up.
+                    imageBinding = null;
                     if (ScriptItem.Image != null)
                     {
                         string image = ScriptItem.Image;
@@ -275,6 +276,8 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
                     BindingOperations.SetBinding(this, FButtonBase.ContentProperty, textBinding);
                     if (imageBinding != null)
                         BindingOperations.SetBinding(this, FButtonBase.ImageProperty, imageBinding);
+                    else
+                        BindingOperations.ClearBinding(this, FButtonBase.ImageProperty);
                     BindingOperations.SetBinding(this, FButtonBase.HotKeyProperty, hotKeyBinding);
                 }
 
