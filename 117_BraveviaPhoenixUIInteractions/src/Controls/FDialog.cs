@@ -77,7 +77,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
         protected override void OnInitialized(EventArgs e)
         {
             // Docks the dialog to the bottom of the main window with the same width. For example,
-            // top 100, h 800, Height 50 and M22 1.25 give Top = 100 + 750 * 1.25 = 1037.5.
+            // top 100, h 800 and Height 50 give Top = 100 + 750 = 850.
             double left = Application.Current.MainWindow.Left;
             double top = Application.Current.MainWindow.Top;
             double h = Application.Current.MainWindow.ActualHeight;
@@ -89,7 +89,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
             Width = w;
             Height = 50;
             Left = left;
-            Top = top + (h - Height) * dpiH;
+            Top = top + (h - Height);
             BorderThickness = new Thickness(3);
             base.OnInitialized(e);
 
@@ -111,7 +111,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
                         height = h;
                     }
                     Left = left;
-                    Top = top + (h - height) * dpiH;
+                    Top = top + (h - height);
                 }
                 else
                 {
@@ -125,7 +125,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
                         height = h;
                     }
                     Left = left;
-                    Top = top + (h - height) * dpiH;
+                    Top = top + (h - height);
                 }
             }
             else
