@@ -43,6 +43,8 @@ namespace Bravevia.Phoenix.UI.Interactions
 
         private bool hasUp;
 
+        private Window hostWindow;
+
         public HotKeyToEventBehavior()
         {
         }
@@ -186,9 +188,9 @@ namespace Bravevia.Phoenix.UI.Interactions
 
         void AssociatedObject_Unloaded(object sender, RoutedEventArgs e)
         {
-            // GetWindow returns null when the element is not inside a Window, and then nothing is
+            // hostWindow is null when Loaded found no Window, and then nothing is
             // unsubscribed.
-            Window parentWin = Window.GetWindow(this.AssociatedObject);
+            Window parentWin = this.hostWindow;
             if (parentWin == null)
             {
                 return;
@@ -210,6 +212,7 @@ namespace Bravevia.Phoenix.UI.Interactions
             {
                 return;
             }
+            this.hostWindow = parentWin;
             if (this.hasUp)
             {
                 // Removing the handler before adding it keeps a single subscription when Loaded
@@ -371,7 +374,7 @@ namespace Bravevia.Phoenix.UI.Interactions
             ButtonBase btnBase = this.AssociatedObject as ButtonBase;
             if (btnBase != null)
             {
-                content = btnBase.Content.ToString();
+                content = Convert.ToString(btnBase.Content);
             }
             LogService.Log.Inner(string.Format("Enter HotKeyToEventBehavior by {0}:{1}", content, et));
             // Checked, Click and Unchecked are raised as plain routed events, and the mouse kinds
@@ -431,9 +434,13 @@ namespace Bravevia.Phoenix.UI.Interactions
             }
             // While Alt is held, the key arrives as Key.System and the real key is found in
             // SystemKey.
-            if (e.Key == System.Windows.Input.Key.System || e.Key == e.ImeProcessedKey || e.Key == System.Windows.Input.Key.None)
+            if (e.Key == System.Windows.Input.Key.System || e.Key == System.Windows.Input.Key.None)
             {
                 ht.Append(e.SystemKey.ToString().ToUpper());
+            }
+            else if (e.Key == System.Windows.Input.Key.ImeProcessed)
+            {
+                ht.Append(e.ImeProcessedKey.ToString().ToUpper());
             }
             else
             {

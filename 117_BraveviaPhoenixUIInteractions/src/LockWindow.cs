@@ -171,6 +171,8 @@ namespace Bravevia.Phoenix.UI.Interactions
             // While Alt is held, WPF reports Key.System and puts the real key in SystemKey.
             if (e.Key == System.Windows.Input.Key.System || e.Key == e.ImeProcessedKey || e.Key == System.Windows.Input.Key.None)
                 unlockStr.Append(e.SystemKey.ToString().ToUpper());
+            else if (e.Key == System.Windows.Input.Key.ImeProcessed)
+                unlockStr.Append(e.ImeProcessedKey.ToString().ToUpper());
             else
                 unlockStr.Append(e.Key.ToString().ToUpper());
 
