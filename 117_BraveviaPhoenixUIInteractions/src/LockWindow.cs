@@ -110,12 +110,11 @@ namespace Bravevia.Phoenix.UI.Interactions
             #region 自动释放锁定
 
             // Lifted comparisons with a null Interval are false, so null skips both branches
-            // without a warning. Returning here also leaves the unlock keys unregistered, so a
-            // non-positive Interval turns off keyboard unlock as well.
+            // without a warning. A non-positive Interval only turns off auto release; the unlock
+            // keys are still registered below.
             if (Interval <= 0)
             {
                 Log.Warning(string.Format(Interactions.Properties.Resources.xxxxIsInvaild, Interval));
-                return;
             }
 
             //注册计时器
@@ -147,11 +146,7 @@ namespace Bravevia.Phoenix.UI.Interactions
 
         private void LockWindow_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
         {
-            // Presses without a modifier are ignored, and the loop below only considers groups
-            // containing '+', so a single-key group never closes the window.
-            if (e.KeyboardDevice.Modifiers == ModifierKeys.None)
-                return;
-
+            // Presses without a modifier are checked too, so a single-key group can close the window.
             StringBuilder unlockStr = new StringBuilder();
 
             // Modifiers are written with their ModifierKeys names (ALT, CONTROL, SHIFT, WINDOWS),
@@ -181,7 +176,7 @@ namespace Bravevia.Phoenix.UI.Interactions
 
             foreach (var strKeys in keyList)
             {
-                if (strKeys.Contains(@"+"))
+                if (!string.IsNullOrEmpty(strKeys))
                 {
                     string[] strSplitKes = strKeys.Split(new string[] { "+" }, StringSplitOptions.RemoveEmptyEntries);
 
