@@ -318,16 +318,8 @@ namespace Bravevia.Phoenix.UI.Controls
                 return;
             }
 
-            if (!this.IsEnabled)
-            {
-                return;
-            }
-
-            if (!this.IsVisible)
-            {
-                return;
-            }
-
+            // A hold that started is ended by its key-up even if the button has since been
+            // disabled or hidden.
             // Jog keys are ignored while a menu is open or a menu item has focus, so menu keyboard
             // navigation cannot move an axis.
             var menuItem = Keyboard.FocusedElement as MenuItem;
@@ -484,7 +476,7 @@ namespace Bravevia.Phoenix.UI.Controls
         /// </summary>
         private void Start()
         {
-            LogService.Log.Inner(string.Format("Enter ManualButton by {0}",this.Content.ToString()));
+            LogService.Log.Inner(string.Format("Enter ManualButton by {0}",this.Content?.ToString()));
             beStartFocus = true;
             // Registered before the guard checks, so the button is in the list even when no motion
             // starts.
@@ -553,7 +545,7 @@ namespace Bravevia.Phoenix.UI.Controls
         /// </summary>
         private void Stop(bool isException=false)
         {
-            LogService.Log.Inner(string.Format("Leave ManualButton by {0}",this.Content.ToString()) );
+            LogService.Log.Inner(string.Format("Leave ManualButton by {0}",this.Content?.ToString()) );
             beStartFocus = false;
             isMouseDown = false;
             // An exceptional stop leaves list removal to the caller.

@@ -187,12 +187,8 @@ namespace Bravevia.Phoenix.UI.Interactions {
             if (!isKeyDownState) {
                 return;
             }
-            if (!base.AssociatedObject.IsEnabled) {
-                return;
-            }
-            if (!base.AssociatedObject.IsVisible) {
-                return;
-            }
+            // A hold that started is ended by its key-up even if the button has since been
+            // disabled or hidden.
             // While a menu is open or focus is inside a submenu, keys belong to menu navigation
             // and are ignored here.
             if (System.Windows.Input.Keyboard.FocusedElement is System.Windows.Controls.MenuItem menuItem) {
@@ -308,7 +304,7 @@ namespace Bravevia.Phoenix.UI.Interactions {
             try {
                 var tip = string.Empty;
                 if (base.AssociatedObject is System.Windows.Controls.Primitives.ButtonBase bb) {
-                    tip = bb.Content.ToString();
+                    tip = bb.Content?.ToString();
                 }
                 Bravevia.Phoenix.LogService.Log.Inner("Enter ManualButtonServiceBehavior by " + tip);
                 beStartFocus = true;
@@ -331,7 +327,7 @@ namespace Bravevia.Phoenix.UI.Interactions {
             try {
                 var tip = string.Empty;
                 if (base.AssociatedObject is System.Windows.Controls.Primitives.ButtonBase bb) {
-                    tip = bb.Content.ToString();
+                    tip = bb.Content?.ToString();
                 }
                 Bravevia.Phoenix.LogService.Log.Inner("Leave ManualButtonServiceBehavior by " + tip);
                 beStartFocus = false;
