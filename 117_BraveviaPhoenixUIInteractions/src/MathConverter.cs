@@ -22,7 +22,7 @@ namespace Bravevia.Phoenix.UI.Interactions
                 return null;
             }
             var data = parameter.ToString();
-            data = data.Replace("$VALUE", value.ToString());
+            data = data.Replace("$VALUE", System.Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture));
 
             DataTable dataTable = new DataTable();
             // An invalid expression throws out of Convert here.

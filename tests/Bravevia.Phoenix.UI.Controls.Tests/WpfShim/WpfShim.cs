@@ -32,6 +32,12 @@ namespace System.Windows
 
 namespace System.Windows.Data
 {
+    public interface IValueConverter
+    {
+        object Convert(object value, Type targetType, object parameter, Globalization.CultureInfo culture);
+        object ConvertBack(object value, Type targetType, object parameter, Globalization.CultureInfo culture);
+    }
+
     public static class CollectionViewSource
     {
         private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<object, ListView> views = new System.Runtime.CompilerServices.ConditionalWeakTable<object, ListView>();
