@@ -111,7 +111,7 @@ namespace Bravevia.Phoenix.Wood.UI.Controls {
                     var b2 = int.TryParse(ys, out i2);
 
                     if (!b1)
-                        return 1;
+                        return b2 ? 1 : 0;
                     if (!b2)
                         return -1;
 

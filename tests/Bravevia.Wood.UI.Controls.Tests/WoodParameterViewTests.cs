@@ -47,5 +47,25 @@ namespace Bravevia.Wood.UI.Controls.Tests
             Assert.All(set.Skip(1), c => Assert.Contains("L1", c.ParameterPathInfo.Tags));
             Assert.Equal("Machine", set.ParameterGroupDescriptions.GroupInfo[0].Group);
         }
+
+        [Fact]
+        public void RowsWithoutANumericIdKeepTheirLayoutOrderAfterTheNumberedOnes()
+        {
+            TestHost.Start();
+            var field = typeof(Bravevia.Phoenix.UI.Interactions.Scripts).GetField("lua", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            if (field.GetValue(null) == null)
+                field.SetValue(null, new LuaNet.NLua());
+            Phoenix.Framework.Phoenix.SetObject("G.W7Spindle", new W7Spindle());
+            var file = Path.Combine(Path.GetTempPath(), "w7-ui-view-noid.xml");
+            File.WriteAllText(file,
+                "<ParameterView NumSort='true'><Category Name='Machine'>" +
+                "<CategoryTwo MainNo='1' Name='Spindle'>" +
+                "<Item ID='3' Path='Phoenix.G.W7Spindle.Speed'/><Item ID='a' Path='Phoenix.G.W7Spindle.Delay'/><Item ID='b' Path='Phoenix.G.W7Spindle.Magazine'/>" +
+                "</CategoryTwo></Category></ParameterView>");
+
+            var set = new ParameterSetContext { Path = file };
+
+            Assert.Equal(new[] { "主轴转速", "延时", "刀库" }, set.Skip(1).Select(c => c.Name));
+        }
     }
 }
