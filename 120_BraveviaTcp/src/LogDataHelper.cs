@@ -159,7 +159,11 @@ namespace Bravevia.Tcp
                         cmd.CommandText = "select CreateTime from TcpLog a where not exists(select 1 from TcpLog where CreateTime < a.CreateTime)";
                         // A null or unparseable scalar leaves the current year in place; the
                         // exception is swallowed below.
-                        result = Convert.ToDateTime(cmd.ExecuteScalar()).Year;
+                        object first = cmd.ExecuteScalar();
+                        if (first != null && first != DBNull.Value)
+                        {
+                            result = Convert.ToDateTime(first).Year;
+                        }
                     }
                 }
             }
