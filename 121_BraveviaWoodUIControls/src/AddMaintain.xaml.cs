@@ -19,6 +19,9 @@ namespace Bravevia.Wood.UI.Controls
     {
         public MaintainData Maintain { get; set; } = null;
 
+        // Position in Machines of each entry shown in the machine combo box.
+        private readonly List<int> machineIndices = new List<int>();
+
         public AddMaintain()
         {
             // The window is its own DataContext, so bindings to Maintain, TimeUnits and
@@ -36,12 +39,15 @@ namespace Bravevia.Wood.UI.Controls
             else
             {
                 // Machines with an empty name are not offered in the combo box.
+                int index = 0;
                 foreach (var item in MaintainManagementViewModel.Instance.Machines)
                 {
                     if (!string.IsNullOrEmpty(item.MachineName))
                     {
                         machine.Items.Add(item.MachineName);
+                        machineIndices.Add(index);
                     }
+                    index++;
                 }
             }
         }
@@ -89,7 +95,7 @@ namespace Bravevia.Wood.UI.Controls
             {
                 Maintain.Machine = new Machine()
                 {
-                    ChIndex = machine.SelectedIndex,
+                    ChIndex = machineIndices[machine.SelectedIndex],
                     MachineName = machine.SelectedItem.ToString()
                 };
             }
@@ -133,6 +139,11 @@ namespace Bravevia.Wood.UI.Controls
             if(period<1 || period>99999)
             {
                 errorInfo.Text = string.Format(Localizer.LS("Maintain.MaintainRange", "保养周期范围为[{0},{1}]"), 1, 99999);
+                return false;
+            }
+            if (MaintainManagementViewModel.Instance.Machines.Count > 1 && machine.SelectedItem == null)
+            {
+                errorInfo.Text = Localizer.LS("Maintain.ChooseMachine", "请选择机床！");
                 return false;
             }
             return true;
