@@ -33,7 +33,7 @@ namespace Bravevia.Wood.UI.Controls
                 if (view == this.outport)
                 {
                     // Index 1 matches the entry DoBinding selects in an ungrouped list.
-                    var o = this.inport.Items[1];
+                    var o = this.inport.Items.Count > 1 ? this.inport.Items[1] : null;
                     if (o == null)
                         return;
                     this.inport.SelectedItem = o;
@@ -52,7 +52,7 @@ namespace Bravevia.Wood.UI.Controls
             {
                 if (view == this.inport)
                 {
-                    var o = this.outport.Items[1];
+                    var o = this.outport.Items.Count > 1 ? this.outport.Items[1] : null;
                     if (o == null)
                         return;
                     this.outport.SelectedItem = o;
