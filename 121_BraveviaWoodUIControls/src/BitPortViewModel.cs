@@ -139,6 +139,7 @@ namespace Bravevia.Wood.UI.Controls
                 else
                 {
                     Phoenix.LogService.Log.Write("Inner", "端口编号配置文件IDMap.cfg不存在");
+                    bitportCollection = null;
                     return null;
                 }
 
@@ -290,7 +291,10 @@ namespace Bravevia.Wood.UI.Controls
         {
             set
             {
-                foreach (var grp in BitPortCollection)
+                var ports = BitPortCollection;
+                if (ports == null)
+                    return;
+                foreach (var grp in ports)
                 {
                     if (grp.IsNode)
                         continue;
