@@ -90,7 +90,7 @@ namespace Bravevia.Wood.UI.Controls
                 return "T";
             else if ((iCnum >= 52698) && (iCnum <= 52979))
                 return "W";
-            else if ((iCnum >= 52980) && (iCnum <= 53680))
+            else if ((iCnum >= 52980) && (iCnum <= 53688))
                 return "X";
             else if ((iCnum >= 53689) && (iCnum <= 54480))
                 return "Y";
