@@ -3,6 +3,7 @@ using Bravevia.Phoenix.UI.Controls;
 using System;
 using System.Windows.Media.Imaging;
 using System.Drawing;
+using System.Runtime.InteropServices;
 
 namespace Bravevia.Wood.UI.Controls
 {
@@ -32,6 +33,10 @@ namespace Bravevia.Wood.UI.Controls
         }
 
         bool isDisposed = false;
+
+        [DllImport("gdi32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool DeleteObject(IntPtr hObject);
         public CustomImage() :base(){}
 
         /// <summary>
@@ -50,7 +55,15 @@ namespace Bravevia.Wood.UI.Controls
             IntPtr bitmapHandle = resizedBitmap.GetHbitmap();
             // The pixels are copied into a WPF bitmap here, so disposing the GDI+ images below
             // does not affect what is shown.
-            BitmapSource bitmapSource = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(bitmapHandle, IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            BitmapSource bitmapSource;
+            try
+            {
+                bitmapSource = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(bitmapHandle, IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            }
+            finally
+            {
+                DeleteObject(bitmapHandle);
+            }
             bitmapSource.Freeze();
             WriteableBitmap bitmap = new WriteableBitmap(bitmapSource);
             sourceImage.Dispose();
