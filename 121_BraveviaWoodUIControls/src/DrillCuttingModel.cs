@@ -167,10 +167,10 @@ namespace Bravevia.Wood.UI.Controls
             DrillCuttingDatas.Add(data);
 
             // The new point is appended to the end of the list. When the shown page is already
-            // full, move one page ahead so it can appear.
+            // full, move to the page that holds the new point so it can appear.
             if (CurPageDrillCuttingDatas.Count == perPageCount)
             {
-                curPageIndex++;
+                curPageIndex = (DrillCuttingDatas.Count - 1) / perPageCount;
             }
             UpdateDataGrid();
             // Select the last row of the refreshed page, which also loads it into the edit buffer.
@@ -214,6 +214,10 @@ namespace Bravevia.Wood.UI.Controls
                 {
                     SelectIndex = curPageIndex_ID;
                 }
+            }
+            else
+            {
+                selectIndex = -1;
             }
             saveData();
         }
