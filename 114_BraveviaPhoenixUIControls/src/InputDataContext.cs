@@ -94,9 +94,9 @@ namespace Bravevia.Phoenix.UI.Controls
             get
             {
                 double actualValue;
-                // Non-numeric values, such as text or bools, pass through unconverted; a null
-                // Value throws here.
-                if (double.TryParse(Value.ToString(), out actualValue))
+                // Non-numeric values, such as text or bools, and a null Value pass through
+                // unconverted.
+                if (double.TryParse(Value?.ToString(), out actualValue))
                 {
                     return Framework.UnitService.MetricToSLU(actualValue, actualUnit);
                 }
@@ -112,7 +112,7 @@ namespace Bravevia.Phoenix.UI.Controls
             get
             {
                 double actualValue;
-                if (double.TryParse(Value.ToString(), out actualValue))
+                if (double.TryParse(Value?.ToString(), out actualValue))
                 {
                     return Framework.UnitService.MetricToSLU(actualValue, actualUnit);
                 }

@@ -84,7 +84,7 @@ namespace Bravevia.Wood.UI.Controls
                 double v;
                 // Numeric values, including numeric strings, are converted using actualUnit before
                 // display; any other value is shown as stored.
-                if (double.TryParse(Value.ToString(), out v))
+                if (double.TryParse(Value?.ToString(), out v))
                 {
                     return UnitService.MetricToSLU(v, actualUnit);
                 }
@@ -104,7 +104,7 @@ namespace Bravevia.Wood.UI.Controls
                 // Same conversion as DisplayValue, so the input box starts with the number the
                 // user sees.
                 double v;
-                if (double.TryParse(Value.ToString(), out v))
+                if (double.TryParse(Value?.ToString(), out v))
                 {
                     return UnitService.MetricToSLU(v, actualUnit);
                 }
