@@ -235,18 +235,27 @@ namespace Bravevia.Wood.UI.Controls.LBConnectionStatus
                     return DicLBCollection;
                 else
                 {
-                    // The position of the matching status entry is used as the index into
-                    // DicLBCollection. If nothing matches, ShowCutNum itself is used.
+                    // The machine that owns the matching status entry is used; machines without a
+                    // cfg file have no status entry and are passed over. If nothing matches,
+                    // ShowCutNum itself is used when it is in range.
                     int num = ShowCutNum;
                     int index = 0;
                     foreach (var item in DicLBCollectionStatus)
                     {
+                        while (index < DicLBCollection.Count && string.IsNullOrEmpty(DicLBCollection[index].FilePath))
+                        {
+                            index++;
+                        }
                         if (Localizer.LS(string.Format("Wood.UI.Control.LBCollectionConnect{0}", ShowCutNum+1), string.Format("开料机{0}连接状态", ShowCutNum+1))==item.Key)
                         {
                             num = index;
                             break;
                         }
                         index++;
+                    }
+                    if (num < 0 || num >= DicLBCollection.Count)
+                    {
+                        return new ObservableCollection<LBConnectionBaseColl>();
                     }
                     return new ObservableCollection<LBConnectionBaseColl>() {
                         DicLBCollection[num]
