@@ -114,14 +114,7 @@ namespace RuntimeComponents.Tests
         [Fact]
         public void ParametersOfTheViewsAreBackedUpAndRecoveredWithinTheirChecks()
         {
-            TestHost.Start();
-            // The UI's Lua state (117 Scripts.Lua) without its dialog functions: registering those reflects over WPF types (not in Mono).
-            var uiLua = typeof(Bravevia.Phoenix.UI.Interactions.Scripts).GetField("lua", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
-            if (uiLua.GetValue(null) == null)
-                uiLua.SetValue(null, new LuaNet.NLua());
-            dynamic app = new ExpandoObject();
-            app.SetupName = "RtcSetup";
-            G.AddObject("AppInfo", app);
+            BackupHost();
             var values = new BackedUp();
             G.AddObject("PbParams", values);
             string view = Path.Combine(dir, "view.xml"), backup = Path.Combine(dir, "backup.xml");
@@ -159,6 +152,19 @@ namespace RuntimeComponents.Tests
             Assert.Equal(250.0, values.Speed);
         }
 
+        /// <summary>The host, the UI's Lua state (117 Scripts.Lua) without its dialog functions (registering those reflects
+        /// over WPF types, not in Mono) and the setup name a backup carries.</summary>
+        private static void BackupHost()
+        {
+            TestHost.Start();
+            var uiLua = typeof(Bravevia.Phoenix.UI.Interactions.Scripts).GetField("lua", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            if (uiLua.GetValue(null) == null)
+                uiLua.SetValue(null, new LuaNet.NLua());
+            dynamic app = new ExpandoObject();
+            app.SetupName = "RtcSetup";
+            G.AddObject("AppInfo", app);
+        }
+
         public class Counted
         {
             [Param("Control")]
@@ -168,13 +174,7 @@ namespace RuntimeComponents.Tests
         [Fact]
         public void AnIntParameterIsRecoveredBackToTheValueItHadBefore()
         {
-            TestHost.Start();
-            var uiLua = typeof(Bravevia.Phoenix.UI.Interactions.Scripts).GetField("lua", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
-            if (uiLua.GetValue(null) == null)
-                uiLua.SetValue(null, new LuaNet.NLua());
-            dynamic app = new ExpandoObject();
-            app.SetupName = "RtcSetup";
-            G.AddObject("AppInfo", app);
+            BackupHost();
             var values = new Counted();
             G.AddObject("PbCounts", values);
             string view = Path.Combine(dir, "view.xml"), backup = Path.Combine(dir, "backup.xml"), other = Path.Combine(dir, "other.xml");
