@@ -167,7 +167,7 @@ namespace Bravevia.Wood.UI.Controls
 
                     // This is a case-sensitive substring match on Name, applied only when
                     // attributes were found for the path.
-                    if(filterName != string.Empty && !paramM.Name.Contains(filterName))
+                    if(!string.IsNullOrEmpty(filterName) && !paramM.Name.Contains(filterName))
                     {
                         return false;
                     }
