@@ -368,6 +368,7 @@ namespace Bravevia.Wood.UI.Controls
                             throw new ArgumentException("Lube: Invalide Value of LubeType!");
                         }
                         AutoLubeType = autoLubeType;
+                        AutoLubeTypeSettings = autoLubeType;
                         break;
                     case "AutoTimeInterval":
                         double autoTimeInterval = Convert.ToDouble(key.Value);
