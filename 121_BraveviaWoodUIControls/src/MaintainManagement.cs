@@ -187,7 +187,19 @@ namespace Bravevia.Wood.UI.Controls
             {
                 if (data.ItemNo > index)
                 {
+                    if (data.IsAlarm)
+                    {
+                        Log.StateOut("Information",
+                                    "MaintainAlarm" + data.ItemNo.ToString(),
+                                    string.Format(Localizer.LS("Maintain.ExitMaintainAlarm", "退出保养项目[{0}]到达保养时间报警。"), data.ProjectName), null);
+                    }
                     data.ItemNo--;
+                    if (data.IsAlarm)
+                    {
+                        Log.StateIn("Warning",
+                                    "MaintainAlarm" + data.ItemNo.ToString(),
+                                    string.Format(Localizer.LS("Maintain.ResetMaintain", "保养项目[{0}]到达保养时间，请保养并重置！"), data.ProjectName), null);
+                    }
                 }
             }
             //定位到选中项
@@ -229,13 +241,14 @@ namespace Bravevia.Wood.UI.Controls
             DisplayItems[index].LastTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm");
             DisplayItems[index].RestTime = DisplayItems[index].Period;
 
-            // Counters and session start are cleared. With StartOnTime at MinValue, ON timing and
-            // hour RUN timing stay stopped until a new start time is recorded.
+            // Counters and session start are cleared. ON timing starts again at once; hour RUN
+            // and CUT timing stay stopped until the channel runs again.
             DisplayItems[index].AccumulatedTimeSpan = TimeSpan.FromSeconds(0);
             DisplayItems[index].AccumulatedTime = 0;
 
             DisplayItems[index].IsTimeByDay = false;
             DisplayItems[index].StartOnTime = DateTime.MinValue;
+            RecordStartupTime(DisplayItems[index]);
             
 
             Save();
@@ -310,9 +323,9 @@ namespace Bravevia.Wood.UI.Controls
                             //获取已耗费的切削时间，计入保养累计时间
                             double lastRunTime = TryGetObject<double>($"Phoenix.G.Ch{data.Machine.ChIndex}.Auto.Statistics.CuttingTime");
 
-                            // The current cutting-time statistic is read as milliseconds and added
-                            // to the stored span.
-                            data.AccumulatedTime = (int)(data.AccumulatedTimeSpan + TimeSpan.FromMilliseconds(lastRunTime)).TotalHours;
+                            // The current cutting-time statistic is read as seconds and added to
+                            // the stored span.
+                            data.AccumulatedTime = (int)(data.AccumulatedTimeSpan + TimeSpan.FromSeconds(lastRunTime)).TotalHours;
                         }
                         else if (data.TimingType == TimingType.RUN)
                         {
@@ -413,7 +426,7 @@ namespace Bravevia.Wood.UI.Controls
                         // sender is taken as a Channel.
                         if (data.Unit == TimeUnit.Hour && data.Machine.ChIndex == (sender as Channel).Index)
                         {
-                            if (data.TimingType == TimingType.RUN)
+                            if (data.TimingType != TimingType.ON)
                             {
                                 data.StartOnTime = DateTime.Now;
                             }
@@ -425,9 +438,10 @@ namespace Bravevia.Wood.UI.Controls
             {
                 foreach (var data in DisplayItems)
                 {
-                    // Leaving RUN folds the finished session into AccumulatedTimeSpan. StartOnTime
-                    // is not cleared here, and the next RUN overwrites it.
-                    if (data.IsEnable && (data.Unit == TimeUnit.Hour && data.Machine.ChIndex == (sender as Channel).Index))
+                    // Leaving RUN folds the finished session into AccumulatedTimeSpan once:
+                    // StartOnTime is cleared here, and the next RUN sets it again.
+                    if (data.IsEnable && (data.Unit == TimeUnit.Hour && data.Machine.ChIndex == (sender as Channel).Index)
+                        && data.TimingType != TimingType.ON && data.StartOnTime != DateTime.MinValue)
                     {
                         if (data.TimingType == TimingType.CUT)
                         {
@@ -437,9 +451,9 @@ namespace Bravevia.Wood.UI.Controls
                         }
                         else if (data.TimingType == TimingType.RUN)
                         {
-                            if (data.StartOnTime != DateTime.MinValue)
-                                data.AccumulatedTimeSpan += DateTime.Now - data.StartOnTime;
+                            data.AccumulatedTimeSpan += DateTime.Now - data.StartOnTime;
                         }
+                        data.StartOnTime = DateTime.MinValue;
                     }
                 }
                 // The folded spans are written at once, so they survive a later crash.
