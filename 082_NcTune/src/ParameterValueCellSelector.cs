@@ -48,7 +48,7 @@ namespace NcTune
 					return this.IntTypeTemplate;
 			}
 
-			if (modelItem.ValueType == typeof(Enum) && this.IntTypeTemplate != null)
+			if (typeof(Enum).IsAssignableFrom(modelItem.ValueType) && this.IntTypeTemplate != null)
 				return this.IntTypeTemplate;
 			// A string with no Chinese character is edited with the int template; blank or Chinese
 			// strings use the text template.

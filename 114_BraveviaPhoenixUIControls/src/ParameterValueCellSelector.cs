@@ -41,7 +41,7 @@ namespace Bravevia.Phoenix.UI.Controls
                 if (result.ToString().Contains(".")) { return DoubleTypeTemplate; }
                 else { return IntTypeTemplate; }
             }
-            else if (context.ValueType == typeof(Enum) && IntTypeTemplate != null)
+            else if (typeof(Enum).IsAssignableFrom(context.ValueType) && IntTypeTemplate != null)
             {
                 return IntTypeTemplate;
             }

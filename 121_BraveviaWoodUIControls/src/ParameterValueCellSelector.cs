@@ -36,7 +36,7 @@ namespace Bravevia.Wood.UI.Controls
                 if (v.ToString().Contains(".")) return DoubleTypeTemplate;
                 return IntTypeTemplate;
             }
-            if (param.ValueType == typeof(System.Enum) && IntTypeTemplate != null) return IntTypeTemplate;
+            if (typeof(System.Enum).IsAssignableFrom(param.ValueType) && IntTypeTemplate != null) return IntTypeTemplate;
             // Strings with at least one character in U+4E00–U+9FBB use the text template. Others,
             // such as "abc" or "12", use the int template.
             if (param.ValueType == typeof(string) && TextTypeTemplate != null)
