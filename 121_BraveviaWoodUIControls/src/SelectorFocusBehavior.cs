@@ -16,6 +16,11 @@ namespace Bravevia.Wood.UI.Controls
         int SelectionIndex = -1;
         bool FirstLayout = true;
         int ColumnIndex = -1;
+        System.EventHandler LayoutUpdatedHandler;
+        SelectionChangedEventHandler SelectionChangedHandler;
+        RoutedEventHandler GotFocusHandler;
+        RoutedEventHandler UnloadedHandler;
+        DependencyPropertyChangedEventHandler IsVisibleChangedHandler;
 
         /// <summary>
         /// Attaching events
@@ -27,11 +32,11 @@ namespace Bravevia.Wood.UI.Controls
 
             base.OnAttached();
 
-            AssociatedObject.LayoutUpdated += (o, e) => LayoutUpdated();
-            AssociatedObject.SelectionChanged += (o, e) => SelectionChanged();
-            AssociatedObject.GotFocus += (o, e) => Focus();
-            AssociatedObject.Unloaded += (o, e) => Reset();
-            AssociatedObject.IsVisibleChanged += (o, e) => FocusAfterVisible();
+            AssociatedObject.LayoutUpdated += LayoutUpdatedHandler = (o, e) => LayoutUpdated();
+            AssociatedObject.SelectionChanged += SelectionChangedHandler = (o, e) => SelectionChanged();
+            AssociatedObject.GotFocus += GotFocusHandler = (o, e) => Focus();
+            AssociatedObject.Unloaded += UnloadedHandler = (o, e) => Reset();
+            AssociatedObject.IsVisibleChanged += IsVisibleChangedHandler = (o, e) => FocusAfterVisible();
 
             if (AssociatedObject is DataGrid)
                 (AssociatedObject as DataGrid).CurrentCellChanged += SelectorFocusBehavior_CurrentCellChanged;
@@ -55,11 +60,11 @@ namespace Bravevia.Wood.UI.Controls
         {
             base.OnDetaching();
 
-            AssociatedObject.LayoutUpdated -= (o, e) => LayoutUpdated();
-            AssociatedObject.SelectionChanged -= (o, e) => SelectionChanged();
-            AssociatedObject.GotFocus -= (o, e) => Focus();
-            AssociatedObject.Unloaded -= (o, e) => Reset();
-            AssociatedObject.IsVisibleChanged -= (o, e) => FocusAfterVisible();
+            AssociatedObject.LayoutUpdated -= LayoutUpdatedHandler;
+            AssociatedObject.SelectionChanged -= SelectionChangedHandler;
+            AssociatedObject.GotFocus -= GotFocusHandler;
+            AssociatedObject.Unloaded -= UnloadedHandler;
+            AssociatedObject.IsVisibleChanged -= IsVisibleChangedHandler;
 
             if (AssociatedObject is DataGrid)
                 (AssociatedObject as DataGrid).CurrentCellChanged -= SelectorFocusBehavior_CurrentCellChanged;
@@ -135,11 +140,9 @@ namespace Bravevia.Wood.UI.Controls
         /// </summary>
         void SelectionChanged()
         {
-            // Remembers the last real selection. A cleared selection records 0.
+            // Remembers the last real selection. A cleared selection keeps the previous index.
             if (AssociatedObject.SelectedIndex != -1)
                 SelectionIndex = AssociatedObject.SelectedIndex;
-            else
-                SelectionIndex = 0;
         }
 
         /// <summary>

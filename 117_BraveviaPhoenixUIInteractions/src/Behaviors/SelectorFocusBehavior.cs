@@ -134,10 +134,9 @@ namespace Bravevia.Phoenix.UI.Interactions.Behaviors
 
         private void SelectionChanged()
         {
+            // A cleared selection keeps the previous index, which LayoutUpdated restores.
             if (AssociatedObject.SelectedIndex != -1)
                 SelectionIndex = AssociatedObject.SelectedIndex;
-            else
-                SelectionIndex = 0;
         }
 
         private void LayoutUpdated()
