@@ -91,6 +91,8 @@ namespace Bravevia.Wood.UI.Controls
             var coll = new ObservableCollection<UserBitPortEntity>();
             coll = managerViewModel.UserBitPortCollection;
             this.ItemsSource = coll;
+            this.Items.Filter = PredicateFilter;
+            this.Items.Refresh();
         }
         /// <summary>
         /// With filtering off, every item passes. Otherwise only entities with IsVisible pass. A
