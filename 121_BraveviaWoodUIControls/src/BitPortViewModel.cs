@@ -110,8 +110,8 @@ namespace Bravevia.Wood.UI.Controls
         /// </summary>
         public ObservableCollection<BitPortEntity> BitPortCollection
         {
-            // The list is built once and cached. Without IDMap.cfg it returns null and caches
-            // nothing, so every later read searches the directories again.
+            // The list is built once and cached. Without IDMap.cfg the ports are listed without
+            // their IDs and tags.
             get
             {
                 if (bitPortManager == null)
@@ -139,8 +139,6 @@ namespace Bravevia.Wood.UI.Controls
                 else
                 {
                     Phoenix.LogService.Log.Write("Inner", "端口编号配置文件IDMap.cfg不存在");
-                    bitportCollection = null;
-                    return null;
                 }
 
                 // Header rows go in only when ports are not grouped. IsOutTitle tells the input

@@ -130,7 +130,6 @@ namespace Bravevia.Wood.UI.Controls
 				else
 				{
 					Log.Write("Inner", "端口编号配置文件IDMap.cfg不存在");
-					return null;
 				}
 
 				Dictionary<string, string> map = new Dictionary<string, string>();
