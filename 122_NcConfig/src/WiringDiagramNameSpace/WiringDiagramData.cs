@@ -51,7 +51,9 @@ namespace NcConfig.WiringDiagramNameSpace
         {
             // Imgpath and FileName are joined by plain concatenation, so Imgpath must end with a
             // path separator.
+            Image oldImage = this.Image;
             this.Image = Image.FromFile(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), data.Imgpath) + FileName);
+            oldImage?.Dispose();
 
             using (Graphics g = Graphics.FromImage(this.Image))
             {
