@@ -192,6 +192,8 @@ namespace ZuaEditor
         
         public void OnUpdateVars(int type, Dictionary<string, ResponseVariableInfo> varDict)
         {
+            Application.Current?.Dispatcher.Invoke(new Action(() =>
+            {
             // Types 0 and 2 only update watches; any other type replaces the locals and mirrors
             // them into the watches.
             if (type == 0 || type == 2)
@@ -232,6 +234,7 @@ namespace ZuaEditor
                     }
                 }
             }
+            }));
         }
 
         public void NotifyChanged()
