@@ -88,7 +88,7 @@ namespace Bravevia.Wood.UI.Controls
 
         public static readonly DependencyProperty CutSignProperty = DependencyProperty.Register("CutSign", typeof(string), typeof(LabelPreviewView), new PropertyMetadata(null));
 
-        public static readonly DependencyProperty FlagPlaceProperty = DependencyProperty.Register("FlagPlace", typeof(int), typeof(LabelPreviewView), new PropertyMetadata(null));
+        public static readonly DependencyProperty FlagPlaceProperty = DependencyProperty.Register("FlagPlace", typeof(int), typeof(LabelPreviewView), new PropertyMetadata(0));
 
         public static readonly DependencyProperty BackgroundOriginLocationProperty = DependencyProperty.Register("BackgroundOriginLocation", typeof(OriginLocation), typeof(LabelPreviewView), new PropertyMetadata(OriginLocation.LeftDown));
 
@@ -516,12 +516,12 @@ namespace Bravevia.Wood.UI.Controls
         {
             IsCreatedByAnalyze = false;
             // FlagPlace 1 means the sign ends the name before ".cyc". Example: "Job01_L.cyc" with
-            // LabelSign "_L" looks for "SmallPreview_Job01.bmp". If neither bitmap exists, the
-            // current image stays.
+            // LabelSign "_L" looks for "SmallPreview_Job01.bmp" in the program's folder. If neither
+            // bitmap exists, the current image stays.
             if (pv.FlagPlace == 1)
             {
                 string fileNameP = Path.GetFileName(fileName);
-                string fileParh = Regex.Replace(fileNameP, "(.*?)" + pv.LabelSign + "\\.cyc", "SmallPreview_$1.bmp");
+                string fileParh = Path.Combine(Path.GetDirectoryName(fileName), Regex.Replace(fileNameP, "(.*?)" + pv.LabelSign + "\\.cyc", "SmallPreview_$1.bmp"));
                 if (File.Exists(fileParh) && fileParh != fileName)
                 {
                     pv.ImageBackground = fileParh;
@@ -1352,10 +1352,10 @@ namespace Bravevia.Wood.UI.Controls
                 translate = new TranslateTransform();
                 pv.RenderTransform = translate;
             }
-            // ActualWidth still holds the size from the last layout pass, so the offset centres
-            // that size in the canvas. When either value is 0, the offset is 0.
-            translate.X = (pv.CanvasWidth != 0 && pv.ActualWidth != 0) ? (pv.CanvasWidth - pv.ActualWidth) / 2 : 0;
-            translate.Y = (pv.CanvasHeight != 0 && pv.ActualHeight != 0) ? (pv.CanvasHeight - pv.ActualHeight) / 2 : 0;
+            // The offset centres the size just set in the canvas. When either value is 0, the
+            // offset is 0.
+            translate.X = (pv.CanvasWidth != 0 && pv.Width != 0) ? (pv.CanvasWidth - pv.Width) / 2 : 0;
+            translate.Y = (pv.CanvasHeight != 0 && pv.Height != 0) ? (pv.CanvasHeight - pv.Height) / 2 : 0;
         }
 
         private static void GetInitialValue(LabelPreviewView pv)
