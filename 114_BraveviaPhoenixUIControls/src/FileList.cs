@@ -65,16 +65,16 @@ namespace Bravevia.Phoenix.UI.Controls
 				{
 					string pathRoot = Path.GetPathRoot(this.RootDirectory);
 					DriveInfo[] drives = DriveInfo.GetDrives();
-					double num = 0.0;
+					double freeBytes = 0.0;
 					foreach (DriveInfo driveInfo in drives)
 					{
 						if (driveInfo.Name.Equals(pathRoot))
 						{
-							num = (double)driveInfo.TotalFreeSpace;
+							freeBytes = (double)driveInfo.TotalFreeSpace;
 							break;
 						}
 					}
-					result = Math.Floor(num / 1048576.0).ToString() + " M";
+					result = Math.Floor(freeBytes / 1048576.0).ToString() + " M";
 				}
 				return result;
 			}
@@ -102,11 +102,11 @@ namespace Bravevia.Phoenix.UI.Controls
 					{
 						return;
 					}
-					string text = Directory.GetParent(this.CurrentDirectory).ToString();
-					string text2 = Directory.GetDirectoryRoot(this.CurrentDirectory).ToString();
+					string parentDirectory = Directory.GetParent(this.CurrentDirectory).ToString();
+					string driveRoot = Directory.GetDirectoryRoot(this.CurrentDirectory).ToString();
 					// At RootDirectory or a drive root the ".." row is hidden; any deeper folder
 					// keeps it.
-					if (text == this.RootDirectory || text == text2)
+					if (parentDirectory == this.RootDirectory || parentDirectory == driveRoot)
 					{
 						this.hasRoot = false;
 					}
@@ -116,7 +116,7 @@ namespace Bravevia.Phoenix.UI.Controls
 					}
 					// Must come after hasRoot is set, because the CurrentDirectory callback
 					// rebuilds the rows and reads hasRoot to decide on "..".
-					this.CurrentDirectory = text;
+					this.CurrentDirectory = parentDirectory;
 				}
 				catch (Exception ex)
 				{
@@ -186,10 +186,10 @@ namespace Bravevia.Phoenix.UI.Controls
 				}
 				else
 				{
-					string text = e.NewValue.ToString();
-					if (!Directory.Exists(text))
+					string directory = e.NewValue.ToString();
+					if (!Directory.Exists(directory))
 					{
-						LogService.Log.Warning(string.Format(Localizer.LS("UI.Controls.PathNotExist", "{0} 路径不存在，请检查！"), text), null);
+						LogService.Log.Warning(string.Format(Localizer.LS("UI.Controls.PathNotExist", "{0} 路径不存在，请检查！"), directory), null);
 						if (fileList.hasRoot)
 						{
 							fileList.GotoPrevious = true;
@@ -203,8 +203,8 @@ namespace Bravevia.Phoenix.UI.Controls
 					{
 						// Called only for its exception: a folder without access rights throws
 						// here and takes the fallback path before the rows are cleared.
-						Directory.GetAccessControl(text);
-						fileList.UpdateItemSource(text);
+						Directory.GetAccessControl(directory);
+						fileList.UpdateItemSource(directory);
 						fileList.Focus();
 						fileList.SetFileWatcher(true);
 					}
@@ -477,8 +477,8 @@ namespace Bravevia.Phoenix.UI.Controls
 						// If the removed row was selected, the row before it is selected, or the
 						// first row when it was at index 0. Example: selected index 3 is deleted,
 						// so index 2 is selected.
-						int num = this.SelectedIndex;
-						bool flag = fileEntity == this.SelectedItem;
+						int selectedIndex = this.SelectedIndex;
+						bool wasSelected = fileEntity == this.SelectedItem;
 						this.Items.RemoveAt(i);
 						if (this.Items.Count <= 0)
 						{
@@ -486,12 +486,12 @@ namespace Bravevia.Phoenix.UI.Controls
 						}
 						else
 						{
-							if (!flag)
+							if (!wasSelected)
 							{
 								return;
 							}
-							num = ((num - 1 < 0) ? 0 : (num - 1));
-							this.SelectedItem = this.Items[num];
+							selectedIndex = ((selectedIndex - 1 < 0) ? 0 : (selectedIndex - 1));
+							this.SelectedItem = this.Items[selectedIndex];
 							this.ScrollIntoView(this.SelectedItem);
 						}
 						break;
@@ -513,19 +513,19 @@ namespace Bravevia.Phoenix.UI.Controls
 				{
 					return;
 				}
-				FileEntity fileEntity = null;
+				FileEntity oldEntity = null;
 				int index = -1;
 				for (int i = 0; i < this.Items.Count; i++)
 				{
-					FileEntity fileEntity2 = this.Items[i] as FileEntity;
-					if (fileEntity2 != null && fileEntity2.Name == e.OldName)
+					FileEntity entity = this.Items[i] as FileEntity;
+					if (entity != null && entity.Name == e.OldName)
 					{
-						fileEntity = fileEntity2;
+						oldEntity = entity;
 						index = i;
 						break;
 					}
 				}
-				if (fileEntity != null)
+				if (oldEntity != null)
 				{
 					this.Items.RemoveAt(index);
 				}
@@ -689,16 +689,16 @@ namespace Bravevia.Phoenix.UI.Controls
 			}
 			if (!string.IsNullOrWhiteSpace(this.Filter))
 			{
-				string[] array = this.Filter.Split(new char[]
+				string[] patterns = this.Filter.Split(new char[]
 				{
 					'|'
 				}, StringSplitOptions.RemoveEmptyEntries);
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < patterns.Length; i++)
 				{
-					string text = array[i];
-					string text2 = text.Replace(".", "\\.").Replace("*", ".*");
-					text2 = "^" + text2.ToUpper() + "$";
-					Regex regex = new Regex(text2);
+					string pattern = patterns[i];
+					string regexPattern = pattern.Replace(".", "\\.").Replace("*", ".*");
+					regexPattern = "^" + regexPattern.ToUpper() + "$";
+					Regex regex = new Regex(regexPattern);
 					if (regex.IsMatch(name.ToUpper()))
 					{
 						return true;
@@ -723,8 +723,8 @@ namespace Bravevia.Phoenix.UI.Controls
 			{
 				return;
 			}
-			UIElement uIElement = base.ItemContainerGenerator.ContainerFromItem(base.SelectedItem) as UIElement;
-			if (uIElement != null && uIElement.IsMouseOver)
+			UIElement container = base.ItemContainerGenerator.ContainerFromItem(base.SelectedItem) as UIElement;
+			if (container != null && container.IsMouseOver)
 			{
 				FileType fileType = (base.SelectedItem as FileEntity).FileType;
 				if (fileType == FileType.File)
@@ -811,7 +811,7 @@ namespace Bravevia.Phoenix.UI.Controls
 		/// <summary>
 		/// index counts rows already added by earlier passes: folders first, then files passing the
 		/// Filter; ".." is not counted. Each pass adds at most FIRSTCOUNT and schedules the next at
-		/// index + num. Example: with 30 folders and 70 matching files, pass one adds 30 folders
+		/// index + addedCount. Example: with 30 folders and 70 matching files, pass one adds 30 folders
 		/// and 20 files. Pass two starts at 50 and skips the first 20 matching files.
 		/// </summary>
 		private void UpdateSource(int index, string path)
@@ -822,24 +822,24 @@ namespace Bravevia.Phoenix.UI.Controls
 			{
 				return;
 			}
-			int num = 0;
-			int num2 = 0;
+			int addedCount = 0;
+			int directoryCount = 0;
 			if (this.IsShowDirectory)
 			{
 				string[] directories = Directory.GetDirectories(path);
-				num2 = directories.Length;
-				if (index < num2)
+				directoryCount = directories.Length;
+				if (index < directoryCount)
 				{
-					for (int i = 0; i < num2; i++)
+					for (int i = 0; i < directoryCount; i++)
 					{
 						if (i >= index)
 						{
 							this.AddFileEntity(Path.GetFileName(directories[i]), directories[i], FileType.Folder);
-							if (++num >= FIRSTCOUNT)
+							if (++addedCount >= FIRSTCOUNT)
 							{
 								this.Dispatcher.InvokeAsync(delegate()
 								{
-									this.UpdateSource(index + num, path);
+									this.UpdateSource(index + addedCount, path);
 								}, DispatcherPriority.ApplicationIdle, this.asynCancellationToken.Token);
 								return;
 							}
@@ -848,21 +848,21 @@ namespace Bravevia.Phoenix.UI.Controls
 				}
 			}
 			string[] files = Directory.GetFiles(path);
-			int num3 = files.Length;
-			int num4 = 0;
-			for (int j = 0; j < num3; j++)
+			int fileCount = files.Length;
+			int matchedCount = 0;
+			for (int j = 0; j < fileCount; j++)
 			{
 				if (this.FileFilter(Path.GetFileName(files[j])))
 				{
-					num4++;
-					if (num4 + num2 > index)
+					matchedCount++;
+					if (matchedCount + directoryCount > index)
 					{
 						this.AddFileEntity(Path.GetFileName(files[j]), files[j], FileType.File);
-						if (++num >= FIRSTCOUNT)
+						if (++addedCount >= FIRSTCOUNT)
 						{
 							this.Dispatcher.InvokeAsync(delegate()
 							{
-								this.UpdateSource(index + num, path);
+								this.UpdateSource(index + addedCount, path);
 							}, DispatcherPriority.ApplicationIdle, this.asynCancellationToken.Token);
 							return;
 						}
