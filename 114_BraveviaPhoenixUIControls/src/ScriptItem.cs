@@ -83,16 +83,16 @@ namespace Bravevia.Phoenix.UI.Controls
 
             if (imag != null)
             {
-                string temp = imag.ToString();
+                string imagePath = imag.ToString();
                 // Rooted image paths are kept as given; relative ones are resolved against
                 // UIFrames.UIDir.
-                if (Path.IsPathRooted(temp))
+                if (Path.IsPathRooted(imagePath))
                 {
-                    this.Image = temp;
+                    this.Image = imagePath;
                 }
                 else
                 {
-                    this.Image = Path.Combine(UIInteraction.UIFrames.UIDir, temp);
+                    this.Image = Path.Combine(UIInteraction.UIFrames.UIDir, imagePath);
                 }
 
                 this.OnPropertyChanged("Image");
@@ -135,12 +135,12 @@ namespace Bravevia.Phoenix.UI.Controls
 
             if (isdefault != null)
             {
-                bool temp;
+                bool parsed;
                 // Only text that bool.TryParse accepts, such as "true" or "False", sets the flag.
                 // Anything else leaves it false.
-                if (bool.TryParse(isdefault.ToString(), out temp))
+                if (bool.TryParse(isdefault.ToString(), out parsed))
                 {
-                    this.IsDefault = temp;
+                    this.IsDefault = parsed;
                 }
 
                 this.OnPropertyChanged("IsDefault");
@@ -148,10 +148,10 @@ namespace Bravevia.Phoenix.UI.Controls
 
             if (iscancel != null)
             {
-                bool temp;
-                if (bool.TryParse(iscancel.ToString(), out temp))
+                bool parsed;
+                if (bool.TryParse(iscancel.ToString(), out parsed))
                 {
-                    this.IsCancel = temp;
+                    this.IsCancel = parsed;
                 }
 
                 this.OnPropertyChanged("IsCancel");
@@ -271,40 +271,40 @@ namespace Bravevia.Phoenix.UI.Controls
             // and is kept. "CONTROL+S" is kept because CONTROL parses as a ModifierKeys and S as a
             // Key. Entries are stored as upper-cased text, not as Key values.
             hotKey = hotKey.ToUpper().Replace("CTRL", "CONTROL");
-            string[] strs1 = hotKey.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-            foreach (string str1 in strs1)
+            string[] segments = hotKey.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+            foreach (string segment in segments)
             {
-                string[] strs2 = str1.Split(new string[] { "+" }, StringSplitOptions.RemoveEmptyEntries);
+                string[] parts = segment.Split(new string[] { "+" }, StringSplitOptions.RemoveEmptyEntries);
                 Key key;
                 // This whole-segment test is case-sensitive. The per-part tests below ignore case,
                 // so a single name such as "ESCAPE" is still kept there.
-                if (Enum.TryParse<Key>(str1.Trim(), out key))
+                if (Enum.TryParse<Key>(segment.Trim(), out key))
                 {
-                    this.KeyList.Add(str1.Trim());
+                    this.KeyList.Add(segment.Trim());
                     continue;
                 }
 
-                if (strs2.Length <= 0)
+                if (parts.Length <= 0)
                 {
                     continue;
                 }
 
-                bool flag = true;
-                foreach (string str2 in strs2)
+                bool allPartsKnown = true;
+                foreach (string part in parts)
                 {
                     ModifierKeys modifierKeys;
-                    if (!Enum.TryParse<Key>(str2.Trim(), true, out key) && !Enum.TryParse<ModifierKeys>(str2.Trim(), true, out modifierKeys))
+                    if (!Enum.TryParse<Key>(part.Trim(), true, out key) && !Enum.TryParse<ModifierKeys>(part.Trim(), true, out modifierKeys))
                     {
-                        flag = false;
+                        allPartsKnown = false;
                         break;
                     }
                 }
 
                 // A segment is dropped whole if any "+" part names neither a Key nor a
                 // ModifierKeys, such as "CONTROL+FOO".
-                if (flag)
+                if (allPartsKnown)
                 {
-                    this.KeyList.Add(str1.Trim());
+                    this.KeyList.Add(segment.Trim());
                 }
             }
         }
@@ -347,9 +347,9 @@ namespace Bravevia.Phoenix.UI.Controls
                     fullDescribe += "\n inner:" + ex.InnerException.StackTrace;
                 }
 
-                string text = this.Text == null ? "" : this.Text;
+                string itemText = this.Text == null ? "" : this.Text;
                 Log.Error(string.Format(
-                    Localizer.LS("UI.Controls.ActionException", "执行功能:\"{0}\"的Action脚本时出现异常！ 异常信息：\n{1}"), text, userDescribe), fullDescribe);
+                    Localizer.LS("UI.Controls.ActionException", "执行功能:\"{0}\"的Action脚本时出现异常！ 异常信息：\n{1}"), itemText, userDescribe), fullDescribe);
             }
             finally
             {
