@@ -125,7 +125,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Behaviors
         /// </summary>
         public object ConverterParameter
         {
-            get { return (object)GetValue(ConverterParameterProperty); }
+            get { return GetValue(ConverterParameterProperty); }
             set { SetValue(ConverterParameterProperty, value); }
         }
 
@@ -143,7 +143,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Behaviors
         /// </summary>
         public object TargetNullValue
         {
-            get { return (object)GetValue(TargetNullValueProperty); }
+            get { return GetValue(TargetNullValueProperty); }
             set { SetValue(TargetNullValueProperty, value); }
         }
 
@@ -337,9 +337,9 @@ namespace Bravevia.Phoenix.UI.Interactions.Behaviors
 
             if (this.ValidationRules != null)
             {
-                foreach (var v in this.ValidationRules)
+                foreach (var rule in this.ValidationRules)
                 {
-                    this.DynamicBinding.ValidationRules.Add(v);
+                    this.DynamicBinding.ValidationRules.Add(rule);
                 }
             }
 
@@ -443,31 +443,31 @@ namespace Bravevia.Phoenix.UI.Interactions.Behaviors
         /// </summary>
         private void OnUpdateException(Exception ex)
         {
-            string str = ex.Message;
+            string message = ex.Message;
 
-            string str2 = ex.StackTrace;
+            string stackTrace = ex.StackTrace;
             if (ex.InnerException != null)
             {
-                str += ex.InnerException.Message;
-                str2 += ex.InnerException.StackTrace;
+                message += ex.InnerException.Message;
+                stackTrace += ex.InnerException.StackTrace;
             }
-            string str3 = string.Empty;
+            string objectInfo = string.Empty;
             if (this.AssociatedObject != null)
             {
-                str3 = "\nAssociatedObject: " + this.AssociatedObject.ToString();
+                objectInfo = "\nAssociatedObject: " + this.AssociatedObject.ToString();
                 if (!string.IsNullOrWhiteSpace(this.AssociatedObject.Name))
                 {
-                    str3 += "\nName: " + this.AssociatedObject.Name;
+                    objectInfo += "\nName: " + this.AssociatedObject.Name;
                 }
             }
-            str = string.Format("DynamicBindingBehavior.Update {0}: {1}\n详细信息: {2}\nSource: {3}", new object[]{
+            message = string.Format("DynamicBindingBehavior.Update {0}: {1}\n详细信息: {2}\nSource: {3}", new object[]{
                 Bravevia.Phoenix.UI.Interactions.Properties.Resources.UpdateError,
-                str,
-                str3,
+                message,
+                objectInfo,
                 Source
             });
 
-            LogService.Log.Warning(str, str2);
+            LogService.Log.Warning(message, stackTrace);
             // After an update failure the binding expression is dropped and the timer handler
             // removed. Periodic refresh, event-driven refresh and write-back then stop for this
             // behavior until it is attached again.
@@ -490,17 +490,17 @@ namespace Bravevia.Phoenix.UI.Interactions.Behaviors
                     return;
                 }
                 var sourcePath = eventPath.Substring(0, idx);
-                var ename = eventPath.Substring(idx + 1);
+                var eventName = eventPath.Substring(idx + 1);
 
-                var obj = Bravevia.Phoenix.Framework.Phoenix.GetObject(sourcePath);
-                if (obj == null)
+                var eventOwner = Bravevia.Phoenix.Framework.Phoenix.GetObject(sourcePath);
+                if (eventOwner == null)
                 {
                     LogService.Log.Warning(string.Format(Bravevia.Phoenix.UI.Interactions.Properties.Resources.InvaildEventPath, eventPath));
                     return ;
                 }
-                source = obj;
+                source = eventOwner;
 
-                ei = obj.GetType().GetEvent(ename);
+                ei = eventOwner.GetType().GetEvent(eventName);
                 return;
             }
 
