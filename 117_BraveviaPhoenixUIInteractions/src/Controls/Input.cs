@@ -23,31 +23,31 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
 
         public static string Lua_ShowOK(string messageBoxText, string caption, string okButtonText, string iconString)
         {
-            MessageBoxImage none = MessageBoxImage.None;
+            MessageBoxImage icon = MessageBoxImage.None;
             // The icon name is trimmed and matched without regard to case, so " warning " gives
             // Warning. An empty or unknown name shows no icon.
-            if (!string.IsNullOrEmpty(iconString) && !Enum.TryParse<MessageBoxImage>(iconString.Trim(), true, out none))
+            if (!string.IsNullOrEmpty(iconString) && !Enum.TryParse<MessageBoxImage>(iconString.Trim(), true, out icon))
             {
-                none = MessageBoxImage.None;
+                icon = MessageBoxImage.None;
             }
-            MessageBoxResult oK = CustomMessageBox.ShowOK(messageBoxText, caption, okButtonText, none);
+            MessageBoxResult result = CustomMessageBox.ShowOK(messageBoxText, caption, okButtonText, icon);
             // Closing the box without pressing a button is reported to the script as "OK", so a
             // one-button box has only one result.
-            if ((oK == MessageBoxResult.None) || (oK == MessageBoxResult.Cancel))
+            if ((result == MessageBoxResult.None) || (result == MessageBoxResult.Cancel))
             {
-                oK = MessageBoxResult.OK;
+                result = MessageBoxResult.OK;
             }
-            return oK.ToString();
+            return result.ToString();
         }
 
         public static string Lua_ShowOKCancel(string messageBoxText, string caption, string okButtonText, string cancelButtonText, string iconString)
         {
-            MessageBoxImage none = MessageBoxImage.None;
-            if (!string.IsNullOrEmpty(iconString) && !Enum.TryParse<MessageBoxImage>(iconString.Trim(), true, out none))
+            MessageBoxImage icon = MessageBoxImage.None;
+            if (!string.IsNullOrEmpty(iconString) && !Enum.TryParse<MessageBoxImage>(iconString.Trim(), true, out icon))
             {
-                none = MessageBoxImage.None;
+                icon = MessageBoxImage.None;
             }
-            MessageBoxResult result = CustomMessageBox.ShowOKCancel(messageBoxText, caption, okButtonText, cancelButtonText, none);
+            MessageBoxResult result = CustomMessageBox.ShowOKCancel(messageBoxText, caption, okButtonText, cancelButtonText, icon);
             // Closing the box without choosing counts as "Cancel".
             if (result == MessageBoxResult.None)
             {
@@ -58,31 +58,31 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
 
         public static string Lua_ShowYesNo(string messageBoxText, string caption, string yesButtonText, string noButtonText, string iconString)
         {
-            MessageBoxImage none = MessageBoxImage.None;
-            if (!string.IsNullOrEmpty(iconString) && !Enum.TryParse<MessageBoxImage>(iconString.Trim(), true, out none))
+            MessageBoxImage icon = MessageBoxImage.None;
+            if (!string.IsNullOrEmpty(iconString) && !Enum.TryParse<MessageBoxImage>(iconString.Trim(), true, out icon))
             {
                 // Enum.TryParse leaves the default in the out value on failure; the explicit reset
                 // keeps an unknown icon name from ever being passed on.
-                none = MessageBoxImage.None;
+                icon = MessageBoxImage.None;
             }
-            MessageBoxResult no = CustomMessageBox.ShowYesNo(messageBoxText, caption, yesButtonText, noButtonText, none);
+            MessageBoxResult result = CustomMessageBox.ShowYesNo(messageBoxText, caption, yesButtonText, noButtonText, icon);
             // Closing the box without choosing counts as "No", so scripts only ever receive "Yes"
             // or "No".
-            if ((no == MessageBoxResult.None) || (no == MessageBoxResult.Cancel))
+            if ((result == MessageBoxResult.None) || (result == MessageBoxResult.Cancel))
             {
-                no = MessageBoxResult.No;
+                result = MessageBoxResult.No;
             }
-            return no.ToString();
+            return result.ToString();
         }
 
         public static string Lua_ShowYesNoCancel(string messageBoxText, string caption, string yesButtonText, string noButtonText, string cancelButtonText, string iconString)
         {
-            MessageBoxImage none = MessageBoxImage.None;
-            if (!string.IsNullOrEmpty(iconString) && !Enum.TryParse<MessageBoxImage>(iconString.Trim(), true, out none))
+            MessageBoxImage icon = MessageBoxImage.None;
+            if (!string.IsNullOrEmpty(iconString) && !Enum.TryParse<MessageBoxImage>(iconString.Trim(), true, out icon))
             {
-                none = MessageBoxImage.None;
+                icon = MessageBoxImage.None;
             }
-            MessageBoxResult result = CustomMessageBox.ShowYesNoCancel(messageBoxText, caption, yesButtonText, noButtonText, cancelButtonText, none);
+            MessageBoxResult result = CustomMessageBox.ShowYesNoCancel(messageBoxText, caption, yesButtonText, noButtonText, cancelButtonText, icon);
             if (result == MessageBoxResult.None)
             {
                 result = MessageBoxResult.Cancel;
@@ -171,7 +171,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
         {
             WindowCollection windows = Application.Current.Windows;
             Window window = null;
-            bool isfind = false;
+            bool isModal = false;
             for (int i = windows.Count - 1; i >= 0; i--)
             {
                 window = windows[i];
@@ -179,14 +179,14 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
                 // window's own dispatcher.
                 window.Dispatcher.Invoke(() =>
                 {
-                    isfind = ComponentDispatcher.IsThreadModal;
+                    isModal = ComponentDispatcher.IsThreadModal;
                 });
-                if (isfind)
+                if (isModal)
                 {
                     break;
                 }
             }
-            if (!isfind)
+            if (!isModal)
             {
                 return Application.Current.MainWindow;
             }
@@ -203,10 +203,10 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
             bool hasModal = false;
             Application.Current.Dispatcher.Invoke(new Action(() =>
             {
-                foreach (object obj2 in Application.Current.Windows)
+                foreach (object openWindow in Application.Current.Windows)
                 {
-                    Window window = obj2 as Window;
-                    if (obj2 != Application.Current.MainWindow)
+                    Window window = openWindow as Window;
+                    if (openWindow != Application.Current.MainWindow)
                     {
                         window.Dispatcher.Invoke(() =>
                         {
@@ -321,12 +321,12 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
             {
                 return null;
             }
-            PresentationSource from = PresentationSource.FromVisual(fd);
-            if (from == null)
+            PresentationSource source = PresentationSource.FromVisual(fd);
+            if (source == null)
             {
                 return null;
             }
-            Visual rootVisual = from.RootVisual;
+            Visual rootVisual = source.RootVisual;
             if ((rootVisual != null) && (rootVisual is CommonDialog))
             {
                 return (rootVisual as CommonDialog);
@@ -340,12 +340,12 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
             {
                 return null;
             }
-            PresentationSource from = PresentationSource.FromVisual(fd);
-            if (from == null)
+            PresentationSource source = PresentationSource.FromVisual(fd);
+            if (source == null)
             {
                 return null;
             }
-            Visual rootVisual = from.RootVisual;
+            Visual rootVisual = source.RootVisual;
             if ((rootVisual != null) && (rootVisual is FDialog))
             {
                 return (rootVisual as FDialog);
@@ -399,9 +399,9 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
                 {
                     // The default folder is applied only if it exists; otherwise the dialog picks
                     // its own start folder.
-                    if (Directory.Exists(@"D:\NcFiles"))
+                    if (Directory.Exists(InitDir))
                     {
-                        dialog.InitialDirectory = @"D:\NcFiles";
+                        dialog.InitialDirectory = InitDir;
                     }
                 }
                 else if (!iniDir.StartsWith(@"\"))
@@ -412,10 +412,10 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
                         dialog.InitialDirectory = iniDir;
                     }
                 }
-                bool? nullable = dialog.ShowDialog();
+                bool? dialogResult = dialog.ShowDialog();
                 // Only an explicit true counts as a choice; false or null returns null to the
                 // script.
-                if (!(nullable.GetValueOrDefault() == true) || !nullable.HasValue)
+                if (!(dialogResult.GetValueOrDefault() == true) || !dialogResult.HasValue)
                 {
                     return null;
                 }
@@ -442,7 +442,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
                 {
                     dialog.Filter = $"{(global::Bravevia.Phoenix.UI.Interactions.Properties.Resources.AllFile)}(*.*)|*.*";
                 }
-                string path = @"D:\NcFiles";
+                string path = InitDir;
                 if (!string.IsNullOrWhiteSpace(iniDir))
                 {
                     path = iniDir;
@@ -454,23 +454,23 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
                     path = path.Replace("/", @"\");
                 }
                 dialog.InitialDirectory = path;
-                string str3 = Path.Combine(path, "Untitle.nc");
+                string fileName = Path.Combine(path, DefaultName + ".nc");
                 if (!string.IsNullOrWhiteSpace(getFileName))
                 {
-                    str3 = getFileName;
+                    fileName = getFileName;
                 }
                 else
                 {
-                    int num = 0;
-                    while (File.Exists(str3))
+                    int suffix = 0;
+                    while (File.Exists(fileName))
                     {
-                        num++;
-                        str3 = Path.Combine(path, "Untitle" + num + ".nc");
+                        suffix++;
+                        fileName = Path.Combine(path, DefaultName + suffix + ".nc");
                     }
                 }
-                dialog.FileName = str3;
-                bool? nullable = dialog.ShowDialog();
-                if (!(nullable.GetValueOrDefault() == true) || !nullable.HasValue)
+                dialog.FileName = fileName;
+                bool? dialogResult = dialog.ShowDialog();
+                if (!(dialogResult.GetValueOrDefault() == true) || !dialogResult.HasValue)
                 {
                     return null;
                 }
@@ -492,7 +492,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
         {
             Application current = Application.Current;
             WindowCollection windows = current.Windows;
-            List<Window> list = new List<Window>();
+            List<Window> otherWindows = new List<Window>();
             for (int i = 0; i < windows.Count; i++)
             {
                 Window window = windows[i];
@@ -503,18 +503,18 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
                         window.Close();
                         return;
                     }
-                    list.Add(window);
+                    otherWindows.Add(window);
                 }
             }
-            if (list.Count != 0)
+            if (otherWindows.Count != 0)
             {
-                if (list.Count == 1)
+                if (otherWindows.Count == 1)
                 {
-                    list[0].Close();
+                    otherWindows[0].Close();
                 }
                 else
                 {
-                    list[list.Count - 1].Close();
+                    otherWindows[otherWindows.Count - 1].Close();
                 }
             }
         }
@@ -539,9 +539,9 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
                     }
                     // Only one lock window at a time: a second request while one is open is
                     // ignored.
-                    foreach (object obj2 in Application.Current.Windows)
+                    foreach (object openWindow in Application.Current.Windows)
                     {
-                        if (obj2 is LockWindow)
+                        if (openWindow is LockWindow)
                         {
                             return;
                         }
