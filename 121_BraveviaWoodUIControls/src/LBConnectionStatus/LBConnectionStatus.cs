@@ -47,8 +47,8 @@ namespace Bravevia.Wood.UI.Controls.LBConnectionStatus
                 return;
             }
             XElement root = XElement.Load(path).Element("Map");
-            List<GroupItem> itemName = new List<GroupItem>();
-            Dictionary<string, int> itemNum = new Dictionary<string, int>();
+            List<GroupItem> extraSignals = new List<GroupItem>();
+            Dictionary<string, int> showNumByKey = new Dictionary<string, int>();
             Dictionary<string, string> dicName = new Dictionary<string, string>();
             foreach (var item in root.Elements())
             {
@@ -57,56 +57,56 @@ namespace Bravevia.Wood.UI.Controls.LBConnectionStatus
             }
 
             Dictionary<string, GroupItem> dicDesc = new Dictionary<string, GroupItem>();
-            string path2 = string.Format("{0}CNCPortDesc.cfg", Bravevia.Phoenix.Framework.Phoenix.GetObject("Phoenix.G.Setting.BootDir"));
-            if (File.Exists(path2))
+            string descFilePath = string.Format("{0}CNCPortDesc.cfg", Bravevia.Phoenix.Framework.Phoenix.GetObject("Phoenix.G.Setting.BootDir"));
+            if (File.Exists(descFilePath))
             {
-                XElement root2 = XElement.Load(path2).Element("OtherPort");
-                if (root2!=null)
+                XElement otherPortElement = XElement.Load(descFilePath).Element("OtherPort");
+                if (otherPortElement!=null)
                 {
-                    foreach (var item in root2.Elements())
+                    foreach (var item in otherPortElement.Elements())
                     {
                         // An entry with ShowNum only maps a plugin's ConnectOtherOpcUAServerParam
                         // key to the number shown for that machine. An entry without ShowNum
                         // becomes an extra signal whose key maps to itself.
                         if(item.Attribute("ShowNum")!=null)
-                        itemNum.Add(item.Attribute("Key").Value.ToString(), int.Parse(item.Attribute("ShowNum").Value));
+                        showNumByKey.Add(item.Attribute("Key").Value.ToString(), int.Parse(item.Attribute("ShowNum").Value));
                         else
                         {
                             // Dictionary.Add throws if this key already came from the Map section
                             // of CNCPort.cfg.
                             dicName.Add(item.Attribute("Key").Value.ToString(), item.Attribute("Key").Value.ToString());
-                            itemName.Add(new GroupItem() { GroupName = item.Attribute("Key").Value.ToString(), ItemName = item.Attribute("CutNum")!=null? item.Attribute("CutNum")?.Value.ToString():"" });
+                            extraSignals.Add(new GroupItem() { GroupName = item.Attribute("Key").Value.ToString(), ItemName = item.Attribute("CutNum")!=null? item.Attribute("CutNum")?.Value.ToString():"" });
                         }
                     }
                 }
                 // The description section is chosen in this order: the current language, then
                 // en-US, then zh-CN.
-                var str = Bravevia.Phoenix.Framework.Phoenix.GetObject("Phoenix.G.Localizer.Lang").ToString();
-                XElement root4 = XElement.Load(path2).Element(str);
-                if (root4 == null)
+                var language = Bravevia.Phoenix.Framework.Phoenix.GetObject("Phoenix.G.Localizer.Lang").ToString();
+                XElement languageElement = XElement.Load(descFilePath).Element(language);
+                if (languageElement == null)
                 {
-                    if (XElement.Load(path2).Element("en-US") != null)
+                    if (XElement.Load(descFilePath).Element("en-US") != null)
                     {
-                        root4 = XElement.Load(path2).Element("en-US");
+                        languageElement = XElement.Load(descFilePath).Element("en-US");
                     }
                     else
                     {
-                        root4 = XElement.Load(path2).Element("zh-CN");
+                        languageElement = XElement.Load(descFilePath).Element("zh-CN");
                     }
                 }
                 // SortNum runs on across all groups, so ordering by it later keeps the order in
                 // the file.
                 int index = 0;
-                foreach (var item in root4.Elements())
+                foreach (var item in languageElement.Elements())
                 {
                     string groupName = item.Attribute("Name")?.Value;
                     // Only an empty Name is skipped. A missing Name attribute gives a null group
                     // name, which is not skipped.
                     if (groupName == "") continue;
-                    foreach (var item2 in item.Elements())
+                    foreach (var entry in item.Elements())
                     {
-                        if (item2.Attribute("Key") != null)
-                            dicDesc.Add(item2.Attribute("Key").Value.ToString(), new GroupItem() { GroupName = groupName, ItemName = item2.Attribute("Value")?.Value.ToString(), SortNum = index++ });
+                        if (entry.Attribute("Key") != null)
+                            dicDesc.Add(entry.Attribute("Key").Value.ToString(), new GroupItem() { GroupName = groupName, ItemName = entry.Attribute("Value")?.Value.ToString(), SortNum = index++ });
                     }
                 }
             }
@@ -124,18 +124,18 @@ namespace Bravevia.Wood.UI.Controls.LBConnectionStatus
                 var jsonObj = JsonConvert.DeserializeObject<dynamic>(json);
                 // The shown number defaults to the machine's 1-based position. For example, the
                 // third machine shows 3 unless a ShowNum for its server key overrides it.
-                int num = i + 1;
-                if (itemNum.ContainsKey(jsonObj["ConnectOtherOpcUAServerParam"].ToString()))
+                int showNum = i + 1;
+                if (showNumByKey.ContainsKey(jsonObj["ConnectOtherOpcUAServerParam"].ToString()))
                 {
-                    num = itemNum[jsonObj["ConnectOtherOpcUAServerParam"].ToString()];
+                    showNum = showNumByKey[jsonObj["ConnectOtherOpcUAServerParam"].ToString()];
                 }
                 // This replaces the name set in CreateDic, which was numbered by the plugin's
                 // position among all dicts entries.
-                lb.Name = Localizer.LS(string.Format("Wood.UI.Control.LBCollection{0}", num), string.Format("开料机{0}状态", num));
+                lb.Name = Localizer.LS(string.Format("Wood.UI.Control.LBCollection{0}", showNum), string.Format("开料机{0}状态", showNum));
                 // The localized label is the dictionary key. The Show properties find an entry by
                 // building the same label again, and two machines with the same number make Add
                 // throw.
-                DicLBCollectionStatus.Add(Localizer.LS(string.Format("Wood.UI.Control.LBCollectionConnect{0}", num), string.Format("开料机{0}连接状态", num)), new ObservableCollection<LBConnectionStatusParamInfo>() { new LBConnectionStatusParamInfo() { RealPath = dicName[jsonObj["ConnectOtherOpcUAServerParam"].ToString()].Replace("Phoenix.G.", "#"), Desc= "IP: "+jsonObj["ip"] } });
+                DicLBCollectionStatus.Add(Localizer.LS(string.Format("Wood.UI.Control.LBCollectionConnect{0}", showNum), string.Format("开料机{0}连接状态", showNum)), new ObservableCollection<LBConnectionStatusParamInfo>() { new LBConnectionStatusParamInfo() { RealPath = dicName[jsonObj["ConnectOtherOpcUAServerParam"].ToString()].Replace("Phoenix.G.", "#"), Desc= "IP: "+jsonObj["ip"] } });
                 List<LBConnectionStatusParamInfo> detailInfo = new List<LBConnectionStatusParamInfo>();
                 foreach (var item in jsonObj["ParamCmdWriteOperator"])
                 {
@@ -145,7 +145,7 @@ namespace Bravevia.Wood.UI.Controls.LBConnectionStatus
                 {
                     AddDetailInfo(dicName, dicDesc, detailInfo, item["OperatorWriteName"].ToString());
                 }
-                foreach (var item in itemName)
+                foreach (var item in extraSignals)
                 {
                     // An empty CutNum applies the signal to every machine. Otherwise it must equal
                     // i, the zero-based position, not the shown number.
@@ -238,7 +238,7 @@ namespace Bravevia.Wood.UI.Controls.LBConnectionStatus
                     // The machine that owns the matching status entry is used; machines without a
                     // cfg file have no status entry and are passed over. If nothing matches,
                     // ShowCutNum itself is used when it is in range.
-                    int num = ShowCutNum;
+                    int machineIndex = ShowCutNum;
                     int index = 0;
                     foreach (var item in DicLBCollectionStatus)
                     {
@@ -248,17 +248,17 @@ namespace Bravevia.Wood.UI.Controls.LBConnectionStatus
                         }
                         if (Localizer.LS(string.Format("Wood.UI.Control.LBCollectionConnect{0}", ShowCutNum+1), string.Format("开料机{0}连接状态", ShowCutNum+1))==item.Key)
                         {
-                            num = index;
+                            machineIndex = index;
                             break;
                         }
                         index++;
                     }
-                    if (num < 0 || num >= DicLBCollection.Count)
+                    if (machineIndex < 0 || machineIndex >= DicLBCollection.Count)
                     {
                         return new ObservableCollection<LBConnectionBaseColl>();
                     }
                     return new ObservableCollection<LBConnectionBaseColl>() {
-                        DicLBCollection[num]
+                        DicLBCollection[machineIndex]
                     };
                 }
             }
