@@ -439,8 +439,8 @@ namespace Bravevia.Wood.UI.Controls
                 return false;
             foreach (string s in enums)
             {
-                string s1 = dataTable.Compute(s.Trim(), null).ToString();
-                enumLimits.Add(int.Parse(s1).ToString());
+                string entryValue = dataTable.Compute(s.Trim(), null).ToString();
+                enumLimits.Add(int.Parse(entryValue).ToString());
             }
 
             checkType = CheckType.Check_Enum;
@@ -464,7 +464,7 @@ namespace Bravevia.Wood.UI.Controls
 
             // Bounds are in metric units, matching the value SetValue passes after MetricFromSLU.
             // The messages show the bounds in user units.
-            double rs = double.Parse(s);
+            double inputValue = double.Parse(s);
 
             // Script-dependent bounds are refreshed before comparing. If that fails, the value is
             // rejected with a configuration message.
@@ -474,22 +474,22 @@ namespace Bravevia.Wood.UI.Controls
             switch (r)
             {
                 case CheckType.Check_L_G:
-                    if (rs > lowerLimit && rs < upperLimit)
+                    if (inputValue > lowerLimit && inputValue < upperLimit)
                         return true;
                     errorMsg = string.Format(Localizer.LS("UI.Controls.ParamInputValueRange_OMin_OMax", "验证失败: 输入值应在({0},{1}){2}之间"), displayLowerLimit, displayUpperLimit, Unit);
                     break;
                 case CheckType.Check_LE_GE:
-                    if (rs >= lowerLimit && rs <= upperLimit)
+                    if (inputValue >= lowerLimit && inputValue <= upperLimit)
                         return true;
                     errorMsg = string.Format(Localizer.LS("UI.Controls.InputRange", "验证失败: 输入值应在[{0},{1}]{2}之间"), displayLowerLimit, displayUpperLimit, Unit);
                     break;
                 case CheckType.Check_L_GE:
-                    if (rs > lowerLimit && rs <= upperLimit)
+                    if (inputValue > lowerLimit && inputValue <= upperLimit)
                         return true;
                     errorMsg = string.Format(Localizer.LS("UI.Controls.ParamInputValueRange_OMin_IMax", "验证失败: 输入值应在({0},{1}]{2}之间"), displayLowerLimit, displayUpperLimit, Unit);
                     break;
                 case CheckType.Check_LE_G:
-                    if (rs >= lowerLimit && rs < upperLimit)
+                    if (inputValue >= lowerLimit && inputValue < upperLimit)
                         return true;
                     errorMsg = string.Format(Localizer.LS("UI.Controls.ParamInputValueRange_IMin_OMax", "验证失败: 输入值应在[{0},{1}){2}之间"), displayLowerLimit, displayUpperLimit, Unit);
                     break;
@@ -708,7 +708,7 @@ namespace Bravevia.Wood.UI.Controls
                         {
                             multiple = 1;
                         }
-                        dValue = (double)dValue / multiple;
+                        dValue = dValue / multiple;
                         Value = dValue;
                     }
                     else
@@ -1233,12 +1233,12 @@ namespace Bravevia.Wood.UI.Controls
             int i = Path.LastIndexOf('[');
             if (i == -1)
                 return i;
-            string s = Path.Substring(i + 1);
-            string[] ss = s.Split(']');
+            string afterBracket = Path.Substring(i + 1);
+            string[] parts = afterBracket.Split(']');
             int index = -1;
             // A failed TryParse still sets index to 0, so a non-numeric bracket such as "[n]"
             // yields 0, not -1.
-            int.TryParse(ss[0], out index);
+            int.TryParse(parts[0], out index);
             return index;
         }
 
