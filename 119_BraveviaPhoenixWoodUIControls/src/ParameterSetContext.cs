@@ -91,9 +91,9 @@ namespace Bravevia.Phoenix.Wood.UI.Controls {
         protected void GetMembers(XElement root, ParameterGroupInfo parentGroup, int MinNo = -1) {
             List<XElement> elements = root.Elements().ToList();
             if (root.Name == "ParameterView") {
-                bool num = false;
-                if (bool.TryParse(root.Attribute("NumSort")?.Value, out num)) {
-                    numberSort = num;
+                bool numSort = false;
+                if (bool.TryParse(root.Attribute("NumSort")?.Value, out numSort)) {
+                    numberSort = numSort;
                 }
             } else if (numberSort && root.Name == "CategoryTwo") {
                 // Only under a CategoryTwo element, and only when NumSort was true on the root.
@@ -103,25 +103,25 @@ namespace Bravevia.Phoenix.Wood.UI.Controls {
                 elements.Sort((x, y) => {
                     if (x == null || y == null)
                         return 0;
-                    var xs = x.Attribute("ID")?.Value;
-                    var ys = y.Attribute("ID")?.Value;
+                    var xId = x.Attribute("ID")?.Value;
+                    var yId = y.Attribute("ID")?.Value;
 
-                    int i1, i2;
-                    var b1 = int.TryParse(xs, out i1);
-                    var b2 = int.TryParse(ys, out i2);
+                    int xNumber, yNumber;
+                    var xIsNumber = int.TryParse(xId, out xNumber);
+                    var yIsNumber = int.TryParse(yId, out yNumber);
 
-                    if (!b1)
-                        return b2 ? 1 : 0;
-                    if (!b2)
+                    if (!xIsNumber)
+                        return yIsNumber ? 1 : 0;
+                    if (!yIsNumber)
                         return -1;
 
-                    return i1.CompareTo(i2);
+                    return xNumber.CompareTo(yNumber);
                 });
             }
             foreach (XElement item in elements) {
                 if (!item.HasElements) {
-                    XAttribute str = item.Attribute("Path");
-                    if (str != null) {
+                    XAttribute pathAttribute = item.Attribute("Path");
+                    if (pathAttribute != null) {
                         int paramSrc = -1;
                         XAttribute controllerType = item.Attribute("Bus");
                         if (controllerType != null) {
@@ -136,51 +136,51 @@ namespace Bravevia.Phoenix.Wood.UI.Controls {
                                 }
                             }
                         }
-                        ParameterContext newContext = ParameterContext.Create(str.Value.ToString(), true);
+                        ParameterContext newContext = ParameterContext.Create(pathAttribute.Value.ToString(), true);
                         if (newContext != null) {
                             if (newContext.Number == null) {
                                 noNumberNum++;
                             }
-                            var path = new ParameterPathInfo() {
+                            var pathInfo = new ParameterPathInfo() {
                                 Path = newContext.Path,
                                 ControllerType = (BusType)paramSrc,
-                                Ch = GetCh(str?.Value)
+                                Ch = GetCh(pathAttribute?.Value)
                             };
-                            path.Tags.AddRange(newContext.Tags);
-                            path.Tags.AddRange(parentGroup.Tags);
-                            path.LS_Group = parentGroup.LS_Group;
-                            parentGroup.AddPath(path);
-                            newContext.ParameterPathInfo = path;
+                            pathInfo.Tags.AddRange(newContext.Tags);
+                            pathInfo.Tags.AddRange(parentGroup.Tags);
+                            pathInfo.LS_Group = parentGroup.LS_Group;
+                            parentGroup.AddPath(pathInfo);
+                            newContext.ParameterPathInfo = pathInfo;
                             var id = item.Attribute("ID");
-                            int no;
+                            int numericId;
                             // A numeric ID replaces the number the parameter already carries. A
                             // non-numeric ID is ignored.
-                            if (Int32.TryParse(id?.Value, out no)) {
+                            if (Int32.TryParse(id?.Value, out numericId)) {
                                 newContext.Number = id.Value;
                             }
                             Add(newContext);
                         }
                     }
                 } else {
-                    string no = item.Attribute("MainNo")?.Value.ToString();
+                    string mainNo = item.Attribute("MainNo")?.Value.ToString();
                     string name = item.Attribute("Name")?.Value.ToString();
-                    string name1 = "";
-                    string name2 = "";
+                    string ansiName = "";
+                    string localizedName = "";
                     if (!string.IsNullOrEmpty(name)) {
                         // Strips the "${res:...}" wrapper so the bare resource key can be looked
                         // up. The key also serves as the fallback text when no translation exists.
                         name = name.Replace("${res:", "");
                         name = name.Replace("}", "");
                         name = name.TrimEnd();
-                        name1 = Localizer.LS_ANSI(name, name);
-                        name2 = Localizer.LS(name, name);
+                        ansiName = Localizer.LS_ANSI(name, name);
+                        localizedName = Localizer.LS(name, name);
                     }
                     // The first group reached under an untagged root names that root and tags it
                     // "All". Its children are added to the root itself, without a nested group or
                     // header node.
                     if (parentGroup.GetTags() == "") {
-                        parentGroup.Group = name1;
-                        parentGroup.LS_Group = name2;
+                        parentGroup.Group = ansiName;
+                        parentGroup.LS_Group = localizedName;
                         parentGroup.Parent = null;
                         parentGroup.AddTag("All");
                         GetMembers(item, parentGroup);
@@ -188,27 +188,27 @@ namespace Bravevia.Phoenix.Wood.UI.Controls {
                         // Deeper groups get the tag "L" + MainNo, plus the parent's tags when the
                         // parent is itself nested. This lets a row be filtered by any ancestor
                         // group.
-                        string tag = "L" + no;
+                        string tag = "L" + mainNo;
                         List<string> tags = new List<string>() { tag };
                         if (parentGroup.Tags.Count > 0 && parentGroup.Parent != null)  {
                             tags.AddRange(parentGroup.Tags); //防止位置错误时，突变
                         }
 
-                        string strHeader = no + " " + name1;
-                        string strLSHeeader = no + " " + name2;
+                        string header = mainNo + " " + ansiName;
+                        string localizedHeader = mainNo + " " + localizedName;
                         
                         // A header row is added only when the group has direct Item children. A
                         // group that holds only subgroups gets no header row.
                         if (item.Element("Item") != null) {
-                            ParameterContext node = ParameterContext.CreateNode(strLSHeeader, tags);
+                            ParameterContext node = ParameterContext.CreateNode(localizedHeader, tags);
                             Add(node);
                         }
 
                         var newgroup = new ParameterGroupInfo(null);
                         newgroup.AddTags(tags);
                         newgroup.Parent = parentGroup;
-                        newgroup.Group = strHeader;
-                        newgroup.LS_Group = strLSHeeader;
+                        newgroup.Group = header;
+                        newgroup.LS_Group = localizedHeader;
                         parentGroup.ParameterGroupInfos.Add(newgroup);
                         GetMembers(item, newgroup);
                     }
@@ -218,47 +218,47 @@ namespace Bravevia.Phoenix.Wood.UI.Controls {
 
         private int GetCh(string path) {
             try {
-                int sid;
+                int channelIndex;
                 if (path == null) {
                     return -1;
                 }
                 // Only a single digit is captured after "Ch", so "Ch12" yields channel 1.
-                bool isInt = int.TryParse(new Regex("Ch(\\d)").Match(path)?.Groups[1]?.Value, out sid);
-                sid = isInt ? sid : -1;
+                bool isInt = int.TryParse(new Regex("Ch(\\d)").Match(path)?.Groups[1]?.Value, out channelIndex);
+                channelIndex = isInt ? channelIndex : -1;
                 var channels = Phoenix.GetObject("#Channels") as Channels;
                 // Used only when the path names no channel. It finds which channel owns the axis
                 // index given in brackets. When several channels match, the last one wins, and if
                 // nothing matches the result stays -1.
                 if (!isInt && channels != null && 0 < channels.Count) {
-                    var rg1 = "(" + Regex.Escape(Phoenix.Prefix_G) + "|" + Regex.Escape(Phoenix.Prefix_Sharp) + ")";
-                    var rg2 = @"\[\s*(\d*)\s*\]";
+                    var prefixPattern = "(" + Regex.Escape(Phoenix.Prefix_G) + "|" + Regex.Escape(Phoenix.Prefix_Sharp) + ")";
+                    var indexPattern = @"\[\s*(\d*)\s*\]";
                     string[] regularExpressions = new string[] {
-                            rg1 + @"Axes" + rg2,
-                            rg1 + @"ErrorDetection" + rg2,
-                            rg1 + @"Servos.ServoID" + rg2,
-                            rg1 + @"Servos.ServoIDBase" + rg2,
-                            rg1 + @"Servos.LocalServoID" + rg2,
+                            prefixPattern + @"Axes" + indexPattern,
+                            prefixPattern + @"ErrorDetection" + indexPattern,
+                            prefixPattern + @"Servos.ServoID" + indexPattern,
+                            prefixPattern + @"Servos.ServoIDBase" + indexPattern,
+                            prefixPattern + @"Servos.LocalServoID" + indexPattern,
                         };
-                    foreach (var item in regularExpressions) {
-                        int index;
-                        var rg = new Regex(item);
-                        var matchGroup = rg.Match(path);
+                    foreach (var pattern in regularExpressions) {
+                        int axisIndex;
+                        var regex = new Regex(pattern);
+                        var matchGroup = regex.Match(path);
                         if (matchGroup?.Success == false) {
                             continue;
                         }
                         // Groups[2] is the bracket number, because Groups[1] is the prefix
                         // alternation.
-                        if (int.TryParse(matchGroup?.Groups[2]?.Value, out index)) {
+                        if (int.TryParse(matchGroup?.Groups[2]?.Value, out axisIndex)) {
                             for (int i = 0; i < channels.Count; i++) {
-                                if (channels[i].Axes.Any(t => t.Index == index)) {
-                                    sid = i;
+                                if (channels[i].Axes.Any(t => t.Index == axisIndex)) {
+                                    channelIndex = i;
                                 }
                             }
                         }
                     }
                 }
                 // Returns -1 when the path is null, nothing resolves, or any error occurs.
-                return sid;
+                return channelIndex;
             } catch {
                 return -1;
             }
