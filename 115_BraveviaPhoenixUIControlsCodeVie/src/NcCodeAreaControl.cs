@@ -239,7 +239,7 @@ namespace Bravevia.Phoenix.UI.Controls.CodeView
 
                 pt.X = lineNoWidth + 25;
 
-                char[] cList = line.ToCharArray();
+                char[] chars = line.ToCharArray();
                 double allCharWidth = 0;
                 Brush currentBrush = this.Foreground;
 
@@ -250,7 +250,7 @@ namespace Bravevia.Phoenix.UI.Controls.CodeView
                 List<char> printString = new List<char>();
 
                 // Makes one pass past the end so the last pending run is drawn.
-                for (int i2 = 0; i2 <= cList.Length; i2++)
+                for (int charIndex = 0; charIndex <= chars.Length; charIndex++)
                 {
                     bool isDrawing = false;
                     // Text is drawn in runs. Characters gather in printString while the brush
@@ -258,9 +258,9 @@ namespace Bravevia.Phoenix.UI.Controls.CodeView
                     Brush lastBrush = currentBrush;
                     char nextChar = currentChar;
 
-                    if (i2 < cList.Length)
+                    if (charIndex < chars.Length)
                     {
-                        nextChar = cList[i2];
+                        nextChar = chars[charIndex];
                         if (HeighlightEnable)
                         {
                             bool isOpen;
@@ -428,24 +428,24 @@ namespace Bravevia.Phoenix.UI.Controls.CodeView
 
         Brush GetCodeBrush(char c)
         {
-            Brush b = null;
+            Brush brush = null;
             Brush codeBrush = CodeColorGroup.GetBrush(c);
             if (codeBrush != null)
             {
-                b = codeBrush;
+                brush = codeBrush;
             }
-            return b;
+            return brush;
         }
 
         internal Brush GetCodeGroupBrush(CharGroupName name)
         {
-            Brush b = this.Foreground;
+            Brush brush = this.Foreground;
             Brush codeBrush = CodeColorGroup.NameGroup[name]?.Brush;
             if (codeBrush != null)
             {
-                b = codeBrush;
+                brush = codeBrush;
             }
-            return b;
+            return brush;
         }
 
         /// <summary>
@@ -454,13 +454,13 @@ namespace Bravevia.Phoenix.UI.Controls.CodeView
         /// </summary>
         internal bool SetCodeGroupBrush(CharGroupName name, Brush brush)
         {
-            bool b = false;
+            bool isSet = false;
             if (CodeColorGroup.NameGroup.ContainsKey(name) && brush != null)
             {
                 CodeColorGroup.NameGroup[name].Brush = brush;
-                b = true;
+                isSet = true;
             }
-            return b;
+            return isSet;
         }
         #endregion
     }
