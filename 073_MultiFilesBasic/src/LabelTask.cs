@@ -50,12 +50,12 @@ namespace MultiFilesBasic
             file.BmpFilePath = Path.GetDirectoryName(fullPath);
             Log.Inner(string.Format("多任务,添加文件,InsertSingleFile,SourcePath={0}", file.SourcePath));
             //解析文件内容将之贴标处的Name属性更新为贴标号，双击打开该足部文件的标签文件
-            string tmp;
+            string labelPath;
             // The label path is set only when translation succeeds. Otherwise LabelPath keeps
             // whatever MatchCuttingFiles sets, or stays unset.
-            if (TranslateFile(file, out tmp))
+            if (TranslateFile(file, out labelPath))
             {
-                file.LabelPath = tmp;
+                file.LabelPath = labelPath;
             }
             //添加文件时直接进行开料文件匹配
             MatchCuttingFiles(file);
@@ -239,13 +239,13 @@ namespace MultiFilesBasic
                     item.Type = Path.GetExtension(item.SourcePath).Replace(".", "").ToUpper();
                     item.Path = item.SourcePath;
                     //更新文件item中贴标处的文件路径到默认的xml转换以文件夹命名的以贴标号结尾的标签文件
-                    string tmp;
+                    string labelPath;
                     // When translation fails, LabelPath falls back to the label source path so
                     // that state matching still has a file name.
-                    if (TranslateFile(item, out tmp))
+                    if (TranslateFile(item, out labelPath))
                     {
-                        item.Path = tmp;
-                        (item as LabelFileItem).LabelPath = tmp;
+                        item.Path = labelPath;
+                        (item as LabelFileItem).LabelPath = labelPath;
                     }
                     else
                     {
@@ -337,19 +337,19 @@ namespace MultiFilesBasic
             // set directly, whichever file is running. An unknown name is logged and ignored.
             if (!stateDictionary.ContainsKey(state))
             {
-                StateType tmp = StateType.NoProcess;
-                if (!Enum.TryParse(state, out tmp))
+                StateType parsedState = StateType.NoProcess;
+                if (!Enum.TryParse(state, out parsedState))
                 {
                     Log.Warning(string.Format(Localizer.LS("MultiFilesTask.StateInvaild", "{0}加工状态不存在"), state));
                     return;
                 }
                 // Setting the same state again is skipped, so a repeated value from the machine
                 // changes nothing.
-                if (file.CurState == tmp)
+                if (file.CurState == parsedState)
                 {
                     return;
                 }
-                file.CurState = tmp;
+                file.CurState = parsedState;
                 return;
             }
             // The machine's running file is matched to a stage by file name only, without its
