@@ -85,13 +85,13 @@ namespace MultiFilesBasic
                     // rows added before it stay in Files.
                     for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                     {
-                        string str1 = ds.Tables[0].Rows[i][0].ToString();
+                        string name = ds.Tables[0].Rows[i][0].ToString();
                         double dbLength = double.Parse(ds.Tables[0].Rows[i][1].ToString());
                         double dbWidth = double.Parse(ds.Tables[0].Rows[i][2].ToString());
                         int iCount = int.Parse(ds.Tables[0].Rows[i][3].ToString());
-                        string str3 = ds.Tables[0].Rows[i][4].ToString();
-                        Log.Inner(string.Format("多任务,添加文件,ImportExcel,name={0}", str1));
-                        Files.Add(new QuadSawFileItem(str1, dbLength, dbWidth, iCount, str3, BarcodeType.QRCode));
+                        string remark = ds.Tables[0].Rows[i][4].ToString();
+                        Log.Inner(string.Format("多任务,添加文件,ImportExcel,name={0}", name));
+                        Files.Add(new QuadSawFileItem(name, dbLength, dbWidth, iCount, remark, BarcodeType.QRCode));
                     }
                 }
             }
