@@ -158,64 +158,64 @@ namespace MultiFilesBasic
                     Regex regexBoardWidth = new Regex(@"BoardWidth *""(\d+)(?:\.\d+)?"" *");
                     using (StreamReader sr = new StreamReader(sourceFilePath, Encoding.Default))
                     {
-                        string item;
-                        string temp = string.Empty;
+                        string line;
+                        string nextLine = string.Empty;
                         int ID = 1;//CUiCncLogoCto:用于标示具体的贴标图片在主程序中的变量ID
                         bool completed = false;//获取机台类型
 
-                        while ((item = sr.ReadLine()) != null)
+                        while ((line = sr.ReadLine()) != null)
                         {
                             // Header detection stops at the first line that is not a board-size
                             // line and never restarts.
-                            if (!completed && regexBoardLength.IsMatch(item) && regexBoardWidth.IsMatch(item))
+                            if (!completed && regexBoardLength.IsMatch(line) && regexBoardWidth.IsMatch(line))
                             {
-                                file.PlateType = regexBoardLength.Match(item).Groups[1].ToString() + "*" + regexBoardWidth.Match(item).Groups[1].ToString();
+                                file.PlateType = regexBoardLength.Match(line).Groups[1].ToString() + "*" + regexBoardWidth.Match(line).Groups[1].ToString();
                             }
                             else
                             {
                                 completed = true;
-                                string item2 = string.Empty;
+                                string positionLine = string.Empty;
                                 //巨型贴标文件判断
-                                if (!string.IsNullOrEmpty(temp))
+                                if (!string.IsNullOrEmpty(nextLine))
                                 {
-                                    if (regexMsg.IsMatch(temp))
+                                    if (regexMsg.IsMatch(nextLine))
                                     {
-                                        item2 = item;
-                                        item = temp;
+                                        positionLine = line;
+                                        line = nextLine;
                                     }
-                                    temp = string.Empty;
+                                    nextLine = string.Empty;
                                 }
-                                if (regexMsg.IsMatch(item))
+                                if (regexMsg.IsMatch(line))
                                 {
-                                    item2 = string.IsNullOrEmpty(item2) ? sr.ReadLine() : item2;
-                                    if (item2 != null && regexX.IsMatch(item2) && regexY.IsMatch(item2))
+                                    positionLine = string.IsNullOrEmpty(positionLine) ? sr.ReadLine() : positionLine;
+                                    if (positionLine != null && regexX.IsMatch(positionLine) && regexY.IsMatch(positionLine))
                                     {
                                         // Reads one more line ahead to find the next picture name
                                         // for NP; it is replayed on the next loop pass.
-                                        temp = sr.ReadLine();
+                                        nextLine = sr.ReadLine();
                                         string npName = string.Empty;
-                                        if (temp != null && regexMsg.IsMatch(temp))
+                                        if (nextLine != null && regexMsg.IsMatch(nextLine))
                                         {
                                             // A following MSG naming a .nc or .anc file is a cut
                                             // file, not a picture; it sets CutFileName and leaves
                                             // NP empty.
-                                            if (!temp.ToLower().Contains(".nc") && !temp.ToLower().Contains(".anc"))
+                                            if (!nextLine.ToLower().Contains(".nc") && !nextLine.ToLower().Contains(".anc"))
                                             {
-                                                npName = Path.Combine(bmpFilePath, regexMsg.Match(temp).Groups[1].ToString()).Replace("\\", "//");
+                                                npName = Path.Combine(bmpFilePath, regexMsg.Match(nextLine).Groups[1].ToString()).Replace("\\", "//");
                                             }
                                             else
                                             {
-                                                CutFileName = regexMsg.Match(temp).Groups[1].ToString();
+                                                CutFileName = regexMsg.Match(nextLine).Groups[1].ToString();
                                             }
                                         }
 
-                                        sb.AppendFormat(MCode + " {{P=\"{0}\", X={1}, Y={2}, R={3},ID={4},NP=\"{5}\"}} \n", Path.Combine(bmpFilePath, regexMsg.Match(item).Groups[1].ToString()).Replace("\\", "//"), regexX.Match(item2).Groups[1].ToString(), regexY.Match(item2).Groups[1].ToString(), regexR.IsMatch(item2) ? regexR.Match(item2).Groups[1].ToString() : "0", ID++, npName);
+                                        sb.AppendFormat(MCode + " {{P=\"{0}\", X={1}, Y={2}, R={3},ID={4},NP=\"{5}\"}} \n", Path.Combine(bmpFilePath, regexMsg.Match(line).Groups[1].ToString()).Replace("\\", "//"), regexX.Match(positionLine).Groups[1].ToString(), regexY.Match(positionLine).Groups[1].ToString(), regexR.IsMatch(positionLine) ? regexR.Match(positionLine).Groups[1].ToString() : "0", ID++, npName);
                                     }
                                     else
                                     {
-                                        // When the line after an MSG has no X/Y it is kept in temp
+                                        // When the line after an MSG has no X/Y it is kept in nextLine
                                         // and examined as the next current line.
-                                        temp = item2;
+                                        nextLine = positionLine;
                                     }
                                 }
                             }
