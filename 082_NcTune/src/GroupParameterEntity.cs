@@ -406,8 +406,8 @@ namespace NcTune
                         return funcString;
                     }
                 }
-                object obj = DataLua.GetFunction(funcName);
-                return NLua.IsLuaFunction(obj) ? obj : null;
+                object luaFunction = DataLua.GetFunction(funcName);
+                return NLua.IsLuaFunction(luaFunction) ? luaFunction : null;
             }
             catch
             {
@@ -494,14 +494,14 @@ namespace NcTune
                     FormatValue = 3;
                     return;
                 }
-                string num = format.Substring(2, length - 2);
-                int num2 = -1;
-                if (int.TryParse(num, out num2))
+                string decimalsText = format.Substring(2, length - 2);
+                int decimals = -1;
+                if (int.TryParse(decimalsText, out decimals))
                 {
-                    if (num2 != -1)
+                    if (decimals != -1)
                     {
-                        FormatValue = num2;
-                        FormatString = "{0:f" + num2.ToString() + "}";
+                        FormatValue = decimals;
+                        FormatString = "{0:f" + decimals.ToString() + "}";
                         return;
                     }
                 }
@@ -638,10 +638,10 @@ namespace NcTune
             {
                 if (DataAccessor == null)
                     return null;
-                if (DataAccessor.GetMemberValue(out object obj))
+                if (DataAccessor.GetMemberValue(out object memberValue))
                 {
-                    previousValue = obj;
-                    return obj;
+                    previousValue = memberValue;
+                    return memberValue;
                 }
                 return null;
             }
@@ -719,27 +719,27 @@ namespace NcTune
         {
             get
             {
-                object obj = Value;
+                object shownValue = Value;
                 if (!string.IsNullOrWhiteSpace(Editor))
                 {
-                    return inputDisplayValue = obj;
+                    return inputDisplayValue = shownValue;
                 }
                 if (ValueType == typeof(bool))
                 {
-                    if (obj.ToString().ToUpper() == "TRUE")
+                    if (shownValue.ToString().ToUpper() == "TRUE")
                     {
-                        obj = ResourceService.GetString("NcTune.Base.Yes");
+                        shownValue = ResourceService.GetString("NcTune.Base.Yes");
                     }
-                    else if (obj.ToString().ToUpper() == "FALSE")
+                    else if (shownValue.ToString().ToUpper() == "FALSE")
                     {
-                        obj = ResourceService.GetString("NcTune.Base.No");
+                        shownValue = ResourceService.GetString("NcTune.Base.No");
                     }
-                    return inputDisplayValue = obj;
+                    return inputDisplayValue = shownValue;
                 }
 
-                if (needConvert && double.TryParse(obj.ToString(), out double result))
+                if (needConvert && double.TryParse(shownValue.ToString(), out double result))
                 {
-                    obj = Bravevia.Phoenix.Framework.UnitService.MetricToSLU(result, actualUnit);
+                    shownValue = Bravevia.Phoenix.Framework.UnitService.MetricToSLU(result, actualUnit);
                 }
 
                 if (ValueType == typeof(double))
@@ -750,14 +750,14 @@ namespace NcTune
                     }
                     if (FormatValue == null || FormatValue <= 0)
                     {
-                        obj = (double.Parse(obj.ToString()) * Multiple).ToString();
+                        shownValue = (double.Parse(shownValue.ToString()) * Multiple).ToString();
                     }
                     else
                     {
-                        obj = (double.Parse(obj.ToString()) * Multiple).ToString("F" + FormatValue.ToString());
+                        shownValue = (double.Parse(shownValue.ToString()) * Multiple).ToString("F" + FormatValue.ToString());
                     }
                 }
-                return inputDisplayValue = obj;
+                return inputDisplayValue = shownValue;
             }
             // The edit condition runs before anything else. Unchanged input only resets TempValue.
             // Localized Yes and No are mapped back to "True" and "False" so bool parsing in Apply
@@ -805,15 +805,15 @@ namespace NcTune
         {
             get
             {
-                object obj = Value;
+                object shownValue = Value;
                 if (IsNode)
                     return string.Empty;
-                if (obj == null)
+                if (shownValue == null)
                     return displayValue = string.Empty;
 
                 if (!string.IsNullOrWhiteSpace(Editor))
                 {
-                    return displayValue = obj;
+                    return displayValue = shownValue;
                 }
 
                 if (ValueType == typeof(double))
@@ -822,14 +822,14 @@ namespace NcTune
                     {
                         Multiple = 1;
                     }
-                    obj = double.Parse(obj.ToString()) * Multiple;
+                    shownValue = double.Parse(shownValue.ToString()) * Multiple;
                 }
 
-                if (double.TryParse(obj.ToString(), out double result))
+                if (double.TryParse(shownValue.ToString(), out double result))
                 {
-                    obj = Bravevia.Phoenix.Framework.UnitService.MetricToSLU(result, actualUnit);
+                    shownValue = Bravevia.Phoenix.Framework.UnitService.MetricToSLU(result, actualUnit);
                 }
-                return displayValue = Format(obj);
+                return displayValue = Format(shownValue);
             }
             set
             {
@@ -884,7 +884,7 @@ namespace NcTune
                     msg = ResourceService.GetString("NcTune.Base.Parameter.TypeError");
                     return false;
                 }
-                string temp = value.ToString();
+                string valueText = value.ToString();
                 if (vtype == typeof(bool))
                 {
                     bool result = false;
@@ -898,23 +898,23 @@ namespace NcTune
                 {
                     if (!string.IsNullOrWhiteSpace(FormatString))
                     {
-                        int index = temp.IndexOf(".");
+                        int index = valueText.IndexOf(".");
                         if (index != -1)
                         {
-                            int length = temp.Substring(index + 1).Length;
+                            int length = valueText.Substring(index + 1).Length;
                             if (length > FormatValue)
                             {
-                                temp = double.Parse(temp).ToString("F" + FormatValue.ToString());
+                                valueText = double.Parse(valueText).ToString("F" + FormatValue.ToString());
                             }
                         }
                     }
 
                     double d;
-                    if (double.TryParse(temp, out d))
+                    if (double.TryParse(valueText, out d))
                     {
-                        temp = Bravevia.Phoenix.Framework.UnitService.MetricFromSLU(d, actualUnit).ToString();
+                        valueText = Bravevia.Phoenix.Framework.UnitService.MetricFromSLU(d, actualUnit).ToString();
                     }
-                    double result = double.Parse(temp);
+                    double result = double.Parse(valueText);
                     if (!DoCheck(result, ref msg))
                     {
                         return false;
@@ -922,7 +922,7 @@ namespace NcTune
                 }
                 else if (vtype == typeof(int))
                 {
-                    int result = int.Parse(temp);
+                    int result = int.Parse(valueText);
                     if (!DoCheck(result, ref msg))
                     {
                         return false;
@@ -930,7 +930,7 @@ namespace NcTune
                 }
                 else if (vtype == typeof(uint))
                 {
-                    uint result = uint.Parse(temp);
+                    uint result = uint.Parse(valueText);
                     if (!DoCheck(result, ref msg))
                     {
                         return false;
@@ -938,7 +938,7 @@ namespace NcTune
                 }
                 else if (vtype.IsEnum)
                 {
-                    string result = temp;
+                    string result = valueText;
                     if (!DoCheck(result, ref msg))
                     {
                         return false;
@@ -946,7 +946,7 @@ namespace NcTune
                 }
                 else if (vtype == typeof(string))
                 {
-                    string result = temp;
+                    string result = valueText;
                     if (!DoCheck(result, ref msg))
                     {
                         return false;
@@ -981,12 +981,12 @@ namespace NcTune
                     return true;
                 }
 
-                string temp = value.ToString();
+                string valueText = value.ToString();
                 Type vtype = ValueType;
                 if (vtype == typeof(bool))
                 {
                     bool result = false;
-                    if (bool.TryParse(temp, out result))
+                    if (bool.TryParse(valueText, out result))
                     {
                         Value = result;
                     }
@@ -1000,19 +1000,19 @@ namespace NcTune
                 {
                     if (FormatValue == null || FormatValue <= 0)
                     {
-                        temp = double.Parse(temp).ToString();
+                        valueText = double.Parse(valueText).ToString();
                     }
                     else
                     {
-                        temp = double.Parse(temp).ToString("F" + FormatValue.ToString());
+                        valueText = double.Parse(valueText).ToString("F" + FormatValue.ToString());
                     }
 
                     // Normalized input equal to the current editing text is treated as already
                     // applied.
-                    if (object.Equals(temp, InputDisplayValue))
+                    if (object.Equals(valueText, InputDisplayValue))
                         return true;
                     double result = 0;
-                    result = double.Parse(temp);
+                    result = double.Parse(valueText);
                     result = Bravevia.Phoenix.Framework.UnitService.MetricFromSLU(result, actualUnit);
 
                     // Display values are Multiple times the stored value, so input is divided
@@ -1026,7 +1026,7 @@ namespace NcTune
                 else if (vtype == typeof(int))
                 {
                     int result = 0;
-                    result = int.Parse(temp);
+                    result = int.Parse(valueText);
                     double m = Multiple;
                     if (m == 0) { m = 1.0; }
                     result = (int)(result / m);
@@ -1035,7 +1035,7 @@ namespace NcTune
                 else if (vtype == typeof(uint))
                 {
                     uint result = 0;
-                    result = uint.Parse(temp);
+                    result = uint.Parse(valueText);
                     double m = Multiple;
                     if (m == 0) { m = 1.0; }
                     result = (uint)(result / m);
@@ -1043,17 +1043,17 @@ namespace NcTune
                 }
                 else if (vtype.IsEnum)
                 {
-                    string result = temp;
+                    string result = valueText;
                     Value = Enum.Parse(vtype, result);
                 }
                 else if (vtype == typeof(string))
                 {
-                    string result = temp;
+                    string result = valueText;
                     Value = result;
                 }
                 else
                 {
-                    Value = temp;
+                    Value = valueText;
                 }
             }
             catch (FormatException)
@@ -1325,39 +1325,39 @@ namespace NcTune
         {
             if (value == null) { return null; }
 
-            object temp = value;
+            object formatted = value;
             if (FormatValue != null && ValueType == typeof(double))
             {
                 int i = (int)FormatValue;
                 if (i == -1)
                 {
-                    temp = (int)(double)temp;
+                    formatted = (int)(double)formatted;
                 }
                 else if (i == -2)
                 {
-                    temp = (int)Math.Round((double)temp, 0, MidpointRounding.AwayFromZero);
+                    formatted = (int)Math.Round((double)formatted, 0, MidpointRounding.AwayFromZero);
                 }
                 else if (i >= 0)
                 {
-                    temp = Math.Round((double)temp, i, MidpointRounding.AwayFromZero);
+                    formatted = Math.Round((double)formatted, i, MidpointRounding.AwayFromZero);
                 }
             }
             if (!string.IsNullOrEmpty(FormatString))
             {
-                return string.Format(FormatString, temp);
+                return string.Format(FormatString, formatted);
             }
             if (ValueType == typeof(bool))
             {
-                if (temp.ToString().ToUpper() == "TRUE")
+                if (formatted.ToString().ToUpper() == "TRUE")
                 {
-                    temp = ResourceService.GetString("NcTune.Base.Yes");
+                    formatted = ResourceService.GetString("NcTune.Base.Yes");
                 }
-                else if (temp.ToString().ToUpper() == "FALSE")
+                else if (formatted.ToString().ToUpper() == "FALSE")
                 {
-                    temp = ResourceService.GetString("NcTune.Base.No");
+                    formatted = ResourceService.GetString("NcTune.Base.No");
                 }
             }
-            return temp;
+            return formatted;
         }
         #endregion
 
@@ -1398,11 +1398,11 @@ namespace NcTune
             }
             set
             {
-                EffectTimes tmp;
+                EffectTimes parsed;
                 // Text that does not parse leaves the previous effect time unchanged.
-                if (Enum.TryParse(value, out tmp))
+                if (Enum.TryParse(value, out parsed))
                 {
-                    effecttime = tmp;
+                    effecttime = parsed;
                 }
             }
         }
