@@ -119,10 +119,10 @@ namespace NcTune
                 if (!Directory.Exists(Path.Combine(searchHisPath, "Parameter")))
                     Directory.CreateDirectory(Path.Combine(searchHisPath, "Parameter"));
                 XElement xml = new XElement("Items");
-                foreach (string str in SearchValueHistoryList)
+                foreach (string searchValue in SearchValueHistoryList)
                 {
                     var product = new XElement("Item",
-                        new XAttribute("SearchValue", str));
+                        new XAttribute("SearchValue", searchValue));
                     xml.Add(product);
                 }
                 // The whole document is serialised into memory first and handed to AtomicWriteEx
@@ -191,11 +191,11 @@ namespace NcTune
                             XmlNode node = root.ChildNodes[i];
                             // Only Item elements with a non-empty Path attribute count.
                             if (node.Name != "Item") continue;
-                            string s = node.Attributes["Path"]?.Value;
+                            string commonParamPath = node.Attributes["Path"]?.Value;
                             
-                            if (!string.IsNullOrEmpty(s))
+                            if (!string.IsNullOrEmpty(commonParamPath))
                             {
-                                _commonParamPathList.Add(s);
+                                _commonParamPathList.Add(commonParamPath);
                             }
                         }
                     }
@@ -386,13 +386,13 @@ namespace NcTune
 
         public void OnBeginningEdit(object sender, System.Windows.Controls.DataGridBeginningEditEventArgs e)
         {
-            object obj = (sender as DataGrid).CurrentItem;
-            string str = string.Empty;
+            object currentItem = (sender as DataGrid).CurrentItem;
+            string message = string.Empty;
 
             // A failed condition cancels the edit and logs the message CheckCondition filled in.
-            if (!(obj as GroupParameterEntity).CheckCondition(ref str))
+            if (!(currentItem as GroupParameterEntity).CheckCondition(ref message))
             {
-                Log.Warning(str);
+                Log.Warning(message);
                 e.Cancel = true;
             }
         }
@@ -472,18 +472,18 @@ namespace NcTune
         {
             get
             {
-                String txt = null;
+                String tagText = null;
                 int count = 0;
                 foreach (GroupTagEntity tag in Tags)
                 {
                     if (tag.IsSelected)
                     {
                         count++;
-                        txt = txt == null ? tag.Value : txt + ";" + tag.Value;
+                        tagText = tagText == null ? tag.Value : tagText + ";" + tag.Value;
                     }
                 }
                 if (count != Tags.Count)
-                   return txt;
+                   return tagText;
                 return ResourceService.GetString("NcTune.Parameter.All");
             }
         }
@@ -529,8 +529,8 @@ namespace NcTune
         /// </summary>
         public string UpdateFilterTags(bool isSearch)
         {
-            String txt = null;
-            String str1 = string.Empty;
+            String tagText = null;
+            String filter = string.Empty;
             int count = 0;
             foreach (GroupTagEntity tag in Tags)
             {
@@ -538,44 +538,44 @@ namespace NcTune
                 {
                     count++;
                     if(isSearch)
-                        txt = txt == null ? tag.SearchValue : txt + ";" + tag.SearchValue;
+                        tagText = tagText == null ? tag.SearchValue : tagText + ";" + tag.SearchValue;
                     else
-                        txt = txt == null ? tag.Value : txt + ";" + tag.Value;
+                        tagText = tagText == null ? tag.Value : tagText + ";" + tag.Value;
                 }
             }
-            String str = null;
+            String levelText = null;
             foreach (GroupTagEntity tag in FilterAuthList)
             {
                 if (tag.IsSelected)
                 {
                     if (isSearch)
-                        str = str == null ? tag.SearchValue : str + ";" + tag.SearchValue;
+                        levelText = levelText == null ? tag.SearchValue : levelText + ";" + tag.SearchValue;
                     else
-                        str = str == null ? tag.Value : str + ";" + tag.Value;
+                        levelText = levelText == null ? tag.Value : levelText + ";" + tag.Value;
                 }
             }
 
-            if (str == null)
+            if (levelText == null)
             {
                 if (isSearch)
-                    str1 = count == Tags.Count ? "All" : txt;
+                    filter = count == Tags.Count ? "All" : tagText;
                 else
-                    str1 = count == Tags.Count ? ResourceService.GetString("NcTune.Parameter.All") : txt;
-                return str1;
+                    filter = count == Tags.Count ? ResourceService.GetString("NcTune.Parameter.All") : tagText;
+                return filter;
             }
                 
-            if (txt == null)
+            if (tagText == null)
             {
-                str1 = str;
-                return str1;
+                filter = levelText;
+                return filter;
             }
                 
             if (isSearch)
-                str1 = count == Tags.Count ? str + ";All" : str + ";" + txt;
+                filter = count == Tags.Count ? levelText + ";All" : levelText + ";" + tagText;
             else
-                str1 = count == Tags.Count ? str + ";" + ResourceService.GetString("NcTune.Parameter.All") : str + ";" + txt;
+                filter = count == Tags.Count ? levelText + ";" + ResourceService.GetString("NcTune.Parameter.All") : levelText + ";" + tagText;
 
-            return str1;
+            return filter;
         }
 
         /// <summary>
