@@ -34,11 +34,11 @@ namespace NcTune
             {
                 // Each character contributes exactly one letter, so the result has the same length
                 // as the input and index positions line up with the source text.
-                string tempStr = string.Empty;
+                string initials = string.Empty;
                 foreach (char c in str)
-                    tempStr += GetFirstChar(c.ToString());
+                    initials += GetFirstChar(c.ToString());
 
-                return tempStr.ToUpper();
+                return initials.ToUpper();
             }
 
             /// <summary>
@@ -56,9 +56,9 @@ namespace NcTune
                     return c.ToUpper();
                 // Combines the two bytes into one number, high byte first. For example, bytes 0xB0
                 // and 0xA1 give 176 * 256 + 161 = 45217.
-                int i1 = (short)(arrCN[0]);
-                int i2 = (short)(arrCN[1]);
-                chrasc = i1 * 256 + i2;
+                int highByte = (short)(arrCN[0]);
+                int lowByte = (short)(arrCN[1]);
+                chrasc = highByte * 256 + lowByte;
                 // The ranges are contiguous and ascending, so the first match wins. No range
                 // returns I, U or V.
                 if (chrasc >= 45217 && chrasc <= 45252) return "A";
@@ -109,8 +109,8 @@ namespace NcTune
         /// one subgroup tag (CLASSID_S + m). PredicateFilter relies on this three-tag set.
         /// </summary>
         string parmID = "CLASSID_A"; //三级分类方式 1
-        string parmID1 = "CLASSID_F";//三级分类方式 2
-        string parmID2 = "CLASSID_S";//三级分类方式 3
+        string categoryParmID = "CLASSID_F";//三级分类方式 2
+        string subgroupParmID = "CLASSID_S";//三级分类方式 3
         /// <summary>
         /// 参数条件标志
         /// </summary>
@@ -245,10 +245,10 @@ namespace NcTune
                 hasChinese = false;
                 // Matches a single character in the range U+4E00 to U+9FA5. Any one such character
                 // disables the initials fallback in PredicateFilter.
-                Regex regex1 = new Regex(@"^[\u4e00-\u9fa5]$");
+                Regex chineseCharRegex = new Regex(@"^[\u4e00-\u9fa5]$");
                 foreach (char theChar in value)
                 {
-                    if (regex1.IsMatch(theChar.ToString()))
+                    if (chineseCharRegex.IsMatch(theChar.ToString()))
                     {
                         hasChinese = true;
                         break;
@@ -285,7 +285,7 @@ namespace NcTune
                 // it is in the same subgroup.
                 if (groupParameterEntity.IsNode)
                 {
-                    var s = groupParameterEntities.Where(p => 
+                    var matchingChild = groupParameterEntities.Where(p => 
                     { 
                         // The channel test is a substring test on Ch. For example, a chFilter of 1
                         // also matches a Ch of "10".
@@ -296,7 +296,7 @@ namespace NcTune
                         }
                         return false; 
                     }).FirstOrDefault();
-                    if (s == null)
+                    if (matchingChild == null)
                     {
                         rt = false;
                     }
@@ -577,14 +577,14 @@ namespace NcTune
                     CategoryIndext++;
                     // Tag and ParmID share the same numbering as the display name. For example,
                     // the second kept category gets CLASSID_F2 and the label "2. Name".
-                    groupID = parmID1 + CategoryIndext.ToString();
+                    groupID = categoryParmID + CategoryIndext.ToString();
                     groupIndex = 0;
                     ParmClassificationNode group = new ParmClassificationNode()
                     {
                         ID = CategoryIndext,
                         ParentID = 0,
                         Name = CategoryIndext.ToString() + ". " + StringParser.Parse(element.Attribute("Name").Value),
-                        ParmID = parmID1 + CategoryIndext.ToString(),
+                        ParmID = categoryParmID + CategoryIndext.ToString(),
                     };
                     parmClassificationNodes.Add(group);
            
@@ -606,7 +606,7 @@ namespace NcTune
                             // PathIndext runs across all categories, while groupIndex restarts for
                             // each category. So CLASSID_S ids are unique, and labels read like
                             // "2.1 Name".
-                            pathID = parmID2 + PathIndext.ToString();
+                            pathID = subgroupParmID + PathIndext.ToString();
                             Index++;
                             groupIndex++;
                             ParmClassificationNode pathNode = new ParmClassificationNode()
@@ -614,7 +614,7 @@ namespace NcTune
                                 ID = Index,
                                 ParentID = CategoryIndext,
                                 Name = CategoryIndext.ToString()+"." + groupIndex.ToString()+" " + StringParser.Parse(item.Attribute("Name").Value),
-                                ParmID = parmID2 + PathIndext.ToString(),
+                                ParmID = subgroupParmID + PathIndext.ToString(),
                             };
                             parmClassificationNodes.Add(pathNode);
 
@@ -748,10 +748,10 @@ namespace NcTune
                 }
                 // Searches depth-first through children already attached, so nodes placed deeper
                 // in the tree can still be found as parents.
-                ParmClassificationNode tmp = FindDownward(nodes[i].ParmClassificationNodes, id); //下递
-                if (tmp != null)
+                ParmClassificationNode found = FindDownward(nodes[i].ParmClassificationNodes, id); //下递
+                if (found != null)
                 {
-                    return tmp;
+                    return found;
                 }
             }
             return null;
