@@ -38,11 +38,11 @@ namespace NcTune
 				return this.IntTypeTemplate;
 			if (modelItem.ValueType == typeof(double) && this.DoubleTypeTemplate != null)
 			{
-				var item1str = modelItem.DisplayValue;
-				if (item1str == null)
+				var displayValue = modelItem.DisplayValue;
+				if (displayValue == null)
 					return base.SelectTemplate(item, container);
 				// A double whose display text has no "." is edited with the int template.
-				if (item1str.ToString().Contains("."))
+				if (displayValue.ToString().Contains("."))
 					return this.DoubleTypeTemplate;
 				else
 					return this.IntTypeTemplate;
@@ -58,10 +58,10 @@ namespace NcTune
 				if (string.IsNullOrWhiteSpace(modelValue))
 					return this.TextTypeTemplate;
 				bool hasChinese = false;
-				foreach (var item1 in modelValue)
+				foreach (var character in modelValue)
 				{
 					var Regex = new Regex("^[一-龻]$");
-					if (Regex.IsMatch(item1.ToString()))
+					if (Regex.IsMatch(character.ToString()))
 					{//汉字
 						hasChinese = true;
 						break;
