@@ -259,32 +259,32 @@ namespace NcConfig
             Dictionary<string, string> nameDict = new Dictionary<string, string>();
             foreach (var item in CNC.Instance.Distributes)
             {
-                foreach (var item1 in CNC.Instance.Distributes_Old)
+                foreach (var oldDistribute in CNC.Instance.Distributes_Old)
                 {
-                    if (item.Slave == item1.Slave)
+                    if (item.Slave == oldDistribute.Slave)
                     {
                         // The master is unchanged, so this pair needs no work.
-                        if (item.Master == item1.Master)
+                        if (item.Master == oldDistribute.Master)
                         {
                             break;
                         }
 
                         if (item.Slave != -1)
                         {
-                            string slvName = GetAxis(item1.Slave).Name;
+                            string slvName = GetAxis(oldDistribute.Slave).Name;
                             string newName = GetAxis(item.Master).Name.Substring(0, 1) + slvName.Substring(1, slvName.Length - 1);
                             // Dictionary.Add throws if two changed pairs resolve to the same slave
                             // name.
                             nameDict.Add(slvName, newName);
 
-                            CNC.Instance.AxisList.Where(it1 => it1.ID == item1.Slave).FirstOrDefault().Name = newName;
+                            CNC.Instance.AxisList.Where(axis => axis.ID == oldDistribute.Slave).FirstOrDefault().Name = newName;
                         }
 
                         Machine.CNC.ModifyCNC_AppendFile(item.Name, "Master", item.Master, -1);
 
                         // Copying the new master into the old entry makes a repeated call see no
                         // change.
-                        item1.Master = item.Master;
+                        oldDistribute.Master = item.Master;
                         break;
                     }
                 }
@@ -396,10 +396,10 @@ namespace NcConfig
                                 {
                                     foreach (int axisID in axes)
                                     {
-                                        Axis axis1 = GetAxis(axisID);
-                                        if (axis1 != null)
+                                        Axis axis = GetAxis(axisID);
+                                        if (axis != null)
                                         {
-                                            int chIndex = axis1.ChIndex;
+                                            int chIndex = axis.ChIndex;
                                             string itemPath = item.Path;
                                             // {Channel} becomes "Ch" plus the channel index.
                                             // {Axis} becomes the ID relative to the channel start
@@ -407,9 +407,9 @@ namespace NcConfig
                                             // otherwise it becomes the global ID. For example, ID
                                             // 5 with ChStartIndex 3 and ChIndex 1 turns
                                             // "{Channel}.A{Axis}" into "Ch1.A2".
-                                            string replace_1_result = Regex.Replace(itemPath, @"{ *Channel *}", "Ch" + chIndex);
-                                            string ppath = Regex.Replace(replace_1_result, @"{ *Axis *}", 
-                                                (replace_1_result == itemPath ? axis1.ID : axis1.ID -axis1.ChStartIndex).ToString()).Trim();
+                                            string channelPath = Regex.Replace(itemPath, @"{ *Channel *}", "Ch" + chIndex);
+                                            string ppath = Regex.Replace(channelPath, @"{ *Axis *}", 
+                                                (channelPath == itemPath ? axis.ID : axis.ID -axis.ChStartIndex).ToString()).Trim();
                                             
                                             if (isAdd)
                                             {
@@ -431,11 +431,11 @@ namespace NcConfig
                                             {
                                                 // Removal deletes every item with this path, not
                                                 // just the first.
-                                                var x = xElement.Elements().Where(p => p.Attribute("Path").Value == ppath);
+                                                var matches = xElement.Elements().Where(p => p.Attribute("Path").Value == ppath);
 
-                                                if (x.Count() > 0)
+                                                if (matches.Count() > 0)
                                                 {
-                                                    x.Remove();
+                                                    matches.Remove();
                                                 }
                                             }
                                         }
@@ -592,10 +592,10 @@ namespace NcConfig
                     //添加
                     if (!dict.ContainsKey(newAddress))
                     {
-                        var itp = new ComponentMappingPort(newAddress, newName, item.PortType, newPhysicalAddress);
-                        itp.IsLogicAddressModified = true;
-                        itp.IsPhysicalAddressModified = true;
-                        portList.Add(itp);
+                        var newPort = new ComponentMappingPort(newAddress, newName, item.PortType, newPhysicalAddress);
+                        newPort.IsLogicAddressModified = true;
+                        newPort.IsPhysicalAddressModified = true;
+                        portList.Add(newPort);
                         ((NcConfig.Controls.ViewModel)portVM).IsModified = true;
                     }
                     else if(string.IsNullOrWhiteSpace(dict[newAddress].PhysicalAddress))
