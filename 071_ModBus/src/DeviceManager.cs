@@ -587,9 +587,9 @@ namespace ModBus
                             }
                             else
                             {
-                                foreach (var item2 in device.ActiveAlarms)
+                                foreach (var activeAlarm in device.ActiveAlarms)
                                 {
-                                    Log.StateOut("Information", item2, string.Format(Localizer.LS("ModBus.UI.ExitDeviceFault", "退出:{0}"), item2));
+                                    Log.StateOut("Information", activeAlarm, string.Format(Localizer.LS("ModBus.UI.ExitDeviceFault", "退出:{0}"), activeAlarm));
                                     Phoenix.SetObject(@"Phoenix.G.Ch0.EstopSource[""ModbusAlarm""]",false);
                                 }
                                 //关闭报警
@@ -660,10 +660,10 @@ namespace ModBus
             //添加空设备，供添加设备时使用，如果有1台设备,就添加254个，如果有100台，就添加155个
             while (devices.Count < maxDeviceCount)
             {
-                var device1 = new DeviceViewModel(new DeviceSettings());
-                device1.Settings.DeviceNo = this.usedDevices.Count;
-                device1.Settings.Name = "None";
-                Devices.Add(device1);
+                var emptyDevice = new DeviceViewModel(new DeviceSettings());
+                emptyDevice.Settings.DeviceNo = this.usedDevices.Count;
+                emptyDevice.Settings.Name = "None";
+                Devices.Add(emptyDevice);
             }
         }
 
