@@ -339,11 +339,11 @@ namespace NcConfig.AxesManager
 
             // The first piece that contains a quote is taken as the name; "" when no entry
             // matches.
-            foreach (string str in regex.Split(param))
+            foreach (string piece in regex.Split(param))
             {
-                if (!string.IsNullOrEmpty(str) && str.IndexOf('"') >= 0)
+                if (!string.IsNullOrEmpty(piece) && piece.IndexOf('"') >= 0)
                 {
-                    name = str.Trim('"');
+                    name = piece.Trim('"');
                     break;
                 }
             }
@@ -423,11 +423,11 @@ namespace NcConfig.AxesManager
                 List<int> refreshChannel = new List<int>();//Channels involved in the update
 
                 List<string> refreshAxisName = new List<string>();//Axes involved in the update
-                List<int> temp = axesID.ToList();
+                List<int> sortedIDs = axesID.ToList();
                 // Sorted so that free -1 slots are filled in ascending axis-ID order.
-                temp.Sort();
+                sortedIDs.Sort();
 
-                foreach (int id in temp)
+                foreach (int id in sortedIDs)
                 {
                     if (AxisDictionary.ContainsKey(id))
                     {
@@ -583,25 +583,25 @@ namespace NcConfig.AxesManager
                 element.SetAttribute("Name", "ServoManager");
                 document.AppendChild(element);
 
-                XmlElement element1 = document.CreateElement("AddrType");
-                element1.InnerText = "0";
-                element.AppendChild(element1);
+                XmlElement addrTypeElement = document.CreateElement("AddrType");
+                addrTypeElement.InnerText = "0";
+                element.AppendChild(addrTypeElement);
 
                 // A new file gets one zero Value per known axis under ServoIDBases and under
                 // ServoIDs.
                 int axisCounts = AxisDictionary.Count;
 
-                string[] array1 = { "ServoIDBases", "ServoIDs" };
-                foreach (string item in array1)
+                string[] listNames = { "ServoIDBases", "ServoIDs" };
+                foreach (string item in listNames)
                 {
-                    XmlElement element2 = document.CreateElement(item);
-                    element.AppendChild(element2);
+                    XmlElement listElement = document.CreateElement(item);
+                    element.AppendChild(listElement);
 
                     for (int i = 0; i < axisCounts; ++i)
                     {
-                        XmlElement element3 = document.CreateElement("Value");
-                        element3.InnerText = "0";
-                        element2.AppendChild(element3);
+                        XmlElement valueElement = document.CreateElement("Value");
+                        valueElement.InnerText = "0";
+                        listElement.AppendChild(valueElement);
                     }
                 }
 
@@ -758,10 +758,10 @@ namespace NcConfig.AxesManager
                 }
                 else
                 {
-                    string str = item.Value as string;
-                    if (str != null)
+                    string stringValue = item.Value as string;
+                    if (stringValue != null)
                     {
-                        value = str;
+                        value = stringValue;
                     }
                     else
                     {
@@ -777,8 +777,8 @@ namespace NcConfig.AxesManager
                         }
                         else if (item.Value is float)
                         {
-                            float fl = (float)item.Value;
-                            value = fl;
+                            float floatValue = (float)item.Value;
+                            value = floatValue;
                         }
                     }
                 }
@@ -803,8 +803,8 @@ namespace NcConfig.AxesManager
                     }
                     else if (item.Key is float)
                     {
-                        float fl = (float)item.Key;
-                        key = fl;
+                        float floatValue = (float)item.Key;
+                        key = floatValue;
                     }
                 }
 
@@ -907,13 +907,13 @@ namespace NcConfig.AxesManager
             {
                 // Example: slot 0 with enabled axis "X" and slot 1 with a disabled axis give [0] =
                 // { [0] = "X", }, and [1] = { [0] = "", }, in ascending slot order.
-                string temp = string.Format("\t\t[{0}] = {{ [0] = \"{1}\", }},", item, axisIndexNameTable[item]);
-                sb.AppendLine(temp);
+                string line = string.Format("\t\t[{0}] = {{ [0] = \"{1}\", }},", item, axisIndexNameTable[item]);
+                sb.AppendLine(line);
             }
 
             sb.Append("\t},");
-            string str =sb.ToString();
-            return str;
+            string fileText =sb.ToString();
+            return fileText;
         }
 
         /// <summary>
