@@ -17,9 +17,9 @@ namespace Bravevia.IMotion.UI
         /// </summary>
         protected string[] Slice(string line)
         {
-            var list = new List<string>();
+            var fields = new List<string>();
             var sb = new StringBuilder();
-            var flag = false;
+            var inQuotes = false;
             var chars = new Queue<char>(line);
             while(chars.Count > 0)
             {
@@ -27,10 +27,10 @@ namespace Bravevia.IMotion.UI
                 if (c == '\"')
                 {
                     //引号始末位
-                    if (!flag)
+                    if (!inQuotes)
                     {
                         //始
-                        flag = true;
+                        inQuotes = true;
                     }
                     //双引号时
                     else if(chars.Count >0 && chars.Peek() == '\"')
@@ -39,15 +39,15 @@ namespace Bravevia.IMotion.UI
                     }
                     else
                     {
-                        flag = false;
+                        inQuotes = false;
                     }
                 }
                 //逗号时
                 else if (c == ',')
                 {
-                    if(!flag)
+                    if(!inQuotes)
                     {
-                        list.Add(sb.ToString());
+                        fields.Add(sb.ToString());
                         sb.Clear();
 
                     }
@@ -63,8 +63,8 @@ namespace Bravevia.IMotion.UI
             }
             // The last field is always added, so "a," gives two fields and an empty line gives one
             // empty field.
-            list.Add(sb.ToString());
-            return list.ToArray();
+            fields.Add(sb.ToString());
+            return fields.ToArray();
         }
 
         protected bool StringEquals(string s1, string s2)
@@ -170,28 +170,28 @@ namespace Bravevia.IMotion.UI
             if (offset_data >= 0)
             {
                 // Skips the marker and the column title line written after it.
-                var lines2 = lines.Skip(offset_data + 2).ToArray();
+                var sectionLines = lines.Skip(offset_data + 2).ToArray();
                 // Drops the consumed lines, so the following searches only see what lies above
                 // this section.
-                lines = lines.Take(lines.Length - lines2.Length).ToArray();
-                Data = new DataNode(lines2);
+                lines = lines.Take(lines.Length - sectionLines.Length).ToArray();
+                Data = new DataNode(sectionLines);
             }
 
             //读取触发包
             var offset_trigger = Array.FindIndex(lines, p => StringEquals("*Trigger*", p));
             if (offset_trigger >= 0)
             {
-                var lines2 = lines.Skip(offset_trigger + 1).ToArray();
-                lines = lines.Take(lines.Length - lines2.Length).ToArray();
-                Trigger = new TriggerNode(lines2);
+                var sectionLines = lines.Skip(offset_trigger + 1).ToArray();
+                lines = lines.Take(lines.Length - sectionLines.Length).ToArray();
+                Trigger = new TriggerNode(sectionLines);
             }
             //读取头文件包
             var offset_head = Array.FindIndex(lines, p => StringEquals("*Head*", p));
             if (offset_head >= 0)
             {
-                var lines2 = lines.Skip(offset_head + 1).ToArray();
-                lines = lines.Take(lines.Length - lines2.Length).ToArray();
-                Head = new HeadNode(filename, lines2);
+                var sectionLines = lines.Skip(offset_head + 1).ToArray();
+                lines = lines.Take(lines.Length - sectionLines.Length).ToArray();
+                Head = new HeadNode(filename, sectionLines);
             }
         }
 
@@ -404,23 +404,23 @@ namespace Bravevia.IMotion.UI
             var datas = lines.Where(p => !string.IsNullOrEmpty(p)).Select(p =>Slice(p)).ToArray();
             //把时间先初始化出来
             XValues = datas.Where(p => p.Length >= 2).Select(p => double.Parse(p[1])).ToArray();
-            var list = new List<double[]>();
+            var seriesValues = new List<double[]>();
             for (int i = 0; i < datas.Length; i++)
             {
                 // The series list grows to match the widest row; column j feeds series j - 2.
-                while(list.Count < datas[i].Length - 2)
+                while(seriesValues.Count < datas[i].Length - 2)
                 {
-                    list.Add(new double[XValues.Length]);
+                    seriesValues.Add(new double[XValues.Length]);
                 }
                 for(int j=2;j < datas[i].Length; j++)
                 {
                     if (!string.IsNullOrEmpty(datas[i][j]))
                     {
-                        list[j - 2][i] = double.Parse(datas[i][j]);
+                        seriesValues[j - 2][i] = double.Parse(datas[i][j]);
                     }
                 }
             }
-            YValues = list.ToArray();
+            YValues = seriesValues.ToArray();
         }
 
         public override string ToString()
@@ -465,9 +465,9 @@ namespace Bravevia.IMotion.UI
             {
                 strings.AddRange(Heads.Select(p => $"{p.Key},{p.Value}"));
             }
-            foreach (var o in Items)
+            foreach (var entry in Items)
             {
-                strings.Add($"WaveItem,{o.Key.CompleteName},0x00,,{o.Key.PickRate},{o.Key.PickFactor},{o.Key.Classification}");
+                strings.Add($"WaveItem,{entry.Key.CompleteName},0x00,,{entry.Key.PickRate},{entry.Key.PickFactor},{entry.Key.Classification}");
             }
             strings.Add("*Data*");
             strings.Add("Index,Time(ms)");
