@@ -198,8 +198,8 @@ namespace NcConfig.ConfigHelper
             {
                 // For example "Array[4]" gives count 4; a type with no brackets gives count 0,
                 // which disables the size check.
-                var array = TransValue(typeString.Substring(HEAD_ARRAY.Length));
-                var count = GetArrayCount(array);
+                var arrayTypeName = TransValue(typeString.Substring(HEAD_ARRAY.Length));
+                var count = GetArrayCount(arrayTypeName);
                 return Generic_Array(node, count);
             }
 
@@ -208,7 +208,7 @@ namespace NcConfig.ConfigHelper
 
         KeyValuePair<string, IPhoenixItem> Generic_Class(XmlNode node)
         {
-            PhoenixObject obj = new PhoenixObject();
+            PhoenixObject classObject = new PhoenixObject();
             foreach (XmlNode childNode in node.ChildNodes)
             {
                 if (childNode.NodeType == XmlNodeType.Comment)
@@ -216,26 +216,26 @@ namespace NcConfig.ConfigHelper
                     continue;
                 }
                 var mod = HandleNode(childNode);
-                obj.Add(mod.Key, mod.Value);
+                classObject.Add(mod.Key, mod.Value);
 
                 // Save/Load are added only if the XML did not define them. They are checked inside
                 // the loop, so a later child named Save or Load collides with the one already
                 // injected and Add throws.
-                if (factory?.SaveAction != null && obj.SubItems.ContainsKey("Save") == false)
+                if (factory?.SaveAction != null && classObject.SubItems.ContainsKey("Save") == false)
                 {
-                    var saveProperty = obj.NewProperty<bool>("Save");
+                    var saveProperty = classObject.NewProperty<bool>("Save");
                     saveProperty.InjuctionGet(null);
                     saveProperty.InjuctionSet(factory.SaveAction);
                 }
-                if (factory?.LoadAction != null && obj.SubItems.ContainsKey("Load") == false)
+                if (factory?.LoadAction != null && classObject.SubItems.ContainsKey("Load") == false)
                 {
-                    var loadProperty = obj.NewProperty<bool>("Load");
+                    var loadProperty = classObject.NewProperty<bool>("Load");
                     loadProperty.InjuctionGet(null);
                     loadProperty.InjuctionSet(factory.LoadAction);
                 }
             }
 
-            return new KeyValuePair<string, IPhoenixItem>(node.LocalName, new PhoenixItem(obj));
+            return new KeyValuePair<string, IPhoenixItem>(node.LocalName, new PhoenixItem(classObject));
         }
 
         /// <summary>
@@ -245,7 +245,7 @@ namespace NcConfig.ConfigHelper
         KeyValuePair<string, IPhoenixItem> Generic_Array(XmlNode node, int count)
         {
             PhoenixContainer container = new PhoenixContainer();
-            XmlNode item0 = null;
+            XmlNode lastItemNode = null;
             for (int i = 0; i < node.ChildNodes.Count; ++i)
             {
                 var subNode = node.ChildNodes[i];
@@ -258,7 +258,7 @@ namespace NcConfig.ConfigHelper
                 {
                     var ele = HandleNode(subNode);
                     container.Add(ele.Value);
-                    item0 = subNode;
+                    lastItemNode = subNode;
                 }
                 else if (subNode.LocalName == "Indexer")
                 {
@@ -284,7 +284,7 @@ namespace NcConfig.ConfigHelper
             {
                 for (int i = 1; i < count; ++i)
                 {
-                    var ele = HandleNode(item0);
+                    var ele = HandleNode(lastItemNode);
                     container.Add(ele.Value);
                 }
             }
@@ -371,10 +371,10 @@ namespace NcConfig.ConfigHelper
                         }
                         break;
                     case "Precision":
-                        var pr = 0;
-                        if (int.TryParse(value, out pr))
+                        var precision = 0;
+                        if (int.TryParse(value, out precision))
                         {
-                            option.Precision = pr;
+                            option.Precision = precision;
                         }
                         break;
                     case "Mode":
