@@ -140,12 +140,12 @@ namespace Bravevia.Phoenix.MotionControl.Core
             {
                 return false;
             }
-            int num = 0;
-            if (!lua.Read<int>(ref num, "NumOfController"))
+            int controllerCount = 0;
+            if (!lua.Read<int>(ref controllerCount, "NumOfController"))
             {
                 return false;
             }
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < controllerCount; i++)
             {
                 if (!lua.Enter(i))
                 {
@@ -153,17 +153,17 @@ namespace Bravevia.Phoenix.MotionControl.Core
                 }
                 if (lua.Enter("Map"))
                 {
-                    int num3 = CLuaDLL.LuaRawLen(lua.LuaState, -1);
-                    for (int j = 0; j <= (num3 - 1); j++)
+                    int mapLength = CLuaDLL.LuaRawLen(lua.LuaState, -1);
+                    for (int j = 0; j <= (mapLength - 1); j++)
                     {
                         // An entry that cannot be read leaves -1 and is skipped like an explicit
                         // -1.
-                        int num4 = -1;
-                        lua.Read<int>(ref num4, j);
-                        if (num4 != -1)
+                        int axisIndex = -1;
+                        lua.Read<int>(ref axisIndex, j);
+                        if (axisIndex != -1)
                         {
-                            this[num4].TargetIndex = j;
-                            this[num4].ControlIndex = i;
+                            this[axisIndex].TargetIndex = j;
+                            this[axisIndex].ControlIndex = i;
                         }
                     }
                     lua.Leave();
@@ -179,13 +179,13 @@ namespace Bravevia.Phoenix.MotionControl.Core
         {
             string name = binder.Name;
             result = null;
-            int num = -1;
-            if (string.IsNullOrEmpty(name) || !this.map.TryGetValue(name, out num))
+            int axisIndex = -1;
+            if (string.IsNullOrEmpty(name) || !this.map.TryGetValue(name, out axisIndex))
             {
                 return false;
             }
             // Names resolve only after Initialization has filled the map.
-            result = this.axes[num];
+            result = this.axes[axisIndex];
             return true;
         }
 
@@ -205,16 +205,16 @@ namespace Bravevia.Phoenix.MotionControl.Core
             {
                 throw new ArgumentException("不允许添加LuaTable类型的对象(#" + binder.Name + ")");
             }
-            int num = -1;
+            int axisIndex = -1;
             // Only existing names can be set, and the name map stays as it is. A value that is not
             // an Axis fails the cast and throws.
-            if (!this.map.TryGetValue(binder.Name, out num))
+            if (!this.map.TryGetValue(binder.Name, out axisIndex))
             {
                 return false;
             }
-            if (!this[num].Equals(value))
+            if (!this[axisIndex].Equals(value))
             {
-                this.axes[num] = (Axis)value;
+                this.axes[axisIndex] = (Axis)value;
             }
             return true;
         }
@@ -231,26 +231,26 @@ namespace Bravevia.Phoenix.MotionControl.Core
                 CLuaDLL.DoString(lua.LuaState, "Mcc = {};");
                 CLuaDLL.GetGlobal(lua.LuaState, "Mcc");
                 lua.m_bAllWrite = true;
-                int num = 0;
-                Dictionary<int, int> dictionary = new Dictionary<int, int>();
+                int maxGroupIndex = 0;
+                Dictionary<int, int> groupSizes = new Dictionary<int, int>();
                 for (int i = 0; i < this.axes.Count; i++)
                 {
                     int groupIndex = this.axes[i].GroupIndex;
-                    num = Math.Max(num, groupIndex);
-                    if (!dictionary.ContainsKey(groupIndex))
+                    maxGroupIndex = Math.Max(maxGroupIndex, groupIndex);
+                    if (!groupSizes.ContainsKey(groupIndex))
                     {
-                        dictionary.Add(groupIndex, 0);
+                        groupSizes.Add(groupIndex, 0);
                     }
                     lua.Enter(groupIndex);
-                    lua.Write((double)this.axes[i].Index, dictionary[groupIndex]);
-                    dictionary[groupIndex]++;
+                    lua.Write((double)this.axes[i].Index, groupSizes[groupIndex]);
+                    groupSizes[groupIndex]++;
                     lua.Leave();
                 }
                 // Creates an empty table for each unused group number, so every group from 0 to
                 // the highest exists.
-                for (int j = 0; j <= num; j++)
+                for (int j = 0; j <= maxGroupIndex; j++)
                 {
-                    if (!dictionary.ContainsKey(j))
+                    if (!groupSizes.ContainsKey(j))
                     {
                         lua.Enter(j);
                         lua.Leave();
@@ -289,23 +289,21 @@ namespace Bravevia.Phoenix.MotionControl.Core
         /// </summary>
         private bool GetIndex(MemberAccessor accessor, out int index)
         {
-            MemberAccessor accessor2 = accessor;
-            ArrayAccessor accessor3 = accessor2 as ArrayAccessor;
-            if (accessor3 != null)
+            ArrayAccessor arrayAccessor = accessor as ArrayAccessor;
+            if (arrayAccessor != null)
             {
-                index = accessor3.Index;
+                index = arrayAccessor.Index;
                 return true;
             }
-            IndexAccessor accessor4 = accessor2 as IndexAccessor;
-            if ((accessor4 != null) && (accessor4.IndexKey is int))
+            IndexAccessor indexAccessor = accessor as IndexAccessor;
+            if ((indexAccessor != null) && (indexAccessor.IndexKey is int))
             {
-                int key = (int)accessor4.IndexKey;
-                index = key;
+                index = (int)indexAccessor.IndexKey;
                 return true;
             }
             Regex regex = new Regex(@"\[[0-9]+\]", RegexOptions.IgnoreCase);
-            MatchCollection matchs = regex.Matches(accessor.PhoenixPath);
-            if ((matchs.Count > 0) && int.TryParse(matchs[matchs.Count - 1].Value.Substring(1, matchs[matchs.Count - 1].Value.Length - 2), out index))
+            MatchCollection matches = regex.Matches(accessor.PhoenixPath);
+            if ((matches.Count > 0) && int.TryParse(matches[matches.Count - 1].Value.Substring(1, matches[matches.Count - 1].Value.Length - 2), out index))
             {
                 return true;
             }
