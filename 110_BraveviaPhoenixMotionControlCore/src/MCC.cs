@@ -636,8 +636,8 @@ namespace Bravevia.Phoenix.MotionControl.Core
                 // A null setting throws at ToString. An unparsable value leaves ControllerType at
                 // the enum's default value.
                 object controllerType = Runtime.Instance.Setting[c_ControllerType];
-                Enum.TryParse(controllerType.ToString(), out ControllerType temp);
-                ControllerType = temp;
+                Enum.TryParse(controllerType.ToString(), out ControllerType parsedType);
+                ControllerType = parsedType;
                 // ControllerType is assigned first because ConfigCommunicationCycle and
                 // SetControllerType both depend on it. Initiate runs before the package limit is
                 // applied.
@@ -676,8 +676,8 @@ namespace Bravevia.Phoenix.MotionControl.Core
                 InitializeMccData();
 
                 object controllerType = Runtime.Instance.Setting[c_ControllerType];
-                Enum.TryParse(controllerType.ToString(), out ControllerType temp);
-                ControllerType = temp;
+                Enum.TryParse(controllerType.ToString(), out ControllerType parsedType);
+                ControllerType = parsedType;
 
                 // Loading persisted values must follow InitializeMccData. Properties such as
                 // EstopTime, EnableRawFeedback and ALECType write through the proxy ports that
@@ -1583,19 +1583,18 @@ namespace Bravevia.Phoenix.MotionControl.Core
                 // configuration.
                 CLuaDLL.DoString(this.settingLua.LuaState, string.Format("{0}={1};", MCC_Setting_Name, "{}"));
 
-                var obj2 = newValue;
                 // A null newValue throws here. Types other than int, double, bool and string make
                 // the method return false without calling ReadSetting.
-                var t1 = obj2.GetType();
-                if (t1.Equals(typeof(int)))
-                    ret &= this.settingLua.SetValue(path, (int)obj2);
-                else if (t1.Equals(typeof(double)))
-                    ret &= this.settingLua.SetValue(path, (double)obj2);
-                else if (t1.Equals(typeof(bool)))
-                    ret &= this.settingLua.SetValue(path, (bool)obj2);
-                else if (t1.Equals(typeof(string)))
+                var valueType = newValue.GetType();
+                if (valueType.Equals(typeof(int)))
+                    ret &= this.settingLua.SetValue(path, (int)newValue);
+                else if (valueType.Equals(typeof(double)))
+                    ret &= this.settingLua.SetValue(path, (double)newValue);
+                else if (valueType.Equals(typeof(bool)))
+                    ret &= this.settingLua.SetValue(path, (bool)newValue);
+                else if (valueType.Equals(typeof(string)))
                 {
-                    string str = obj2.ToString();
+                    string str = newValue.ToString();
 
                     ret &= this.settingLua.SetValue(path, str);
                 }
@@ -1665,14 +1664,14 @@ namespace Bravevia.Phoenix.MotionControl.Core
                             // Lua numeric keys arrive as double and are truncated for the path, so
                             // a key of 2 gives the segment "[2]".
                             int keyIndex = (int)(double)key;
-                            TableObject temp1 = new TableObject(table.Path + "[" + keyIndex.ToString() + "]", keyIndex);
-                            value = temp1;
+                            TableObject childTable = new TableObject(table.Path + "[" + keyIndex.ToString() + "]", keyIndex);
+                            value = childTable;
                         }
                         else
                         {
                             string strKey = (string)key;
-                            TableObject temp1 = new TableObject(table.Path + "." + strKey, strKey);
-                            value = temp1;
+                            TableObject childTable = new TableObject(table.Path + "." + strKey, strKey);
+                            value = childTable;
                         }
                         // The nested table value sits at the current top, so its absolute position
                         // is passed as the index for the recursive walk. Child paths are built
