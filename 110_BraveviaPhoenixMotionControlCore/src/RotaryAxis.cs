@@ -290,14 +290,14 @@ namespace Bravevia.Phoenix.MotionControl.Core
         {
             double rem = pso;
             double angleDist = upperAngle - lowerAngle;
-            double value2 = pso - this.lowerAngle;
+            double offset = pso - this.lowerAngle;
             // The C# % keeps the sign of the dividend, so negative offsets give a negative
             // remainder that the next line shifts up by one span.
-            double rem2 = value2 % angleDist;
-            rem2 = rem2 + (rem2 < 0 ? angleDist : 0);
+            double offsetRemainder = offset % angleDist;
+            offsetRemainder = offsetRemainder + (offsetRemainder < 0 ? angleDist : 0);
             // Example with range 30..60: position -20 gives offset -50, remainder -20, shifted to
             // 10, result 40.
-            rem = this.lowerAngle + rem2;
+            rem = this.lowerAngle + offsetRemainder;
             // Values within 1e-9 of the upper bound are pulled just below it so the result never
             // reaches UpperAngle itself.
             if (this.upperAngle - 0.000000001 < rem && rem < this.upperAngle + 0.000000001)
