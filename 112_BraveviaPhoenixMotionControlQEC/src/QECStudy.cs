@@ -1599,13 +1599,13 @@ namespace Bravevia.Phoenix.MotionControl.QEC
             // owner are the ones that call just stored.
             int[] axisMap = new int[]{horizontalAxisIndex * 2, horizontalAxisIndex * 2 + 1, 
                 verticalAxisIndex * 2, verticalAxisIndex * 2 + 1};
-            StringBuilder str = new StringBuilder();
+            StringBuilder qecSettings = new StringBuilder();
             for (int i = 0; i < QUARDRANTS; ++i)
             {
                 // Setting names use the slot number i, while the values come from owner entry
                 // axisMap[i].
                 int index = axisMap[i];
-                str.Append(string.Format("Delay{0}={1}, RiseType{2}={3}, RiseTime{4}={5}, KeepTime{6}={7}, CompValue{8}={9}, AttenuationCoeff{10}={11},AttenuationTConst{12}={13},",
+                qecSettings.Append(string.Format("Delay{0}={1}, RiseType{2}={3}, RiseTime{4}={5}, KeepTime{6}={7}, CompValue{8}={9}, AttenuationCoeff{10}={11},AttenuationTConst{12}={13},",
                     i, owner[index].Delay, i, owner[index].RiseType, i, owner[index].RiseTime, i, owner[index].KeepTime, i,
                     owner[index].CompValue, i, owner[index].AttenuationCoeff, i, owner[index].AttenuationTConst));
             }
@@ -1613,7 +1613,7 @@ namespace Bravevia.Phoenix.MotionControl.QEC
             // data and sets the QEC values inline, so the program runs with the parameters set
             // just before it.
             return string.Format("%%Parser.UpdateSetting{{VelocityPlanning={{EnableCircleLimit = true}}," +
-                    "StepProcessor={{TimeOfSlideTrack =0}},QEC={{UseStudyFileData = false, {0}}}}};", str.ToString());
+                    "StepProcessor={{TimeOfSlideTrack =0}},QEC={{UseStudyFileData = false, {0}}}}};", qecSettings.ToString());
         }
              
         /// <summary>
@@ -1861,14 +1861,14 @@ namespace Bravevia.Phoenix.MotionControl.QEC
                 {
                     // Each speed is raw × its channel ratio × the axis position ratio. For
                     // example, raw 100 with ratio 0.01 and position ratio 0.001 gives 0.001.
-                    double value = horizontalSpdPointer[i] * horizontalSpdRatio * speedCalcuFactor[0];
-                    double value2 = verticalSpdPointer[i] * verticalSpdRatio * speedCalcuFactor[1];
-                    double value3 = spdHorizontalMopPointer[i] * spdHorizontalMopRatio * speedCalcuFactor[0];
-                    double value4 = spdVerticalMopPointer[i] * spdVerticalMopRatio * speedCalcuFactor[1];
-                    cspdData.Add(value);
-                    cspdData.Add(value2);
-                    fspdData.Add(value3);
-                    fspdData.Add(value4);
+                    double horizontalSpd = horizontalSpdPointer[i] * horizontalSpdRatio * speedCalcuFactor[0];
+                    double verticalSpd = verticalSpdPointer[i] * verticalSpdRatio * speedCalcuFactor[1];
+                    double spdHorizontalMop = spdHorizontalMopPointer[i] * spdHorizontalMopRatio * speedCalcuFactor[0];
+                    double spdVerticalMop = spdVerticalMopPointer[i] * spdVerticalMopRatio * speedCalcuFactor[1];
+                    cspdData.Add(horizontalSpd);
+                    cspdData.Add(verticalSpd);
+                    fspdData.Add(spdHorizontalMop);
+                    fspdData.Add(spdVerticalMop);
                 }
 
                 dataNative.FreeCollectData(horizontalSpdPointer);
