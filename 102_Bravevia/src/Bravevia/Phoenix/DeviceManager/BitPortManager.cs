@@ -431,12 +431,12 @@ namespace Bravevia.Phoenix.DeviceManager
                         // Merges field by field: only non-null values from this file replace
                         // cached ones. DefPortInfo is copied out, changed, and written back, so
                         // the write on the last line is needed.
-                        foreach (var item2 in defPortInfoDic)
+                        foreach (var portEntry in defPortInfoDic)
                         {
-                            if (portInfosDict[ctrlName].ContainsKey(item2.Key))
+                            if (portInfosDict[ctrlName].ContainsKey(portEntry.Key))
                             {
-                                var cachedVal = portInfosDict[ctrlName][item2.Key];
-                                var newVal = item2.Value;
+                                var cachedVal = portInfosDict[ctrlName][portEntry.Key];
+                                var newVal = portEntry.Value;
                                 if (newVal.IsFilter != null)
                                 {
                                     cachedVal.IsFilter = newVal.IsFilter;
@@ -453,11 +453,11 @@ namespace Bravevia.Phoenix.DeviceManager
                                 {
                                     cachedVal.SampleInterval = newVal.SampleInterval;
                                 }
-                                portInfosDict[ctrlName][item2.Key] = cachedVal;
+                                portInfosDict[ctrlName][portEntry.Key] = cachedVal;
                             }
                             else
                             {
-                                portInfosDict[ctrlName].Add(item2.Key, item2.Value);
+                                portInfosDict[ctrlName].Add(portEntry.Key, portEntry.Value);
                             }
                         }
                     }
