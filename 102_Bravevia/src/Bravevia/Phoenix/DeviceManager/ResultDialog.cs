@@ -112,13 +112,13 @@ namespace Bravevia.Phoenix.DeviceManager
       this.lblInformation.Name = "lblInformation";
       this.lblInformation.Size = new System.Drawing.Size(65, 12);
       this.lblInformation.Text = Localizer.LS("DeviceManager.ResultDialog.Lbl_End", "注册结束。");
-      this.AcceptButton = (System.Windows.Forms.IButtonControl) this.btnRestart;
+      this.AcceptButton = this.btnRestart;
       this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       this.ClientSize = new System.Drawing.Size(336, 106);
-      this.Controls.Add((System.Windows.Forms.Control) this.lblInformation);
-      this.Controls.Add((System.Windows.Forms.Control) this.btnClose);
-      this.Controls.Add((System.Windows.Forms.Control) this.btnRestart);
+      this.Controls.Add(this.lblInformation);
+      this.Controls.Add(this.btnClose);
+      this.Controls.Add(this.btnRestart);
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
       this.Icon = (System.Drawing.Icon) componentResourceManager.GetObject("$this.Icon");
       this.MaximizeBox = false;
