@@ -293,20 +293,20 @@ namespace Bravevia.MotionControl
                     // 首先判断是否为Intel Hex32格式的mcs文件
                     bool isFirstLine = true;
 
-                    string str;
+                    string line;
 
                     // 读取数据，检查Intel格式mcs文件的数据完整性
-                    while ((str = sr.ReadLine()) != null)
+                    while ((line = sr.ReadLine()) != null)
                     {
-                        // An empty line makes str[0] throw IndexOutOfRangeException instead of a
+                        // An empty line makes line[0] throw IndexOutOfRangeException instead of a
                         // FileFormat error.
-                        if (str[0] != ':')
+                        if (line[0] != ':')
                         {
                             Error = FileFormat;    // 文件格式错误
                             throw new InvalidDataException("InvalidData_FileFormat");
                         }
 
-                        byte[] record = Str2Hex(str);
+                        byte[] record = Str2Hex(line);
 
                         // 校验
                         byte check = 0;
@@ -420,18 +420,18 @@ namespace Bravevia.MotionControl
                     // 首先判断是否为Intel Hex32格式的mcs文件
                     bool isFirstLine = true;
 
-                    string str;
+                    string line;
 
                     // 读取数据，检查Intel格式mcs文件的数据完整性
-                    while ((str = sr.ReadLine()) != null)
+                    while ((line = sr.ReadLine()) != null)
                     {
-                        if (str[0] != ':')
+                        if (line[0] != ':')
                         {
                             Error = FileFormat;    // 文件格式错误
                             throw new InvalidDataException("InvalidData_FileFormat");
                         }
 
-                        byte[] record = Str2Hex(str);
+                        byte[] record = Str2Hex(line);
 
                         // 校验
                         byte check = 0;
@@ -748,48 +748,48 @@ namespace Bravevia.MotionControl
             }
 
             int length = (int)(this.SectorCount * SECTOR_SIZE);
-            int i1 = 0;
+            int blockIndex = 0;
 
             //判断StartAddr的起始扇区在哪个块里
             for (int i = 0; i < m_Blocks.Count; i++)
             {
                 var tmpBlock = m_Blocks[i];
-                // Picks the first block whose end lies past StartAddr. If none does, i1 stays 0.
+                // Picks the first block whose end lies past StartAddr. If none does, blockIndex stays 0.
                 if (tmpBlock.m_nBaseAddr + tmpBlock.m_Data.Length > StartAddr)
                 {
-                    i1 = i;
+                    blockIndex = i;
                     break;
                 }
             }
 
-            Byte[] DataTemp = m_Blocks[i1].m_Data.ToArray();
-            uint i2 = StartAddr - m_Blocks[i1].m_nBaseAddr;
+            Byte[] DataTemp = m_Blocks[blockIndex].m_Data.ToArray();
+            uint startOffset = StartAddr - m_Blocks[blockIndex].m_nBaseAddr;
 
             //数据置成全FF
             int n;
             for (n = 0; n < length; n++)
             {
-                if (i2 + n >= DataTemp.Length)
+                if (startOffset + n >= DataTemp.Length)
                 {
                     break;
                 }
-                DataTemp[i2 + n] = 0xFF;
+                DataTemp[startOffset + n] = 0xFF;
             }
             // The old stream is replaced without being disposed.
-            m_Blocks[i1].m_Data = new MemoryStream(DataTemp);
+            m_Blocks[blockIndex].m_Data = new MemoryStream(DataTemp);
 
             // The spill goes to the next block, at the addresses it covers there, and stops at
             // that block's end.
-            if (n < length && i1 + 1 < m_Blocks.Count)
+            if (n < length && blockIndex + 1 < m_Blocks.Count)
             {
-                int num = length - n;
-                uint baseNext = m_Blocks[i1 + 1].m_nBaseAddr;
-                DataTemp = m_Blocks[i1 + 1].m_Data.ToArray();
-                for (long a = Math.Max((long)baseNext, (long)StartAddr + n); a < (long)StartAddr + n + num && a - baseNext < DataTemp.Length; a++)
+                int spillLength = length - n;
+                uint baseNext = m_Blocks[blockIndex + 1].m_nBaseAddr;
+                DataTemp = m_Blocks[blockIndex + 1].m_Data.ToArray();
+                for (long a = Math.Max((long)baseNext, (long)StartAddr + n); a < (long)StartAddr + n + spillLength && a - baseNext < DataTemp.Length; a++)
                 {
                     DataTemp[a - baseNext] = 0xFF;
                 }
-                m_Blocks[i1 + 1].m_Data = new MemoryStream(DataTemp);
+                m_Blocks[blockIndex + 1].m_Data = new MemoryStream(DataTemp);
             }
         }
     }
