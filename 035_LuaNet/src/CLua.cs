@@ -731,7 +731,7 @@ namespace LuaNet
 				CLuaDLL.Pop(LuaState, 1);
 				return false;
 			}
-			string l = address[n - 1].ToString();
+			string key = address[n - 1].ToString();
 			int index = -1;
 			// The last segment is an int only when it came from a bare [n]. ParsePath rejects name
 			// and quoted segments that parse as integers, so this TryParse never turns a string
@@ -739,7 +739,7 @@ namespace LuaNet
 			bool result;
 			try
 			{
-				result = int.TryParse(l, out index) ? Read(ref value, index) : Read(ref value, l);
+				result = int.TryParse(key, out index) ? Read(ref value, index) : Read(ref value, key);
 			}
 			finally
 			{
@@ -767,12 +767,12 @@ namespace LuaNet
 				CLuaDLL.Pop(LuaState, 1);
 				return false;
 			}
-			string l = address[n - 1].ToString();
+			string key = address[n - 1].ToString();
 			int index = -1;
 			bool result;
 			try
 			{
-				result = int.TryParse(l, out index) ? Read(ref value, index) : Read(ref value, l);
+				result = int.TryParse(key, out index) ? Read(ref value, index) : Read(ref value, key);
 			}
 			finally
 			{
@@ -800,12 +800,12 @@ namespace LuaNet
 				CLuaDLL.Pop(LuaState, 1);
 				return false;
 			}
-			string l = address[n - 1].ToString();
+			string key = address[n - 1].ToString();
 			int index = -1;
 			bool result;
 			try
 			{
-				result = int.TryParse(l, out index) ? Read(ref value, index) : Read(ref value, l);
+				result = int.TryParse(key, out index) ? Read(ref value, index) : Read(ref value, key);
 			}
 			finally
 			{
@@ -833,12 +833,12 @@ namespace LuaNet
 				CLuaDLL.Pop(LuaState, 1);
 				return false;
 			}
-			string l = address[n - 1].ToString();
+			string key = address[n - 1].ToString();
 			int index = -1;
 			bool result;
 			try
 			{
-				result = int.TryParse(l, out index) ? Read(ref value, index) : Read(ref value, l);
+				result = int.TryParse(key, out index) ? Read(ref value, index) : Read(ref value, key);
 			}
 			finally
 			{
@@ -866,13 +866,13 @@ namespace LuaNet
 				CLuaDLL.Pop(LuaState, 1);
 				return false;
 			}
-			string l = address[n - 1].ToString();
+			string key = address[n - 1].ToString();
 			int index = -1;
 			// A negative size reads the string with no length limit.
 			bool result;
 			try
 			{
-				result = int.TryParse(l, out index) ? Read(ref value, size, index) : Read(ref value, size, l);
+				result = int.TryParse(key, out index) ? Read(ref value, size, index) : Read(ref value, size, key);
 			}
 			finally
 			{
@@ -905,8 +905,8 @@ namespace LuaNet
 					}
 					else
 					{
-						string l = o.ToString();
-						if (!this.Enter(l))
+						string name = o.ToString();
+						if (!this.Enter(name))
 						{
 							indent += 1;
 							return false;
@@ -947,9 +947,9 @@ namespace LuaNet
 				CLuaDLL.Pop(LuaState, 1);
 				return false;
 			}
-			string l = address[n - 1].ToString();
+			string key = address[n - 1].ToString();
 			int index = -1;
-			bool result = int.TryParse(l, out index) ? Write(value, index) : Write(value, l);
+			bool result = int.TryParse(key, out index) ? Write(value, index) : Write(value, key);
 			for (int i = 0; i < indent; i++)
 				Leave();
 			CLuaDLL.Pop(LuaState, 1);
@@ -973,11 +973,11 @@ namespace LuaNet
 				CLuaDLL.Pop(LuaState, 1);
 				return false;
 			}
-			string l = address[n - 1].ToString();
+			string key = address[n - 1].ToString();
 			int index = -1;
 			// There is no int Write overload, so the value converts to double and is stored as a
 			// Lua number.
-			bool result = int.TryParse(l, out index) ? Write(value, index) : Write(value, l);
+			bool result = int.TryParse(key, out index) ? Write(value, index) : Write(value, key);
 			for (int i = 0; i < indent; i++)
 				Leave();
 			CLuaDLL.Pop(LuaState, 1);
@@ -1001,11 +1001,11 @@ namespace LuaNet
 				CLuaDLL.Pop(LuaState, 1);
 				return false;
 			}
-			string l = address[n - 1].ToString();
+			string key = address[n - 1].ToString();
 			int index = -1;
 			// There is no uint Write overload; the value goes through the double overload as a Lua
 			// number.
-			bool result = int.TryParse(l, out index) ? Write(value, index) : Write(value, l);
+			bool result = int.TryParse(key, out index) ? Write(value, index) : Write(value, key);
 			for (int i = 0; i < indent; i++)
 				Leave();
 			CLuaDLL.Pop(LuaState, 1);
@@ -1029,9 +1029,9 @@ namespace LuaNet
 				CLuaDLL.Pop(LuaState, 1);
 				return false;
 			}
-			string l = address[n - 1].ToString();
+			string key = address[n - 1].ToString();
 			int index = -1;
-			bool result = int.TryParse(l, out index) ? Write(value, index) : Write(value, l);
+			bool result = int.TryParse(key, out index) ? Write(value, index) : Write(value, key);
 			for (int i = 0; i < indent; i++)
 				Leave();
 			CLuaDLL.Pop(LuaState, 1);
@@ -1055,9 +1055,9 @@ namespace LuaNet
 				CLuaDLL.Pop(LuaState, 1);
 				return false;
 			}
-			string l = address[n - 1].ToString();
+			string key = address[n - 1].ToString();
 			int index = -1;
-			bool result = int.TryParse(l, out index) ? Write(value, index) : Write(value, l);
+			bool result = int.TryParse(key, out index) ? Write(value, index) : Write(value, key);
 			for (int i = 0; i < indent; i++)
 				Leave();
 			CLuaDLL.Pop(LuaState, 1);
