@@ -21,25 +21,25 @@ namespace Simulator
 				this.Text += "- LD20A";
 			}
 			HandWheelCounter.MouseWheel += HandWheelCounter_MouseWheel;
-			int num = Program.Lambda.InPorts.Length;
-			int num2 = Program.Lambda.OutPorts.Length;
-			this.X = new CheckBox[num];
-			this.Y = new CheckBox[num2];
-			for (int i = 0; i < num; i++)
+			int inPortCount = Program.Lambda.InPorts.Length;
+			int outPortCount = Program.Lambda.OutPorts.Length;
+			this.X = new CheckBox[inPortCount];
+			this.Y = new CheckBox[outPortCount];
+			for (int i = 0; i < inPortCount; i++)
 			{
-				string text = string.Format("X{0:d2}", i);
-				Control[] source = base.Controls.Find(text, true);
+				string controlName = string.Format("X{0:d2}", i);
+				Control[] found = base.Controls.Find(controlName, true);
 				// Each input index needs a control named "X" plus two digits (X00, X01, …) on the
-				// form, or source[0] throws. The designer defines X00 to X37.
-				this.X[i] = (CheckBox)source[0];
+				// form, or found[0] throws. The designer defines X00 to X37.
+				this.X[i] = (CheckBox)found[0];
 			}
-			for (int j = 0; j < num2; j++)
+			for (int j = 0; j < outPortCount; j++)
 			{
-				string text = string.Format("Y{0:d2}", j);
-				Control[] source2 = base.Controls.Find(text, true);
+				string controlName = string.Format("Y{0:d2}", j);
+				Control[] found = base.Controls.Find(controlName, true);
 				// The same rule applies to outputs: Y00, Y01, … must exist for every OutPorts
 				// entry. The designer defines Y00 to Y17.
-				this.Y[j] = (CheckBox)source2[0];
+				this.Y[j] = (CheckBox)found[0];
 			}
 			this.UpdateUI(true);
 			this.m_timerDevice = new Timer();
@@ -60,8 +60,8 @@ namespace Simulator
 			CheckBox checkBox = sender as CheckBox;
 			// The port index is read from the text after its first character, so "X07" gives 7.
 			// The text must stay in that form.
-			int num = int.Parse(checkBox.Text.Substring(1));
-			Program.Lambda.InPorts[num] = checkBox.Checked;
+			int portIndex = int.Parse(checkBox.Text.Substring(1));
+			Program.Lambda.InPorts[portIndex] = checkBox.Checked;
 		}
 
 		private void OnTimerTick(object sender, EventArgs e)
@@ -71,8 +71,8 @@ namespace Simulator
 
 		private void UpdateUI(bool first_time)
 		{
-			int num = Program.Lambda.OutPorts.Length;
-			for (int i = 0; i < num; i++)
+			int outPortCount = Program.Lambda.OutPorts.Length;
+			for (int i = 0; i < outPortCount; i++)
 			{
 				this.Y[i].Checked = Program.Lambda.OutPorts[i];
 			}
