@@ -315,17 +315,17 @@ namespace ModbusTcpMaster
             {
                 if (dictItem.RegType == EnumRegType.HoldingRegister)
                 {
-                    var item = _master.ReadHoldingRegisters<T>(SLAVEID, dictItem.RegAddress, 1).Single();
+                    var registerValue = _master.ReadHoldingRegisters<T>(SLAVEID, dictItem.RegAddress, 1).Single();
                     // On a non-array integer key the suffix after the dot is a bit number inside
                     // the value, not an array index. Example: key D1.3 on a value of 0b1000 gives
                     // true.
-                    var bitValue = ((dynamic)item >> accessKey.TargetIndex) & 1;
+                    var bitValue = ((dynamic)registerValue >> accessKey.TargetIndex) & 1;
                     return bitValue == 1;
                 }
                 if (dictItem.RegType == EnumRegType.InputRegister)
                 {
-                    var item = _master.ReadInputRegisters<T>(SLAVEID, dictItem.RegAddress, 1).Single();
-                    var bitValue = ((dynamic)item >> accessKey.TargetIndex) & 1;
+                    var registerValue = _master.ReadInputRegisters<T>(SLAVEID, dictItem.RegAddress, 1).Single();
+                    var bitValue = ((dynamic)registerValue >> accessKey.TargetIndex) & 1;
                     return bitValue == 1;
                 }
             }
@@ -397,16 +397,16 @@ namespace ModbusTcpMaster
             {
                 if (dictItem.RegType == EnumRegType.HoldingRegister)
                 {
-                    var item = _master.ReadHoldingRegisters<float>(SLAVEID, dictItem.RegAddress, 1).Single();
+                    var registerValue = _master.ReadHoldingRegisters<float>(SLAVEID, dictItem.RegAddress, 1).Single();
                     // The value is converted to bytes and straight back to float; the result is
                     // the same value that was read.
-                    var bytes = BitConverter.GetBytes(item);
+                    var bytes = BitConverter.GetBytes(registerValue);
                     return BitConverter.ToSingle(bytes, 0);
                 }
                 if (dictItem.RegType == EnumRegType.InputRegister)
                 {
-                    var item = _master.ReadInputRegisters<float>(SLAVEID, dictItem.RegAddress, 1).Single();
-                    var bytes = BitConverter.GetBytes(item);
+                    var registerValue = _master.ReadInputRegisters<float>(SLAVEID, dictItem.RegAddress, 1).Single();
+                    var bytes = BitConverter.GetBytes(registerValue);
                     return BitConverter.ToSingle(bytes, 0);
                 }
             }
@@ -452,14 +452,14 @@ namespace ModbusTcpMaster
             {
                 if (dictItem.RegType == EnumRegType.HoldingRegister)
                 {
-                    var item = _master.ReadHoldingRegisters<double>(SLAVEID, dictItem.RegAddress, 1).Single();
-                    var bytes = BitConverter.GetBytes(item);
+                    var registerValue = _master.ReadHoldingRegisters<double>(SLAVEID, dictItem.RegAddress, 1).Single();
+                    var bytes = BitConverter.GetBytes(registerValue);
                     return BitConverter.ToDouble(bytes, 0);
                 }
                 if (dictItem.RegType == EnumRegType.InputRegister)
                 {
-                    var item = _master.ReadInputRegisters<double>(SLAVEID, dictItem.RegAddress, 1).Single();
-                    var bytes = BitConverter.GetBytes(item);
+                    var registerValue = _master.ReadInputRegisters<double>(SLAVEID, dictItem.RegAddress, 1).Single();
+                    var bytes = BitConverter.GetBytes(registerValue);
                     return BitConverter.ToDouble(bytes, 0);
                 }
             }
@@ -533,13 +533,13 @@ namespace ModbusTcpMaster
             {
                 if (dictItem.RegType == EnumRegType.Coil)
                 {
-                    bool[] array = (bool[])value;
-                    int arrayLength = array.Length;
+                    bool[] coilValues = (bool[])value;
+                    int arrayLength = coilValues.Length;
                     // An empty array or one longer than Capacity is rejected; a shorter one writes
                     // only its own length, so the coils after it keep their values.
                     if (arrayLength <= 0 || dataTypeInfo.Capacity < arrayLength)
                         throw new CdmOutofRangeException($"写入的数据长度<{arrayLength}>超出容量<{dataTypeInfo.Capacity}>");
-                    _master.WriteMultipleCoils(SLAVEID, dictItem.RegAddress, array);
+                    _master.WriteMultipleCoils(SLAVEID, dictItem.RegAddress, coilValues);
                     return true;
                 }
             }
@@ -646,7 +646,7 @@ namespace ModbusTcpMaster
                 {
                     // Setting one bit is a read-modify-write of the whole value: the register is
                     // read, only the target bit is changed, and the full value is written back.
-                    var item = _master.ReadHoldingRegisters<T>(SLAVEID, dictItem.RegAddress, 1).Single();
+                    var oldValue = _master.ReadHoldingRegisters<T>(SLAVEID, dictItem.RegAddress, 1).Single();
                     var userExpectationTrue = 0;
 
                     //事实上bit值必须是bool类型
@@ -663,7 +663,7 @@ namespace ModbusTcpMaster
                         throw new DenyOperateException($"按bit设定时只能接受bool值, 实际为{value.GetType().Name},值为{value}");
                     }
 
-                    var newValue = Helper.SetToBit(item, accessKey.TargetIndex, userExpectationTrue);
+                    var newValue = Helper.SetToBit(oldValue, accessKey.TargetIndex, userExpectationTrue);
                     _master.WriteMultipleRegisters<T>(SLAVEID, dictItem.RegAddress, new[] { newValue });
                     return true;
                 }
