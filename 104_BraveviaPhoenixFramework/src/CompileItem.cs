@@ -233,11 +233,11 @@ namespace Bravevia.Phoenix.Framework
             }
             else
             {
-                string p = BodyCheckValueString;
+                string checkCode = BodyCheckValueString;
                 // The interrupt is placed after the check block, so the generated code needs a
                 // "check" variable already in scope.
-                string r = ";if (!check) {" + TryInterrupt(isSet) + "};";
-                retString = p + r;
+                string interruptCode = ";if (!check) {" + TryInterrupt(isSet) + "};";
+                retString = checkCode + interruptCode;
             }
             
             // An enum value without a case adds nothing, so the body is only the check or
