@@ -1750,8 +1750,8 @@ namespace Bravevia.Phoenix.MotionControl.QEC
 
                 // The previous run's points are dropped. feedPos always holds exactly one run.
                 feedPos.Clear();
-                int compositeX = (int)xDataPointer[0];
-                int compositeY = (int)yDataPointer[0];
+                int compositeX = xDataPointer[0];
+                int compositeY = yDataPointer[0];
                 int* tempXDataPointer = xDataPointer;
                 int* tempYDataPointer = yDataPointer;
                 // Each axis's counter is followed in a 64-bit accumulator. Only (tempX - startX)
