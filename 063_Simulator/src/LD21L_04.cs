@@ -389,7 +389,7 @@ namespace Simulator
             fixed (byte* pb = package)
             {
                 short* n = (short*)(pb + 14);
-                AVCs[0] = (short)(*n);
+                AVCs[0] = *n;
             }
 
             v = package[16];
