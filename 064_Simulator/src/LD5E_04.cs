@@ -700,7 +700,7 @@ namespace Simulator
                 UInt32* pCountOfTime = (UInt32*)(pCur + 2);
                 *pCountOfTime = m_PeriodCount;
 
-                UInt32* pSN = (UInt32*)(pCountOfTime + 1);
+                UInt32* pSN = pCountOfTime + 1;
                 *pSN = sn;
 
                 // 轴状态指示
@@ -740,7 +740,7 @@ namespace Simulator
                 {
                     if (InPorts[i])
                     {
-                        (*p3) |= (uint)((uint)0x01 << i);
+                        (*p3) |= (uint)0x01 << i;
                     }
                 }
 

@@ -470,7 +470,7 @@ namespace Simulator
                 uint* pCount = (uint*)(p + 2);
                 *(pCount) = m_PeriodCount;
 
-                uint* pSerial = (uint*)(pCount + 1);
+                uint* pSerial = pCount + 1;
                 *(pSerial) = sn;
 
                 int* pPulse = (int*)(p + 2 + 4 + 4);
