@@ -719,7 +719,7 @@ namespace NcConfig
                 // The file body is a Lua table without braces, so it is wrapped to evaluate into a
                 // table and returned.
                 text = "_param={" + text + "} return _param";
-                dynamic pmt = ((object[])Phoenix.Instance.DoString(text))[0]; //文件读取到内存会生成一个表
+                dynamic pmt = Phoenix.Instance.DoString(text)[0]; //文件读取到内存会生成一个表
                 if (pmt["Axis"] != null && pmt["Axis"]["CmdAxisNameMap"] != null)
                 {
                     dynamic axesValue = pmt["Axis"]["CmdAxisNameMap"];
