@@ -120,7 +120,7 @@ namespace MCodeConfig
             if (File.Exists(modPath))
             {
                 Phoenix.Instance.DoFile(modPath);
-                foreach (var modal in (Dictionary<object, object>)Phoenix.Instance.GetTableItemsByPath("ModalCommand"))
+                foreach (var modal in Phoenix.Instance.GetTableItemsByPath("ModalCommand"))
                 {
                     // Add throws if the table has two keys with the same string form.
                     ModalCommands.Add(modal.Key.ToString(), modal.Value.ToString());
