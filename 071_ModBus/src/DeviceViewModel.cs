@@ -738,29 +738,29 @@ namespace ModBus
                             case DataTypeFlag.VShort:
                                 // The raw register is multiplied by Multiple to get the value. For
                                 // example, raw 235 with Multiple 0.1 gives "23.5".
-                                param.CurValue = ((int)(outPut[0]) * param.Multiple).ToString();
+                                param.CurValue = (outPut[0] * param.Multiple).ToString();
                                 ok = true;
                                 break;
                             case DataTypeFlag.VInt:
                                 // LowHigh means the first register read is the low word of the
                                 // 32-bit value.
                                 int a = ModbusClient.ConvertRegistersToInt(outPut, ModbusClient.RegisterOrder.LowHigh);
-                                param.CurValue = ((int)(a) * param.Multiple).ToString();
+                                param.CurValue = (a * param.Multiple).ToString();
                                 ok = true;
                                 break;
                             case DataTypeFlag.VFloat:
                                 float fVal = ModbusClient.ConvertRegistersToFloat(outPut, ModbusClient.RegisterOrder.LowHigh);
-                                param.CurValue = ((float)(fVal) * param.Multiple).ToString();
+                                param.CurValue = (fVal * param.Multiple).ToString();
                                 ok = true;
                                 break;
                             case DataTypeFlag.VLong:
                                 long value = ModbusClient.ConvertRegistersToLong(outPut, ModbusClient.RegisterOrder.LowHigh);
-                                param.CurValue = ((long)(value) * param.Multiple).ToString();
+                                param.CurValue = (value * param.Multiple).ToString();
                                 ok = true;
                                 break;
                             case DataTypeFlag.VDouble:
                                 double dval = ModbusClient.ConvertRegistersToDouble(outPut);
-                                param.CurValue = ((double)(dval) * param.Multiple).ToString();
+                                param.CurValue = (dval * param.Multiple).ToString();
                                 ok = true;
                                 break;
                             case DataTypeFlag.VString:
@@ -835,7 +835,7 @@ namespace ModBus
                                 Int32.TryParse(param.CurValue, out iVal);
                                 if (param.Multiple != 0)
                                 {
-                                    iVal = (int)((int)iVal / param.Multiple);
+                                    iVal = (int)(iVal / param.Multiple);
                                 }
                                device.ModbusClient.WriteMultipleRegisters(add, ModbusClient.ConvertIntToRegisters(iVal));
                                 ok = true;
@@ -856,7 +856,7 @@ namespace ModBus
                                 float.TryParse(param.CurValue, out fVal);
                                 if (param.Multiple != 0)
                                 {
-                                    fVal = (float)((float)fVal / param.Multiple);
+                                    fVal = (float)(fVal / param.Multiple);
                                 }
                                 device.ModbusClient.WriteMultipleRegisters(add, ModbusClient.ConvertFloatToRegisters(fVal));
                                 ok = true;
