@@ -24,7 +24,7 @@ namespace ModEditor.AddIn
         /// </summary>
         public object Data
         {
-            get { return (object)this.GetValue(DataProperty); }
+            get { return this.GetValue(DataProperty); }
             set { this.SetValue(DataProperty, value); }
         }
     }
