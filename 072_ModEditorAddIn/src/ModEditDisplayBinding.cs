@@ -25,9 +25,7 @@ namespace ModEditor.AddIn
 
         public bool IsPreferredBindingForFile(FileName fileName)
         {
-            var ret = Path.GetExtension(fileName).Equals(MOD_EXTENSION, StringComparison.OrdinalIgnoreCase);
-
-            return ret;
+            return Path.GetExtension(fileName).Equals(MOD_EXTENSION, StringComparison.OrdinalIgnoreCase);
         }
 
         public double AutoDetectFileContent(FileName fileName, Stream fileContent, string detectedMimeType)
