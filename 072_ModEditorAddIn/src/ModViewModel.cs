@@ -1611,10 +1611,10 @@ namespace ModEditor.AddIn
                 }
                 if (itemsControl != null)
                 {
-                    var isControl = itemsControl as TreeListViewItem;
-                    if (isControl != null)
+                    var treeItem = itemsControl as TreeListViewItem;
+                    if (treeItem != null)
                     {
-                        container = isControl;
+                        container = treeItem;
                     }
                 }
             }
