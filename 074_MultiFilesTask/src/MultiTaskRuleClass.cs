@@ -241,7 +241,7 @@ namespace MultiFilesTask
             else if ((value.GetType().ToString() == "MultiFilesBasic.StateType")||(value.GetType().ToString()=="System.String"))
             {
                 //当前运行的文件
-                var currentRunFile = ((dynamic)Phoenix.G).MultiTaskManageViewModel.CurrentTask.CurFile;
+                var currentRunFile = Phoenix.G.MultiTaskManageViewModel.CurrentTask.CurFile;
                 //机台号
                 machineNum = currentRunFile.CurMachine;
                 //md状态

@@ -158,13 +158,13 @@ namespace MultiFilesTask
                 // Lookup order is the active configuration, then the OEM configuration, then the
                 // default configuration. The first existing file wins. Saving always writes to the
                 // active configuration.
-                string folderName = System.IO.Path.Combine((string)(dynamic)Phoenix.G.Setting.ActiveConfigDir, UIFileName);
+                string folderName = System.IO.Path.Combine((string)Phoenix.G.Setting.ActiveConfigDir, UIFileName);
                 if (!File.Exists(folderName))
                 {
-                    folderName = System.IO.Path.Combine((string)(dynamic)Phoenix.G.Setting.OEMConfigDir,UIFileName);
+                    folderName = System.IO.Path.Combine((string)Phoenix.G.Setting.OEMConfigDir,UIFileName);
                     if (!File.Exists(folderName))
                     {
-                        folderName = System.IO.Path.Combine((string)(dynamic)Phoenix.G.Setting.DefaultConfigDir, UIFileName);
+                        folderName = System.IO.Path.Combine((string)Phoenix.G.Setting.DefaultConfigDir, UIFileName);
                     }
                 }
                 if (!File.Exists(folderName))
@@ -251,12 +251,12 @@ namespace MultiFilesTask
                 }
                 // The Tasks folder is created first, because saving fails when the directory is
                 // missing.
-                string folderName = System.IO.Path.Combine((string)(dynamic)Phoenix.G.Setting.ActiveConfigDir, "Tasks");
+                string folderName = System.IO.Path.Combine((string)Phoenix.G.Setting.ActiveConfigDir, "Tasks");
                 if (!Directory.Exists(folderName))
                 {
                     Directory.CreateDirectory(folderName);
                 }
-                string UIFileName = System.IO.Path.Combine((string)(dynamic)Phoenix.G.Setting.ActiveConfigDir, "Tasks\\TasksDataGridViewColumnsVisibility.xml");
+                string UIFileName = System.IO.Path.Combine((string)Phoenix.G.Setting.ActiveConfigDir, "Tasks\\TasksDataGridViewColumnsVisibility.xml");
                 root.Save(UIFileName);
 
             }
