@@ -176,7 +176,7 @@ namespace NcTune.DrillTap
             adapter = new MonitorDelegate();
             auto = channel.Auto;
             increase = channel.Increase;
-            drillTap = channel.DrillTap as Bravevia.Phoenix.MotionControl.Channel.DrillTap;
+            drillTap = channel.DrillTap;
             // If the channel lacks any of these parts, the constructor stops here, leaving
             // spindles empty and SpindleEntities null, so the loops over spindles do nothing.
             if (auto == null || drillTap == null || increase == null)
