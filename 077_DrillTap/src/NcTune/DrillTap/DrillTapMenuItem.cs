@@ -17,7 +17,7 @@ namespace NcTune.DrillTap
         {
             get
             {
-                if ((int)MCC.Instance.ControllerType == 1)
+                if (MCC.Instance.ControllerType == Bravevia.Phoenix.MotionControl.Core.ControllerType.BusMII)
                 {
                     if (view == null)
                     {
@@ -45,7 +45,7 @@ namespace NcTune.DrillTap
     {
         public override void Run()
         {
-            if ((int)MCC.Instance.ControllerType == 1)
+            if (MCC.Instance.ControllerType == Bravevia.Phoenix.MotionControl.Core.ControllerType.BusMII)
             {
                 foreach (PadDescriptor pad in ICSharpCode.SharpDevelop.SD.Workbench.PadContentCollection)
                 {
