@@ -907,7 +907,7 @@ namespace NcTune
 					Phoenix.SetObject("Phoenix.G.BatchOption.IsNCEXBeforeEnable", true);
 					Phoenix.SetObject("Phoenix.G.BatchOption.IsNCEXAfterEnable", true);
 					Phoenix.SetObject("Phoenix.G.BatchOption.Save", true);
-					var results = (object[])Bravevia.Phoenix.Framework.Runtime.Instance.MainLua.CallFunction("Target.Batch.GenerateBatchFile", new object[] { f.FileName, channel.Index });
+					var results = Bravevia.Phoenix.Framework.Runtime.Instance.MainLua.CallFunction("Target.Batch.GenerateBatchFile", new object[] { f.FileName, channel.Index });
 					var batchFile	= (string)results[0];
 					auto.TaskFilePath = batchFile;
 				}
@@ -1118,7 +1118,7 @@ namespace NcTune
 				varChangedWindow.ShowDialog();
 				
 				if(Phoenix.GetObject("Phoenix.G.BatchOption") != null){
-					auto.TaskFilePath = ((object[])Bravevia.Phoenix.Framework.Runtime.Instance.MainLua.CallFunction("Target.Batch.GenerateBatchFile", new object[] { fileOpenDialog.FileName, channel.Index }))[0].ToString();
+					auto.TaskFilePath = Bravevia.Phoenix.Framework.Runtime.Instance.MainLua.CallFunction("Target.Batch.GenerateBatchFile", new object[] { fileOpenDialog.FileName, channel.Index })[0].ToString();
 				}
 				auto.LoadFile = fileOpenDialog.FileName;
 			}else{
@@ -1143,7 +1143,7 @@ namespace NcTune
 				var varChangedWindow = new EditFileWindow(openFilePath);
 				varChangedWindow.ShowDialog();
 				if(Phoenix.GetObject("Phoenix.G.BatchOption") != null){
-					auto.TaskFilePath = ((object[])Bravevia.Phoenix.Framework.Runtime.Instance.MainLua.CallFunction("Target.Batch.GenerateBatchFile", new object[] { openFilePath, channel.Index }))[0].ToString();
+					auto.TaskFilePath = Bravevia.Phoenix.Framework.Runtime.Instance.MainLua.CallFunction("Target.Batch.GenerateBatchFile", new object[] { openFilePath, channel.Index })[0].ToString();
 				}
 				auto.LoadFile = openFilePath;
 			}

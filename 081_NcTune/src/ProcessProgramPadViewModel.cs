@@ -174,7 +174,7 @@ namespace NcTune
                     Phoenix.SetObject("Phoenix.G.BatchOption.IsNCEXBeforeEnable", true);
                     Phoenix.SetObject("Phoenix.G.BatchOption.IsNCEXAfterEnable", true);
                     Phoenix.SetObject("Phoenix.G.BatchOption.Save", true);
-                    var CteatedFile = (string)((object[])Runtime.Instance.MainLua.CallFunction("Target.Batch.GenerateBatchFile", ofd.FileName, channel.Index))[0];
+                    var CteatedFile = (string)Runtime.Instance.MainLua.CallFunction("Target.Batch.GenerateBatchFile", ofd.FileName, channel.Index)[0];
                     auto.TaskFilePath = CteatedFile;
                 }
 
@@ -212,7 +212,7 @@ namespace NcTune
                 //新建文件，打开文件
                 string folderPath = "";
                 // An empty or missing task folder leaves the dialog's initial directory empty.
-                if (auto.TaskInfo.FolderPath != "" && Directory.Exists((string)auto.TaskInfo.FolderPath))
+                if (auto.TaskInfo.FolderPath != "" && Directory.Exists(auto.TaskInfo.FolderPath))
                     folderPath = auto.TaskInfo.FolderPath;
 
                 var dialog = new System.Windows.Forms.OpenFileDialog
@@ -241,7 +241,7 @@ namespace NcTune
                 var win = new EditFileWindow(folderPath);
                 win.ShowDialog();
                 if (Phoenix.GetObject("Phoenix.G.BatchOption") != null)
-                    auto.TaskFilePath = ((object[])Runtime.Instance.MainLua.CallFunction("Target.Batch.GenerateBatchFile", dialog.FileName, channel.Index))[0].ToString();
+                    auto.TaskFilePath = Runtime.Instance.MainLua.CallFunction("Target.Batch.GenerateBatchFile", dialog.FileName, channel.Index)[0].ToString();
                 auto.LoadFile = dialog.FileName;
             }
             else
@@ -270,7 +270,7 @@ namespace NcTune
                 var win = new EditFileWindow(currentFilePath);
                 win.ShowDialog();
                 if (Phoenix.GetObject("Phoenix.G.BatchOption") != null)
-                    auto.TaskFilePath = ((object[])Runtime.Instance.MainLua.CallFunction("Target.Batch.GenerateBatchFile", currentFilePath, channel.Index))[0].ToString();
+                    auto.TaskFilePath = Runtime.Instance.MainLua.CallFunction("Target.Batch.GenerateBatchFile", currentFilePath, channel.Index)[0].ToString();
                 auto.LoadFile = currentFilePath;
             }
         }
