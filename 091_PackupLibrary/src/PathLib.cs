@@ -331,7 +331,7 @@ namespace Packup.Library
                 var msg = Packup.Library.ShellFileOperation.GetErrorString(result);
                 //不是原生体,抛出系统错误
 
-                if (((int)result).ToString("X").Equals(msg, StringComparison.OrdinalIgnoreCase))
+                if (result.ToString("X").Equals(msg, StringComparison.OrdinalIgnoreCase))
                 {
                     //如果是原生体,表示是IO错误
                     throw new IOException(msg);
@@ -357,7 +357,7 @@ namespace Packup.Library
                 var msg = Packup.Library.ShellFileOperation.GetErrorString(result);
                 //不是原生体,抛出系统错误
 
-                if (((int)result).ToString("X").Equals(msg,StringComparison.OrdinalIgnoreCase))
+                if (result.ToString("X").Equals(msg,StringComparison.OrdinalIgnoreCase))
                 {
                     //如果是原生体,表示是IO错误
                     throw new IOException(msg);
