@@ -250,7 +250,7 @@ namespace PrintEngine
         private void printModal_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             // A cleared selection gives -1, which is stored unchanged.
-            printEngine.PrintModel = (int) this.printModal.SelectedIndex;
+            printEngine.PrintModel = this.printModal.SelectedIndex;
             printEngine.Save = true;
         }
 
@@ -325,7 +325,7 @@ namespace PrintEngine
         /// </summary>
         private void zPLRoteMode_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            printEngine.ZPLRoteMode = (int)this.zPLRoteMode.SelectedIndex;
+            printEngine.ZPLRoteMode = this.zPLRoteMode.SelectedIndex;
             printEngine.Save = true;
         }
 
