@@ -117,7 +117,7 @@ namespace SystemFunction
                 Log.Information("寻址值：" + reg1);
                 int reg2 = (reg1 & (1 << limitOBitID)) >> limitOBitID;
                 Log.Information("取位：" + reg2);
-                bool b = (bool)(reg2 == 0x1);
+                bool b = reg2 == 0x1;
                 Log.Information("结果：" + b);
             }
         }
