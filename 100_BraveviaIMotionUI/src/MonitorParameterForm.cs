@@ -211,7 +211,7 @@ namespace Bravevia.IMotion.UI
 
             public override string GetValue(object _value)
             {
-                var parameter = (Parameter)(EditorCell.GridRow.DataItem as object);
+                var parameter = (Parameter)EditorCell.GridRow.DataItem;
                 // An empty EEPValue shows as an empty cell. The cell's own _value is ignored and
                 // the row's Parameter is read instead.
                 if (!string.IsNullOrEmpty(parameter.EEPValue.ToString()))
