@@ -15,7 +15,7 @@ namespace Bravevia.Phoenix.MotionControl.BusServo
 
         public unsafe string IDStr
         {
-            get => $"{Marshal.PtrToStringAnsi((IntPtr)paramInfo->pszID):X3}";
+            get => $"{Marshal.PtrToStringAnsi(paramInfo->pszID):X3}";
         }
         public unsafe int ID
         {
@@ -33,7 +33,7 @@ namespace Bravevia.Phoenix.MotionControl.BusServo
                 // The native name is read once and cached; a blank result is read again on the
                 // next call.
                 if (string.IsNullOrWhiteSpace(name))
-                    name = Marshal.PtrToStringAnsi((IntPtr)paramInfo->pszName);
+                    name = Marshal.PtrToStringAnsi(paramInfo->pszName);
                 return name;
             }
         }
@@ -44,7 +44,7 @@ namespace Bravevia.Phoenix.MotionControl.BusServo
             get
             {
                 if (string.IsNullOrWhiteSpace(unit))
-                    unit = Marshal.PtrToStringAnsi((IntPtr)paramInfo->pszUnit);
+                    unit = Marshal.PtrToStringAnsi(paramInfo->pszUnit);
                 return unit;
             }
         }
@@ -93,8 +93,7 @@ namespace Bravevia.Phoenix.MotionControl.BusServo
                     {
                         // dynamic makes the division follow the runtime type, so a single stays
                         // fractional while integer types truncate.
-                        object tmp = (dynamic)GetValue(paramInfo->nDataType, value) / Multiple;
-                        return tmp;
+                        return (dynamic)GetValue(paramInfo->nDataType, value) / Multiple;
                     }
                 }
                 catch (Exception ex)
@@ -145,8 +144,7 @@ namespace Bravevia.Phoenix.MotionControl.BusServo
                     ValidParam = ret;
                     if (ret)
                     {
-                        object tmp = (dynamic)GetValue(paramInfo->nDataType, value) / Multiple;
-                        return tmp;
+                        return (dynamic)GetValue(paramInfo->nDataType, value) / Multiple;
                     }
                 }
                 catch (Exception ex)
