@@ -59,8 +59,7 @@ namespace Bravevia.Phoenix.MotionControl.BusServo
                 try
                 {
                     //检查参数，转换参数，获取数据
-                    string ret = m_funcGet(argsStr);
-                    return ret;
+                    return m_funcGet(argsStr);
                 }
                 catch (IndexerTarget.ArgStrException ex)
                 {
