@@ -64,7 +64,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
 
                 try
                 {
-                    var groupTable = (Dictionary<object, object>)lua.GetTableItemsByPath("Mcc.DoubleAxesErrorGroup");
+                    var groupTable = lua.GetTableItemsByPath("Mcc.DoubleAxesErrorGroup");
                     // With no Mcc.DoubleAxesErrorGroup table this returns before ConfigureDAE, so
                     // no groups are sent.
                     if (groupTable == null) return;
@@ -86,7 +86,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
 
                         if (groupPair.Value is LuaTable)
                         {
-                            var indexAxes = (Dictionary<object, object>)lua.GetTableItems(groupPair.Value);
+                            var indexAxes = lua.GetTableItems(groupPair.Value);
                             foreach (var pair in indexAxes)
                             {
                                 // Only keys 0 and 1 are accepted, so entries need explicit [0]=

@@ -578,7 +578,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
         }
         public override void SetAxisPerPulse(int index, double value)
         {
-            ((TableObject)MCCData["PerPulse"])[index] = (double)value;
+            ((TableObject)MCCData["PerPulse"])[index] = value;
         }
         public override string GetAxisPerPulseAddress(int index)
         {
@@ -634,7 +634,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
         }
         public override void SetAxisBackLash(int index, double value)
         {
-            ((TableObject)MCCData["BackLash"])[index] = (double)value;
+            ((TableObject)MCCData["BackLash"])[index] = value;
         }
         public override string GetAxisBackLashAddress(int index)
         {
@@ -647,7 +647,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
         }
         public override void SetAxisBackLashTime(int index, double value)
         {
-            ((TableObject)MCCData["BackLashTime"])[index] = (double)value;
+            ((TableObject)MCCData["BackLashTime"])[index] = value;
         }
         public override string GetAxisBackLashTimeAddress(int index)
         {
@@ -660,7 +660,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
         }
         public override void SetAxisDelayTime(int index, double value)
         {
-            ((TableObject)MCCData["DelayTime"])[index] = (double)value;
+            ((TableObject)MCCData["DelayTime"])[index] = value;
         }
         public override string GetAxisDelayTimeAddress(int index)
         {
@@ -710,7 +710,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
         }
         public override void SetAxisActiveLowerLimit(int index, double value)
         {
-            ((TableObject)MCCData["LimitLower"])[index] = (double)value;
+            ((TableObject)MCCData["LimitLower"])[index] = value;
         }
         public override string GetAxisActiveLowerLimitAddress(int index)
         {
@@ -723,7 +723,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
         }
         public override void SetAxisActiveUpperLimit(int index, double value)
         {
-            ((TableObject)MCCData["LimitUpper"])[index] = (double)value;
+            ((TableObject)MCCData["LimitUpper"])[index] = value;
         }
         public override string GetAxisActiveUpperLimitAddress(int index)
         {
@@ -736,7 +736,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
         }
         public override void SetAxisToleranceLimit(int index, double value)
         {
-            ((TableObject)MCCData["ToleranceLimit"])[index] = (double)value;
+            ((TableObject)MCCData["ToleranceLimit"])[index] = value;
         }
         public override string GetAxisToleranceLimitAddress(int index)
         {
@@ -818,7 +818,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
         }
         public override void SetAxisThreadPitch(int index, double value)
         {
-            ((TableObject)MCCData["ThreadPitch"])[index] = (double)value;
+            ((TableObject)MCCData["ThreadPitch"])[index] = value;
         }
         public override string GetAxisThreadPitchAddress(int index)
         {
@@ -900,7 +900,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
         }
         public override void SetAxisMaxAcc(int index, double value)
         {
-            ((TableObject)MCCData["MaxAcc"])[index] = (double)value;
+            ((TableObject)MCCData["MaxAcc"])[index] = value;
         }
         public override string GetAxisMaxAccAddress(int index)
         {
