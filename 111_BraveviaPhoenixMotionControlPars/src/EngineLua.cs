@@ -205,9 +205,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                 IntPtr intptr = GetIntPtr(code);
                 // The type must be a delegate type whose signature matches the native function the
                 // pointer refers to.
-                Delegate reVal = System.Runtime.InteropServices.Marshal.GetDelegateForFunctionPointer(intptr, type);
-
-                return reVal;
+                return System.Runtime.InteropServices.Marshal.GetDelegateForFunctionPointer(intptr, type);
             }
         }
 
