@@ -238,11 +238,11 @@ namespace Bravevia.Phoenix.UI.Controls
             Dictionary<object, object> KVtmp;//声明KeyValue ValuePaired tmp
             if (Lua.GetTableItems(paraTable) != null)
             {
-                KVtmp = (Dictionary<object, object>)Lua.GetTableItems(paraTable);
+                KVtmp = Lua.GetTableItems(paraTable);
             }
             else
             {
-                KVtmp = (Dictionary<object, object>)LuaRuntime.MainLua.GetTableItems(paraTable);
+                KVtmp = LuaRuntime.MainLua.GetTableItems(paraTable);
 
             }
 

@@ -42,7 +42,7 @@ namespace Bravevia.Phoenix.UI.Controls
             {
                 // All instances share one view model, so setting Source or Interval here affects
                 // every other BitPortListView.
-                viewModel = BitportListViewModel.Instance as BitportListViewModel;
+                viewModel = BitportListViewModel.Instance;
                 viewModel.Source = Source.ToString();
                 boundSource = Source.ToString();
                 viewModel.Interval = Interval;
@@ -117,7 +117,7 @@ namespace Bravevia.Phoenix.UI.Controls
                     }
                 }
 
-                viewModel = BitportListViewModel.Instance as BitportListViewModel;
+                viewModel = BitportListViewModel.Instance;
                 BitportListViewModel.Instance.Source = newValue;
                 DoBinding();
                 boundSource = newValue;
@@ -228,7 +228,7 @@ namespace Bravevia.Phoenix.UI.Controls
         {
             // Falls back to the shared instance if set before OnInitialized created the view model
             // reference.
-            set { (viewModel ?? BitportListViewModel.Instance as BitportListViewModel).IsReadOnly = value; }
+            set { (viewModel ?? BitportListViewModel.Instance).IsReadOnly = value; }
         }
 
         /// <summary>

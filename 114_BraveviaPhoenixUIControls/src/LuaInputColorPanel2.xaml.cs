@@ -89,7 +89,7 @@ namespace Bravevia.Phoenix.UI.Controls
                 // With nothing selected the value reads 0, the same code as the first palette
                 // entry.
                 if (this.list.SelectedItem == null)
-                    return (int)0;
+                    return 0;
 
                 return (this.list.SelectedItem as ColorEntity).ColorCode;
             }

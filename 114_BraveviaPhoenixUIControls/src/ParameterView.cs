@@ -338,7 +338,7 @@ namespace Bravevia.Phoenix.UI.Controls
         /// </summary>
         public object Source
         {
-            get { return (object)GetValue(SourceProperty); }
+            get { return GetValue(SourceProperty); }
             set { SetValue(SourceProperty, value); }
         }
 

@@ -269,7 +269,7 @@ namespace Bravevia.Phoenix.UI.Controls
                 {
                     XElement newEl = new XElement(
                         "Item",
-                        new XAttribute("SearchValue", str as string));
+                        new XAttribute("SearchValue", str));
                     tempEl.Add(newEl);
                 }
 
