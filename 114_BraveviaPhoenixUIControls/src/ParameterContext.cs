@@ -895,8 +895,7 @@ namespace Bravevia.Phoenix.UI.Controls
                 {
                     obj = UnitService.MetricToSLU(dValue, actualUnit);
                 }
-                var result = Format(obj);
-                return result;
+                return Format(obj);
             }
         }
 
