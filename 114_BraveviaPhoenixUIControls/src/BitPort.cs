@@ -74,22 +74,22 @@ namespace Bravevia.Phoenix.UI.Controls
             var polaritySetting = LuaRuntime.MainLua.FindTable(itemTable, "Polarity");
             if(polaritySetting!=null)
             {
-                var isNC = polaritySetting.ToString();
-                if (isNC != "NO" && isNC != "NC")
+                var polarityText = polaritySetting.ToString();
+                if (polarityText != "NO" && polarityText != "NC")
                 {
                     throw new Exception(string.Format("bitport{0} polarity config error", this.Name));
                 }
-                var isNCPolarity = isNC == "NO" ? false : true;
+                var isNCPolarity = polarityText == "NO" ? false : true;
                 this.polarityAccessor.SetMemberValue(isNCPolarity);
             }
             // Values that bool.TryParse rejects are ignored without error. SetReadOnly also
             // reaches BitportListViewModel.Instance, so that instance must be usable during
             // construction.
-            var isSetReadOnly = LuaRuntime.MainLua.FindTable(itemTable, "IsReadOnly");
-            if(isSetReadOnly!=null)
+            var readOnlySetting = LuaRuntime.MainLua.FindTable(itemTable, "IsReadOnly");
+            if(readOnlySetting!=null)
             {
                 var isreadonly = false;
-                if(bool.TryParse(isSetReadOnly.ToString(),out isreadonly))
+                if(bool.TryParse(readOnlySetting.ToString(),out isreadonly))
                 {
                     this.SetReadOnly(isreadonly);
                 }
