@@ -77,8 +77,8 @@ namespace Bravevia.Phoenix.UI.Controls
       Dispatcher.BeginInvoke(new Action(() => {
         foreach (object obj in Items)
         {
-          if (obj is ScriptMenuItem scriptMenuItem1)
-            DisposeMenuItem(scriptMenuItem1);
+          if (obj is ScriptMenuItem menuItem)
+            DisposeMenuItem(menuItem);
         }
         if (window == null)
           return;
@@ -95,19 +95,19 @@ namespace Bravevia.Phoenix.UI.Controls
     {
       foreach (object obj in scriptMenuItem.Items)
       {
-        if (obj is ScriptMenuItem scriptMenuItem1)
+        if (obj is ScriptMenuItem childMenuItem)
         {
-          if (scriptMenuItem1.Items.Count > 0)
-            DisposeMenuItem(scriptMenuItem1);
-          ScriptItem scriptItem = scriptMenuItem1.ScriptItem;
-          if (scriptItem != null)
-            scriptItem.Dispose();
+          if (childMenuItem.Items.Count > 0)
+            DisposeMenuItem(childMenuItem);
+          ScriptItem childScriptItem = childMenuItem.ScriptItem;
+          if (childScriptItem != null)
+            childScriptItem.Dispose();
         }
       }
-      ScriptItem scriptItem1 = scriptMenuItem.ScriptItem;
-      if (scriptItem1 == null)
+      ScriptItem scriptItem = scriptMenuItem.ScriptItem;
+      if (scriptItem == null)
         return;
-      scriptItem1.Dispose();
+      scriptItem.Dispose();
     }
 
     private void InitializeData()
@@ -121,16 +121,15 @@ namespace Bravevia.Phoenix.UI.Controls
         object table = Scripts.Lua[ScriptPath];
         if (table == null)
           return;
-        int num = LuaNet.NLua.IsLuaTable(table) ? 1 : 0;
-        if (num == 0)
+        if (!LuaNet.NLua.IsLuaTable(table))
           throw new Exception(string.Format("{0}:{1}", Localizer.LS("UI.Controls.InvalidLuaTable", "无效的Lua表格式"), ScriptPath));
         // The root table is disposed after the build; each item keeps its own ScriptItem made from
         // its subtable.
         DoBuildMenus(table, this);
         switch (table)
         {
-          case NLua.LuaBase luaBase1:
-            luaBase1.Dispose();
+          case NLua.LuaBase luaBase:
+            luaBase.Dispose();
             break;
         }
       }
@@ -145,7 +144,7 @@ namespace Bravevia.Phoenix.UI.Controls
       // Entries are sorted by key, so numeric keys 1, 2, 10 give that order, while string keys
       // "10" and "2" would put "10" first. Keys of different types cannot be compared, and the
       // sort throws.
-      using (IEnumerator<KeyValuePair<object, object>> enumerator = ((Dictionary<object, object>) Scripts.Lua.GetTableItems(menuTable)).OrderBy<KeyValuePair<object, object>, object>((Func<KeyValuePair<object, object>, object>) (d => d.Key)).GetEnumerator())
+      using (IEnumerator<KeyValuePair<object, object>> enumerator = Scripts.Lua.GetTableItems(menuTable).OrderBy<KeyValuePair<object, object>, object>((Func<KeyValuePair<object, object>, object>) (d => d.Key)).GetEnumerator())
       {
         while (enumerator.MoveNext())
         {
@@ -164,8 +163,8 @@ namespace Bravevia.Phoenix.UI.Controls
               DoBuildMenus(table, scriptMenuItem);
               switch (table)
               {
-                case NLua.LuaBase luaBase1:
-                  luaBase1.Dispose();
+                case NLua.LuaBase luaBase:
+                  luaBase.Dispose();
                   break;
               }
             }
@@ -222,7 +221,7 @@ namespace Bravevia.Phoenix.UI.Controls
         stringBuilder.Append("CONTROL+");
       if ((e.KeyboardDevice.Modifiers & ModifierKeys.Shift) == ModifierKeys.Shift)
         stringBuilder.Append("SHIFT+");
-      if (e.Key == Key.System || (int) e.Key == 0)
+      if (e.Key == Key.System || e.Key == Key.None)
         stringBuilder.Append(e.SystemKey.ToString().ToUpper());
       else if (e.Key == Key.ImeProcessed)
         stringBuilder.Append(e.ImeProcessedKey.ToString().ToUpper());
@@ -282,14 +281,13 @@ namespace Bravevia.Phoenix.UI.Controls
         object table = Scripts.Lua[ScriptPath];
         if (table == null)
           return;
-        int num = LuaNet.NLua.IsLuaTable(table) ? 1 : 0;
-        if (num == 0)
+        if (!LuaNet.NLua.IsLuaTable(table))
           throw new Exception(string.Format("{0}:{1}", Localizer.LS("UI.Controls.InvalidLuaTable", "无效的Lua表格式"), ScriptPath));
         DoBuildMenus(table, this);
         switch (table)
         {
-          case NLua.LuaBase luaBase1:
-            luaBase1.Dispose();
+          case NLua.LuaBase luaBase:
+            luaBase.Dispose();
             break;
         }
         // The window is looked up at Loaded priority. Shortcuts are hooked at that point only if
@@ -361,7 +359,7 @@ namespace Bravevia.Phoenix.UI.Controls
         stringBuilder.Append("CONTROL+");
       if ((e.KeyboardDevice.Modifiers & ModifierKeys.Shift) == ModifierKeys.Shift)
         stringBuilder.Append("SHIFT+");
-      if (e.Key == Key.System || (int) e.Key == 0)
+      if (e.Key == Key.System || e.Key == Key.None)
         stringBuilder.Append(e.SystemKey.ToString().ToUpper());
       else if (e.Key == Key.ImeProcessed)
         stringBuilder.Append(e.ImeProcessedKey.ToString().ToUpper());
@@ -385,8 +383,8 @@ namespace Bravevia.Phoenix.UI.Controls
       Dispatcher.BeginInvoke(new Action(() => {
         foreach (object obj in Items)
         {
-          if (obj is ScriptMenuItem scriptMenuItem1)
-            DisposeMenuItem(scriptMenuItem1);
+          if (obj is ScriptMenuItem menuItem)
+            DisposeMenuItem(menuItem);
         }
         if (window != null)
         {
@@ -406,11 +404,11 @@ namespace Bravevia.Phoenix.UI.Controls
     {
       foreach (object obj in scriptMenuItem.Items)
       {
-        if (obj is ScriptMenuItem scriptMenuItem1)
+        if (obj is ScriptMenuItem childMenuItem)
         {
-          if (scriptMenuItem1.Items.Count > 0)
-            DisposeMenuItem(scriptMenuItem1);
-          scriptMenuItem1.Dispose();
+          if (childMenuItem.Items.Count > 0)
+            DisposeMenuItem(childMenuItem);
+          childMenuItem.Dispose();
         }
       }
       scriptMenuItem.Dispose();
@@ -418,7 +416,7 @@ namespace Bravevia.Phoenix.UI.Controls
 
     private void DoBuildMenus(object menuTable, ItemsControl c)
     {
-      using (IEnumerator<KeyValuePair<object, object>> enumerator = ((Dictionary<object, object>) Scripts.Lua.GetTableItems(menuTable)).OrderBy<KeyValuePair<object, object>, object>((Func<KeyValuePair<object, object>, object>) (d => d.Key)).GetEnumerator())
+      using (IEnumerator<KeyValuePair<object, object>> enumerator = Scripts.Lua.GetTableItems(menuTable).OrderBy<KeyValuePair<object, object>, object>((Func<KeyValuePair<object, object>, object>) (d => d.Key)).GetEnumerator())
       {
         while (enumerator.MoveNext())
         {
@@ -440,8 +438,8 @@ namespace Bravevia.Phoenix.UI.Controls
               DoBuildMenus(table, scriptMenuItem);
               switch (table)
               {
-                case NLua.LuaBase luaBase1:
-                  luaBase1.Dispose();
+                case NLua.LuaBase luaBase:
+                  luaBase.Dispose();
                   break;
               }
             }
@@ -512,27 +510,23 @@ namespace Bravevia.Phoenix.UI.Controls
                 }
                 else
                 {
-                    ScriptMenuItem scriptMenuItem1 = this;
-                    Binding binding1 = new Binding();
-                    binding1.Source = (object)this.ScriptItem;
-                    binding1.Path = new PropertyPath("State");
+                    Binding newStateBinding = new Binding();
+                    newStateBinding.Source = (object)this.ScriptItem;
+                    newStateBinding.Path = new PropertyPath("State");
                     // The binding is one-time, so State does not follow the ScriptItem by itself;
                     // UpdateState re-reads it on demand.
-                    binding1.Mode = BindingMode.OneTime;
-                    Binding binding2 = binding1;
-                    scriptMenuItem1.stateBinding = binding2;
-                    ScriptMenuItem scriptMenuItem2 = this;
-                    Binding binding3 = new Binding();
-                    binding3.Source = (object)this.ScriptItem;
-                    binding3.Path = new PropertyPath("Text");
-                    binding3.Mode = BindingMode.OneTime;
-                    scriptMenuItem2.textBinding = binding3;
-                    ScriptMenuItem scriptMenuItem3 = this;
-                    Binding binding4 = new Binding();
-                    binding4.Source = (object)this.ScriptItem;
-                    binding4.Path = new PropertyPath("InputGestureText");
-                    binding4.Mode = BindingMode.OneTime;
-                    scriptMenuItem3.inputGestureBinding = binding4;
+                    newStateBinding.Mode = BindingMode.OneTime;
+                    this.stateBinding = newStateBinding;
+                    Binding newTextBinding = new Binding();
+                    newTextBinding.Source = (object)this.ScriptItem;
+                    newTextBinding.Path = new PropertyPath("Text");
+                    newTextBinding.Mode = BindingMode.OneTime;
+                    this.textBinding = newTextBinding;
+                    Binding newInputGestureBinding = new Binding();
+                    newInputGestureBinding.Source = (object)this.ScriptItem;
+                    newInputGestureBinding.Path = new PropertyPath("InputGestureText");
+                    newInputGestureBinding.Mode = BindingMode.OneTime;
+                    this.inputGestureBinding = newInputGestureBinding;
                     BindingOperations.SetBinding((DependencyObject)this, HeaderedItemsControl.HeaderProperty, (BindingBase)this.textBinding);
                     BindingOperations.SetBinding((DependencyObject)this, MenuItem.InputGestureTextProperty, (BindingBase)this.inputGestureBinding);
                 }
