@@ -2057,7 +2057,7 @@ namespace Bravevia.Phoenix.UI.Controls.TrackControl
             }
         }
         /*是否忽略g00行号显示轨迹*/
-        private int g00Style = (int)1;
+        private int g00Style = 1;
         [Param("Control")]
         [Attr("Name", "${LS:UI.Controls.TrackControl.IgnoreG00Line, 是否忽略g00行号}")]
         [Attr("Desc", "${LS:UI.Controls.TrackControl.IgnoreG00LineHelp, 定制g00行号}")]
