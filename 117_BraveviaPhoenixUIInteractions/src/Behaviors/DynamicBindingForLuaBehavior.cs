@@ -144,7 +144,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Behaviors
 
         public object ConverterParameter
         {
-            get { return (object)GetValue(ConverterParameterProperty); }
+            get { return GetValue(ConverterParameterProperty); }
             set { SetValue(ConverterParameterProperty, value); }
         }
 
@@ -163,7 +163,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Behaviors
 
         public object TargetNullValue
         {
-            get { return (object)GetValue(TargetNullValueProperty); }
+            get { return GetValue(TargetNullValueProperty); }
             set { SetValue(TargetNullValueProperty, value); }
         }
 

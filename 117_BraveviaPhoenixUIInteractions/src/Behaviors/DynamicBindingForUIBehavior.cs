@@ -129,7 +129,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Behaviors
         /// </summary>
         public object ConverterParameter
         {
-            get { return (object)GetValue(ConverterParameterProperty); }
+            get { return GetValue(ConverterParameterProperty); }
             set { SetValue(ConverterParameterProperty, value); }
         }
 
@@ -147,7 +147,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Behaviors
         /// </summary>
         public object TargetNullValue
         {
-            get { return (object)GetValue(TargetNullValueProperty); }
+            get { return GetValue(TargetNullValueProperty); }
             set { SetValue(TargetNullValueProperty, value); }
         }
 

@@ -50,7 +50,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
 
             this.layoutCount = layoutCount;
             Items = new Dictionary<string, FItem>();
-            foreach (KeyValuePair<object, object> tableItem in (Dictionary<object, object>)Scripts.Lua.GetTableItems(table))
+            foreach (KeyValuePair<object, object> tableItem in Scripts.Lua.GetTableItems(table))
             {
                 string key = tableItem.Key.ToString();
                 // Other entries are disposed at once to release their Lua references. Kept ones

@@ -146,7 +146,7 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
 
 
             // Every global named "Menu_*" becomes a menu node with Count slots per page.
-            foreach (KeyValuePair<object, object> item in (Dictionary<object, object>)Scripts.Lua.GetTableItemsByPath("_G"))
+            foreach (KeyValuePair<object, object> item in Scripts.Lua.GetTableItemsByPath("_G"))
             {
                 string key = item.Key.ToString();
                 if (!key.StartsWith("Menu_"))
