@@ -310,8 +310,7 @@ namespace Bravevia.Phoenix.UI.Interactions
             var eventParams = handlerType.GetMethod(@"Invoke").GetParameters().Select(parameter => System.Linq.Expressions.Expression.Parameter(parameter.ParameterType)).ToArray();
             var actionInvoke = System.Linq.Expressions.Expression.Call(System.Linq.Expressions.Expression.Constant(action), "Invoke", System.Type.EmptyTypes);
             var lambda = System.Linq.Expressions.Expression.Lambda(handlerType, actionInvoke, eventParams);
-            var dele = lambda.Compile();
-            return dele;
+            return lambda.Compile();
         }
 
         private void FindEventItem(string eventPath, out EventInfo ei, out object source)
