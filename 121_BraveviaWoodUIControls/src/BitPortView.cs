@@ -270,7 +270,7 @@ namespace Bravevia.Wood.UI.Controls
         {
             get
             {
-                return (object)GetValue(SourceProperty);
+                return GetValue(SourceProperty);
             }
             set
             {

@@ -1394,7 +1394,7 @@ namespace Bravevia.Wood.UI.Controls
         {
             get
             {
-                return (string)this.GetValue(CutFilePathProperty)?.ToString();
+                return this.GetValue(CutFilePathProperty)?.ToString();
             }
             set
             {
@@ -1670,7 +1670,7 @@ namespace Bravevia.Wood.UI.Controls
         {
             get
             {
-                return (string)this.GetValue(CustomCycBackgroundPathProperty)?.ToString();
+                return this.GetValue(CustomCycBackgroundPathProperty)?.ToString();
             }
             set
             {
@@ -1725,7 +1725,7 @@ namespace Bravevia.Wood.UI.Controls
         {
             get
             {
-                return (string)this.GetValue(PlateBackgroundPathProperty)?.ToString();
+                return this.GetValue(PlateBackgroundPathProperty)?.ToString();
             }
             set
             {
