@@ -127,7 +127,7 @@ namespace Bravevia.Wood.UI.Controls
         /// </summary>
         public object ConverterParameter
         {
-            get { return (object)GetValue(ConverterParameterProperty); }
+            get { return GetValue(ConverterParameterProperty); }
             set { SetValue(ConverterParameterProperty, value); }
         }
 
@@ -145,7 +145,7 @@ namespace Bravevia.Wood.UI.Controls
         /// </summary>
         public object TargetNullValue
         {
-            get { return (object)GetValue(TargetNullValueProperty); }
+            get { return GetValue(TargetNullValueProperty); }
             set { SetValue(TargetNullValueProperty, value); }
         }
 
@@ -558,8 +558,7 @@ namespace Bravevia.Wood.UI.Controls
             // this compiles to (object a, EventArgs b) => action().
             var parameters = ei.EventHandlerType.GetMethod("Invoke").GetParameters().Select(parameter => System.Linq.Expressions.Expression.Parameter(parameter.ParameterType)).ToArray();
             System.Linq.Expressions.Expression body = System.Linq.Expressions.Expression.Call(System.Linq.Expressions.Expression.Constant(action), action.GetType().GetMethod("Invoke"));
-            Delegate del = System.Linq.Expressions.Expression.Lambda(ei.EventHandlerType, body, parameters).Compile();
-            return del;
+            return System.Linq.Expressions.Expression.Lambda(ei.EventHandlerType, body, parameters).Compile();
         }
 
         /// <summary>
