@@ -130,7 +130,7 @@ namespace NcConfig
                     row.CreateCell(0);
                     // Column 0 and row 0 are kept tiny as a blank margin before the table.
                     sheet.SetColumnWidth(0, columnWidth);
-                    row.Height = (short)headRowHeight;
+                    row.Height = headRowHeight;
                     //原理图标注
                     IRow schemeLabelRow = sheet.CreateRow(row_idx++);
                     ICell schemeLableCell = schemeLabelRow.CreateCell(1);
