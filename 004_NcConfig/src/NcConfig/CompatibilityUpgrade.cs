@@ -114,7 +114,7 @@ namespace NcConfig
 						// The node is removed from the module file only after the machine file was
 						// written, so a failed write never loses the value.
 						if (WriteMachineParam(Path.GetFileNameWithoutExtension(file), param, node.InnerText)) {
-							((XmlElement)modDoc["Pmt"]).RemoveChild(node);
+							modDoc["Pmt"].RemoveChild(node);
 							modDoc.Save(file);
 						}
 					}

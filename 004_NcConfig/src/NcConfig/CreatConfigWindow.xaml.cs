@@ -42,7 +42,7 @@ namespace NcConfig
 		void configList_MouseDoubleClick(object sender, System.Windows.RoutedEventArgs e)
 		{
 			// Handles the double click only while the list has mouse capture.
-			if (!(bool)(sender as ListBox).IsMouseCaptured) return;
+			if (!(sender as ListBox).IsMouseCaptured) return;
 			Confirm(sender, e);
 		}
 		
