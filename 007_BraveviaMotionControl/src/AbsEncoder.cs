@@ -161,7 +161,7 @@ namespace Bravevia.MotionControl
                         fixed (byte* p1 = buffer)
                         {
                             *p1 = PACKAGE_TUNNEL_LENGTH;
-                            *((UInt16*)(p1 + 1)) = (UInt16)para;
+                            *((UInt16*)(p1 + 1)) = para;
 
                         }
                         //向控制器发送数据包

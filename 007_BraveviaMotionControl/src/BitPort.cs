@@ -191,7 +191,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return (Boolean)(*portAttr).Polarity;
+                return (*portAttr).Polarity;
             }
             set
             {

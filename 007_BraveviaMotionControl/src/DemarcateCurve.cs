@@ -95,7 +95,7 @@ namespace Bravevia.MotionControl
             {
                 *pInfo = (byte)buffer.Length;
                 *((UInt16*)(pInfo + 1)) = (UInt16)CommandType.DemarcateCurveSet;
-                *((UInt32*)(pInfo + 3)) = (UInt32)config.Config.ID;
+                *((UInt32*)(pInfo + 3)) = config.Config.ID;
                 *((UInt16*)(pInfo + 7)) = config.Config.StepValue;
                 *(pInfo + 9) = config.Config.Count;
                 for (int i = 0; i < config.Config.Cap.Length; i++)

@@ -198,17 +198,17 @@ namespace Bravevia.MotionControl
             fixed (byte* p1 = sendBuffer)
             {
                 //设置攻丝的分子
-                *((int*)(p1 + 5)) = (int)splitNumerator;
+                *((int*)(p1 + 5)) = splitNumerator;
                 //设置攻丝的分母
-                *((int*)(p1 + 9)) = (int)splitDenominator;
+                *((int*)(p1 + 9)) = splitDenominator;
                 //停止时目标速度
-                *((int*)(p1 + 14)) = (int)para.StopMaxSpeed;
+                *((int*)(p1 + 14)) = para.StopMaxSpeed;
                 //停止前Z轴补偿轴的补偿比分子
-                *((int*)(p1 + 18)) = (int)cSplitNumerator;
+                *((int*)(p1 + 18)) = cSplitNumerator;
                 //停止前Z轴补偿轴的补偿比分母
-                *((int*)(p1 + 22)) = (int)cSplitDenominator;
+                *((int*)(p1 + 22)) = cSplitDenominator;
                 //Z轴与补偿轴最大允许的位置误差只用于速度限定
-                *((int*)(p1 + 26)) = (int)para.MaxStopCompansationDiffer;
+                *((int*)(p1 + 26)) = para.MaxStopCompansationDiffer;
 
                 if (length == 32)
                 {

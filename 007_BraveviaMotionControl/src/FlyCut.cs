@@ -112,7 +112,7 @@ namespace Bravevia.MotionControl
                 *pInfo = (byte)buffer.Length;
                 *(pInfo + 1) = (byte)para.Pnn;
                 *(pInfo + 2) = (byte)CommandType.EX3210FlyCut;
-                *(pInfo + 3) = (byte)para.Data;
+                *(pInfo + 3) = para.Data;
             }
             para.Result = owner.WriteAppInfo(buffer);
             if (!para.Result && para.Pnn == CommandID.SetData)
@@ -145,9 +145,9 @@ namespace Bravevia.MotionControl
             {
                 *pInfo = (byte)buffer.Length;
                 *((UInt16*)(pInfo + 1)) = (UInt16)CommandType.EX30PWMControllSwitch;
-                *(pInfo + 3) = (byte)para.Config.Switch;
-                *(pInfo + 4) = (byte)para.Config.ByteID;
-                *(pInfo + 5) = (byte)para.Config.Mask;
+                *(pInfo + 3) = para.Config.Switch;
+                *(pInfo + 4) = para.Config.ByteID;
+                *(pInfo + 5) = para.Config.Mask;
                 if (para.Config.Data != null)
                 {
                     // Data longer than 25 bytes would write past the 31-byte buffer, so it is
@@ -159,7 +159,7 @@ namespace Bravevia.MotionControl
                     }
                     for (int i = 0; i < para.Config.Data.Length; i++)
                     {
-                        *(pInfo + 6 + i) = (byte)para.Config.Data[i];
+                        *(pInfo + 6 + i) = para.Config.Data[i];
                     }
                 }             
             }

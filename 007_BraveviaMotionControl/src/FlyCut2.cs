@@ -50,15 +50,15 @@ namespace Bravevia.MotionControl
             {
                 *pInfo = (byte)buffer.Length;
                 *((UInt16*)(pInfo+1)) = (byte)CommandType.LD3210FlyCut;
-                *(pInfo + 3) = (byte)para.Config.EnCmd;
+                *(pInfo + 3) = para.Config.EnCmd;
                 *((UInt32*)(pInfo + 4)) = (UInt32)para.Config.XAxisFeed;
                 *((UInt32*)(pInfo + 8)) = (UInt32)para.Config.XAxisPGFDR;
                 *((UInt32*)(pInfo + 12)) = (UInt32)para.Config.YAxisFeed;
                 *((UInt32*)(pInfo + 16)) = (UInt32)para.Config.YAxisPGFDR;
-                *((UInt16*)(pInfo +20)) = (UInt16)para.Config.Forward;
+                *((UInt16*)(pInfo +20)) = para.Config.Forward;
                 *(pInfo + 22) = para.Config.AxisIndex0;
                 *(pInfo + 23) = para.Config.AxisIndex1;
-                *(pInfo + 24) = (byte)para.Config.Mode;
+                *(pInfo + 24) = para.Config.Mode;
             }
             para.Result = owner.WriteAppInfo(buffer);
         }
@@ -82,13 +82,13 @@ namespace Bravevia.MotionControl
             {
                 *pInfo = (byte)buffer.Length;
                 *((UInt16*)(pInfo + 1)) = (byte)CommandType.GT56XX_NanoMicroConnectionConfig;
-                *((UInt32*)(pInfo + 3)) = (UInt32)para.Config.Axis0PGFDR;
-                *((UInt32*)(pInfo + 7)) = (UInt32)para.Config.Axis1PGFDR;
-                *((UInt16*)(pInfo + 11)) = (UInt16)para.Config.AdvanceTime;
+                *((UInt32*)(pInfo + 3)) = para.Config.Axis0PGFDR;
+                *((UInt32*)(pInfo + 7)) = para.Config.Axis1PGFDR;
+                *((UInt16*)(pInfo + 11)) = para.Config.AdvanceTime;
                 *(pInfo + 13) = para.Config.AxisIndex0;
                 *(pInfo + 14) = para.Config.AxisIndex1;
                 *(pInfo + 15) = (byte)AppMethod.Setwrite;
-                *(pInfo + 16) = (byte)para.Config.Channel;
+                *(pInfo + 16) = para.Config.Channel;
             }
             para.Result = owner.WriteAppInfo(buffer);
         }

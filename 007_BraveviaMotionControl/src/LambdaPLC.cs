@@ -133,7 +133,7 @@ namespace Bravevia.MotionControl
                 {
                     *p = (byte)(5 + sndLen);
                     *(UInt16*)(p + 1) = 12546;
-                    *(UInt16*)(p + 3) = (UInt16)realPos;
+                    *(UInt16*)(p + 3) = realPos;
                     for (int i = 0; i < sndLen; i++)
                     {
                         *(p + 5 + i) = buffer[filePos + i];

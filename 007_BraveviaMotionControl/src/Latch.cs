@@ -222,7 +222,7 @@ namespace Bravevia.MotionControl
                                 // Single-port byte: the low 7 bits are the port latchNO, and bit 7
                                 // is the trigger level. LATCH_LH is sent as a mask with only this
                                 // axis's bit set. For example, axis 3 gives 0x8.
-                                this.Axes[s.AxisIndex].LatchPort[0] = (byte) (((byte) s.LatchPort[0].latchNO) | (((byte) ((s.Type[0] == LatchType.LATCH_L) ? levelL : levelH)) << 7)) ;
+                                this.Axes[s.AxisIndex].LatchPort[0] = (byte) (((byte) s.LatchPort[0].latchNO) | (((s.Type[0] == LatchType.LATCH_L) ? levelL : levelH) << 7)) ;
                                 this.Axes[s.AxisIndex].LatchType[0] = ((uint) ((s.Type[0] == LatchType.LATCH_LH) ? (1 << s.AxisIndex) : 0));
                             }
                             else

@@ -40,7 +40,7 @@ namespace Bravevia.MotionControl
                 pData[2] = 0x00;
                 // Layout: length, code 0x0016, the enable byte, then DutyCycle and Frequency as
                 // 16-bit values.
-                pData[3] = (byte)para.Config.Enable;
+                pData[3] = para.Config.Enable;
                 *(ushort*)(pData + 4) = para.Config.DutyCycle;
                 *(ushort*)(pData + 4 + 2) = para.Config.Frequency;
             }
