@@ -173,12 +173,12 @@ namespace Diagnosis
                 //搜索对应的行 
                 foreach (var item in allLines)
                 {
-                    var aLine = item as String;
+                    var aLine = item;
                     // Lines are filtered on "Phoenix.G." first; CheckPathPhoenix then extracts
                     // each "Phoenix." token in the line.
                     if (aLine.Contains(CNC.Phoenix_Prefix))
                     {
-                        CheckPathPhoenix(item as String, file, isChecked, ref glist, ref gcount);
+                        CheckPathPhoenix(item, file, isChecked, ref glist, ref gcount);
                     }
                 }
             }

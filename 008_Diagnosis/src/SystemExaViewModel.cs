@@ -180,7 +180,7 @@ namespace Diagnosis
                 {
                     return 0;
                 }
-                progress = (int)(value / AnalysisContent.Count);
+                progress = value / AnalysisContent.Count;
                 return progress;
             }
             // A stored value is recomputed on the next get.
