@@ -154,7 +154,7 @@ namespace Bravevia.Phoenix.LogService
                                 mCommand.CommandText = "insert into Log(ID, Flag, Type, StateId, Source, Text, CreateTime,CreateTicks) values(NULL, @flag, @type, @stateid, @source, @text, @createtime,@createticks);";
                                 for (int i = 0; i < logItems.Count; i++)
                                 {
-                                    LogItem item = (LogItem)logItems[i];
+                                    LogItem item = logItems[i];
                                     // One command is reused, so each row adds its parameters again
                                     // under the same names.
                                     mCommand.Parameters.AddWithValue("@flag", SqliteEscape(item.Flag));
