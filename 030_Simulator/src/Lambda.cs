@@ -423,7 +423,7 @@ namespace Simulator
                 *p = (byte)UCMD.UCMD_FEEDBACK;
                 p[1] = (byte)package.Length;
                 uint* p3 = (uint*)(p + 1 + 1);
-                *p3 = (uint)(m_PeriodCount);
+                *p3 = m_PeriodCount;
                 uint* p2 = (uint*)(p + 1 + 1 + 4);
                 *p2 = sn;
 
@@ -935,7 +935,7 @@ namespace Simulator
                 {
                     *p = (byte)DCMD.DCMD_APPINFO;
                     p[1] = (byte)respFacts.Length;
-                    p[2] = (byte)type;
+                    p[2] = type;
                     p[3] = 0x10;
                     Axis axis = Axes[sortedServos[type].AxisIndex];
                     byte* pResStatus = p + 1 + 1 + 1 + 1;
