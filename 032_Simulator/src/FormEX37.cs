@@ -341,7 +341,7 @@ namespace Simulator
             {
                 string name = string.Format("FS{0:d1}", i);
                 Control[] ctrls = Controls.Find(name, true);
-                SetByteValue(ctrls[0], (int)i);
+                SetByteValue(ctrls[0], i);
             }
         }
 
