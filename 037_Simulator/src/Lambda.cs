@@ -311,7 +311,7 @@ namespace Simulator
                 if (OutPorts[8 + i]) value |= (Byte)(0x01 << i);
                 else
                 {
-                    value &= ~((int)(0x01 << i));
+                    value &= ~(0x01 << i);
                 }
             }
             lastOutMapPackage[11] = (Byte)value;
