@@ -23,7 +23,7 @@ namespace NcTune.Absolute
             get
             {
                 // The full list is re-read on every call; the narrowed result below is kept for Run.
-                axesIndex = (string)this.Codon.Properties["aIndex"];
+                axesIndex = this.Codon.Properties["aIndex"];
                 Axes axes = Phoenix.GetObject(Codon.AddIn.DataContext["Axes"]) as Axes;
                 string[] axesSplit = axesIndex.Split(new char[] { ',' });
                 List<string> axesIndexList = new List<string>();
