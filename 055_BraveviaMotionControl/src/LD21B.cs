@@ -2191,7 +2191,7 @@ namespace Bravevia.MotionControl
             get { if (!Online)return 0; else return (ushort)AVC_Obj.Int64Value; }
             // The value is already a ushort, so it lies within 0-65535 before being stored as
             // Int64.
-            set { AVC_Obj.Int64Value = (ushort)value; }
+            set { AVC_Obj.Int64Value = value; }
         }
 
         /// <summary>

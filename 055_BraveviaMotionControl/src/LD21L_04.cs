@@ -393,7 +393,7 @@ namespace Bravevia.MotionControl
             {
                 string prename = portName + "_Obj";
                 if (this.PortOffset.ContainsKey(prename))
-                    return (int)this.PortOffset[prename];
+                    return this.PortOffset[prename];
             }
 
             return -1;
@@ -1083,7 +1083,7 @@ namespace Bravevia.MotionControl
             }
             set
             {
-                this.AVC_Obj.Int64Value = (UInt16)value;
+                this.AVC_Obj.Int64Value = value;
             }
         }
         #endregion

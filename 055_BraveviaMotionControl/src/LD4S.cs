@@ -1361,7 +1361,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis0_Enable_Obj).Value;
+                return ((BitPort)this.Axis0_Enable_Obj).Value;
             }
             set
             {
@@ -1374,7 +1374,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis1_Enable_Obj).Value;
+                return ((BitPort)this.Axis1_Enable_Obj).Value;
             }
             set
             {
@@ -1387,7 +1387,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis2_Enable_Obj).Value;
+                return ((BitPort)this.Axis2_Enable_Obj).Value;
             }
             set
             {
@@ -1400,7 +1400,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis3_Enable_Obj).Value;
+                return ((BitPort)this.Axis3_Enable_Obj).Value;
             }
             set
             {
@@ -1413,7 +1413,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis4_Enable_Obj).Value;
+                return ((BitPort)this.Axis4_Enable_Obj).Value;
             }
             set
             {
@@ -1426,7 +1426,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis5_Enable_Obj).Value;
+                return ((BitPort)this.Axis5_Enable_Obj).Value;
             }
             set
             {
@@ -1439,7 +1439,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis6_Enable_Obj).Value;
+                return ((BitPort)this.Axis6_Enable_Obj).Value;
             }
             set
             {
@@ -1452,7 +1452,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis7_Enable_Obj).Value;
+                return ((BitPort)this.Axis7_Enable_Obj).Value;
             }
             set
             {
@@ -1465,7 +1465,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis0_On_Obj).Value;
+                return ((BitPort)this.Axis0_On_Obj).Value;
             }
             set
             {
@@ -1478,7 +1478,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis1_On_Obj).Value;
+                return ((BitPort)this.Axis1_On_Obj).Value;
             }
             set
             {
@@ -1491,7 +1491,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis2_On_Obj).Value;
+                return ((BitPort)this.Axis2_On_Obj).Value;
             }
             set
             {
@@ -1504,7 +1504,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis3_On_Obj).Value;
+                return ((BitPort)this.Axis3_On_Obj).Value;
             }
             set
             {
@@ -1517,7 +1517,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis4_On_Obj).Value;
+                return ((BitPort)this.Axis4_On_Obj).Value;
             }
             set
             {
@@ -1530,7 +1530,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis5_On_Obj).Value;
+                return ((BitPort)this.Axis5_On_Obj).Value;
             }
             set
             {
@@ -1543,7 +1543,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis6_On_Obj).Value;
+                return ((BitPort)this.Axis6_On_Obj).Value;
             }
             set
             {
@@ -1556,7 +1556,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis7_On_Obj).Value;
+                return ((BitPort)this.Axis7_On_Obj).Value;
             }
             set
             {
@@ -1569,7 +1569,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Y00_Obj).Value;
+                return ((BitPort)this.Y00_Obj).Value;
             }
             set
             {
@@ -1582,7 +1582,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Y01_Obj).Value;
+                return ((BitPort)this.Y01_Obj).Value;
             }
             set
             {
@@ -1595,7 +1595,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Y02_Obj).Value;
+                return ((BitPort)this.Y02_Obj).Value;
             }
             set
             {
@@ -1608,7 +1608,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Y03_Obj).Value;
+                return ((BitPort)this.Y03_Obj).Value;
             }
             set
             {
@@ -1621,7 +1621,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Y04_Obj).Value;
+                return ((BitPort)this.Y04_Obj).Value;
             }
             set
             {
@@ -1634,7 +1634,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Y05_Obj).Value;
+                return ((BitPort)this.Y05_Obj).Value;
             }
             set
             {
@@ -1647,7 +1647,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Y06_Obj).Value;
+                return ((BitPort)this.Y06_Obj).Value;
             }
             set
             {
@@ -1660,7 +1660,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Y07_Obj).Value;
+                return ((BitPort)this.Y07_Obj).Value;
             }
             set
             {
@@ -1673,7 +1673,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.SY00_Obj).Value;
+                return ((BitPort)this.SY00_Obj).Value;
             }
             set
             {
@@ -1686,7 +1686,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.SY01_Obj).Value;
+                return ((BitPort)this.SY01_Obj).Value;
             }
             set
             {
@@ -1699,7 +1699,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.SY02_Obj).Value;
+                return ((BitPort)this.SY02_Obj).Value;
             }
             set
             {
@@ -1712,7 +1712,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.SY03_Obj).Value;
+                return ((BitPort)this.SY03_Obj).Value;
             }
             set
             {
@@ -1725,7 +1725,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.SY04_Obj).Value;
+                return ((BitPort)this.SY04_Obj).Value;
             }
             set
             {
@@ -1738,7 +1738,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.SY05_Obj).Value;
+                return ((BitPort)this.SY05_Obj).Value;
             }
             set
             {
@@ -1751,7 +1751,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.SY06_Obj).Value;
+                return ((BitPort)this.SY06_Obj).Value;
             }
             set
             {
@@ -1764,7 +1764,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.SY07_Obj).Value;
+                return ((BitPort)this.SY07_Obj).Value;
             }
             set
             {
@@ -1777,7 +1777,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.SY08_Obj).Value;
+                return ((BitPort)this.SY08_Obj).Value;
             }
             set
             {
@@ -1790,7 +1790,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.SY09_Obj).Value;
+                return ((BitPort)this.SY09_Obj).Value;
             }
             set
             {
@@ -1803,7 +1803,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.SY10_Obj).Value;
+                return ((BitPort)this.SY10_Obj).Value;
             }
             set
             {
@@ -1816,7 +1816,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.SY11_Obj).Value;
+                return ((BitPort)this.SY11_Obj).Value;
             }
             set
             {
@@ -1829,7 +1829,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.SY12_Obj).Value;
+                return ((BitPort)this.SY12_Obj).Value;
             }
             set
             {
@@ -1842,7 +1842,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.SY13_Obj).Value;
+                return ((BitPort)this.SY13_Obj).Value;
             }
             set
             {
@@ -1855,7 +1855,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.SY14_Obj).Value;
+                return ((BitPort)this.SY14_Obj).Value;
             }
             set
             {
@@ -1868,7 +1868,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.SY15_Obj).Value;
+                return ((BitPort)this.SY15_Obj).Value;
             }
             set
             {
@@ -1881,7 +1881,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.EX_Y00_Obj).Value;
+                return ((BitPort)this.EX_Y00_Obj).Value;
             }
             set
             {
@@ -1894,7 +1894,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.EX_Y01_Obj).Value;
+                return ((BitPort)this.EX_Y01_Obj).Value;
             }
             set
             {
@@ -1907,7 +1907,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.EX_Y02_Obj).Value;
+                return ((BitPort)this.EX_Y02_Obj).Value;
             }
             set
             {
@@ -1920,7 +1920,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.EX_Y03_Obj).Value;
+                return ((BitPort)this.EX_Y03_Obj).Value;
             }
             set
             {
@@ -1933,7 +1933,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.EX_Y04_Obj).Value;
+                return ((BitPort)this.EX_Y04_Obj).Value;
             }
             set
             {
@@ -1946,7 +1946,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.EX_Y05_Obj).Value;
+                return ((BitPort)this.EX_Y05_Obj).Value;
             }
             set
             {
@@ -1959,7 +1959,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.EX_Y06_Obj).Value;
+                return ((BitPort)this.EX_Y06_Obj).Value;
             }
             set
             {
@@ -1972,7 +1972,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.EX_Y07_Obj).Value;
+                return ((BitPort)this.EX_Y07_Obj).Value;
             }
             set
             {
@@ -1985,7 +1985,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis0_AlarmReset_Obj).Value;
+                return ((BitPort)this.Axis0_AlarmReset_Obj).Value;
             }
             set
             {
@@ -1998,7 +1998,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis1_AlarmReset_Obj).Value;
+                return ((BitPort)this.Axis1_AlarmReset_Obj).Value;
             }
             set
             {
@@ -2011,7 +2011,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis2_AlarmReset_Obj).Value;
+                return ((BitPort)this.Axis2_AlarmReset_Obj).Value;
             }
             set
             {
@@ -2024,7 +2024,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis3_AlarmReset_Obj).Value;
+                return ((BitPort)this.Axis3_AlarmReset_Obj).Value;
             }
             set
             {
@@ -2037,7 +2037,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis4_AlarmReset_Obj).Value;
+                return ((BitPort)this.Axis4_AlarmReset_Obj).Value;
             }
             set
             {
@@ -2050,7 +2050,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis5_AlarmReset_Obj).Value;
+                return ((BitPort)this.Axis5_AlarmReset_Obj).Value;
             }
             set
             {
@@ -2063,7 +2063,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis6_AlarmReset_Obj).Value;
+                return ((BitPort)this.Axis6_AlarmReset_Obj).Value;
             }
             set
             {
@@ -2076,7 +2076,7 @@ namespace Bravevia.MotionControl
         {
             get
             {
-                return ((BitPort)(OutBitPort)this.Axis7_AlarmReset_Obj).Value;
+                return ((BitPort)this.Axis7_AlarmReset_Obj).Value;
             }
             set
             {

@@ -196,7 +196,7 @@ namespace Bravevia.MotionControl
             Latch = new Latch(this);
             this.Add(Latch);
             // PortConfig is the only add-on given an extra argument, the integer 100.
-            PortConfig = new PortConfig(this, (int)100);
+            PortConfig = new PortConfig(this, 100);
             this.Add(PortConfig);
             AbsEncoder = new AbsEncoder(this);
             this.Add(AbsEncoder);

@@ -1770,8 +1770,8 @@ namespace Bravevia.MotionControl
                 if (null == portPrefixBases)
                 {
                     portPrefixBases = new Dictionary<string, int>();
-                    portPrefixBases.Add("X", (int)0x30);
-                    portPrefixBases.Add("Y", (int)0x28);
+                    portPrefixBases.Add("X", 0x30);
+                    portPrefixBases.Add("Y", 0x28);
                 }
                 return portPrefixBases;
             }
