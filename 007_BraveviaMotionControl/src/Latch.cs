@@ -529,7 +529,7 @@ namespace Bravevia.MotionControl
                     package[0] = 9;
                 }
                 package[1] = (byte) axisIndex;
-                package[2] = 0x11;
+                package[2] = SUB_PNN;
                 package[3] = this.Axes[axisIndex].EnablePort;
                 package[4] = this.Axes[axisIndex].LatchPort[0];
                 package[5] = (byte) this.Axes[axisIndex].LatchType[0];
@@ -541,7 +541,7 @@ namespace Bravevia.MotionControl
             package = new byte[4 + (portNum * 2)];
             package[0] = (byte) (4 + (portNum * 2));
             package[1] = (byte) axisIndex;
-            package[2] = 0x42;
+            package[2] = SUB_PNN1;
             package[3] = this.Axes[axisIndex].EnablePort;
             for (int i = 0; i < portNum; i++)
             {
@@ -569,7 +569,7 @@ namespace Bravevia.MotionControl
                 byte axis = p[1];
                 byte subNum = p[2];
                 byte sub = (subNum == 0) ? axis : subNum;
-                if (sub == 0x11)
+                if (sub == SUB_PNN)
                 {
                     k = 0;
                     int subPkgNum = 0;
@@ -642,7 +642,7 @@ namespace Bravevia.MotionControl
                     }
                     return true;
                 }
-                if (sub != 0x42)
+                if (sub != SUB_PNN1)
                 {
                     return false;
                 }
