@@ -60,8 +60,7 @@ namespace NcConfig.ConfigHelper
                 var md5 = new MD5CryptoServiceProvider();
                 var retVal = md5.ComputeHash(stream);
                 // Produces uppercase hex pairs joined by dashes, e.g. "D4-1D-8C-...".
-                string result = BitConverter.ToString(retVal);
-                return result;
+                return BitConverter.ToString(retVal);
             }
             catch (Exception e)
             {
