@@ -66,7 +66,7 @@ namespace Diagnosis.ViewModel
         /// </summary>
         private Dictionary<string, string> GetRequiredProperties()
         {
-            Dictionary<string, string> returnDic = new Dictionary<string, string>()
+            return new Dictionary<string, string>()
             {
             { "Index","轴索引号"},
             { "GroupIndex","分组索引"},
@@ -107,8 +107,6 @@ namespace Diagnosis.ViewModel
             { "GearRatioNum","电子齿轮比分子"},
             { "GearRatioDen","电子齿轮比分母"}
         };
-
-            return returnDic;
         }
 
         private List<object> GetAxisBindingSource()
