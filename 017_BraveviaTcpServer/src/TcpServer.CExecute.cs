@@ -347,8 +347,7 @@ namespace Bravevia.TcpServer
         {
             try
             {
-                int result = (int)Phoenix.G.Ch0.State;
-                return result;
+                return (int)Phoenix.G.Ch0.State;
             }
             catch (Exception)
             {
@@ -360,8 +359,7 @@ namespace Bravevia.TcpServer
         {
             try
             {
-                string path = Phoenix.G.Ch0.Auto.FilePath;
-                return path;
+                return Phoenix.G.Ch0.Auto.FilePath;
             }
             catch (Exception)
             {
