@@ -34,8 +34,7 @@ namespace Device
             try
             {
                 Assembly assembly = Assembly.LoadFile(Path.Combine(dir, name));
-                Type type = assembly.GetType(assemblyName);
-                return type;
+                return assembly.GetType(assemblyName);
             }
             catch (Exception)
             {
@@ -78,8 +77,7 @@ namespace Device
             try
             {
                 Assembly assembly = Assembly.LoadFile(Path.Combine(dir, "Panel.dll"));
-                Type type = assembly.GetType(assemblyName);
-                return type;
+                return assembly.GetType(assemblyName);
             }
             catch (Exception e)
             {
