@@ -477,9 +477,7 @@ public static class CLuaDLL
 
     public static double ToNumber(IntPtr luaState, int index)
     {
-        var number = Of(luaState).ToNumber(index);
-
-        return number;
+        return Of(luaState).ToNumber(index);
     }
 
     //得到字符串
