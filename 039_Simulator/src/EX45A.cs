@@ -31,8 +31,7 @@ namespace Simulator
         {
             get
             {
-                uint rtn= (uint)(CapPluses[0]+CapPluses[1]*256+CapPluses[2]*256*256+CapPluses[3]*256*256*256);
-                return rtn;
+                return (uint)(CapPluses[0]+CapPluses[1]*256+CapPluses[2]*256*256+CapPluses[3]*256*256*256);
             }
             set
             {
