@@ -556,8 +556,7 @@ namespace Bravevia.MotionControl
             {
                 // A name with no matching property throws, and the message is rethrown with the
                 // port name.
-                BitPort emu_port = (BitPort)this.GetType().GetProperty(port + "_Obj").GetValue(this, null);
-                return emu_port;
+                return (BitPort)this.GetType().GetProperty(port + "_Obj").GetValue(this, null);
             }
             catch (Exception e)
             {

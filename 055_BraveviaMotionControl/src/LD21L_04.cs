@@ -448,8 +448,7 @@ namespace Bravevia.MotionControl
         {
             try
             {
-                BitPort p = (BitPort)this.GetType().GetProperty(port + "_Obj").GetValue(this, null);
-                return p;
+                return (BitPort)this.GetType().GetProperty(port + "_Obj").GetValue(this, null);
             }
             catch (Exception ex)
             {

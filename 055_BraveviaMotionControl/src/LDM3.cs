@@ -423,8 +423,7 @@ namespace Bravevia.MotionControl
         {
             try
             {
-                BitPort Port = (BitPort)GetType().GetProperty(port + "_Obj").GetValue(this, null);
-                return Port;
+                return (BitPort)GetType().GetProperty(port + "_Obj").GetValue(this, null);
             }
             catch (Exception ex)
             {

@@ -408,8 +408,7 @@ namespace Bravevia.MotionControl
             {
                 // Unlike SetPortEmulate, the caller passes the short name and "_Obj" is appended
                 // here, so "X00" resolves to X00_Obj.
-                BitPort p = (BitPort)(this.GetType().GetProperty(port + "_Obj").GetValue(this, null));
-                return p;
+                return (BitPort)(this.GetType().GetProperty(port + "_Obj").GetValue(this, null));
             }
             catch (Exception ex)
             {
