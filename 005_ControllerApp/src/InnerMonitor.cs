@@ -24,8 +24,8 @@ namespace ControllerApp
             // Slots 0 and 1 are fixed; Option0 and Option1 convert exactly these two values.
             Options[(int)MONITOR_SLOT.OPTION0] = (int)MONITOR_VALUE.RE_S_POS;
             Options[(int)MONITOR_SLOT.OPTION1] = (int)MONITOR_VALUE.S_POS;
-            Options[(int)MONITOR_SLOT.OPTION2] = 0xFF;
-            Options[(int)MONITOR_SLOT.OPTION3] = 0xFF;
+            Options[(int)MONITOR_SLOT.OPTION2] = (int)MonitorOption.MON_INVALID;
+            Options[(int)MONITOR_SLOT.OPTION3] = (int)MonitorOption.MON_INVALID;
 
             /* 轴回零后，刷新基础位置 */
             axis.IsHomedChanged += (s, e) =>
