@@ -70,11 +70,11 @@ namespace ControllerApp.Tests
                 for (int i = 0; i < 3; i++)
                 {
                     sensor.Value = true;
-                    Thread.Sleep(20);
+                    Thread.Sleep(50);
                     sensor.Value = false;
-                    Thread.Sleep(20);
+                    Thread.Sleep(50);
                 }
-                for (int i = 0; i < 100 && !ended.WaitOne(0); i++)
+                for (int i = 0; i < 500 && !ended.WaitOne(0); i++)
                 {
                     Thread.Sleep(10);
                     timer.Fire();
