@@ -433,8 +433,8 @@ namespace NcConfig.ConfigHelper.Toc
 				throw new LuaScriptException("Init tocs.lua failed", luaPath);
 			}
 			var ret = new Dictionary<string, string>();
-			items.Values.ToList().ForEach(obj => {
-				NLua.LuaTable tb = obj as NLua.LuaTable;
+			items.Values.ToList().ForEach(entry => {
+				NLua.LuaTable tb = entry as NLua.LuaTable;
 				// An entry is {"Name", dir} (CreateTocsLuaFile): Lua's indexes start at 1.
 				if (tb != null && ((tb != null) && (tb[1] != null) && (tb[2] != null))) {
 					string nTocName = tb[1].ToString();
@@ -1061,19 +1061,19 @@ namespace NcConfig.ConfigHelper.Toc
 				var files = filters.SelectMany(extension => toc.DirectoryInfo.GetFiles("*" + extension, SearchOption.AllDirectories)).ToArray();
 				foreach (var dirInfo in files) {
 					try {
-						string text;
+						string content;
 						if (dirInfo.Extension.Equals(EXTENSION_PLC)) {
 							XmlDocument doc = new XmlDocument();
 							doc.XmlResolver = null;
 							doc.Load(dirInfo.FullName);
-							text = doc.OuterXml;
+							content = doc.OuterXml;
 						} else {
 							using (var reader = new StreamReader(dirInfo.OpenRead(), Encoding.Default)) {
-								text = reader.ReadToEndAsync().Result;
+								content = reader.ReadToEndAsync().Result;
 							}
 						}
 						Regex re = new Regex(GPATH_PATTERN);
-						foreach (var gPathObj in re.Matches(text)) {
+						foreach (var gPathObj in re.Matches(content)) {
 							string gPath = ((Match)gPathObj).Value;
 							gPath = gPath.Replace("Phoenix.G.", "#");
 							if (!newGPaths.Contains(gPath)) {
