@@ -346,18 +346,18 @@ namespace NcConfig
                     return;
                 }
                 string names = " ";
-                bool flag = false;
+                bool includesActive = false;
                 foreach (var item in configList)
                 {
                     names += item.ConfigName + " ";
                     if (item.IsActive)
                     {
-                        flag = true;
+                        includesActive = true;
                     }
                 }
                 // The active set can never be deleted. If it is in the selection, nothing is
                 // removed.
-                if (flag)
+                if (includesActive)
                 {
                     System.Windows.MessageBox.Show(ResourceService.GetString("NcConfigAddins.ConfigManagement.DeleteCurConfig"),
                          ResourceService.GetString("NcConfigAddins.ConfigManagement.ConfigDelete"), MessageBoxButton.OK);
@@ -1254,7 +1254,7 @@ namespace NcConfig
                     Match match = Regex.Match(item, pattern, RegexOptions.None);
                     if (match.Success)
                     {
-                        bool flag = false;
+                        bool replaced = false;
                         string val = match.Value;
                         for (int i = 0; i < target.Count; ++i)
                         {
@@ -1265,10 +1265,10 @@ namespace NcConfig
                                 // line, so duplicate keys in the target all take the source value.
                                 // Source lines with new keys are appended at the end.
                                 target[i] = item;
-                                flag = true;
+                                replaced = true;
                             }
                         }
-                        if (!flag)
+                        if (!replaced)
                         {
                             target.Add(item);
                         }
