@@ -79,10 +79,10 @@ namespace ControllerApp
             lambdaPlc = null;
             // Controllers without the app leave lambdaPlc null. SendPLCFile then reports it as
             // unsupported before any other step.
-            object obj = controller.GetApp(FIRMWAREPLCNAME);
-            if (obj != null)
+            object app = controller.GetApp(FIRMWAREPLCNAME);
+            if (app != null)
             {
-                lambdaPlc = (LambdaPLC)obj;
+                lambdaPlc = (LambdaPLC)app;
             }
             Interval = 1000;
             State = FirmwareState.Idle;
