@@ -60,10 +60,10 @@ namespace ControllerApp
         public InnerFirmwareUpdate(Controller ctrl)
         {
             ownerCtrl = ctrl;
-            object obj = ctrl.GetApp(updateAppName);
-            if (obj != null)
+            object app = ctrl.GetApp(updateAppName);
+            if (app != null)
             {
-                updater = (FirmWareUpdate)obj;
+                updater = (FirmWareUpdate)app;
             }
             else
             {
