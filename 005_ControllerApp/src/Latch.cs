@@ -154,10 +154,10 @@ namespace ControllerApp
             this.axis = axis;
             this.controllers = controllers;
             // axis.ControlIndex must be a valid index into controllers.
-            object obj = controllers[axis.ControlIndex].GetApp(LATCHNAME);
-            if (obj != null)
+            object app = controllers[axis.ControlIndex].GetApp(LATCHNAME);
+            if (app != null)
             {
-                latch = (Bravevia.MotionControl.Latch)obj;
+                latch = (Bravevia.MotionControl.Latch)app;
             }
             else
             {
