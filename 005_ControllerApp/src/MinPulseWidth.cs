@@ -75,10 +75,10 @@ namespace ControllerApp
         {
             // Without the "MinPulseWidth" app the field stays null, Enabled is false, and reads
             // return -1.
-            object obj = controller.GetApp(MIN_PULSE_WIDTH_NAME);
-            if (obj != null)
+            object app = controller.GetApp(MIN_PULSE_WIDTH_NAME);
+            if (app != null)
             {
-                minPulseWidth = (Bravevia.MotionControl.MinPulseWidth)obj;
+                minPulseWidth = (Bravevia.MotionControl.MinPulseWidth)app;
             }
         }
 
