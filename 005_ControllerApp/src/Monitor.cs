@@ -87,10 +87,10 @@ namespace ControllerApp
             servoMonitor = new ServoMonitor[controllers.Count];
             for (int i = 0; i < controllers.Count; i++)
             {
-                object obj = controllers[i].GetApp("ServoMonitor");
-                if (obj != null)
+                object app = controllers[i].GetApp("ServoMonitor");
+                if (app != null)
                 {
-                    servoMonitor[i] = (ServoMonitor)obj;
+                    servoMonitor[i] = (ServoMonitor)app;
                 }
                 else
                 {
