@@ -109,8 +109,8 @@ namespace Bravevia.MotionControl
                 {
                   // Offline controllers are skipped; null buses, null controller arrays and null
                   // entries are tolerated.
-                  bool flag = controller.Online;
-                  if (flag)
+                  bool online = controller.Online;
+                  if (online)
                     controller.Update();
                 }
               }
