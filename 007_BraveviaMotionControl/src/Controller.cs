@@ -196,14 +196,14 @@ namespace Bravevia.MotionControl
 
         public PortType GetPortType(string port)
         {
-            object obj = GetPortObject(port);
-            if (obj is BitPort)
+            object portObject = GetPortObject(port);
+            if (portObject is BitPort)
             {
-                return ((BitPort)obj).Type;
+                return ((BitPort)portObject).Type;
             }
-            if (obj is AnalogPort)
+            if (portObject is AnalogPort)
             {
-                return ((AnalogPort)obj).Type;
+                return ((AnalogPort)portObject).Type;
             }
             throw new ArgumentException("端口" + port + "不是Bit口或模拟量端口");
         }
