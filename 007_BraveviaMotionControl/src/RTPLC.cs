@@ -33,15 +33,15 @@ namespace Bravevia.MotionControl
             using (var compiler = new NativePLCCompilerAdapter())
             {
                 // 增加编译器对模拟卡的参数处理
-                var num = compiler.Compile(ilstl, (IntPtr)SW.Pointer->plcData, !Owner.IsPhysicalDevice);
+                var result = compiler.Compile(ilstl, (IntPtr)SW.Pointer->plcData, !Owner.IsPhysicalDevice);
 
                 // The && short-circuits, so Initialize runs only after a clean compile.
-                if (num == 0 && !Initialize())
+                if (result == 0 && !Initialize())
                 {
-                    num = 2000;
+                    result = 2000;
                 }
 
-                return num;
+                return result;
             }
         }
 
