@@ -134,11 +134,11 @@ namespace Diagnosis
         private List<string> GetItems(string preKey)
         {
             //从根元素循环读取
-            string[] array = preKey.Split('.');
+            string[] keys = preKey.Split('.');
             // Walks the tree one dotted segment at a time. An unknown segment gives null, while
             // "Phoenix.G" returns the children of the G node.
             CompleteEntity tem = CompleteRoot;
-            foreach (string key in array)
+            foreach (string key in keys)
             {
                 if (tem == null)
                 {
