@@ -158,21 +158,21 @@ namespace Diagnosis
         /// </summary>
         private List<string> GetItems(string preKey)
         {
-            var flag = string.Empty;
+            var sharpKey = string.Empty;
             string tempKey = preKey;
             if (preKey.StartsWith(SHARPTAG.ToString()))
             {
                 if (preKey != SHARPTAG.ToString())
                 {
-                    flag = preKey.Substring(0, 1);
+                    sharpKey = preKey.Substring(0, 1);
                     tempKey = preKey.Substring(1);
                 }
             }
             var keys = tempKey.Split(dot);
             var com = CompleteRoot;
-            if (!string.IsNullOrEmpty(flag))
+            if (!string.IsNullOrEmpty(sharpKey))
             {
-                com = com.FindItems(flag);
+                com = com.FindItems(sharpKey);
             }
             foreach (var item in keys)
             {
