@@ -38,13 +38,13 @@ namespace Diagnosis
         internal static Dictionary<string, object> GS()
         {
             Dictionary<string, object> d = new Dictionary<string, object>();
-            object obj;
+            object value;
             foreach (string item in G.GetGKeys())
             {
                 MemberAccessor v = G.GetAccessor(item);
-                if (v != null && v is TopAccessor && Phoenix.TryGetObject(PhoenixPrefix + item, out obj))
+                if (v != null && v is TopAccessor && Phoenix.TryGetObject(PhoenixPrefix + item, out value))
                 {
-                    d.Add(item, obj);
+                    d.Add(item, value);
                 }
             }
             return d;
