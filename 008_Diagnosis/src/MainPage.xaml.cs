@@ -39,8 +39,8 @@ namespace Diagnosis
                 var baseType = type.BaseType;
                 if (baseType != null && baseType.Name == "BasePage")
                 {
-                    var obj = Activator.CreateInstance(type);
-                    pageList.Add(obj as BasePage);
+                    var page = Activator.CreateInstance(type);
+                    pageList.Add(page as BasePage);
                 }
             }
 
