@@ -82,10 +82,10 @@ namespace Diagnosis
 
         private void SaveRecoder_Click(object sender, RoutedEventArgs e)
         {
-            var text = viewModel.OverflowContent;
+            var content = viewModel.OverflowContent;
             string path = Path.Combine(XDiagnosis.DiagnosisDirPath, "Timer_" + name + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".dm");
             // Nothing is written when there is no record, so no empty file is made.
-            if (text.Length == 0)
+            if (content.Length == 0)
             {
                 System.Windows.MessageBox.Show("不存在超时记录，记录保存失败！", "MelroRix");
             }
@@ -98,7 +98,7 @@ namespace Diagnosis
                     fs.Seek(0, SeekOrigin.Begin);
                     // Encoding.Default uses the system ANSI code page, so the bytes depend on the
                     // machine's locale.
-                    var bytes = Encoding.Default.GetBytes(text);
+                    var bytes = Encoding.Default.GetBytes(content);
                     fs.Write(bytes, 0, bytes.Length);
                     fs.Flush(true);
                 }
