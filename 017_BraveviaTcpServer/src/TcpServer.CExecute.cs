@@ -409,10 +409,10 @@ namespace Bravevia.TcpServer
 
         static T TryGetObject<T>(string s)
         {
-            object obj;
-            if (Phoenix.TryGetObject(s, out obj))
+            object value;
+            if (Phoenix.TryGetObject(s, out value))
             {
-                return (T)obj;
+                return (T)value;
             }
             else
             {
