@@ -303,8 +303,8 @@ namespace Bravevia.TcpServer
         {
             string result = string.Empty;
             CommandWordFlag code =(CommandWordFlag)(-1);
-            bool flag = Enum.TryParse<CommandWordFlag>(commandWord, out code);
-            if (!flag)
+            bool parsed = Enum.TryParse<CommandWordFlag>(commandWord, out code);
+            if (!parsed)
             {
                 CLogHelper.InsTance.WriteLog(client.ID + " " + command + ": command error!", "Error");
                 return;
