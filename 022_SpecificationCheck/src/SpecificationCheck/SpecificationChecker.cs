@@ -27,13 +27,13 @@ namespace SpecificationCheck
             foreach (string tocFile in tocFiles)
             {
                 string[] lines = File.ReadAllLines(tocFile);
-                int num = 0;
+                int lineNumber = 0;
                 // Carries across lines so a block comment opened on one line hides the following
                 // lines until its closing tag.
                 bool isComment = false;
                 foreach (var line in lines)
                 {
-                    num++;
+                    lineNumber++;
                     string matchLine = line;
                     List<string> checkLines = new List<string>();
                     int startIndex = -1;
@@ -89,11 +89,11 @@ namespace SpecificationCheck
                             int simpleCommentStart = checkLine.IndexOf(SIMPLE_COMMENT_TAG);
                             if (simpleCommentStart != -1)
                             {
-                                CheckPrivateFuncByLine(funcList, checkLine.Substring(0, simpleCommentStart), result, num, tocFile);
+                                CheckPrivateFuncByLine(funcList, checkLine.Substring(0, simpleCommentStart), result, lineNumber, tocFile);
                             }
                             else
                             {
-                                CheckPrivateFuncByLine(funcList, checkLine, result, num, tocFile);
+                                CheckPrivateFuncByLine(funcList, checkLine, result, lineNumber, tocFile);
                             }
                         }
                     }
