@@ -46,11 +46,11 @@ namespace NcTune
         {
             if (element == null)
                 return;
-            string text = string.Format("{0}  {1}  {2}\n\n{3}", element.CreateTime, element.Type, element.Source, element.Text);
+            string message = string.Format("{0}  {1}  {2}\n\n{3}", element.CreateTime, element.Type, element.Source, element.Text);
             if (OwnerWindow != null)
-                MessageBox.Show(OwnerWindow, text, element.Flag);
+                MessageBox.Show(OwnerWindow, message, element.Flag);
             else
-                MessageBox.Show(text, element.Flag);
+                MessageBox.Show(message, element.Flag);
         }
 
         public void Dispose()
