@@ -156,8 +156,8 @@ namespace Simulator
             p1->nTotalTime   = m_nTimerInterval * m_nTimerCount * 1000L; 
             p1->nErrorCode   = (byte)0;
 
-            int num = m_PulseQueue.Count;
-            p1->nRemainedNccmdCount = (num > 255) ? (byte)255 : (byte)num;
+            int queuedCount = m_PulseQueue.Count;
+            p1->nRemainedNccmdCount = (queuedCount > 255) ? (byte)255 : (byte)queuedCount;
 
             int n = this.UpPort.m_nNumofError;
             p1->nErrorCount = (n > 0xFFFF) ? (ushort)0xFFFF : (ushort)n;
@@ -243,7 +243,7 @@ namespace Simulator
             if (Config == null || package == null)
                 return false;
 
-            int num = (package[1] - 5) / 2;//取有效端口数据包的数量
+            int portCount = (package[1] - 5) / 2;//取有效端口数据包的数量
 
             Byte portAttribute = 0;
             Byte Num = 0;
