@@ -28,12 +28,12 @@ namespace Bravevia.TcpConfig
             // Looks the value up in the parameter store again on every read; nothing is cached.
             get
             {
-                object obj;
-                if (!Phoenix.Framework.Phoenix.TryGetObject(RealPath, out obj) || obj == null)
+                object value;
+                if (!Phoenix.Framework.Phoenix.TryGetObject(RealPath, out value) || value == null)
                 {
                     return DefaultValue;
                 }
-                return obj.ToString();
+                return value.ToString();
             }
         }
 
