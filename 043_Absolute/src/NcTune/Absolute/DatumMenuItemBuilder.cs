@@ -125,8 +125,8 @@ namespace NcTune.Absolute
             {
                 // Every channel must reach HOME mode before the datum command is sent; the first
                 // failure stops the loop, so channels already switched stay in HOME.
-                bool flag=ModeManager.ToHome(channel);
-                if (!flag)
+                bool reachedHome=ModeManager.ToHome(channel);
+                if (!reachedHome)
                 {
                     Bravevia.Phoenix.LogService.Log.Warning(ResourceService.GetString("NcTune.Absolute.WrongMode"), null);
                     return;
@@ -203,8 +203,8 @@ namespace NcTune.Absolute
             //切换到HOME模式
             foreach (Channel channel in ChannelManager.Channels)
             {
-                bool flag = ModeManager.ToHome(channel);
-                if (!flag)
+                bool reachedHome = ModeManager.ToHome(channel);
+                if (!reachedHome)
                 {
                     Bravevia.Phoenix.LogService.Log.Warning(ResourceService.GetString("NcTune.Absolute.WrongMode"), null);
                     return;
