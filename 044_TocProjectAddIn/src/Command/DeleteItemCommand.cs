@@ -102,15 +102,15 @@ namespace Toc.Project.AddIn.Command
                                 string tmpPath = file.TocDirectory.TocFileFullPath;
                                 var tocText = File.ReadAllLines(tmpPath, Encoding.Default).ToList();
                                 var firstText = "Tocs." + file.TocDirectory.TocName + ".Manifest";
-                                var flag = false;
+                                var inManifest = false;
                                 for (var i = 0; i < tocText.Count; ++i)
                                 {
                                     string line = tocText[i];
-                                    if (!flag)
+                                    if (!inManifest)
                                     {
                                         if (line.IndexOf(firstText, StringComparison.OrdinalIgnoreCase) >= 0)
                                         {
-                                            flag = true;
+                                            inManifest = true;
                                         }
                                         continue;
                                     }
@@ -131,8 +131,8 @@ namespace Toc.Project.AddIn.Command
                                 // Lines are rejoined with Environment.NewLine, written in the same
                                 // default encoding used to read them, and saved through an atomic
                                 // write.
-                                string text = string.Join(System.Environment.NewLine, tocText.ToArray());
-                                MemoryStream stream = new MemoryStream(Encoding.Default.GetBytes(text));
+                                string content = string.Join(System.Environment.NewLine, tocText.ToArray());
+                                MemoryStream stream = new MemoryStream(Encoding.Default.GetBytes(content));
                                 AtomicFileService.AtomicWriteEx(tmpPath, stream);
                                 #endregion
                                 ti.OwnerTree.DeleteNode(ti);
