@@ -43,9 +43,9 @@ namespace Toc.Project.AddIn.Library
             try
             {
                 string name = Path.GetFileNameWithoutExtension(fullPath);
-                string text = template.Files.Count == 0 ? string.Empty
+                string content = template.Files.Count == 0 ? string.Empty
                     : StringParser.Parse(template.Files[0].Value, new StringTagPair("FileNameWithoutExtension", name));
-                File.WriteAllText(fullPath, text, Encoding.Default);
+                File.WriteAllText(fullPath, content, Encoding.Default);
                 return fullPath;
             }
             catch (Exception ex)
