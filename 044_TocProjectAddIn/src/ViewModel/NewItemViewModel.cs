@@ -344,8 +344,8 @@ namespace Toc.Project.AddIn.ViewModel
             {
                 // Name and extension are joined with a comma, so a key such as "plc" also matches
                 // by extension. For "Main" with ".plc", the text is "main,.plc".
-                string text = (item.TempleteName + "," + item.ExtName).ToLower();
-                if (text.IndexOf(this.SearchKey.ToLower()) >= 0)
+                string itemText = (item.TempleteName + "," + item.ExtName).ToLower();
+                if (itemText.IndexOf(this.SearchKey.ToLower()) >= 0)
                 {
                     ret = true;
                 }
