@@ -606,29 +606,29 @@ namespace Toc.Project.AddIn.ViewModel
 
         private bool DefaultViewFilter(object obj)
         {
-            bool flag = false;
+            bool visible = false;
             TreeItem item = obj as TreeItem;
 
             // The root and the Tocs node always pass, whatever their data object.
             if (string.Compare(item.ID, "melrorix", true) == 0 || string.Compare(item.ID, "tocs", true) == 0)
             {
-                flag = true;
+                visible = true;
             }
 
-            if (!flag)
+            if (!visible)
             {
                 if (item.DataObject is TocDirectory)
                 {
-                    flag = (item.DataObject as TocDirectory).IsEnable;
+                    visible = (item.DataObject as TocDirectory).IsEnable;
                     // Outside OEM work mode, every toc folder passes, enabled or not.
                     if (!TocService.Instance.IsOEMWorkMode)
                     {
-                        flag = true;
+                        visible = true;
                     }
                 }
                 else if (item.DataObject is TocFile)
                 {
-                    flag = (item.DataObject as TocFile).IsDefaultShow;
+                    visible = (item.DataObject as TocFile).IsDefaultShow;
                 }
                 else if (item.DataObject is NormalDirectory)
                 {
@@ -636,34 +636,34 @@ namespace Toc.Project.AddIn.ViewModel
                     // Subfolders are always hidden in the default view, so their contents appear
                     // only when everything is shown.
                     normalDirectory.IsShow = false;
-                    flag = normalDirectory.IsShow;
+                    visible = normalDirectory.IsShow;
                 }
                 else if (item.DataObject == null || item.DataObject is FileInfo || item.DataObject is DirectoryInfo)
                 {
-                    flag = true;
+                    visible = true;
                 }
             }
 
-            return flag;
+            return visible;
         }
 
         private bool ShowAllViewFilter(object obj)
         {
-            bool flag = true;
+            bool visible = true;
             TreeItem item = obj as TreeItem;
 
             if (item.DataObject is TocDirectory)
             {
-                flag = (item.DataObject as TocDirectory).IsEnable;
+                visible = (item.DataObject as TocDirectory).IsEnable;
             }
             // Same rule as the default view. In OEM mode only enabled toc folders are filtered
             // out, and everything else passes.
             if (!TocService.Instance.IsOEMWorkMode)
             {
-                flag = true;
+                visible = true;
             }
 
-            return flag;
+            return visible;
         }
 
         /// <summary>
