@@ -656,15 +656,15 @@ namespace Bravevia.TcpClient
         {
             get
             {
-                int num = 0;
-                while (num < 3)
+                int attempts = 0;
+                while (attempts < 3)
                 {
                     if (SendText("") == true)
                     {
                         return true;
                     }
                     Connect();
-                    num++;
+                    attempts++;
                 }
                 return false;
             }
@@ -678,10 +678,10 @@ namespace Bravevia.TcpClient
         /// <returns>执行成功返回true;执行失败返回false。</returns>
         public bool CallScripts(string inputParam, ref string msg)
         {
-            bool flag = SendCommand(CommandWordFlag.CallScripts, inputParam, ref msg);
+            bool sent = SendCommand(CommandWordFlag.CallScripts, inputParam, ref msg);
             Thread.Sleep(TcpVar.WaitSleepTime);
             msg = result;
-            return flag;
+            return sent;
         }
 
         /// <summary>
@@ -692,10 +692,10 @@ namespace Bravevia.TcpClient
         /// <returns>执行成功返回true;执行失败返回false。</returns>
         public bool CallTarget(string content, ref string msg)
         {
-            bool flag = SendCommand(CommandWordFlag.CallTarget, content, ref msg);
+            bool sent = SendCommand(CommandWordFlag.CallTarget, content, ref msg);
             Thread.Sleep(TcpVar.WaitSleepTime);
             msg = result;
-            return flag;
+            return sent;
         }
 
         /// <summary>
@@ -706,18 +706,18 @@ namespace Bravevia.TcpClient
         /// <returns>执行成功返回true;执行失败返回false。</returns>
         public bool StartCode(string content, ref string msg)
         {
-            bool flag = SendCommand(CommandWordFlag.StartCode, content, ref msg);
+            bool sent = SendCommand(CommandWordFlag.StartCode, content, ref msg);
             Thread.Sleep(TcpVar.WaitSleepTime);
             msg = result;
-            return flag;
+            return sent;
         }
 
         public bool SetPhoenixG(string content, ref string msg)
         {
-            bool flag = SendCommand(CommandWordFlag.SetPhoenixG, content, ref msg);
+            bool sent = SendCommand(CommandWordFlag.SetPhoenixG, content, ref msg);
             Thread.Sleep(TcpVar.WaitSleepTime);
             msg = result;
-            return flag;
+            return sent;
         }
 
         /// <summary>
@@ -728,10 +728,10 @@ namespace Bravevia.TcpClient
         /// <returns>执行成功返回true;执行失败返回false。</returns>
         public bool CallScriptCommands(string content, ref string msg)
         {
-            bool flag = SendCommand(CommandWordFlag.CallScriptCommands, content, ref msg);
+            bool sent = SendCommand(CommandWordFlag.CallScriptCommands, content, ref msg);
             Thread.Sleep(TcpVar.WaitSleepTime);
             msg = result;
-            return flag;
+            return sent;
         }
 
         /// <summary>
@@ -742,10 +742,10 @@ namespace Bravevia.TcpClient
         /// <returns>执行成功返回true;执行失败返回false。</returns>
         public bool GetPhoenixG(string content, ref string msg)
         {
-            bool flag = SendCommand(CommandWordFlag.GetPhoenixG, content, ref msg);
+            bool sent = SendCommand(CommandWordFlag.GetPhoenixG, content, ref msg);
             Thread.Sleep(TcpVar.WaitSleepTime);
             msg = result;
-            return flag;
+            return sent;
         }
 
         /// <summary>
@@ -756,10 +756,10 @@ namespace Bravevia.TcpClient
         /// <returns>执行成功返回true;执行失败返回false。</returns>
         public bool GetMultiPhoenixG(string content, ref string msg)
         {
-            bool flag = SendCommand(CommandWordFlag.GetMultiPhoenixG, content, ref msg);
+            bool sent = SendCommand(CommandWordFlag.GetMultiPhoenixG, content, ref msg);
             Thread.Sleep(TcpVar.WaitSleepTime);
             msg = result;
-            return flag;
+            return sent;
         }
 
         /// <summary>
@@ -770,10 +770,10 @@ namespace Bravevia.TcpClient
         /// <returns>执行成功返回true;执行失败返回false。</returns>
         public bool GetMelroRixErrorLog(ref string errorLog, ref string msg)
         {
-            bool flag = SendCommand(CommandWordFlag.GetCollectErrorLog, "", ref msg);
+            bool sent = SendCommand(CommandWordFlag.GetCollectErrorLog, "", ref msg);
             Thread.Sleep(TcpVar.WaitSleepTime);
             errorLog = this.errorLog;
-            return flag;
+            return sent;
         }
 
         #endregion
