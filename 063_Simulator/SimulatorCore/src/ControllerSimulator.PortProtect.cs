@@ -28,17 +28,17 @@ namespace Simulator
             {
                 if (item.Value >= Config.Length || 5 + 2 * item.Key >= package.Length) continue;
                 byte attribute = package[4 + 2 * item.Key];
-                byte num = package[5 + 2 * item.Key];
+                byte portValue = package[5 + 2 * item.Key];
                 ConfigPortProtect c = Config[item.Value];
                 if (attribute == 0)
                 {
-                    if (num <= 2) c.Mode = (ConfigPortAttribute)num;
+                    if (portValue <= 2) c.Mode = (ConfigPortAttribute)portValue;
                 }
                 else if (attribute == 1 || attribute == 2)
                 {
-                    if (ConfigNum2IndexInPorts == null || !ConfigNum2IndexInPorts.ContainsKey(num)) return false;
+                    if (ConfigNum2IndexInPorts == null || !ConfigNum2IndexInPorts.ContainsKey(portValue)) return false;
                     c.Mode = attribute == 1 ? ConfigPortAttribute.PORT_FOLLOW : ConfigPortAttribute.PORT_REVERSEFOLLOW;
-                    c.Source = ConfigNum2IndexInPorts[num];
+                    c.Source = ConfigNum2IndexInPorts[portValue];
                 }
             }
             return true;
