@@ -574,7 +574,7 @@ namespace Simulator
             if (Config == null || package == null) return false;
 
             byte attribute = 0;
-            byte num = 0;
+            byte portValue = 0;
             foreach (var item in ConfigNum2IndexOutPorts)
             {
                 if (item.Value >= Config.Length)
@@ -587,10 +587,10 @@ namespace Simulator
                 if ((5 + 2*item.Key) < package.Length)
                 {
                     attribute = package[4 + 2*item.Key];
-                    num = package[5 + 2*item.Key];
+                    portValue = package[5 + 2*item.Key];
                     if (attribute == 0)
                     {
-                        switch (num)
+                        switch (portValue)
                         {
                             case 0:
                                 Config[item.Value].Mode=ConfigPortAttribute.PORT_HOLD;
@@ -611,24 +611,24 @@ namespace Simulator
 
                         // An unknown input number stops processing; entries already changed keep
                         // their new modes.
-                        if (!ConfigNum2IndexInPorts.ContainsKey(num))
+                        if (!ConfigNum2IndexInPorts.ContainsKey(portValue))
                         {
                             System.Diagnostics.Trace.WriteLine("fail for ProcessConfigPortProtect");
                             return false;
                         }
-                        Config[item.Value].Source = ConfigNum2IndexInPorts[num];
+                        Config[item.Value].Source = ConfigNum2IndexInPorts[portValue];
 
                     }
                     else if (2 == attribute)
                     {
                         Config[item.Value].Mode = ConfigPortAttribute.PORT_REVERSEFOLLOW;
 
-                        if (!ConfigNum2IndexInPorts.ContainsKey(num))
+                        if (!ConfigNum2IndexInPorts.ContainsKey(portValue))
                         {
                             System.Diagnostics.Trace.WriteLine("fail for ProcessConfigPortProtect");
                             return false;
                         }
-                        Config[item.Value].Source = ConfigNum2IndexInPorts[num];
+                        Config[item.Value].Source = ConfigNum2IndexInPorts[portValue];
                     }
                 }
 
