@@ -63,13 +63,13 @@ namespace Simulator
         {
             for (int i = 0; i < Y.Length; i++)
                 Y[i].Checked = Program.Lambda.OutPorts[i];
-            var text = new System.Text.StringBuilder();
+            var axisLines = new System.Text.StringBuilder();
             for (int i = 0; i < Program.Lambda.Axes.Length; i++)
             {
                 Axis a = Program.Lambda.Axes[i];
-                text.AppendFormat("{0}: C {1,12:N0} E {2,12:N0} {3}{4}\n", i, a.CommandPulse, a.EncoderPulse, a.Enable ? "EN " : "", a.ServoOn ? "SON" : "");
+                axisLines.AppendFormat("{0}: C {1,12:N0} E {2,12:N0} {3}{4}\n", i, a.CommandPulse, a.EncoderPulse, a.Enable ? "EN " : "", a.ServoOn ? "SON" : "");
             }
-            axes.Text = text.ToString();
+            axes.Text = axisLines.ToString();
             PhoenixPort port = Program.Lambda.UpPort;
             state.Text = string.Format("{0}  down {1:N0}  up {2:N0}  lost {3:N0}", port.IsConnected ? "(连接)" : "(断开)",
                 port.m_NumofReadMessage, port.m_NumofWrittenMessage, Program.Lambda.NumofLosingMessage);
