@@ -51,7 +51,7 @@ namespace Localizer.View
 
         public void Paste()
         {
-            string text = Clipboard.GetText();
+            string clipboardText = Clipboard.GetText();
             var currentCell = CurrentCell;
             var resource = currentCell.Item as ResourceItem;
             if (resource == null || currentCell.Column == null)
@@ -63,7 +63,7 @@ namespace Localizer.View
             // and "key" are both protected.
             if (header.ToUpper() != "KEY")
             {
-                resource.SetStringByHeader(header,text);
+                resource.SetStringByHeader(header,clipboardText);
             }
         }
     }
