@@ -127,10 +127,10 @@ namespace Machine
         public static void ModifyCNC_AppendFile(string name, string key, object value, int index)
         {
             string target = index >= 0 ? string.Format(CultureInfo.InvariantCulture, "{0}[{1}].{2}", name, index, key) : name + "." + key;
-            string text = value is bool b ? (b ? "true" : "false") : Convert.ToString(value, CultureInfo.InvariantCulture);
+            string valueText = value is bool b ? (b ? "true" : "false") : Convert.ToString(value, CultureInfo.InvariantCulture);
             var lines = File.Exists(AppendFile) ? File.ReadAllLines(AppendFile).ToList() : new List<string>();
             int at = lines.FindIndex(l => l.Split('=')[0].Trim() == target);
-            string line = target + " = " + text;
+            string line = target + " = " + valueText;
             if (at >= 0)
                 lines[at] = line;
             else
