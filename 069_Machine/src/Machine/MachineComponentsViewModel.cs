@@ -1120,11 +1120,11 @@ end
 					var fe = pad.PadContent.Control as FrameworkElement;
 					if (fe != null)
 					{
-						var obj = fe.Parent as AvalonDock.DockableContent;
-						if (obj != null)
+						var dockable = fe.Parent as AvalonDock.DockableContent;
+						if (dockable != null)
 						{
 							var value = ICSharpCode.Core.StringParser.Parse(pad.Title);
-							obj.Title = $"{value}({configName})";
+							dockable.Title = $"{value}({configName})";
 						}
 					}
 				}
@@ -1148,11 +1148,11 @@ end
 							// call, so each language change adds one more.
 							fe.Loaded += delegate (object o, RoutedEventArgs e)
 							{
-								var obj = fe.Parent as AvalonDock.DockableContent;
-								if (obj != null)
+								var dockable = fe.Parent as AvalonDock.DockableContent;
+								if (dockable != null)
 								{
 									var value = ICSharpCode.Core.StringParser.Parse(pad.Title);
-									obj.Title = string.Format(value + "(" + this.ConfigName + ")");
+									dockable.Title = string.Format(value + "(" + this.ConfigName + ")");
 								}
 							};
 						}
