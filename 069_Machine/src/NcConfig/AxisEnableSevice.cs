@@ -710,16 +710,16 @@ namespace NcConfig
                     fileName = Path.Combine(Phoenix.Instance.DefaultConfigDir, "Pmts", $"Ch{ch}_PE_Default.pmtz");
                 }
 
-                var text = "";
+                var luaSource = "";
                 using (var sr = new StreamReader(fileName, Encoding.Default))
                 {
-                    text = sr.ReadToEnd();
+                    luaSource = sr.ReadToEnd();
                 }
 
                 // The file body is a Lua table without braces, so it is wrapped to evaluate into a
                 // table and returned.
-                text = "_param={" + text + "} return _param";
-                dynamic pmt = Phoenix.Instance.DoString(text)[0]; //文件读取到内存会生成一个表
+                luaSource = "_param={" + luaSource + "} return _param";
+                dynamic pmt = Phoenix.Instance.DoString(luaSource)[0]; //文件读取到内存会生成一个表
                 if (pmt["Axis"] != null && pmt["Axis"]["CmdAxisNameMap"] != null)
                 {
                     dynamic axesValue = pmt["Axis"]["CmdAxisNameMap"];
