@@ -215,8 +215,8 @@ namespace MCodeConfig
             }
             else
             {
-                int num;
-                if (this.DataType == MCodeConfig.DataType.Index && !int.TryParse(name, out num))
+                int index;
+                if (this.DataType == MCodeConfig.DataType.Index && !int.TryParse(name, out index))
                 {
                     nameIsValid = false;
                     strmessage.AppendLine(ResourceService.GetString("NcConfig.ModEditor.ModCheck.ModNameMustNumberWhenIndex"));
