@@ -15,29 +15,29 @@ namespace MCodeConfig
 			string text = (string)value;
 			if (string.IsNullOrEmpty(text))
 				return new ValidationResult(true, null);
-			int num = 0;
+			int mCode = 0;
 			// Whitespace-padded or out-of-range numbers fail parsing and are reported as illegal
 			// characters.
-			if (!int.TryParse(text, out num))
+			if (!int.TryParse(text, out mCode))
 			{
 				ICSharpCode.SharpDevelop.TaskService.BuildMessageViewCategory.AppendLine(ICSharpCode.Core.ResourceService.GetString("MCodeConfig.IllegalCharacters"));
 				return new ValidationResult(false, "Illegal characters.");
 			}
-			else if (num < 0)
+			else if (mCode < 0)
 			{
 				ICSharpCode.SharpDevelop.TaskService.BuildMessageViewCategory.AppendLine(ICSharpCode.Core.ResourceService.GetString("MCodeConfig.LessThanZero"));
 				return new ValidationResult(false, "Less than zero.");
 			}
 			else if (MCodeViewModel.NotConfigurableMCode != null 
-                      && MCodeViewModel.NotConfigurableMCode.Contains(num))
+                      && MCodeViewModel.NotConfigurableMCode.Contains(mCode))
 			{
-				ICSharpCode.SharpDevelop.TaskService.BuildMessageViewCategory.AppendLine(string.Format(ICSharpCode.Core.ResourceService.GetString("MCodeConfig.NotConfigMCode"), num));
-				return new ValidationResult(false, string.Format(ICSharpCode.Core.ResourceService.GetString("MCodeConfig.NotConfigMCode"), num));
+				ICSharpCode.SharpDevelop.TaskService.BuildMessageViewCategory.AppendLine(string.Format(ICSharpCode.Core.ResourceService.GetString("MCodeConfig.NotConfigMCode"), mCode));
+				return new ValidationResult(false, string.Format(ICSharpCode.Core.ResourceService.GetString("MCodeConfig.NotConfigMCode"), mCode));
 			}
-			else if (MCodeViewModel.Instance.AllMCodes.Contains(num))
+			else if (MCodeViewModel.Instance.AllMCodes.Contains(mCode))
 			{
-				ICSharpCode.SharpDevelop.TaskService.BuildMessageViewCategory.AppendLine(string.Format(ICSharpCode.Core.ResourceService.GetString("MCodeConfig.RepeatMCode"), num));
-				return new ValidationResult(false, string.Format(ICSharpCode.Core.ResourceService.GetString("MCodeConfig.RepeatMCode"), num));
+				ICSharpCode.SharpDevelop.TaskService.BuildMessageViewCategory.AppendLine(string.Format(ICSharpCode.Core.ResourceService.GetString("MCodeConfig.RepeatMCode"), mCode));
+				return new ValidationResult(false, string.Format(ICSharpCode.Core.ResourceService.GetString("MCodeConfig.RepeatMCode"), mCode));
 			}
 			return new ValidationResult(true, null);
 		}
