@@ -728,7 +728,7 @@ namespace MCodeConfig
             {
                 // An existing blank row is reused, so pressing add repeatedly never piles up empty
                 // attributes.
-                var newItem = EditingAttrs.FirstOrDefault(obj => string.IsNullOrWhiteSpace(obj.Key) && string.IsNullOrWhiteSpace(obj.Value));
+                var newItem = EditingAttrs.FirstOrDefault(attr => string.IsNullOrWhiteSpace(attr.Key) && string.IsNullOrWhiteSpace(attr.Value));
                 if (newItem == null)
                 {
                     newItem = new AttrObj { Parent = EditingMember };
