@@ -112,22 +112,22 @@ namespace ModEditor.AddIn
         {
             // DisplayContainer must be set, otherwise this throws.
             var columnName = this.DisplayContainer.Name;
-            object obj = null;
+            object editor = null;
 
             switch (columnName)
             {
                 case NAME_SHOW:
-                    obj = this.TextBoxContainer;
+                    editor = this.TextBoxContainer;
                     break;
                 case MODTYPE_SHOW:
-                    obj = this.DisplayContainer;
+                    editor = this.DisplayContainer;
                     break;
                 case DATATYPE_SHOW:
                     // Properties rows show their data type read-only, so the display itself acts
                     // as the editor.
                     if (this.ModModel.ModType == ModType.Properties)
                     {
-                        obj = this.DisplayContainer;
+                        editor = this.DisplayContainer;
                         break;
                     }
 
@@ -135,11 +135,11 @@ namespace ModEditor.AddIn
                     // the column has no editor.
                     if (null == this.TextBoxContainer && this.ComboBoxContainer != null)
                     {
-                        obj = this.ComboBoxContainer;
+                        editor = this.ComboBoxContainer;
                     }
                     else if (this.TextBoxContainer != null && null == this.ComboBoxContainer)
                     {
-                        obj = this.TextBoxContainer;
+                        editor = this.TextBoxContainer;
                     }
                     break;
                 case VALUE_SHOW:
@@ -156,40 +156,40 @@ namespace ModEditor.AddIn
                         case DataType.Int:
                         case DataType.String:
                             {
-                                obj = this.TextBoxContainer;
+                                editor = this.TextBoxContainer;
                             }
                             break;
                         case DataType.Bool:
                         case DataType.Boolean:
                             {
-                                obj = this.ComboBoxContainer;
+                                editor = this.ComboBoxContainer;
                             }
                             break;
                         default:
                             // Other data types are not editable in place, so the display is
                             // returned.
-                            obj = this.DisplayContainer;
+                            editor = this.DisplayContainer;
                             break;
                     }
                     break;
                 case MODMEMBERTYPE_SHOW:
                     if (this.ModModel.ModType != ModType.Member)
                     {
-                        obj = this.DisplayContainer;
+                        editor = this.DisplayContainer;
                         break;
                     }
 
                     // With a TextBox present, member rows get no editor for this column.
                     if (null == this.TextBoxContainer && this.ComboBoxContainer != null)
                     {
-                        obj = this.ComboBoxContainer;
+                        editor = this.ComboBoxContainer;
                     }
                     break;
                 default:
                     break;
             }
 
-            return obj;            
+            return editor;            
         }
 
         public TextBlock DisplayContainer
