@@ -378,7 +378,7 @@ namespace ModEditor.AddIn
         /// <param name="parent"></param>
         private void SetMember(XmlNode modMember, IModBranchNode parent)
         {
-            var obj = new ModMemberModel
+            var member = new ModMemberModel
             {
                 MainViewModel = this,
                 Parent = parent,
@@ -401,18 +401,18 @@ namespace ModEditor.AddIn
                     var attrValue = attrNode.InnerText;
                     // A repeated attribute key keeps only one entry; the later element's text
                     // overwrites the earlier value.
-                    var attrObj = obj.Attrs.FirstOrDefault(o =>
+                    var attrObj = member.Attrs.FirstOrDefault(o =>
                     {
                         var name = o.Key ?? string.Empty;
                         return name.Equals(attrName);
                     });
                     if (attrObj == null)
                     {
-                        obj.Attrs.Add(new AttrObj
+                        member.Attrs.Add(new AttrObj
                         {
                             Key = attrName,
                             Value = attrValue,
-                            Parent = obj,
+                            Parent = member,
                         });
                     }
                     else
@@ -424,7 +424,7 @@ namespace ModEditor.AddIn
 
                 // Called only after all attributes are read, because the member type is derived
                 // from the attribute set.
-                obj.SetMemberType();
+                member.SetMemberType();
             }
             if (attrs != null)
             {
@@ -432,7 +432,7 @@ namespace ModEditor.AddIn
             }
 
             modChildren = parent.Children;
-            this.AddItem(modChildren, obj);
+            this.AddItem(modChildren, member);
         }
 
         /// <summary>
@@ -866,16 +866,16 @@ namespace ModEditor.AddIn
             Queue<EditingControlCollection> ErrorQ = new Queue<EditingControlCollection>();
             while (this.InEditingQueue.Count > 0)
             {
-                var obj = this.InEditingQueue.Dequeue();
-                if (obj != null)
+                var editors = this.InEditingQueue.Dequeue();
+                if (editors != null)
                 {
-                    if (obj.EditingHasError && (obj.ModModel.Status!=ObjStatus.Delete))
+                    if (editors.EditingHasError && (editors.ModModel.Status!=ObjStatus.Delete))
                     {
-                        ErrorQ.Enqueue(obj);
+                        ErrorQ.Enqueue(editors);
                     }
                     else
                     {
-                        obj.ExitEdit();
+                        editors.ExitEdit();
                     }
                 }
             }
@@ -983,7 +983,7 @@ namespace ModEditor.AddIn
             {
                 // Reuses an existing blank row instead of adding a second one, so at most one
                 // empty row is pending.
-                var item = this.EditingAttrs.FirstOrDefault(obj => { return string.IsNullOrWhiteSpace(obj.Key) && string.IsNullOrWhiteSpace(obj.Value); });
+                var item = this.EditingAttrs.FirstOrDefault(attr => { return string.IsNullOrWhiteSpace(attr.Key) && string.IsNullOrWhiteSpace(attr.Value); });
                 if (item == null)
                 {
                     item = new AttrObj
@@ -1019,20 +1019,20 @@ namespace ModEditor.AddIn
 
         private void DoAddMod()
         {
-            var obj = new ModModel
+            var mod = new ModModel
             {
                 MainViewModel = this,
                 Name = NEW_MOD_NAME,
                 Status = ObjStatus.Add,
                 Children = new ObservableCollection<IModModel>(),
             };
-            this.Mods.Add(obj);
+            this.Mods.Add(mod);
 
             this.RaisePropertyChanged(nameof(this.Mods));
 
             // A new mod is validated at once so a clashing default name shows its error and opens
             // the editor.
-            this.CheckFieldValidation(obj, ValidationField.Name);
+            this.CheckFieldValidation(mod, ValidationField.Name);
 
             this.IsModified = true;
         }
@@ -1143,7 +1143,7 @@ namespace ModEditor.AddIn
             var parent = this.SelectedItem as IModBranchNode;
             if (parent != null)
             {
-                var obj = new ModMemberModel
+                var member = new ModMemberModel
                 {
                     MainViewModel = this,
                     Parent = parent,
@@ -1152,7 +1152,7 @@ namespace ModEditor.AddIn
                     Status = ObjStatus.Add,
                     Value = string.Empty,
                 };
-                parent.Children.Add(obj);
+                parent.Children.Add(member);
                 this.RaisePropertyChanged(nameof(this.Mods));
                 // Expanding the parent makes the new child's container exist, which validation
                 // lookups need.
@@ -1161,7 +1161,7 @@ namespace ModEditor.AddIn
 
                 // DataType is set after the node is in its parent, so any logic tied to the
                 // DataType setter sees the final parent.
-                obj.DataType = DataType.String;
+                member.DataType = DataType.String;
 
                 this.IsModified = true;
             }
@@ -1196,19 +1196,19 @@ namespace ModEditor.AddIn
             var parent = this.SelectedItem as IModBranchNode;
             if (parent != null)
             {
-                var obj = new ModItemsModel
+                var itemsNode = new ModItemsModel
                 {
                     MainViewModel = this,
                     Parent = parent,
                     Name = NEW_ITEMS_NAME,
                     Status = ObjStatus.Add,
                 };
-                parent.Children.Add(obj);
+                parent.Children.Add(itemsNode);
                 parent.OnPropertyChanged(nameof(parent.Children));
                 parent.IsExpanded = true;
                 parent.OnPropertyChanged(nameof(parent.IsExpanded));
 
-                obj.DataType = DataType.Item;
+                itemsNode.DataType = DataType.Item;
 
                 this.IsModified = true;
             }
