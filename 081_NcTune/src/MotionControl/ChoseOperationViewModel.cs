@@ -112,10 +112,10 @@ namespace NcTune.MotionControl
                 var info = auto.TaskInfo;
                 info.From = StartLine;
                 info.To = EndLine;
-                var flag = (bool)Runtime.Instance.MainLua.CallFunction("Target.AdvAuto.ChoseOperationStart",new object[] { channel.Index})[0];
+                var started = (bool)Runtime.Instance.MainLua.CallFunction("Target.AdvAuto.ChoseOperationStart",new object[] { channel.Index})[0];
                 // The dialog closes only when the start call's first return value is true.
                 // Otherwise it stays open.
-                if (flag)
+                if (started)
                 {
                     System.Windows.Window.GetWindow(dialog).Close();
                 }
