@@ -225,11 +225,11 @@ namespace NcTune
                 if (dialog.ShowDialog() != System.Windows.Forms.DialogResult.OK)
                     return;
                 Phoenix.TrySetObject("Phoenix.G.EditFileWindow.FilePath", dialog.FileName);
-                object obj;
+                object canEditValue;
                 bool? canEdit = null;
-                if(Phoenix.TryGetObject("Phoenix.G.EditFileWindow.CanEdit",out obj))
+                if(Phoenix.TryGetObject("Phoenix.G.EditFileWindow.CanEdit",out canEditValue))
                 {
-                    canEdit = (bool)obj;
+                    canEdit = (bool)canEditValue;
                 }
                 // Editing is aborted only when CanEdit explicitly reads false. If the key is
                 // absent, editing proceeds.
@@ -248,11 +248,11 @@ namespace NcTune
             {
                 var currentFilePath = auto.FilePath;
                 Phoenix.TrySetObject("Phoenix.G.EditFileWindow.FilePath", currentFilePath);
-                object obj;
+                object canEditValue;
                 bool? canEdit = null;
-                if (Phoenix.TryGetObject("Phoenix.G.EditFileWindow.CanEdit", out obj))
+                if (Phoenix.TryGetObject("Phoenix.G.EditFileWindow.CanEdit", out canEditValue))
                 {
-                    canEdit = (bool)obj;
+                    canEdit = (bool)canEditValue;
                 }
                 if (canEdit != null && canEdit == false)
                 {
