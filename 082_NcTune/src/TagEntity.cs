@@ -118,7 +118,7 @@ namespace NcTune
                         {
                             // Counts checked leaves under the same parent. Example: 3 leaves with
                             // 2 checked makes the parent null, and all 3 checked makes it true.
-                            int num = 0;
+                            int checkedCount = 0;
                             int total = 0;
                             foreach (var item in List)
                             {
@@ -126,13 +126,13 @@ namespace NcTune
                                     continue;
                                 total++;
                                 if (item.IsSelected == true)
-                                    num++;
+                                    checkedCount++;
                             }
-                            if (num == 0)
+                            if (checkedCount == 0)
                             {
                                 this.Parent.IsSelected = false;
                             }
-                            else if (num == total)
+                            else if (checkedCount == total)
                             {
                                 this.Parent.IsSelected = true;
                             }
