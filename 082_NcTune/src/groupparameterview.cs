@@ -287,12 +287,12 @@ namespace NcTune {
             // The menu is attached only once a right-click lands inside a column header, found by
             // walking up the visual tree.
             gd.MouseRightButtonDown += (s, e) => {
-                DependencyObject obj = e.OriginalSource as DependencyObject;
-                while (obj != null && !(obj is DataGridColumnHeader)) {
-                    obj = VisualTreeHelper.GetParent(obj);
+                DependencyObject element = e.OriginalSource as DependencyObject;
+                while (element != null && !(element is DataGridColumnHeader)) {
+                    element = VisualTreeHelper.GetParent(element);
                 }
-                if (obj != null && obj is DataGridColumnHeader) {
-                    (obj as DataGridColumnHeader).ContextMenu = cm;
+                if (element != null && element is DataGridColumnHeader) {
+                    (element as DataGridColumnHeader).ContextMenu = cm;
                 }
             };
 
