@@ -330,9 +330,9 @@ namespace NcTune
             // The selection is replaced, not merged. parameter must be a non-null enumerable.
             // Items that are not PortEntity are added as null.
             SelectedItems.Clear();
-            foreach (object obj in (parameter as System.Collections.IEnumerable))
+            foreach (object selectedItem in (parameter as System.Collections.IEnumerable))
             {
-                SelectedItems.Add(obj as PortEntity);
+                SelectedItems.Add(selectedItem as PortEntity);
             }
         }
         #endregion
