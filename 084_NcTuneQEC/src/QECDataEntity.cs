@@ -134,11 +134,11 @@ namespace NcTune.QEC
                             return true;
                         else
                         {
-                            var text = ICSharpCode.Core.ResourceService.GetString("NcTune.QEC.LGInvalidValue");
+                            var format = ICSharpCode.Core.ResourceService.GetString("NcTune.QEC.LGInvalidValue");
                             // The message is built with metric bounds and the metric unit, then
                             // passed through MetricToSLU_Msg, which turns it into imperial text
                             // when that unit system is active.
-                            message = Bravevia.Phoenix.Framework.UnitService.MetricToSLU_Msg(string.Format(text, minValue, maxValue, actualUnit));
+                            message = Bravevia.Phoenix.Framework.UnitService.MetricToSLU_Msg(string.Format(format, minValue, maxValue, actualUnit));
                             return false;
                         }
                     case CheckType.Check_L_GE:
@@ -146,8 +146,8 @@ namespace NcTune.QEC
                             return true;
                         else
                         {
-                            var text = ICSharpCode.Core.ResourceService.GetString("NcTune.QEC.LGEInvalidValue");
-                            message = Bravevia.Phoenix.Framework.UnitService.MetricToSLU_Msg(string.Format(text, minValue, maxValue, actualUnit));
+                            var format = ICSharpCode.Core.ResourceService.GetString("NcTune.QEC.LGEInvalidValue");
+                            message = Bravevia.Phoenix.Framework.UnitService.MetricToSLU_Msg(string.Format(format, minValue, maxValue, actualUnit));
                             return false;
                         }
                     case CheckType.Check_LE_G:
@@ -155,8 +155,8 @@ namespace NcTune.QEC
                             return true;
                         else
                         {
-                            var text = ICSharpCode.Core.ResourceService.GetString("NcTune.QEC.LEGInvalidValue");
-                            message = Bravevia.Phoenix.Framework.UnitService.MetricToSLU_Msg(string.Format(text, minValue, maxValue, actualUnit));
+                            var format = ICSharpCode.Core.ResourceService.GetString("NcTune.QEC.LEGInvalidValue");
+                            message = Bravevia.Phoenix.Framework.UnitService.MetricToSLU_Msg(string.Format(format, minValue, maxValue, actualUnit));
                             return false;
                         }
                     case CheckType.Check_LE_GE:
@@ -164,8 +164,8 @@ namespace NcTune.QEC
                             return true;
                         else
                         {
-                            var text = ICSharpCode.Core.ResourceService.GetString("NcTune.QEC.LEGEInvalidValue");
-                            message = Bravevia.Phoenix.Framework.UnitService.MetricToSLU_Msg(string.Format(text, minValue, maxValue, actualUnit));
+                            var format = ICSharpCode.Core.ResourceService.GetString("NcTune.QEC.LEGEInvalidValue");
+                            message = Bravevia.Phoenix.Framework.UnitService.MetricToSLU_Msg(string.Format(format, minValue, maxValue, actualUnit));
                             return false;
                         }
                     default:
