@@ -133,14 +133,14 @@ namespace PackUp
 			// The request's simple name maps to an embedded resource name, e.g.
 			// "ICSharpCode.SharpZipLib, Version=…" becomes
 			// "PackUp.Resources.ICSharpCode.SharpZipLib.dll".
-			var text = "PackUp.Resources." + new AssemblyName(args.Name).Name + ".dll";
-			using (var manifestResourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(text))
+			var resourceName = "PackUp.Resources." + new AssemblyName(args.Name).Name + ".dll";
+			using (var manifestResourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName))
 			{
 				if (manifestResourceStream != null)
 				{
-					var array = new byte[manifestResourceStream.Length];
-					manifestResourceStream.Read(array, 0, array.Length);
-					return Assembly.Load(array);
+					var assemblyBytes = new byte[manifestResourceStream.Length];
+					manifestResourceStream.Read(assemblyBytes, 0, assemblyBytes.Length);
+					return Assembly.Load(assemblyBytes);
 				}
 
 				// Returning null lets the normal load failure go ahead.
