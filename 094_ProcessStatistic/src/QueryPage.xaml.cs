@@ -382,7 +382,7 @@ namespace ProcessStatistic
             {
                 tVisibleColumns = visiblePads;
             }
-            bool flag = false;
+            bool anyVisible = false;
             foreach (var item in padsControl.Children)
             {
                 if (item is GroupBox groupBox)
@@ -390,7 +390,7 @@ namespace ProcessStatistic
                     if (Array.IndexOf(tVisibleColumns, groupBox.Name) >= 0)
                     {
                         groupBox.Visibility = Visibility.Visible;
-                        flag = true;
+                        anyVisible = true;
                     }
                     else 
                     {
@@ -399,7 +399,7 @@ namespace ProcessStatistic
                 }
             }
             // If no pad is visible, the pad title and the panel are collapsed as well.
-            if (!flag)
+            if (!anyVisible)
             {
                 plateTitle.Visibility = Visibility.Collapsed;
                 padsControl.Visibility = Visibility.Collapsed;
