@@ -243,8 +243,8 @@ namespace Packup.Library
                     }
 
                     // Find end '}'
-                    var num = input.IndexOf('}', startIndex);
-                    if (num < 0)
+                    var endIndex = input.IndexOf('}', startIndex);
+                    if (endIndex < 0)
                     {
                         // An unclosed "${" is appended verbatim as regex text. The scan then
                         // continues right after it.
@@ -253,7 +253,7 @@ namespace Packup.Library
                         continue;
                     }
 
-                    var content = input.Substring(startIndex + 2, num - startIndex - 2);
+                    var content = input.Substring(startIndex + 2, endIndex - startIndex - 2);
 
                     var key = content;
 
@@ -272,7 +272,7 @@ namespace Packup.Library
                     var value = StringParser.Parse("${" + key + "}");
 
                     stringBuilder.Append(value);
-                    startIndex = num + 1;
+                    startIndex = endIndex + 1;
 
                     // Add throws on a repeated key, so the catch below then turns the entire
                     // original input into a plain wildcard pattern and drops every condition.
