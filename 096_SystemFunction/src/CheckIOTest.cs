@@ -26,10 +26,10 @@ namespace SystemFunction
         {
             if (bitPortM == null)
             {
-                object obj;
-                if (Phoenix.TryGetObject("#BitPortManager", out obj))
+                object manager;
+                if (Phoenix.TryGetObject("#BitPortManager", out manager))
                 {
-                    bitPortM = obj as BitPortManager;
+                    bitPortM = manager as BitPortManager;
                 }
             }
             // Each Launch call adds another tick handler; only one is removed on dispose.
