@@ -88,13 +88,13 @@ namespace SystemFunction
         {
             try
             {
-                int num = int.Parse(match.Groups[1].ToString()) - TBaseNo;
+                int toolMask = int.Parse(match.Groups[1].ToString()) - TBaseNo;
                 // T1 to T100000 are left as they are.
-                if (num <= 0)
+                if (toolMask <= 0)
                 {
                     return match.Value;
                 }
-                return GetToolNOs(num);
+                return GetToolNOs(toolMask);
             }
             catch
             {
