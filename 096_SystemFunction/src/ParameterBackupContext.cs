@@ -528,11 +528,11 @@ namespace SystemFunction
                 {
                     return null;
                 }
-                object obj;
-                if (DataAccessor.GetMemberValue(out obj))
+                object memberValue;
+                if (DataAccessor.GetMemberValue(out memberValue))
                 {
-                    previousValue = obj;
-                    return obj;
+                    previousValue = memberValue;
+                    return memberValue;
                 }
                 else
                 {
@@ -796,7 +796,7 @@ namespace SystemFunction
         {
             try
             {
-                bool flag = false;
+                bool limitChanged = false;
                 if (!string.IsNullOrWhiteSpace(lowString))
                 {
                     DataLua.DoString("low = { lowTag = " + lowString + ",}");
@@ -804,7 +804,7 @@ namespace SystemFunction
 
                     lowerLimit = double.Parse(dic["lowTag"].ToString());
 
-                    flag = true;
+                    limitChanged = true;
                 }
 
                 if (!string.IsNullOrWhiteSpace(upString))
@@ -814,9 +814,9 @@ namespace SystemFunction
 
                     upperLimit = double.Parse(dic["upTag"].ToString());
 
-                    flag = true;
+                    limitChanged = true;
                 }
-                if (flag)
+                if (limitChanged)
                     SetDisplayLimit();
                 return true;
             }
