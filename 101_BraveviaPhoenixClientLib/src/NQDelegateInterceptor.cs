@@ -115,13 +115,13 @@ namespace Bravevia.Phoenix.ClientLib
             // Each argument is sent as ToString text with the current culture plus
             // Type.ToString(), e.g. 3.5 gives "3.5" and "System.Double". A null argument sends an
             // empty SingleValue.
-            foreach (object obj in args)
+            foreach (object arg in args)
             {
                 var item = new SingleValue();
-                if (obj != null)
+                if (arg != null)
                 {
-                    item.Value = obj.ToString();
-                    item.ValueType = obj.GetType().ToString();
+                    item.Value = arg.ToString();
+                    item.ValueType = arg.GetType().ToString();
                 }
                 reqMsg.Params.Add(item);
             }
