@@ -66,17 +66,17 @@ namespace Bravevia.Phoenix.Framework
                     return;
                 foreach (var element in XDocument.Load(FilePath).Root.Elements("Instance"))
                 {
-                    object obj;
-                    if (!instances.TryGetValue((string)element.Attribute("key"), out obj))
+                    object instance;
+                    if (!instances.TryGetValue((string)element.Attribute("key"), out instance))
                         continue;
                     foreach (var value in element.Elements("Value"))
                     {
-                        var pi = DynProperties(obj).FirstOrDefault(p => p.Name == (string)value.Attribute("name"));
+                        var pi = DynProperties(instance).FirstOrDefault(p => p.Name == (string)value.Attribute("name"));
                         if (pi == null)
                             continue;
                         try
                         {
-                            pi.SetValue(obj, Convert.ChangeType(value.Value, Nullable.GetUnderlyingType(pi.PropertyType) ?? pi.PropertyType, CultureInfo.InvariantCulture), null);
+                            pi.SetValue(instance, Convert.ChangeType(value.Value, Nullable.GetUnderlyingType(pi.PropertyType) ?? pi.PropertyType, CultureInfo.InvariantCulture), null);
                         }
                         catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
                         {
@@ -102,8 +102,8 @@ namespace Bravevia.Phoenix.Framework
                     new XAttribute("key", i.Key),
                     DynProperties(i.Value).Select(p => new XElement("Value", new XAttribute("name", p.Name),
                         Convert.ToString(p.GetValue(i.Value, null), CultureInfo.InvariantCulture)))))));
-                var text = doc.ToString();
-                if (!force && text == saved)
+                var xml = doc.ToString();
+                if (!force && xml == saved)
                     return;
                 Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
                 using (var stream = new MemoryStream())
@@ -111,7 +111,7 @@ namespace Bravevia.Phoenix.Framework
                     doc.Save(stream);
                     AtomicFileService.AtomicWriteEx(FilePath, stream);
                 }
-                saved = text;
+                saved = xml;
             }
 
             public static void CheckAndSave()
