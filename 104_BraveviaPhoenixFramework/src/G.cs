@@ -171,8 +171,8 @@ namespace Bravevia.Phoenix.Framework
                         }
                         else
                         {
-                            var obj = Convert.ChangeType(value, accessor.DelcaredType);
-                            return accessor.TrySetValue(obj);
+                            var converted = Convert.ChangeType(value, accessor.DelcaredType);
+                            return accessor.TrySetValue(converted);
                         }
                     }
                     catch (Exception ex)
