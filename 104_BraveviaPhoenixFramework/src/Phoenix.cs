@@ -431,14 +431,14 @@ namespace Bravevia.Phoenix.Framework
         public static Type GetObjectType(string key)
         {
             // For a stored delegate the reported type is its return type, not the delegate type.
-            var obj = Phoenix.GetObject(key);
-            if (obj is Delegate)
+            var value = Phoenix.GetObject(key);
+            if (value is Delegate)
             {
-                return ((Delegate)obj).GetMethodInfo().ReturnType;
+                return ((Delegate)value).GetMethodInfo().ReturnType;
             }
-            else if (obj != null)
+            else if (value != null)
             {
-                return obj.GetType();
+                return value.GetType();
             }
             return null;
         }
