@@ -78,12 +78,12 @@ namespace Bravevia.Phoenix.Framework
 
         internal bool IsEmpty()
         {
-            bool flag;
+            bool empty;
             lock (this.works)
             {
-                flag = this.works.Count == 0;
+                empty = this.works.Count == 0;
             }
-            return flag;
+            return empty;
         }
 
         internal int Count
