@@ -125,11 +125,11 @@ namespace Bravevia.Phoenix.Messaging.Diagnostics
             {
                 var skip = i * 1000;
                 var rest = len - skip;
-                var num = rest < 1000 ? rest : 1000;
+                var count = rest < 1000 ? rest : 1000;
 
-                if (num == 0 && current != interval) continue;
+                if (count == 0 && current != interval) continue;
 
-                diagnosticRepMessages = messages?.Skip(skip).Take(num).ToArray();
+                diagnosticRepMessages = messages?.Skip(skip).Take(count).ToArray();
 
                 // Counters are attached to the first chunk and reset after it, so later chunks of
                 // the same Write carry zeroed counts.
