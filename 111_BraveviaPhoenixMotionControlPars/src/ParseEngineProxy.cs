@@ -471,10 +471,10 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
             {
                 if (DeviceProxy.IsV5)
                 {
-                    var obj = this.CallLuaFunction("GetNumberOfAxis", null, 1);
+                    var results = this.CallLuaFunction("GetNumberOfAxis", null, 1);
                     // Lua numbers come back boxed as double, so the value is unboxed as double
                     // before it is narrowed to int. For example, 3.0 becomes 3.
-                    return (int)(double)obj[0];
+                    return (int)(double)results[0];
                 }
                 return this.Issuer.AxisCount;
             }
