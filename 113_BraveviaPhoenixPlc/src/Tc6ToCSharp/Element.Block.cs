@@ -48,11 +48,11 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
         }
         public override void FillPointIn(List<Element> list)
         {
-            var obj = this.Obj as bodyFBDBlock;
-            if (obj == null) return;
-            if (obj.inputVariables != null)
+            var block = this.Obj as bodyFBDBlock;
+            if (block == null) return;
+            if (block.inputVariables != null)
             {
-                foreach (var variable in obj.inputVariables)
+                foreach (var variable in block.inputVariables)
                 {
                     if (variable != null && variable.connectionPointIn != null && variable.connectionPointIn.Items != null)
                     {
