@@ -230,7 +230,7 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
         {
             var getter = string.Empty;
             var setter = string.Empty;
-            var flag = string.Empty; ;
+            var flagField = string.Empty; ;
             var setValue = string.Empty;
             if (item.CanRead)
             {
@@ -245,7 +245,7 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
                             "+item.PrivateDeclareName+@" = value;
                             "+item.PrivateDeclareName_Flag+@" = true;
                         }";
-				flag = string.Format("private volatile bool {0} = false;", item.PrivateDeclareName_Flag);
+				flagField = string.Format("private volatile bool {0} = false;", item.PrivateDeclareName_Flag);
             }
 
             // The field uses item.Type, while Read and Write cast with RawTypeName or int. The
@@ -264,7 +264,7 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
                     #endregion
                     ", item.Path, item.Type, item.DeclareName,
                        getter, setter,
-					   variable,flag);
+					   variable,flagField);
         }
 
         /// <summary>
