@@ -232,11 +232,11 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
         {
             if (RawValueType == RTPLCVarRawValueType.REFERENCE)
             {
-                var obj = AccessorObjectFactory.GetAccessorObject(Name).Parent.Value;
+                var parent = AccessorObjectFactory.GetAccessorObject(Name).Parent.Value;
 
-                var addressInfoObj = obj.GetType().GetProperty(Name.Substring(Name.LastIndexOf('.') + 1) + "_Obj",
+                var addressInfoObj = parent.GetType().GetProperty(Name.Substring(Name.LastIndexOf('.') + 1) + "_Obj",
                     BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                var addrObj = addressInfoObj.GetValue(obj);
+                var addrObj = addressInfoObj.GetValue(parent);
                 var addrProperty = addressInfoObj.PropertyType.GetProperty("Address",
                     BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
                 IlValue = (string)addrProperty.GetValue(addrObj);
