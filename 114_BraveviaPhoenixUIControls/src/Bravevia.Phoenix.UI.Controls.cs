@@ -586,9 +586,9 @@ namespace Bravevia.Phoenix.UI.Controls
             // tick refreshes.
             if (this.tickSum == -1)
                 this.tickSum = 500 / (int)Runtime.Instance.Application.MajorTimer.Interval;
-            uint num;
-            this.tickCount = num = this.tickCount + 1U;
-            if ((long)num < (long)this.tickSum)
+            uint ticks;
+            this.tickCount = ticks = this.tickCount + 1U;
+            if ((long)ticks < (long)this.tickSum)
                 return;
             this.tickCount = 0U;
             this.UpdateState();
@@ -652,7 +652,7 @@ namespace Bravevia.Phoenix.UI.Controls
       }, StringSplitOptions.RemoveEmptyEntries);
       foreach (string key in this.ScriptItem.KeyList)
       {
-        bool flag = true;
+        bool allPartsHeld = true;
         if (key.Contains("+"))
         {
           string[] source = key.Split(new string[1]
@@ -665,11 +665,11 @@ namespace Bravevia.Phoenix.UI.Controls
             {
               if (!((IEnumerable<string>) strArray).Contains<string>(str.Trim()))
               {
-                flag = false;
+                allPartsHeld = false;
                 break;
               }
             }
-            if (flag)
+            if (allPartsHeld)
             {
               this.ScriptItem.DoAction(this);
               return true;
