@@ -41,8 +41,8 @@ namespace Bravevia.Phoenix.UI.Controls
             // Both handlers do nothing until a BackupManager has been found through Source.
             if (backupObject == null) return;
 
-            object obj = listView.SelectedValue;
-            if (obj == null)
+            object selectedArchive = listView.SelectedValue;
+            if (selectedArchive == null)
             {
                 Log.Warning(Localizer.LS("UI.Controls.BackupControl_NoFile", "当前没有选中的文件!"));
                 return;
@@ -50,7 +50,7 @@ namespace Bravevia.Phoenix.UI.Controls
 
             // Assigning the selected archive name starts a restore at once; errors are logged by
             // BackupManager.
-            backupObject.Recover = obj.ToString();
+            backupObject.Recover = selectedArchive.ToString();
         }
 
         private void backupButton_Click(object sender, RoutedEventArgs e)
