@@ -214,25 +214,25 @@ namespace Bravevia.Phoenix.UI.Controls
             }
             foreach (KeyValuePair<object, object> item in dict)
             {
-                // obj is read before the port is built so the warning can name the port's Path
+                // portPath is read before the port is built so the warning can name the port's Path
                 // when construction fails. A failed entry is skipped and the rest still load.
-                object obj = null;
+                object portPath = null;
                 try
                 {
-                    obj = LuaRuntime.MainLua.FindTable(item.Value, "Path");
+                    portPath = LuaRuntime.MainLua.FindTable(item.Value, "Path");
                     // false is passed for entries from the input table; GetOutbitPorts passes
                     // true.
                     BitportCollection.Add(new BitPort(false, item.Value));
                 }
                 catch (Exception e)
                 {
-                    if (obj == null)
+                    if (portPath == null)
                     {
                         Log.Warning(e.Message + Localizer.LS("UI.Controls.SBitPortBindingFailed", "，端口绑定失败！"));
                     }
                     else
                     {
-                        Log.Warning(string.Format(Localizer.LS("UI.Controls.xxBitPortBindingFailed", "{0} 端口绑定失败！"),  obj.ToString()) , e.Message);
+                        Log.Warning(string.Format(Localizer.LS("UI.Controls.xxBitPortBindingFailed", "{0} 端口绑定失败！"),  portPath.ToString()) , e.Message);
                     }
 
                 }
@@ -265,21 +265,21 @@ namespace Bravevia.Phoenix.UI.Controls
             }
             foreach (KeyValuePair<object, object> item in dict)
             {
-                object obj = null;
+                object portPath = null;
                 try
                 {
-                    obj = LuaRuntime.MainLua.FindTable(item.Value, "Path");
+                    portPath = LuaRuntime.MainLua.FindTable(item.Value, "Path");
                     BitportCollection.Add(new BitPort(true, item.Value));            //create & add 
                 }
                 catch (Exception e)
                 {
-                    if (obj == null)
+                    if (portPath == null)
                     {
                         Log.Warning(e.Message + Localizer.LS("UI.Controls.SBitPortBindingFailed", "，端口绑定失败！"));
                     }
                     else
                     {
-                        Log.Warning(string.Format(Localizer.LS("UI.Controls.xxBitPortBindingFailed", "{0} 端口绑定失败！"), obj.ToString()), e.Message);
+                        Log.Warning(string.Format(Localizer.LS("UI.Controls.xxBitPortBindingFailed", "{0} 端口绑定失败！"), portPath.ToString()), e.Message);
                     }
 
                 }
