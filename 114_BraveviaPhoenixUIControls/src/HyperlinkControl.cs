@@ -42,18 +42,18 @@ namespace Bravevia.Phoenix.UI.Controls
                     return;
                 }
                 this.Inlines.Clear();
-                string text = string.Empty;
+                string linkText = string.Empty;
                 // Without Text, the URI itself is shown.
                 if (string.IsNullOrWhiteSpace(this.Text))
                 {
-                    text = LinkUri;
+                    linkText = LinkUri;
                 }
                 else
                 {
-                    text = this.Text;
+                    linkText = this.Text;
                 }
 
-                Run r = new Run(text);
+                Run r = new Run(linkText);
                 link.Inlines.Add(r);
                 // Throws for relative or malformed URIs. The inlines are already cleared and the
                 // link not yet added, so the control then shows nothing and only a warning is
