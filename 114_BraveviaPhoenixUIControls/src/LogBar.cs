@@ -264,13 +264,13 @@ namespace Bravevia.Phoenix.UI.Controls
                 }
                 // The name is resolved through Phoenix.GetObject. An object of another type makes
                 // this cast throw InvalidCastException.
-                var obj = (LogBarManager)Bravevia.Phoenix.Framework.Phoenix.GetObject(value);
-                if (null == obj)
+                var manager = (LogBarManager)Bravevia.Phoenix.Framework.Phoenix.GetObject(value);
+                if (null == manager)
                 {
                     LogService.Log.Warning(string.Format("日志条管理对象寻址{0}不存在！请检查。", value));
                     return;
                 }
-                this.logBarManager = obj;
+                this.logBarManager = manager;
             }
         }
 
