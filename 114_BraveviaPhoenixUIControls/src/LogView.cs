@@ -106,21 +106,21 @@ namespace Bravevia.Phoenix.UI.Controls
 
                     // A registered object of another type throws here, and the catch below records
                     // it as a configuration error.
-                    var obj = (LogViewManager)Phoenix.Framework.Phoenix.GetObject(value);
-                    if (obj == null)
+                    var newManager = (LogViewManager)Phoenix.Framework.Phoenix.GetObject(value);
+                    if (newManager == null)
                     {
                         hasError = true;
                         Log.Warning(string.Format("日志列表管理对象寻址{0}不存在！请检查。", value));
                         return;
                     }
 
-                    if (!hasExternalManager && manager != null && manager != obj)
+                    if (!hasExternalManager && manager != null && manager != newManager)
                     {
                         manager.Dispose();
                     }
 
                     hasExternalManager = true;
-                    logViewManager = obj;
+                    logViewManager = newManager;
                 }
                 catch (Exception ex)
                 {
