@@ -223,17 +223,17 @@ namespace Bravevia.Phoenix.UI.Controls
         {
             // Pasted text is checked as a whole against the same rules as typed text; the paste is
             // cancelled if the result would be invalid.
-            var text = (string)e.DataObject.GetData(typeof(string));
+            var pastedText = (string)e.DataObject.GetData(typeof(string));
             if (!IsInteger)
             {
-                if (!SetIsDecimal(text))
+                if (!SetIsDecimal(pastedText))
                 {
                     e.CancelCommand();
                 }
             }
             else
             {
-                if (!SetIsInteger(text))
+                if (!SetIsInteger(pastedText))
                 {
                     e.CancelCommand();
                 }
