@@ -546,11 +546,11 @@ namespace Bravevia.Phoenix.UI.Controls
             {
                 if (DataAccessor == null)
                     return null;
-                object obj;
-                if (DataAccessor.GetMemberValue(out obj))
+                object memberValue;
+                if (DataAccessor.GetMemberValue(out memberValue))
                 {
-                    previousValue = obj;
-                    return obj;
+                    previousValue = memberValue;
+                    return memberValue;
                 }
                 return null;
             }
@@ -779,22 +779,22 @@ namespace Bravevia.Phoenix.UI.Controls
         {
             get
             {
-                object obj = Value;
+                object shownValue = Value;
                 if (!string.IsNullOrWhiteSpace(this.Editor))
-                    return obj;
+                    return shownValue;
                 if (ValueType == typeof(bool))
                 {
-                    if (obj.ToString().ToUpper() == "TRUE")
-                        obj = Localizer.LS("UI.Controls.Dialog_Yes", "是");
-                    else if (obj.ToString().ToUpper() == "FALSE")
-                        obj = Localizer.LS("UI.Controls.Dialog_No", "否");
-                    return obj;
+                    if (shownValue.ToString().ToUpper() == "TRUE")
+                        shownValue = Localizer.LS("UI.Controls.Dialog_Yes", "是");
+                    else if (shownValue.ToString().ToUpper() == "FALSE")
+                        shownValue = Localizer.LS("UI.Controls.Dialog_No", "否");
+                    return shownValue;
                 }
 
                 double dValue;
-                if (NeedConvert && double.TryParse(obj.ToString(), out dValue))
+                if (NeedConvert && double.TryParse(shownValue.ToString(), out dValue))
                 {
-                    obj = UnitService.MetricToSLU(dValue, actualUnit);
+                    shownValue = UnitService.MetricToSLU(dValue, actualUnit);
                 }
 
                 if (ValueType == typeof(double))
@@ -805,10 +805,10 @@ namespace Bravevia.Phoenix.UI.Controls
                         Multiple = 1;
                     // The result is kept as "F9" text because SetValue compares its rounded input
                     // against this string to detect no change.
-                    obj = (double.Parse(obj.ToString()) * Multiple).ToString("F" + ACCURACY);
+                    shownValue = (double.Parse(shownValue.ToString()) * Multiple).ToString("F" + ACCURACY);
                 }
 
-                return obj;
+                return shownValue;
             }
         }
 
@@ -816,32 +816,32 @@ namespace Bravevia.Phoenix.UI.Controls
         {
             get
             {
-                object obj = Value;
+                object shownValue = Value;
                 if (!string.IsNullOrWhiteSpace(this.Editor))
-                    return editValue = obj;
+                    return editValue = shownValue;
 
                 if (ValueType == typeof(bool))
                 {
-                    if (obj.ToString().ToUpper() == "TRUE")
-                        obj = Localizer.LS("UI.Controls.Dialog_Yes", "是");
-                    else if (obj.ToString().ToUpper() == "FALSE")
-                        obj = Localizer.LS("UI.Controls.Dialog_No", "否");
-                    return editValue = obj;
+                    if (shownValue.ToString().ToUpper() == "TRUE")
+                        shownValue = Localizer.LS("UI.Controls.Dialog_Yes", "是");
+                    else if (shownValue.ToString().ToUpper() == "FALSE")
+                        shownValue = Localizer.LS("UI.Controls.Dialog_No", "否");
+                    return editValue = shownValue;
                 }
 
                 if (ValueType == typeof(double))
                 {
                     if (Multiple == 0)
                         Multiple = 1;
-                    obj = double.Parse(obj.ToString()) * Multiple;
+                    shownValue = double.Parse(shownValue.ToString()) * Multiple;
                 }
                 double dValue;
-                if (NeedConvert && double.TryParse(obj.ToString(), out dValue))
+                if (NeedConvert && double.TryParse(shownValue.ToString(), out dValue))
                 {
-                    obj = UnitService.MetricToSLU(dValue, actualUnit);
+                    shownValue = UnitService.MetricToSLU(dValue, actualUnit);
                 }
 
-                return editValue = obj;
+                return editValue = shownValue;
             }
             set
             {
@@ -880,22 +880,22 @@ namespace Bravevia.Phoenix.UI.Controls
         {
             get
             {
-                object obj = Value;
+                object shownValue = Value;
                 if (!string.IsNullOrWhiteSpace(this.Editor))
-                    return obj;
+                    return shownValue;
                 if (ValueType == typeof(double))
                 {
                     if (Multiple == 0)
                         Multiple = 1;
-                    obj = double.Parse(obj.ToString()) * Multiple;
+                    shownValue = double.Parse(shownValue.ToString()) * Multiple;
                 }
                 double dValue;
                 // Unlike InputDisplayValue, the unit conversion here is not gated on NeedConvert.
-                if (double.TryParse(obj.ToString(), out dValue))
+                if (double.TryParse(shownValue.ToString(), out dValue))
                 {
-                    obj = UnitService.MetricToSLU(dValue, actualUnit);
+                    shownValue = UnitService.MetricToSLU(dValue, actualUnit);
                 }
-                return Format(obj);
+                return Format(shownValue);
             }
         }
 
@@ -1047,9 +1047,9 @@ namespace Bravevia.Phoenix.UI.Controls
             {
                 // "a.b[3]" gives 3. A path with no '[' gives -1. Text that int.TryParse rejects
                 // gives 0.
-                var array = Path.Substring(temp + 1).Split(']');
+                var parts = Path.Substring(temp + 1).Split(']');
                 int theValue = -1;
-                int.TryParse(array[0], out theValue);
+                int.TryParse(parts[0], out theValue);
                 return theValue;
             }
         }
