@@ -75,14 +75,14 @@ namespace Bravevia.Phoenix.UI.Controls
                     }
                     else
                     {
-                        var obj = sub.GetValue(Flag);
-                        if (obj == null)
+                        var storedPassword = sub.GetValue(Flag);
+                        if (storedPassword == null)
                         {
                             passwordValue = DefaultValue;
                         }
                         else
                         {
-                            passwordValue = obj.ToString();
+                            passwordValue = storedPassword.ToString();
                         }
                     }
                 }
@@ -151,14 +151,14 @@ namespace Bravevia.Phoenix.UI.Controls
                     }
                     else
                     {
-                        var obj = sub.GetValue(Flag);
-                        if (obj == null)
+                        var storedPassword = sub.GetValue(Flag);
+                        if (storedPassword == null)
                         {
                             passwordValue = DefaultValue;
                         }
                         else
                         {
-                            passwordValue = obj.ToString();
+                            passwordValue = storedPassword.ToString();
                         }
                     }
                 }
