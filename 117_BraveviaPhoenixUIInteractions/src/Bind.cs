@@ -220,9 +220,9 @@ namespace Bravevia.Phoenix.UI.Interactions
                 {
                     if (Accessor == null) return null;
 
-                    object obj = null;
-                    var r = Accessor.GetMemberValue(out obj);
-                    return r ? obj : null;
+                    object memberValue = null;
+                    var r = Accessor.GetMemberValue(out memberValue);
+                    return r ? memberValue : null;
                 }
                 set
                 {
@@ -264,9 +264,9 @@ namespace Bravevia.Phoenix.UI.Interactions
                     }
                     else
                     {
-                        object obj = null;
-                        var r = Accessor.GetMemberValue(out obj);
-                        return r ? obj : null;
+                        object memberValue = null;
+                        var r = Accessor.GetMemberValue(out memberValue);
+                        return r ? memberValue : null;
                     }
                 }
                 set
@@ -595,18 +595,18 @@ namespace Bravevia.Phoenix.UI.Interactions
             {
                 get
                 {
-                    object obj = null;
+                    object luaValue = null;
                     try
                     {
                         // Any lookup error reads as null, so a missing path shows an empty value
                         // and does not stop polling.
-                        obj = Scripts.Lua[path];
+                        luaValue = Scripts.Lua[path];
                     }
                     catch
                     {
                         return null;
                     }
-                    return obj;
+                    return luaValue;
                 }
                 set
                 {
