@@ -195,8 +195,8 @@ namespace Bravevia.Phoenix.UI.Interactions.Controls
                     message += "\n inner:" + ex.InnerException.Message;
                     stackTrace += "\n inner:" + ex.InnerException.StackTrace;
                 }
-                string text = this.Text == null ? "" : this.Text;
-                LogService.Log.Error(string.Format(Resources.ActionException, text, message), stackTrace);
+                string itemText = this.Text == null ? "" : this.Text;
+                LogService.Log.Error(string.Format(Resources.ActionException, itemText, message), stackTrace);
             }
             finally
             {
