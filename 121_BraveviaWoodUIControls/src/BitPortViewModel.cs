@@ -29,11 +29,11 @@ namespace Bravevia.Wood.UI.Controls
         {
             // The constructor throws if the path resolves to nothing or to something that is not a
             // BitPortManager, so bitPortManager is never null after construction.
-            object obj = Bravevia.Phoenix.Framework.Phoenix.GetObject(path);
-            if (obj == null)
+            object found = Bravevia.Phoenix.Framework.Phoenix.GetObject(path);
+            if (found == null)
                 throw new Exception(string.Format("{0} 寻址不到对象", path));
 
-            bitPortManager = obj as BitPortManager;
+            bitPortManager = found as BitPortManager;
             if (bitPortManager == null)
                 throw new Exception(string.Format("{0} 类型不正确，应该为BitPortManager类型", path));
             // The list instance is fixed here. Callers change the selection by editing its
