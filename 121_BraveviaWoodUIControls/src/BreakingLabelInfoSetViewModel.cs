@@ -283,12 +283,12 @@ namespace Bravevia.Wood.UI.Controls
                     Log.Inner("BreakingLabelInfoSetxml_NoExist", null);
                     return;
                 }
-                var obj = XmlProvider.LoadFromXml(path,
+                var loaded = XmlProvider.LoadFromXml(path,
                     GetType());
                 // If the loaded object is not this type, every setting keeps its current value.
-                if (obj is BreakingLabelInfoSetViewModel)
+                if (loaded is BreakingLabelInfoSetViewModel)
                 {
-                    var breakLabelInfoSet = obj as BreakingLabelInfoSetViewModel;
+                    var breakLabelInfoSet = loaded as BreakingLabelInfoSetViewModel;
                     LeftTopFontSize = breakLabelInfoSet.LeftTopFontSize;
                     LeftTopTypefaceBrushString = breakLabelInfoSet.LeftTopTypefaceBrushString;
                     // The loaded lists replace the current ones rather than being merged. The
