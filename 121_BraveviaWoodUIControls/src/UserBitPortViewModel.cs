@@ -108,10 +108,10 @@ namespace Bravevia.Wood.UI.Controls
 
 				// The list is shared through "#UserBitPorts", so later view models reuse the same
 				// entities and skip reloading the files.
-				object obj = Phoenix.GetObject("#UserBitPorts");
-				if (obj != null)
+				object sharedPorts = Phoenix.GetObject("#UserBitPorts");
+				if (sharedPorts != null)
 				{
-					foreach (var item in (obj as ObservableCollection<UserBitPortEntity>))
+					foreach (var item in (sharedPorts as ObservableCollection<UserBitPortEntity>))
 					{
 						userBitPortCollection.Add(item);
 					}
