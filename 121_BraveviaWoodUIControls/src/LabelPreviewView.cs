@@ -1284,8 +1284,8 @@ namespace Bravevia.Wood.UI.Controls
             // enabled and no customer number, the result is ";A12,600 * 400;A12".
             foreach (var item in chkList)
             {
-                bool flag = (bool)Phoenix.GetObject("Phoenix.G.LabelContent." + item);
-                if (flag)
+                bool enabled = (bool)Phoenix.GetObject("Phoenix.G.LabelContent." + item);
+                if (enabled)
                 {
                     if (item.Equals("Size"))
                     {
