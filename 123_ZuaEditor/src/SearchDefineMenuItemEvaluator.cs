@@ -14,35 +14,35 @@ namespace ZuaEditor
     {
         public bool IsValid(object parameter, Condition condition)
         {
-            bool flag = true;
+            bool valid = true;
 
-            ITextEditor obj = SD.GetActiveViewContentService<ITextEditor>();
-            if (obj == null)
+            ITextEditor editor = SD.GetActiveViewContentService<ITextEditor>();
+            if (editor == null)
             {
-                flag = false;
+                valid = false;
             }
 
-            if (flag)
+            if (valid)
             {
-                string text = obj.SelectedText;
+                string word = editor.SelectedText;
 
-                if (obj.SelectionStart >= 0)
+                if (editor.SelectionStart >= 0)
                 {
-                    if (text.Length <= 0)
+                    if (word.Length <= 0)
                     {
-                        int start = obj.SelectionStart;
-                        text = DocumentUtilities.GetWordAt(obj.Document, obj.SelectionStart);
+                        int start = editor.SelectionStart;
+                        word = DocumentUtilities.GetWordAt(editor.Document, editor.SelectionStart);
 
-                        if (!string.IsNullOrWhiteSpace(text) && !text.Equals("function"))
+                        if (!string.IsNullOrWhiteSpace(word) && !word.Equals("function"))
                         {
-                            if (!text.Equals("function"))
+                            if (!word.Equals("function"))
                             {
                                 // Scans forward over letters, digits and whitespace; for example
                                 // "foo (" passes and "foo.bar(" fails.
                                 int index = start;
                                 // '\0' stands for the end of the document.
-                                char ch = index < obj.Document.TextLength ? obj.Document.GetCharAt(index) : '\0';
-                                while (index < obj.Document.TextLength)
+                                char ch = index < editor.Document.TextLength ? editor.Document.GetCharAt(index) : '\0';
+                                while (index < editor.Document.TextLength)
                                 {
                                     if (!Char.IsLetterOrDigit(ch) && !Char.IsWhiteSpace(ch))
                                     {
@@ -50,32 +50,32 @@ namespace ZuaEditor
                                     }
 
                                     index++;
-                                    ch = index < obj.Document.TextLength ? obj.Document.GetCharAt(index) : '\0';
+                                    ch = index < editor.Document.TextLength ? editor.Document.GetCharAt(index) : '\0';
                                 }
 
                                 if (!ch.Equals('('))
                                 {
-                                    flag = false;
+                                    valid = false;
                                 }
                             }
                         }
                         else
                         {
-                            flag = false;
+                            valid = false;
                         }
                     }
                     else
                     {
-                        flag = false;
+                        valid = false;
                     }
                 }
                 else
                 {
-                    flag = false;
+                    valid = false;
                 }
             }
 
-            return flag;
+            return valid;
         }
     }
 }
