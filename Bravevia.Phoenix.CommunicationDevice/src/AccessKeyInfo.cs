@@ -57,16 +57,16 @@ namespace Bravevia.Phoenix.CommunicationDevice
         /// </summary>
         public static DictItemDataTypeInfo GetDataTypeInfo(IDictConfigItem item)
         {
-            string text = (item.DataType ?? string.Empty).Replace(" ", "");
+            string dataType = (item.DataType ?? string.Empty).Replace(" ", "");
             var info = new DictItemDataTypeInfo { Capacity = 1 };
-            int bracket = text.IndexOf('[');
-            string name = text;
+            int bracket = dataType.IndexOf('[');
+            string name = dataType;
             if (bracket >= 0)
             {
                 ushort capacity;
-                if (!text.EndsWith("]") || !ushort.TryParse(text.Substring(bracket + 1, text.Length - bracket - 2), out capacity) || capacity == 0)
+                if (!dataType.EndsWith("]") || !ushort.TryParse(dataType.Substring(bracket + 1, dataType.Length - bracket - 2), out capacity) || capacity == 0)
                     throw new CdmDictConfigFault($"Key<{item.Key}> DataType<{item.DataType}> has no valid array length");
-                name = text.Substring(0, bracket);
+                name = dataType.Substring(0, bracket);
                 info.IsArray = true;
                 info.Capacity = capacity;
             }
