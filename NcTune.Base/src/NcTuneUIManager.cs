@@ -10,9 +10,9 @@ namespace NcTune.PropertyNcTuneUI
         public static double GetSettingFontSize()
         {
             double size;
-            string text = AddInTree.AddIns.Select(a => { string v; a.DataContext.TryGetValue("SettingFontSize", out v); return v; })
+            string setting = AddInTree.AddIns.Select(a => { string v; a.DataContext.TryGetValue("SettingFontSize", out v); return v; })
                 .FirstOrDefault(v => v != null);
-            return double.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out size) ? size : 12;
+            return double.TryParse(setting, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out size) ? size : 12;
         }
     }
 }
