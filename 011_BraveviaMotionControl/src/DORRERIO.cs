@@ -127,9 +127,9 @@ namespace Bravevia.MotionControl
 			{
 				return -1;
 			}
-			// Only names starting with "X" or "Y" can have an offset. All other names return -1,
+			// Only the In/Out ports of this panel can have an offset. All other names return -1,
 			// even when a property with that name exists.
-			if(portName.StartsWith("X") || portName.StartsWith("Y"))
+			if(portName.StartsWith("In") || portName.StartsWith("Out"))
 			{
 				// PortOffset is keyed by the port-object name, so the bare name is given the same
 				// "_Obj" suffix used by the properties in this class.

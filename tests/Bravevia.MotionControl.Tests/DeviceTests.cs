@@ -105,6 +105,16 @@ namespace Bravevia.MotionControl.Tests
         }
 
         [Fact]
+        public void DorrerioPanelGivesTheOffsetsOfItsPorts()
+        {
+            Controller panel = Open("DevDorrerio", "DORRERIO").Adapter.Buses[0].Controllers[0];
+
+            Assert.Equal(32, panel.GetPortOffset("In16"));
+            Assert.Equal(33, panel.GetPortOffset("Out17"));
+            Assert.Equal(-1, panel.GetPortOffset("Handwheel_Axis0"));
+        }
+
+        [Fact]
         public void AxisSettingKeepsItsFractionUnderCommaCulture()
         {
             Device device = Open("DevCulture", "LD5S");
