@@ -117,7 +117,7 @@ namespace Bravevia.TcpServer
                     this.tickEnabled = true;
                     if (logItem.Type == LogType.Status)
                     {
-                        this.StatusItems.Add(viewItem);
+                        this.StatusItems.Add(new ViewItem(logItem, this.scopeDictionary[logItem.Flag], true));
                     }
                 }
                 // A Close entry removes only the first status entry with the same StateId; it need

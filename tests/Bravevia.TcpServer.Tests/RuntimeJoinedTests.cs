@@ -84,6 +84,21 @@ namespace Communication.Tests
         }
 
         [Fact]
+        public void StatesStillOpenAtStartAreRotatedAsStatuses()
+        {
+            Log.StateIn("Error", "CoolantE9", "Coolant low");
+            try
+            {
+                var bar = new Bravevia.TcpServer.CLogBar();
+                Assert.True(bar.StatusItems.Find(item => item.Item.StateId == "CoolantE9").IsStatus);
+            }
+            finally
+            {
+                Log.StateOut("Error", "CoolantE9");
+            }
+        }
+
+        [Fact]
         public void CustomServerHandsWhatItReceivesToItsLuaTarget()
         {
             host.Lua.DoString("Received = '' function OnTcp(text) Received = Received .. text .. '|' end");
