@@ -21,8 +21,8 @@ namespace NcConfig.TocBackupRestore
 		private RestoreViewModel viewModel = RestoreViewModel.Instance;
 
 		/// <summary>
-		/// Back, Next and Finish are disabled; the Cancel button's state is left as the previous
-		/// page set it.
+		/// Back, Next and Finish are disabled; Cancel stays enabled from base.Enter, so the wizard
+		/// can still be left.
 		/// </summary>
 		public override void Enter()
 		{
