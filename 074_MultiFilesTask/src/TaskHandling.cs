@@ -2,7 +2,10 @@ using LuaNet;
 using MultiFilesBasic;
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.Localization;
@@ -102,6 +105,7 @@ namespace MultiFilesTask
                 using (FileStream fs = new FileStream(fileTotalPath, FileMode.Open))
                 {
                     BinaryFormatter bf = new BinaryFormatter();
+                    bf.Binder = new TaskFileBinder();
                     CurrentTask = bf.Deserialize(fs) as Task;
                     CurrentTask.Name = Path.GetFileNameWithoutExtension(fileTotalPath);
                     CurrentTask.TaskPath = Path.GetDirectoryName(fileTotalPath);
@@ -114,6 +118,28 @@ namespace MultiFilesTask
             {
                 Log.Warning(Localizer.LS("MultiFilesTask.LoadTaskFailedWarning", "多任务列表装载.tsk文件失败，请重新添加加工任务。"));
                 Log.Inner(string.Format(Localizer.LS("MultiFilesTask.LoadTaskFailedInner", "多任务列表装载.tsk文件失败，失败原因：{0}。"), ex.Message));
+            }
+        }
+        /// <summary>
+        /// Admits only the types of a task file (the Task that SaveTaskFile writes, with its files); any other type is refused.
+        /// </summary>
+        private sealed class TaskFileBinder : SerializationBinder
+        {
+            private static readonly Type[] TaskFileTypes =
+            {
+                typeof(Task), typeof(FileItem), typeof(SortType), typeof(Coordinate), typeof(StateType),
+                typeof(ObservableCollection<FileItem>), typeof(List<FileItem>),
+                typeof(ObservableCollection<>).GetNestedType("SimpleMonitor", BindingFlags.NonPublic).MakeGenericType(typeof(FileItem)),
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (Array.IndexOf(TaskFileTypes, type) < 0)
+                {
+                    throw new SerializationException(typeName);
+                }
+                return type;
             }
         }
         internal bool SaveTaskFile(Task task, string saveAsPath = null)

@@ -1,7 +1,9 @@
 using System;
+using System.Collections;
 using System.Dynamic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using Bravevia.Phoenix.Framework;
 using MultiFilesBasic;
 using MultiFilesTask;
@@ -106,6 +108,26 @@ namespace RuntimeComponents.Tests
             task.AddFiles = new[] { Path.Combine(dir, "P3_L.nc") };
             Assert.Equal(new[] { "P1_L.nc", "P3_L.nc", "P2_L.nc" }, task.Files.Select(f => f.Name));
             Assert.Equal(new[] { 1, 2, 3 }, task.Files.Select(f => f.Index));
+        }
+
+        [Fact]
+        public void ASavedTaskFileLoadsAndAFileOfAnotherTypeIsRefused()
+        {
+            var handling = new TaskHandling();
+            handling.CurrentTask.AddFiles = new[] { Path.Combine(dir, "P1_L.nc"), Path.Combine(dir, "P2_L.nc") };
+            string taskFile = Path.Combine(dir, "Saved.tsk"), otherFile = Path.Combine(dir, "Other.tsk");
+            Assert.True(handling.SaveTaskFile(handling.CurrentTask, taskFile));
+
+            handling.LoadTaskFile(taskFile);
+            Assert.Equal("Saved", handling.CurrentTask.Name);
+            Assert.Equal(new[] { "P1_L.nc", "P2_L.nc" }, handling.CurrentTask.Files.Select(f => f.Name));
+
+            // A file holding another type is refused; the loaded task stays.
+            using (var stream = File.Create(otherFile))
+                new BinaryFormatter().Serialize(stream, new ArrayList { "P3_L.nc" });
+            var loaded = handling.CurrentTask;
+            handling.LoadTaskFile(otherFile);
+            Assert.Same(loaded, handling.CurrentTask);
         }
 
         [Fact]
