@@ -297,10 +297,7 @@ namespace MultiFilesTask
             // first is marked Finished.
             while (IsCurFileCycledTimesToExpected)
             {
-                // The state is written through Files here, but the index comes from FilterFiles.
-                // The two lists line up only while the filter view holds every file in the same
-                // order.
-                TaskProcess.CurrentTask.Files[CurFileIndex].CurState = StateType.Completed;
+                TaskProcess.CurrentTask.FilterFiles[CurFileIndex].CurState = StateType.Completed;
                 int nextWaitIndex = NextWaitFileIndex;
                 if (nextWaitIndex == -1)
                 {
@@ -336,7 +333,7 @@ namespace MultiFilesTask
             // only looks forward and only at files in area 1.
             while (IsCurFileCycledTimesToExpected)
             {
-                TaskProcess.CurrentTask.Files[CurFileIndex].CurState = StateType.Completed;
+                TaskProcess.CurrentTask.FilterFiles[CurFileIndex].CurState = StateType.Completed;
                 int nextWaitIndex = NextWaitFileIndexArea1;
                 if (nextWaitIndex == -1)
                 {
@@ -370,7 +367,7 @@ namespace MultiFilesTask
             // only looks forward and only at files in area 2.
             while (IsCurFileCycledTimesToExpected)
             {
-                TaskProcess.CurrentTask.Files[CurFileIndex].CurState = StateType.Completed;
+                TaskProcess.CurrentTask.FilterFiles[CurFileIndex].CurState = StateType.Completed;
                 int nextWaitIndex = NextWaitFileIndexArea2;
                 if (nextWaitIndex == -1)
                 {
