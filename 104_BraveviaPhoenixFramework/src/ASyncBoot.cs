@@ -33,12 +33,15 @@ namespace Bravevia.Phoenix.Framework
         [LuaFunction]
         public void Push(string name, string code)
         {
-            // The first Push for a name keeps its code; later Pushes under that name re-run that
-            // stored code and ignore the new code.
+            // A later Push under a used name runs its own code, and Wait waits for that run again.
             if (!infos.TryGetValue(name, out var info))
             {
                 info = new ASyncInfo(name, code);
                 infos[name] = info;
+            }
+            else
+            {
+                info.Reset(code);
             }
 
             // Runs the code on the shared STA context, so scripts from all pushes run one after
@@ -53,7 +56,7 @@ namespace Bravevia.Phoenix.Framework
                     }
                     // The state argument replaces the captured info.
                     info = o as ASyncInfo;
-                    assistLua.DoString(info.Code);
+                    assistLua.DoString(code);
 
                 }
                 catch (LuaException luaException)
@@ -203,8 +206,7 @@ namespace Bravevia.Phoenix.Framework
         }
         internal ASyncInfo(string name, string code)
         {
-            // Created unsignalled; it stays set after the first run, so later waits on the same
-            // name return at once.
+            // Created unsignalled; set after each run and reset by the next Push of the name.
             handle = new ManualResetEvent(false);
             lock (waitHandles)
             {
@@ -220,6 +222,11 @@ namespace Bravevia.Phoenix.Framework
         internal void Set()
         {
             handle.Set();
+        }
+        internal void Reset(string code)
+        {
+            Code = code;
+            handle.Reset();
         }
 
 

@@ -58,6 +58,16 @@ namespace Bravevia.Phoenix.Framework.Tests
         }
 
         [Fact]
+        public void ASyncPushUnderAUsedNameRunsItsNewCodeAndWaitWaitsForIt()
+        {
+            var boot = new ASyncBoot();
+            boot.Push("twice", "x = 1");
+            boot.Wait("twice");
+            boot.Push("twice", "error('second run')");
+            Assert.ThrowsAny<System.Exception>(() => boot.Wait("twice"));
+        }
+
+        [Fact]
         public void LuaLogEntriesReachTheProductLog()
         {
             var texts = new System.Collections.Generic.List<string>();
