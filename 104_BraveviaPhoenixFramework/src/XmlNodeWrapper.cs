@@ -20,10 +20,9 @@ namespace Bravevia.Phoenix.Framework
         private List<string> _arrayValues;
 
         /// <summary>
-        /// Child elements are keyed by name. A second sibling with the same tag makes
-        /// Dictionary.Add throw during construction, and the same happens in AddChild.
+        /// Child elements are keyed by name, in their order; siblings with the same tag are all kept.
         /// </summary>
-        private readonly Dictionary<string, XmlNodeWrapper> _childs;
+        private readonly List<KeyValuePair<string, XmlNodeWrapper>> _childs;
         // Must be a list
         private readonly List<KeyValuePair<string, string>> _properties;
       
@@ -32,7 +31,7 @@ namespace Bravevia.Phoenix.Framework
         {
             _name = name;
             _arrayValues = new List<string>();
-            _childs = new Dictionary<string, XmlNodeWrapper>();
+            _childs = new List<KeyValuePair<string, XmlNodeWrapper>>();
             _properties = new List<KeyValuePair<string, string>>();
         }
 
@@ -42,22 +41,22 @@ namespace Bravevia.Phoenix.Framework
         {
             _parent = parent;
             _node = xmlNode;
-            // This replaces the dictionary that the chained constructor already created, so the
+            // This replaces the list that the chained constructor already created, so the
             // node starts with an empty set of children.
-            _childs = new Dictionary<string, XmlNodeWrapper>();
+            _childs = new List<KeyValuePair<string, XmlNodeWrapper>>();
             if (xmlNode != null && xmlNode.Attributes != null)
                 foreach (XmlAttribute attr in xmlNode.Attributes)
                     _properties.Add(new KeyValuePair<string, string>(attr.Name, attr.Value));
             if (xmlNode != null && xmlNode.ChildNodes != null)
                 foreach (XmlNode x in xmlNode.ChildNodes)
                     if (x.NodeType == XmlNodeType.Element)
-                        _childs.Add(x.Name, new XmlNodeWrapper(x.Name, this, x));
+                        _childs.Add(new KeyValuePair<string, XmlNodeWrapper>(x.Name, new XmlNodeWrapper(x.Name, this, x)));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddChild(string xmlElementName, XmlNodeWrapper dict)
         {
-            _childs.Add(xmlElementName, dict);
+            _childs.Add(new KeyValuePair<string, XmlNodeWrapper>(xmlElementName, dict));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -98,7 +97,7 @@ namespace Bravevia.Phoenix.Framework
                 // empty string, not an empty sequence.
                 return new string[] { string.Empty};
             }
-            // Keys are unique, so this yields at most one InnerText. A child added through
+            // One InnerText for each child of this name. A child added through
             // AddChild with no XmlElement behind it yields its stored array items instead.
             return _childs.Where(i => i.Key == sItemName).SelectMany(i => i.Value._node is XmlElement ? new string[] { ((XmlElement)i.Value._node).InnerText } : i.Value._arrayValues.ToArray());
         }

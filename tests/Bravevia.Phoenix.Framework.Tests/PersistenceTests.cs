@@ -104,5 +104,16 @@ namespace Bravevia.Phoenix.Framework.Tests
             Assert.Equal(8, axis.MaxSpeed);
             Assert.Equal(3, axis.Limit);
         }
+
+        [Fact]
+        public void RepeatedXmlElementsAreAllWrapped()
+        {
+            var doc = new System.Xml.XmlDocument();
+            doc.LoadXml("<axes><axis>X</axis><axis>Y</axis></axes>");
+
+            var wrapper = new XmlNodeWrapper("axes", null, doc.DocumentElement);
+
+            Assert.Equal(new[] { "X", "Y" }, wrapper.GetArrayItems("axis"));
+        }
     }
 }
