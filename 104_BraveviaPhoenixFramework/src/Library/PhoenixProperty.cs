@@ -43,7 +43,7 @@ namespace Bravevia.Phoenix.Framework.Library
         /// signature.
         /// </summary>
         private object _value;
-        private readonly ObjectTracker<object> _provider;
+        private readonly ObjectTracker<object> _provider = new ObjectTracker<object>(null);
         private readonly object _lock = new object();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
