@@ -79,7 +79,7 @@ namespace Bravevia.Phoenix.Framework
                 this.IsParam = false;
             }
         }
-        private static Dictionary<string, string> classDict = new Dictionary<string, string>();
+        private static Dictionary<string, ClassInfo> classDict = new Dictionary<string, ClassInfo>();
         private static readonly string ModsZ = "ModsZ";
         private static bool isPmtz = false;
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -195,6 +195,7 @@ namespace Bravevia.Phoenix.Framework
                                             {
 
                                                 ci = new ClassInfo(fullClassName);
+                                                classDict.Add(fullClassName, ci);
                                                 ci.IsParam = true;
                                                 string pName = string.Empty;
                                                 if (paraXml.Attrs.Any(item => item.Key == "Name"))
@@ -238,6 +239,7 @@ namespace Bravevia.Phoenix.Framework
                                             if (!classDict.ContainsKey(fullClassName))
                                             {
                                                 ci = new ClassInfo(fullClassName);
+                                                classDict.Add(fullClassName, ci);
                                                 ci.IsDyn = true;
                                                 string pName = string.Empty;
                                                 if (dynXml.Attrs.Any(item => item.Key == "Name"))
