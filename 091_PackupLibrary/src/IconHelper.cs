@@ -34,9 +34,28 @@ namespace Packup.Library
             using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(bytes, 0, bytes.Length))
             {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                binaryFormatter.Binder = new ImageBinder();
                 result = binaryFormatter.Deserialize(memoryStream);
             }
             return result;
+        }
+
+        /// <summary>
+        /// Binds only the types a serialized Icon or Bitmap holds; any other type name throws.
+        /// </summary>
+        private sealed class ImageBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            private static readonly Type[] AllowedTypes = { typeof(System.Drawing.Icon), typeof(System.Drawing.Bitmap), typeof(System.Drawing.Size) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                foreach (var allowed in AllowedTypes)
+                {
+                    if (string.Equals(allowed.FullName, typeName, StringComparison.Ordinal))
+                        return allowed;
+                }
+                throw new System.Runtime.Serialization.SerializationException("Type not allowed: " + typeName);
+            }
         }
 
         public static string Decrypt(string str, string privateKey)

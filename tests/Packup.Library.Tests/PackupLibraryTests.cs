@@ -1,6 +1,10 @@
 using System;
+using System.Collections;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml;
 using Packup.Library;
 using Packup.Library.Condition;
@@ -113,6 +117,23 @@ namespace Packup.Library.Tests
             var missing = Assert.Throws<ProcessException>(() => PathLib.CreateProcess("no-such-program-" + Guid.NewGuid().ToString("N"), "/", ""));
             Assert.StartsWith("no-such-program-", missing.ProcessName);
             Assert.Throws<FileNotFoundException>(() => HandleHelper.GetHandleFile("/tmp", Path.GetTempPath()));
+        }
+
+        [Fact]
+        public void SerializedImagesReadBackAndOtherTypesAreRefused()
+        {
+            string Serialize(object value)
+            {
+                using (var stream = new MemoryStream())
+                {
+                    new BinaryFormatter().Serialize(stream, value);
+                    return Convert.ToBase64String(stream.ToArray());
+                }
+            }
+            var icon = new Icon(SystemIcons.Application, 32, 32);
+            Assert.Equal(icon.Size, ((Icon)IconHelper.DeserializeObject(Serialize(icon))).Size);
+            Assert.Equal(new Size(3, 2), ((Bitmap)IconHelper.DeserializeObject(Serialize(new Bitmap(3, 2)))).Size);
+            Assert.Throws<SerializationException>(() => IconHelper.DeserializeObject(Serialize(new ArrayList { 1 })));
         }
 
         [Fact]
