@@ -105,7 +105,7 @@ namespace Bravevia.IMotion.UI
                                 switch (await Task.Run(() => motorFunc.Monitor(axis)))
                                 {
                                     case MotorFuncExecuteStatus.Finished:
-                                        message = Lang.GetText(motorFunc.Name, Lang.Status.cancel);
+                                        message = Lang.GetText(motorFunc.Name, Lang.Status.Success);
                                         monitoring = false;
                                         break;
                                     case MotorFuncExecuteStatus.Errored:

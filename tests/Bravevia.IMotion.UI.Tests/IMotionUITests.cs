@@ -173,6 +173,50 @@ namespace Bravevia.IMotion.UI.Tests
             Assert.Equal(0.1m, read.Head.Items[names.IndexOf("torque(A)")].PickRate);
         }
 
+        // Mono posts await continuations to the thread of the process's first window; this sends them to the form's own.
+        sealed class FormContext : SynchronizationContext
+        {
+            readonly Control control;
+            public FormContext(Control control) { this.control = control; }
+            public override void Post(SendOrPostCallback d, object state) => control.BeginInvoke(d, state);
+        }
+
+        [Fact]
+        public void PolePositionRoutineThatFinishesIsReportedAsASuccess()
+        {
+            var link = Connect();
+            var func = new MotorPolarPosFunc("pole position", AppService.Driver, 7, new[] { (MotorFuncStep.Execute, (byte)0, new MotorFunc.FuncParamItem(AppService.Driver.GetParameter(0, 1, 3))) });
+            var shown = new List<string>();
+            OnUiThread(() =>
+            {
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                try
+                {
+                    using (var form = new MotorPolarPosForm(func, 0, null))
+                    using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+                    {
+                        // The drive finishes the routine once started; each dialog is read and answered OK.
+                        timer.Tick += (s, e) =>
+                        {
+                            if (link.Read(Registers.Axis(0, Registers.MotorFuncCmd), out var cmd) && cmd == 7) link.Write(Registers.Axis(0, Registers.MotorFuncStatus), 1);
+                            foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                            {
+                                shown.Add(Field<string>(box, "msgbox_text"));
+                                box.DialogResult = DialogResult.OK;
+                            }
+                        };
+                        form.Show();
+                        SynchronizationContext.SetSynchronizationContext(new FormContext(form));
+                        timer.Start();
+                        Call(form, "btnStart_Click");
+                        Assert.True(Pump(() => shown.Count == 2, 10000));
+                    }
+                }
+                finally { WindowsFormsSynchronizationContext.AutoInstall = true; }
+            });
+            Assert.Equal("pole position success", shown[1]);
+        }
+
         [Fact]
         public void WaveFileWithSeriesOfUnequalLengthReadsBack()
         {
