@@ -83,13 +83,13 @@ namespace Bravevia.IMotion.UI
         {
             Name = name;
             DataLength = dataLength;
-            Classification = classification;
             WaveMonitorItems = new Dictionary<byte, BaseWaveMonitorItem>();
             foreach (var item in items)
             {
                 // Keyed by axis: a later item with the same axis replaces an earlier one.
                 WaveMonitorItems[item.Axis] = new WaveMonitorItem(item);
             }
+            Classification = classification;
         }
 
         public NormalGridItem(string name, int dataLength, Dictionary<byte, CalculatorWaveMonitorItem> items)

@@ -173,6 +173,13 @@ namespace Bravevia.IMotion.UI.Tests
             Assert.Equal(0.1m, read.Head.Items[names.IndexOf("torque(A)")].PickRate);
         }
 
+        [Fact]
+        public void GridItemGivesItsClassificationToItsMonitorItems()
+        {
+            var item = new NormalGridItem("speed", 32, "speed", new[] { new WaveConfigItem(0, new WaveItemConfig { Name = "speed feedback" }) });
+            Assert.Equal("speed", item.WaveMonitorItems[0].Classification);
+        }
+
         // Mono posts await continuations to the thread of the process's first window; this sends them to the form's own.
         sealed class FormContext : SynchronizationContext
         {
