@@ -177,11 +177,11 @@ namespace NcTune
         #region 自己的方法
         void LoadSevoParam(BusAxisEntity bEntity)
         {
-            // Updates are switched off on every servo while this axis loads, and only this axis is
-            // switched back on afterwards.
+            // Updates are switched off on every servo not listed in BusAxes while this axis loads,
+            // and this axis is switched on afterwards, so every listed axis keeps updating.
             foreach (object temp in servos)
             {
-                if (temp is ServoServices servo)
+                if (temp is ServoServices servo && !this.BusAxes.Exists(b => b.Index == servo.Axis.Index))
                 {
                     servo.Param.Update = false;
                 }
