@@ -70,12 +70,12 @@ namespace SystemFunction
             {
                 TrackControl.ExtCommandArgs extCommandArgs = e as TrackControl.ExtCommandArgs;
                 if (null == extCommandArgs) return;
-                // 轨迹控件右键选点定位
-                Anchor = *(TrackAnchor*)extCommandArgs.Param2;
                 switch (extCommandArgs.Command)
                 {
                     case "TC_MOVE_TO_ANCHOR":
                     case "TC_WORK_FROM_ANCHOR":
+                        // 轨迹控件右键选点定位
+                        Anchor = *(TrackAnchor*)extCommandArgs.Param2;
                         // Only the two known commands mark the anchor valid; the flag stays true
                         // until a caller clears it.
                         IsAnchorVaild = true;

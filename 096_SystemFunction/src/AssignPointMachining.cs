@@ -63,19 +63,19 @@ namespace SystemFunction
                 TrackControl.ExtCommandArgs extCommandArgs = e as TrackControl.ExtCommandArgs;
                 if (null == extCommandArgs) return;
 
-                // The anchor is copied out of unmanaged memory before the command is checked, so
-                // unknown commands still dereference Param2.
-                TrackAnchor anchor = *(TrackAnchor*)extCommandArgs.Param2;
                 switch (extCommandArgs.Command)
                 {
                     case "TC_MOVE_TO_ANCHOR":      // 轨迹控件右键选点定位
                         {
+                            // The anchor is copied out of unmanaged memory only for the two anchor commands.
+                            TrackAnchor anchor = *(TrackAnchor*)extCommandArgs.Param2;
                             // Lua receives the coordinates as float values in X, Y, Z order.
                             Runtime.Instance.MainLua.CallFunction("Target.AdvAuto.Locate", new object[] { anchor.X, anchor.Y, anchor.Z });
                         }
                         break;
                     case "TC_WORK_FROM_ANCHOR":    // 轨迹控件右键选点定位
                         {
+                            TrackAnchor anchor = *(TrackAnchor*)extCommandArgs.Param2;
                             // 设置定位并加工参数，最后执行加工
                             Runtime.Instance.MainLua.CallFunction("Target.AdvAuto.LocateAndMachine", new object[] { anchor.LineNO, anchor.Sub, anchor.Offset, anchor.X, anchor.Y, anchor.Z });
                         }

@@ -5,11 +5,13 @@ using System.Dynamic;
 using System.Xml.Linq;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using Bravevia.MotionControl;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.LogService;
 using Bravevia.Phoenix.MotionControl.Core;
+using Bravevia.Phoenix.UI.Controls.TrackControl;
 using ControllerApp;
 using ICSharpCode.SharpZipLib.Zip;
 using SystemFunction;
@@ -38,6 +40,25 @@ namespace RuntimeComponents.Tests
 
             Assert.Equal("Parser.SelectWorkCoor(G54)\nParser.ToolChange(3)\nParser.S(12000)\nParser.PlaneSelect(17)\nParser.F(2500)\nParser.SpindleOff()\n", calls);
             Assert.Equal("", NcexFileHelper.GenerateParserModalCommands("G1 X10 Y20\n"));
+        }
+
+        [Fact]
+        public void AnotherTrackCommandLeavesTheLastAnchorAsItWas()
+        {
+            var machining = new AnchorMachining();
+            var handler = typeof(AnchorMachining).GetMethod("TrackControl_ExtCommand", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            // The track control's anchors (packed, a one-byte flag first): line 7, then another at line 9.
+            IntPtr first = Marshal.AllocHGlobal(64), other = Marshal.AllocHGlobal(64);
+            Marshal.WriteInt32(first, 5, 7);
+            Marshal.WriteInt32(other, 5, 9);
+
+            handler.Invoke(machining, new object[] { null, new TrackControl.ExtCommandArgs("TC_MOVE_TO_ANCHOR", 0, first) });
+            handler.Invoke(machining, new object[] { null, new TrackControl.ExtCommandArgs("TC_LOCATING", 0, other) });
+
+            Assert.True(machining.IsAnchorVaild);
+            Assert.Equal((AnchorMachining.AnchorCommand.TC_MOVE_TO_ANCHOR, 7), (machining.Command, machining.Anchor.LineNO));
+            Marshal.FreeHGlobal(first);
+            Marshal.FreeHGlobal(other);
         }
 
         [Fact]
