@@ -576,27 +576,24 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
                 bool overStepSoftLimit = false;
                 double pos = TargetPosition[index];
                 NcSoftLimit* SoftLimit = SoftLimits[index];
-                // The flag starts as IsOn for a valid limit. Each bound whose query returns 0 then
-                // narrows it to pos lying strictly inside that bound. A bound whose query fails
-                // leaves the flag unchanged.
+                // Only a valid limit that is on is checked. The flag is set when pos lies beyond
+                // a bound whose query returns 0; a bound whose query fails is not compared.
                 if (!(*SoftLimit).IsInvalid)
                 {
-                    overStepSoftLimit =
-                        (*SoftLimit).IsOn;
-                    if (overStepSoftLimit)
+                    if ((*SoftLimit).IsOn)
                     {
                         string name;
                         if ((*SoftLimit).Get_Higher_Limit(Owner.NcChannel, out name) == 0)
                         {
                             overStepSoftLimit =
-                                pos < (*SoftLimit).Higher_Limit;
+                                pos > (*SoftLimit).Higher_Limit;
                         }
-                        if (overStepSoftLimit)
+                        if (!overStepSoftLimit)
                         {
                             if ((*SoftLimit).Get_Lower_Limit(Owner.NcChannel, out name) == 0)
                             {
                                 overStepSoftLimit =
-                                    pos > (*SoftLimit).Lower_Limit;
+                                    pos < (*SoftLimit).Lower_Limit;
                             }
                         }
                     }
