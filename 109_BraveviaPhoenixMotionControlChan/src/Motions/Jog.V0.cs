@@ -16,14 +16,12 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
         public override void BindIssuer(int channelId, int numOfAxis)
         {
             base.BindIssuer(channelId, numOfAxis);
-            // The jog map is built before the engine is replaced, so AxisCount comes from the
-            // previous engine; on a first bind Engine is still null here.
-            UpdateAxesMap(MotionConfig.Ins.AxesJogMapString);
             if (Engine != null)
             {
                 Engine.Dispose();
             }
             Engine = new JogEngine(channelId, numOfAxis);
+            UpdateAxesMap(MotionConfig.Ins.AxesJogMapString);
             UpdateSettingData();
             // Every bind resets the speed level to 1.
             SpeedLevel.Current = 1;
