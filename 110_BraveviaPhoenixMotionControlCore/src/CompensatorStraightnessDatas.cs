@@ -300,9 +300,10 @@ namespace Bravevia.Phoenix.MotionControl.Core
                                 }
                                 catch (Exception ex)
                                 {
+                                    // Points already appended from this file are dropped, so the
+                                    // old ones stay as they were.
+                                    RemoveAppended(NumOfCheckPointBeforeImport);
                                     Log.Warning(ex.Message);
-                                    // Returning here skips the cleanup below, so points already
-                                    // appended stay in the lists next to the old ones.
                                     return false;
                                 }
                             }
@@ -312,6 +313,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
             }
             catch
             {
+                RemoveAppended(NumOfCheckPointBeforeImport);
                 Log.Warning(Localizer.LS("Core.LoadFileExsionNotKnow", "导入的文件格式无法识别！"));
                 return false;
             }
@@ -339,6 +341,14 @@ namespace Bravevia.Phoenix.MotionControl.Core
                 Log.Information(Localizer.LS("Core.R_StraightnessData_Applyed", "平直度补偿参数应用成功！"));
             }
             return true;
+        }
+
+        private void RemoveAppended(int[] numOfCheckPointBeforeImport)
+        {
+            for (int i = 0; i < numOfCheckPointBeforeImport.Length; i++)
+            {
+                StraightnessDatas[i].StraightnessMeasureMent.RemoveRange(numOfCheckPointBeforeImport[i], StraightnessDatas[i].StraightnessMeasureMent.Count - numOfCheckPointBeforeImport[i]);
+            }
         }
 
         /// <summary>

@@ -103,5 +103,27 @@ namespace Bravevia.Phoenix.MotionControl.Core.Tests
             Assert.True(double.IsNaN(kept.Negative));
             Directory.Delete(dir, true);
         }
+
+        [Fact]
+        public void AStraightnessImportThatFailsPartwayKeepsThePointsImportedBefore()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "straight-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string good = Path.Combine(dir, "good.xml"), bad = Path.Combine(dir, "bad.xml");
+            // The second file's second point cannot be read.
+            File.WriteAllText(good, "<Root><AxisConfig MoveAxisName='X' CompenAxisName='Y' Coefficient='1'/>"
+                + "<CheckPoint Nominal='100' PositiveCompensation='0.5' NegativeCompensation='0.25'/></Root>");
+            File.WriteAllText(bad, "<Root><AxisConfig MoveAxisName='X' CompenAxisName='Y' Coefficient='1'/>"
+                + "<CheckPoint Nominal='200' PositiveCompensation='0.5' NegativeCompensation='0.25'/>"
+                + "<CheckPoint Nominal='300' PositiveCompensation='x' NegativeCompensation='0.25'/></Root>");
+            var datas = new CompensatorStraightnessDatas();
+            datas.Initialize(Path.Combine(dir, "none.xml"), 1);
+
+            Assert.True(datas.Import(good));
+            Assert.False(datas.Import(bad));
+
+            Assert.Equal(100, datas.StraightnessDatas[0].StraightnessMeasureMent.Single().Nominal);
+            Directory.Delete(dir, true);
+        }
     }
 }
