@@ -34,7 +34,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
 
         /// <summary>
         /// Reads the key at stack slot 1 and returns one result. Values that are not string, bool
-        /// or Int32 are unboxed as double. A float or long, or a null value, throws and is logged
+        /// or Int32 are converted to double. A null or non-numeric value throws and is logged
         /// with the key.
         /// </summary>
         private static int GetPhoenix(IntPtr luastate)
@@ -59,7 +59,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
                 }
                 else
                 {
-                    CLuaDLL.PushNumber(luastate, (Double)value);
+                    CLuaDLL.PushNumber(luastate, Convert.ToDouble(value));
                 }
                 return 1;
             }

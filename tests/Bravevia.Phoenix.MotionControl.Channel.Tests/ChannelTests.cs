@@ -350,5 +350,17 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Tests
             Assert.Contains("Own2", Assert.Throws<Exception>(() => manager.Initialization()).Message);
             owner.Dispose();
         }
+
+        [Fact]
+        public void AnEngineScriptReadsASettingHeldAsALong()
+        {
+            Framework.Phoenix.AddObject("G.ChanLong", 7L);
+            using (var lua = new ParseEngine.EngineLua(true))
+            {
+                lua.DoString("function read() return Phoenix['G.ChanLong'] end");
+
+                Assert.Equal(7.0, lua.CallLuaFunction("read", null, 1)[0]);
+            }
+        }
     }
 }
