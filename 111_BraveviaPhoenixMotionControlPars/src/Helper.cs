@@ -34,8 +34,8 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
 
         /// <summary>
         /// Reads the key at stack slot 1 and returns one result. Values that are not string, bool
-        /// or Int32 are converted to double. A null or non-numeric value throws and is logged
-        /// with the key.
+        /// or Int32 are converted to double. A null or non-numeric value throws, is logged with
+        /// the key and reads as nil.
         /// </summary>
         private static int GetPhoenix(IntPtr luastate)
         {
@@ -66,6 +66,7 @@ namespace Bravevia.Phoenix.MotionControl.ParseEngine
             catch (Exception ex)
             {
                 Log.Warning(ex.Message + key);
+                CLuaDLL.LuaPushNil(luastate);
                 return 1;
             }
         }

@@ -362,5 +362,16 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Tests
                 Assert.Equal(7.0, lua.CallLuaFunction("read", null, 1)[0]);
             }
         }
+
+        [Fact]
+        public void AnEngineScriptReadsAnUnknownSettingAsNil()
+        {
+            using (var lua = new ParseEngine.EngineLua(true))
+            {
+                lua.DoString("function read() return Phoenix['G.ChanNoSuchSetting'] == nil end");
+
+                Assert.Equal(true, lua.CallLuaFunction("read", null, 1)[0]);
+            }
+        }
     }
 }
