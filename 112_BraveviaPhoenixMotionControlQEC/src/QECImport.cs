@@ -484,15 +484,15 @@ namespace Bravevia.Phoenix.MotionControl.QEC
         public static extern bool C_LoadQECDataFromFileT(IntPtr handle, string name);
 
         /// <summary>
-        /// qecData is received by reference along with its count. C_ClearQECData takes the same
-        /// array back for release.
+        /// qecData receives the native buffer of qecDataCnt doubles along with its count.
+        /// C_ClearQECData takes the same pointer back for release.
         /// </summary>
         [DllImport(QECDLL, CallingConvention = CallingConvention.Cdecl, BestFitMapping = false)]
         public static extern void C_ConstructSquence(IntPtr handle, double speed, double radius, Int32 axis, Int32 dir, Int32 slideSize, 
-            ref double[] qecData, ref Int32 qecDataCnt);
+            ref IntPtr qecData, ref Int32 qecDataCnt);
 
         [DllImport(QECDLL, CallingConvention = CallingConvention.Cdecl, BestFitMapping = false)]
-        public static extern void C_ClearQECData(IntPtr handle, double[] qecData);
+        public static extern void C_ClearQECData(IntPtr handle, IntPtr qecData);
 
         /// <summary>
         /// areaPoints is an array allocated by the caller, into which the native code writes the
