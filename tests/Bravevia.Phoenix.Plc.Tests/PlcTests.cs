@@ -136,6 +136,26 @@ namespace Bravevia.Phoenix.Plc.Tests
         }
 
         [Fact]
+        public void ASumFeedingAnotherBlockIsReportedAtItsBlock()
+        {
+            var file = WriteProject("Chain", "",
+                "<contact localId='2'><position x='0' y='0'/><connectionPointIn><connection refLocalId='1'/></connectionPointIn><variable>Go</variable></contact>" +
+                "<block localId='3' typeName='ADD'><position x='0' y='0'/><inputVariables>" +
+                "<variable formalParameter='EN'><connectionPointIn><connection refLocalId='2'/></connectionPointIn></variable>" +
+                "<variable formalParameter='IN1'><connectionPointIn><connection refLocalId='4'/></connectionPointIn></variable></inputVariables></block>" +
+                "<inVariable localId='4'><position x='0' y='1'/><expression>A</expression></inVariable>" +
+                "<block localId='5' typeName='ADD'><position x='0' y='2'/><inputVariables>" +
+                "<variable formalParameter='EN'><connectionPointIn><connection refLocalId='2'/></connectionPointIn></variable>" +
+                "<variable formalParameter='IN1'><connectionPointIn><connection refLocalId='3' formalParameter='OUTPUT'/></connectionPointIn></variable></inputVariables></block>" +
+                "<outVariable localId='6'><position x='0' y='3'/><connectionPointIn><connection refLocalId='5' formalParameter='OUTPUT'/></connectionPointIn><expression>A</expression></outVariable>",
+                "<variable name='Go'><type><BOOL/></type></variable><variable name='A'><type><LREAL/></type></variable>");
+            Compiler.CompileInfo.Clear();
+
+            Assert.False(Program.Build(new KeyValuePair<string, project>(file, Program.GetProject(file)), new StringBuilder()));
+            Assert.Contains("LocalId:3", Compiler.CompileInfo.ToString());
+        }
+
+        [Fact]
         public void AFunctionBlockWithAnInOutVariableCompiles()
         {
             var file = WriteProject("Fb",

@@ -227,9 +227,11 @@ namespace Bravevia.Phoenix.Plc.Tc6ToCSharp
                 case "B_AND":
                 case "B_OR":
                 case "B_XOR":
-                    // Find returns null if no output variable is wired, and the Variate access
-                    // below then throws.
+                    // The output variable gives the instruction's type; an output wired only to
+                    // another block has no path here, so it is reported at this block.
                     var pout = this.PointOuts.Find(e => e is Tc6ToCSharp.OutVariable || e is Tc6ToCSharp.InOutVariable);
+                    if (pout == null)
+                        throw new ElementException(this.OwnerLadder.OwnerBody, "功能块连接异常", this.ID, CompileFlag.Error);
                     if (Define.BoolTypes.Contains(pout.Variate.Type) || Define.StringTypes.Contains(pout.Variate.Type) || Define.NumberTypes.Contains(pout.Variate.Type))
                     {
                         // Known primitives map to concrete classes; for example an Int32 output on
