@@ -172,9 +172,9 @@ namespace Bravevia.Phoenix.Manager
                     ent.Instance = results.CompiledAssembly.GetType(ent.Instance.FullName);
                 }
 
-                // Invoke is called once for each entity, so a class shared by a group runs once
-                // for each of its members.
-                foreach (var ent in enties.Where(p => !p.Type.IsInterface))
+                // Invoke is called once for each class, as its Invoke already holds the code of
+                // every entity sharing that Classname.
+                foreach (var ent in enties.Where(p => !p.Type.IsInterface).GroupBy(p => p.Classname).Select(g => g.First()))
                 {
                     Type instance = results.CompiledAssembly.GetType("Bravevia.Phoenix.Manager." + ent.Classname);
                     instance.GetMethod("Invoke").Invoke(Activator.CreateInstance(instance), new object[] { ent.Type, ent.Source, ent.NewValue });
