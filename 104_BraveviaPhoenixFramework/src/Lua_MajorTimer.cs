@@ -136,9 +136,9 @@ namespace Bravevia.Phoenix.Framework
                 // of 0 fires every tick.
                 if (tickCount++ >= targetCount)
                 {
-                    // The call uses Key as the Lua function name; the stored Function object is
-                    // not used.
-                    Lua.Call(Key);
+                    // Function is the Lua function given to AddMajorTimer, which reaches it as a
+                    // Func<object, object>.
+                    ((Func<object, object>)Function)(null);
                     tickCount = 0;
                 }
             }

@@ -16,6 +16,26 @@ namespace Bravevia.Phoenix.Framework.Tests
 
     public class LuaLibraryTests
     {
+        /// <summary>A host whose major timer ticks when the test says so.</summary>
+        private class TickingApp : IApplication
+        {
+            public class Timer : AbstractMajorTimer
+            {
+                public Timer() { IsDiagnostic = false; }
+                public override void Start() { }
+                public override void Stop() { }
+                public void Raise() { RaiseTick(); }
+            }
+
+            public readonly Timer Ticks = new Timer();
+            public System.Windows.Forms.Form MainForm => null;
+            public AbstractMajorTimer MajorTimer => Ticks;
+            public void PostMajor(System.Threading.SendOrPostCallback d, object state) { d(state); }
+            public void SendMajor(System.Threading.SendOrPostCallback d, object state) { d(state); }
+            public void Run() { }
+            public void Shutdown() { }
+        }
+
         private static NLua NewLua()
         {
             var lua = new NLua();
@@ -65,6 +85,34 @@ namespace Bravevia.Phoenix.Framework.Tests
             boot.Wait("twice");
             boot.Push("twice", "error('second run')");
             Assert.ThrowsAny<System.Exception>(() => boot.Wait("twice"));
+        }
+
+        [Fact]
+        public void AMajorTimerCallsTheFunctionItWasGiven()
+        {
+            Assert.NotNull(HostRuntime.Root);
+            var app = new TickingApp();
+            Runtime.Instance.Application = app;
+            try
+            {
+                using (var lua = NewLua())
+                {
+                    lua.DoString("hits = 0 CLR.MajorTimer.AddMajorTimer('everyTick', function() hits = hits + 1 end, 0)");
+                    try
+                    {
+                        app.Ticks.Raise();
+                    }
+                    finally
+                    {
+                        lua.DoString("CLR.MajorTimer.RemoveMajorTimer('everyTick')");
+                    }
+                    Assert.Equal(1L, System.Convert.ToInt64(lua.DoString("return hits")[0]));
+                }
+            }
+            finally
+            {
+                Runtime.Instance.Application = null;
+            }
         }
 
         [Fact]
