@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
+using System.Linq;
 
 namespace Bravevia.IMotion.UI
 {
@@ -29,9 +30,9 @@ namespace Bravevia.IMotion.UI
             if (!IsSetting && Source is IList list)
             {
                 IsSetting = true;
-                // The element type comes from the first generic argument. For List<double>, "1.5"
-                // becomes 1.5.
-                object v = Convert.ChangeType(value, list.GetType().GetGenericArguments()[0]);
+                // The element type comes from the list's IList<T>, object for a non-generic list.
+                // For List<double> or double[], "1.5" becomes 1.5.
+                object v = Convert.ChangeType(value, list.GetType().GetInterfaces().FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IList<>))?.GetGenericArguments()[0] ?? typeof(object));
                 list[Index] = v;
                 IsSetting = false;
             }

@@ -135,6 +135,17 @@ namespace Bravevia.IMotion.UI.Tests
         }
 
         [Fact]
+        public void CollectionBindingModelWritesAnArrayElement()
+        {
+            var values = new int[3];
+            var model = new CollectionBindingModel { Member = "1" };
+            model.SetSource(values);
+
+            model.SetValue("3");
+            Assert.Equal(3, values[1]);
+        }
+
+        [Fact]
         public void WaveCsvExportHoldsTheSamplesOfEachChannel()
         {
             var link = Connect();
