@@ -30,11 +30,17 @@ namespace Bravevia.IMotion.UI
             if (!IsSetting && Source is IList list)
             {
                 IsSetting = true;
+                try
+                {
                 // The element type comes from the list's IList<T>, object for a non-generic list.
                 // For List<double> or double[], "1.5" becomes 1.5.
                 object v = Convert.ChangeType(value, list.GetType().GetInterfaces().FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IList<>))?.GetGenericArguments()[0] ?? typeof(object));
                 list[Index] = v;
-                IsSetting = false;
+                }
+                finally
+                {
+                    IsSetting = false;
+                }
             }
         }
         private void BindingList_ListChanged(object sender, ListChangedEventArgs e)

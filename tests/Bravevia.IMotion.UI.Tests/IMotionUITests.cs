@@ -146,6 +146,18 @@ namespace Bravevia.IMotion.UI.Tests
         }
 
         [Fact]
+        public void CollectionBindingModelStillWritesAfterATextThatDoesNotConvert()
+        {
+            var values = new List<int> { 0, 0 };
+            var model = new CollectionBindingModel { Member = "0" };
+            model.SetSource(values);
+
+            Assert.ThrowsAny<FormatException>(() => model.SetValue("abc"));
+            model.SetValue("3");
+            Assert.Equal(3, values[0]);
+        }
+
+        [Fact]
         public void WaveCsvExportHoldsTheSamplesOfEachChannel()
         {
             var link = Connect();
