@@ -71,7 +71,7 @@ namespace Bravevia.IMotion.UI
             this.columnName.DataPropertyName = "Name";
             resources.ApplyResources(this.columnName, "columnName");
             this.columnName.MinimumWidth = 100;
-            this.columnName.Name = "";
+            this.columnName.Name = "columnName";
             this.columnName.ReadOnly = true;
             // 
             // columnValue
@@ -82,7 +82,7 @@ namespace Bravevia.IMotion.UI
             this.columnValue.DataPropertyName = "EEPValue";
             resources.ApplyResources(this.columnValue, "columnValue");
             this.columnValue.MinimumWidth = 100;
-            this.columnValue.Name = "";
+            this.columnValue.Name = "columnValue";
             this.columnValue.ReadOnly = true;
             // 
             // columnUnit
@@ -93,7 +93,7 @@ namespace Bravevia.IMotion.UI
             this.columnUnit.DataPropertyName = "Unit";
             resources.ApplyResources(this.columnUnit, "columnUnit");
             this.columnUnit.MinimumWidth = 100;
-            this.columnUnit.Name = "";
+            this.columnUnit.Name = "columnUnit";
             this.columnUnit.ReadOnly = true;
             // 
             // columnRemark
@@ -103,7 +103,7 @@ namespace Bravevia.IMotion.UI
             this.columnRemark.DataPropertyName = "Remark";
             resources.ApplyResources(this.columnRemark, "columnRemark");
             this.columnRemark.MinimumWidth = 100;
-            this.columnRemark.Name = "";
+            this.columnRemark.Name = "columnRemark";
             // 
             // MonitorParameterForm
             // 

@@ -158,6 +158,22 @@ namespace Bravevia.IMotion.UI.Tests
         }
 
         [Fact]
+        public void ParameterFilterTextNamesItsColumn()
+        {
+            string expr = null;
+            OnUiThread(() =>
+            {
+                using (var form = new MonitorParameterForm())
+                {
+                    var e = new DevComponents.DotNetBar.SuperGrid.GridFilterEditValueChangedEventArgs { GridColumn = Field<DevComponents.DotNetBar.SuperGrid.GridColumn>(form, "columnName"), FilterPanel = new object(), NewValue = "gain" };
+                    form.GetType().GetMethod("SuperGridControl_FilterEditValueChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, e });
+                    expr = e.NewExpr;
+                }
+            });
+            Assert.Equal("IndexOf(ToString(columnName),\"gain\") >= 0", expr);
+        }
+
+        [Fact]
         public void WaveCsvExportHoldsTheSamplesOfEachChannel()
         {
             var link = Connect();
