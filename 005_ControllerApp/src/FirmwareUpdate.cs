@@ -49,8 +49,8 @@ namespace ControllerApp
         InnerFirmwareUpdate[] inners;
 
         /// <summary>
-        /// These dictionaries are never cleared, so loading a config whose keys are already present
-        /// makes Add throw. That is caught and clears canUpdate.
+        /// These dictionaries are cleared at each load, so a key repeated within one config makes
+        /// Add throw. That is caught and clears canUpdate.
         /// </summary>
         Dictionary<string, UpdateEntry> gengralEntries;
         Dictionary<string, UpdateEntry>[,] specificEntries;
@@ -477,6 +477,9 @@ namespace ControllerApp
             {
                 //获取hex存放目录
                 var hexDirectory = Directory.GetParent(path).ToString();
+                //清空原配置信息
+                gengralEntries.Clear();
+                Array.Clear(specificEntries, 0, specificEntries.Length);
                 using (var reader = XmlReader.Create(path))
                 {
                     while (reader.Read())

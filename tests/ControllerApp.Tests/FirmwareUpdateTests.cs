@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Threading.Tasks;
 using Xunit;
@@ -72,6 +73,24 @@ namespace ControllerApp.Tests
 
             Assert.False(result);
             Assert.Equal(SendFrameError.FileInvalid, updater.ErrorCode);
+        }
+
+        [Fact]
+        public void TheSameAutoUpdateConfigSetTwiceStillLetsTheUpdateRun()
+        {
+            FirmwareUpdate update = FirmwareUpdate.Instance;
+            update.Initialization(TestHost.Device);
+            string cfg = Path.Combine(Directory.CreateDirectory(Path.Combine(TestHost.Root, "firmware")).FullName, "FirmwareUpdate.xml");
+            File.WriteAllText(cfg, "<Entries><Entry Ctrl=\"WH301\" MainVer=\"1\" TargetVer=\"1.2.3\" Bin=\"WH301-FPGA-R1.2.3.hexex\"/></Entries>");
+            update.FirmwareCFGEx = cfg;
+            update.FirmwareCFGEx = cfg;
+
+            bool? result = null;
+            EventHandler<bool> finished = (s, ok) => result = ok;
+            update.Finished += finished;
+            update.DoUpdate();
+            update.Finished -= finished;
+            Assert.True(result);
         }
     }
 }
