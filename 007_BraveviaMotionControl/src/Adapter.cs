@@ -74,8 +74,7 @@ namespace Bravevia.MotionControl
           // controller list.
           if (this.AdapterBus != null && this.AdapterBus.NumofActiveController == (byte) 0)
             this.AdapterBus = (PhoenixBus) null;
-          // With zero buses Buses stays null, and Update then returns before refreshing anything,
-          // including the adapter bus.
+          // With zero buses Buses stays null, and Update then refreshes only the adapter bus.
           if ((int) (*this.m_pAdapterSW).nNumofBus == 0)
           {
             this.Buses = (PhoenixBus[]) null;
@@ -93,12 +92,12 @@ namespace Bravevia.MotionControl
 
         private void Update(object sender, EventArgs e)
         {
-          if (this.Buses == null)
-            return;
           // Only the first controller of the adapter bus is refreshed, and without checking
           // whether it is online.
           if (this.AdapterBus != null)
             this.AdapterBus.Controllers[0].Update();
+          if (this.Buses == null)
+            return;
           foreach (PhoenixBus phoenixBus in this.Buses)
           {
             if (phoenixBus != null && phoenixBus.Controllers != null)

@@ -88,6 +88,23 @@ namespace Bravevia.MotionControl.Tests
         }
 
         [Fact]
+        public void AdapterBusControllerIsUpdatedWhenTheAdapterHasNoBuses()
+        {
+            Adapter adapter = Open("DevAdapterBus", "LD5S").Adapter;
+            // The board's controller as the adapter bus's, on an adapter that reports no buses.
+            adapter.AdapterBus = adapter.Buses[0];
+            adapter.Buses = null;
+            FirmWareUpdate update = (FirmWareUpdate)adapter.AdapterBus.Controllers[0].GetApp("FirmWareupdate");
+
+            // The app thread's timer calls Update; it is called here too, as a later device's timer may not tick under Mono.
+            var tick = typeof(Adapter).GetMethod("Update", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            update.Set(new byte[256]);
+            for (int i = 0; i < 10 && update.Schedule < 100; i++)
+                tick.Invoke(adapter, new object[] { null, EventArgs.Empty });
+            Assert.Equal(100, update.Schedule);
+        }
+
+        [Fact]
         public void Wh108PanelReadsTheSelectedMode()
         {
             WH108 panel = (WH108)Open("DevWH108", "WH108A").Adapter.Buses[0].Controllers[0];
