@@ -251,7 +251,10 @@ namespace Simulator
 
             if (!CRC8.Verify(package, package[1]))
             {
-                throw new Exception("CRC Error");
+                // Dropped with the controller marked in error; true keeps a derived class from
+                // acting on it.
+                IsError = true;
+                return true;
             }
 
             DCMD cmd = (DCMD)package[0];
@@ -302,7 +305,9 @@ namespace Simulator
 
             if (!CRC8.Verify(package, package[1]))
             {
-                throw new Exception("CRC Error");
+                // Not passed on; the controller is marked in error.
+                IsError = true;
+                return false;
             }
 
             UCMD ucmd = UCMD.UCMD_TUNNEL_UNDRT;
@@ -694,7 +699,9 @@ namespace Simulator
             Array.Copy(package, 2, newPackage, 0, size);
             if (!CRC8.Verify(newPackage, newPackage[1]))
             {
-                throw new Exception("DCMD_TUNNEL CRC Error");
+                // Not passed on; the controller is marked in error.
+                IsError = true;
+                return true;
             }
 
             if (package[0] == (byte)DCMD.DCMD_TUNNEL_DISRT)

@@ -137,14 +137,16 @@ namespace Simulators.Tests
         }
 
         [Fact]
-        public void A_package_with_a_wrong_crc_stops_the_simulator()
+        public void A_package_with_a_wrong_crc_is_dropped_and_marks_the_controller_in_error()
         {
             int bus = SimulatorProcess.FreeBus();
             using (var sim = new SimulatorProcess(Lambda21L, bus + " 0 LD21L-04", bus))
             {
                 sim.Send((byte)DCMD.DCMD_OUTMAP_INFO, new byte[0], badCrc: true);
-                Assert.True(sim.Exited(10000));
-                Assert.Contains("CRC Error", sim.Errors);
+                sim.Send((byte)DCMD.DCMD_OUTMAP_INFO, new byte[0]);
+                Assert.Equal(2 + 17 + 1, sim.Read((byte)DCMD.DCMD_OUTMAP_INFO)[1]);
+                Assert.Equal(0x00, sim.Read((byte)UCMD.UCMD_INMAP)[2] & 0x02);   // controller in error
+                Assert.False(sim.Exited(1000));
             }
         }
     }
