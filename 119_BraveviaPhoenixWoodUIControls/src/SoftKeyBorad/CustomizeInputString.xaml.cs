@@ -137,11 +137,11 @@ namespace Bravevia.Phoenix.Wood.UI.Controls.SoftKeyBorad
         {
             string strText = this.Input.Text.ToString();
 
-            if (strText != null && strText != "")
+            double tDouble;
+            // Parses with the current culture; text that is not a number, such as "-" alone, is
+            // left as it is. For example "12.5" becomes "-12.5".
+            if (strText != null && strText != "" && double.TryParse(strText, out tDouble))
             {
-                // Parses with the current culture and throws on text that is not a number, such as
-                // "-" alone. For example "12.5" becomes "-12.5".
-                double tDouble = double.Parse(strText);
                 this.Input.Text = (-tDouble).ToString();
             }
 
