@@ -159,8 +159,8 @@ namespace Bravevia.Phoenix.UI.Interactions
         switch (closeReason)
         {
           case CloseReason.EndByMgrTask:
-            // Under EndByMgrTask the script is called only on the first such close for the life of
-            // this behavior; later closes get null args and are allowed.
+            // Under EndByMgrTask the script is not called again once it has let such a close go on;
+            // a close it cancels clears the flag, so the next close asks it again.
             if (!isCloseByTaskManager)
             {
               isCloseByTaskManager = true;
@@ -197,6 +197,7 @@ namespace Bravevia.Phoenix.UI.Interactions
         {
           // A script result of false is the only path that cancels the close.
           e.Cancel = true;
+          isCloseByTaskManager = false;
         }
       }
       catch (Exception ex)
