@@ -87,8 +87,8 @@ namespace ZuaEditor
 
         /// <summary>
         /// Builds the full breakpoint list from the editor bookmarks, grouped per file with
-        /// case-insensitive names and one entry per line; disabled breakpoints and the current-line
-        /// marker are skipped.
+        /// case-insensitive names and one entry per line; only enabled breakpoints are taken, so
+        /// ordinary bookmarks, disabled breakpoints and the current-line marker are skipped.
         /// </summary>
         public BreakPointInfo OnGetBreakPointInfo(out bool modified)
         {
@@ -107,7 +107,7 @@ namespace ZuaEditor
                     else
                     {
                         BreakpointBookmark bpBookmark = bookmark as BreakpointBookmark;
-                        if (bpBookmark != null && !bpBookmark.IsEnabled)
+                        if (bpBookmark == null || !bpBookmark.IsEnabled)
                         {
                             continue;
                         }
