@@ -259,9 +259,9 @@ namespace Bravevia.Phoenix.UI.Interactions
         {
             uint timerInterval = Runtime.Instance.Application.MajorTimer.Interval;
             tickIndex++;
-            // Example: 20 ticks at a MajorTimer.Interval of 500 give 10, which closes the window
-            // once Interval is 10 or less.
-            double dInterval = tickIndex * timerInterval / 1000d;
+            // Both are milliseconds. Example: 20 ticks at a MajorTimer.Interval of 500 give 10000,
+            // which closes the window once Interval is 10000 or less.
+            double dInterval = tickIndex * timerInterval;
             if (dInterval >= Interval)
             {
                 this.Dispatcher.BeginInvoke(new Action(() =>
