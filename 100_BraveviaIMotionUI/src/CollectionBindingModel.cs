@@ -32,10 +32,10 @@ namespace Bravevia.IMotion.UI
                 IsSetting = true;
                 try
                 {
-                // The element type comes from the list's IList<T>, object for a non-generic list.
-                // For List<double> or double[], "1.5" becomes 1.5.
-                object v = Convert.ChangeType(value, list.GetType().GetInterfaces().FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IList<>))?.GetGenericArguments()[0] ?? typeof(object));
-                list[Index] = v;
+                    // The element type comes from the list's IList<T>, object for a non-generic list.
+                    // For List<double> or double[], "1.5" becomes 1.5.
+                    object v = Convert.ChangeType(value, list.GetType().GetInterfaces().FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IList<>))?.GetGenericArguments()[0] ?? typeof(object));
+                    list[Index] = v;
                 }
                 finally
                 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Globalization;
 using Bravevia.Phoenix.Framework;
 using Bravevia.Phoenix.LogService;
 using Bravevia.Phoenix.Localization;
@@ -147,7 +148,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
             {
                 // Each entry becomes a Lua table AxisCompenConfig0, AxisCompenConfig1 and so on
                 // inside Mcc; NumofCheckPoint must equal the count of rows GetLuaCode writes.
-                sb.Append(string.Format(" AxisCompenConfig{0} = {{\r\n                                            Enable = {1};\r\n                                            MoveAxis = {2};\r\n                                            CompenAxis = {3};\r\n                                            Coefficient = {4};\r\n                                            NumofCheckPoint = {5};\r\n                                            {6}\r\n                                        }};", j, enable.ToString().ToLower(), StraightnessDatas[j].MoveAxis, StraightnessDatas[j].CompenAxis, StraightnessDatas[j].Coefficient, StraightnessDatas[j].StraightnessMeasureMent.Count, GetLuaCode(j)));
+                sb.Append(string.Format(CultureInfo.InvariantCulture, " AxisCompenConfig{0} = {{\r\n                                            Enable = {1};\r\n                                            MoveAxis = {2};\r\n                                            CompenAxis = {3};\r\n                                            Coefficient = {4};\r\n                                            NumofCheckPoint = {5};\r\n                                            {6}\r\n                                        }};", j, enable.ToString().ToLower(), StraightnessDatas[j].MoveAxis, StraightnessDatas[j].CompenAxis, StraightnessDatas[j].Coefficient, StraightnessDatas[j].StraightnessMeasureMent.Count, GetLuaCode(j)));
             }
 
             sb.Append("};");
@@ -170,7 +171,7 @@ namespace Bravevia.Phoenix.MotionControl.Core
             {
                 // Rows are numbered from 0. A NaN negative correction is replaced by the positive
                 // one, so such a point is compensated the same in both directions.
-                sb.Append(string.Format("[{0}] = {{ Nominal = {1}; Positive = {2}; Negative = {3}; }};\n", i, StraightnessDatas[index].StraightnessMeasureMent[i].Nominal, StraightnessDatas[index].StraightnessMeasureMent[i].Positive, double.IsNaN(StraightnessDatas[index].StraightnessMeasureMent[i].Negative) ? StraightnessDatas[index].StraightnessMeasureMent[i].Positive : StraightnessDatas[index].StraightnessMeasureMent[i].Negative));
+                sb.Append(string.Format(CultureInfo.InvariantCulture, "[{0}] = {{ Nominal = {1}; Positive = {2}; Negative = {3}; }};\n", i, StraightnessDatas[index].StraightnessMeasureMent[i].Nominal, StraightnessDatas[index].StraightnessMeasureMent[i].Positive, double.IsNaN(StraightnessDatas[index].StraightnessMeasureMent[i].Negative) ? StraightnessDatas[index].StraightnessMeasureMent[i].Positive : StraightnessDatas[index].StraightnessMeasureMent[i].Negative));
             }
 
             return sb.ToString();
