@@ -146,9 +146,8 @@ namespace Bravevia.Phoenix.Framework
                     {
                         info.Value.Dispose();
                     }
-                    // Disposes the shared STASynchronizationContext.Instance, which other users of
-                    // that instance also depend on.
-                    context.Dispose();
+                    // The context is the shared STASynchronizationContext.Instance, which the other
+                    // instances still post to, so it is not disposed here.
                     if (assistLua != null)
                     {
                         assistLua.Dispose();

@@ -88,6 +88,15 @@ namespace Bravevia.Phoenix.Framework.Tests
         }
 
         [Fact]
+        public void DisposingOneASyncBootLeavesTheOthersRunning()
+        {
+            new ASyncBoot().Dispose();
+            var boot = new ASyncBoot();
+            boot.Push("afterDispose", "x = 1");
+            boot.Wait("afterDispose");
+        }
+
+        [Fact]
         public void AMajorTimerCallsTheFunctionItWasGiven()
         {
             Assert.NotNull(HostRuntime.Root);
