@@ -1,5 +1,6 @@
 using System;
 using Bravevia.Phoenix.Framework;
+using Bravevia.Phoenix.Framework.Library;
 using Xunit;
 
 namespace Bravevia.Phoenix.Framework.Tests
@@ -92,6 +93,17 @@ namespace Bravevia.Phoenix.Framework.Tests
             Assert.Equal(1, sender.Sent);
             Phoenix.SetObject("G.PhxSender.Send", "a.nc");
             Assert.Equal(2, sender.Sent);
+        }
+
+        [Fact]
+        public void AContainerChildsPathEndsWithItsIndex()
+        {
+            var list = new PhoenixItem(new PhoenixContainer());
+            new PhoenixItem(new PhoenixObject()).Link(list);
+            var second = new PhoenixItem(new PhoenixObject());
+            second.Link(list);
+
+            Assert.Equal(list.Path + "/1", second.Path);
         }
     }
 }

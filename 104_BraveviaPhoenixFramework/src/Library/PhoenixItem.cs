@@ -93,7 +93,7 @@ namespace Bravevia.Phoenix.Framework.Library
             // Parent is set before the switch, so when Link throws the item still points at the
             // parent it was not added to.
             Parent = parent;
-            switch (parent)
+            switch (parent.Type == PhoenixItemType.Path ? parent.AsObject() : parent.Element)
             {
                 case PhoenixContainer container:
                     container.Add(this);
@@ -121,7 +121,7 @@ namespace Bravevia.Phoenix.Framework.Library
             get
             {
                 // The root is addressed by its own Key, and every other item adds one "/name"
-                // segment per level, for example "root/a/b".
+                // segment per level, for example "root/a/b"; a container child's name is its index.
                 return Parent is null
                     ? (this.GetRoot() as PhoenixItem)?.Key
                     : $"{Parent.Path}/{FildSubItemName(Parent, this)}";
@@ -130,16 +130,16 @@ namespace Bravevia.Phoenix.Framework.Library
 
 
         /// <summary>
-        /// Works only for object parents, because container children have no name to look up.
+        /// An object parent names the child by its key, a container parent by its index.
         /// </summary>
         private static string FildSubItemName(IPhoenixItem parent, IPhoenixItem sub)
         {
-            var p = parent as IPhoenixObject;
-            if (p is null)
+            var p = parent.Type == PhoenixItemType.Path ? parent.AsObject() : parent.Element;
+            if (!(p is IPhoenixObject) && !(p is IPhoenixContainer))
                 throw new PhoenixInternalException($"{nameof(parent)}茄꽝鑒槨녑狼뵀暠밗磎，눼쉔숭덜돨咯，struct！");
 
-            if (parent.TryFindSubItem(sub, out string key, out _))
-                return key;
+            if (parent.TryFindSubItem(sub, out string key, out int? index))
+                return key ?? index.ToString();
 
             throw new PhoenixInternalException($"{sub.GetType().ToString()}941n{parent.GetType().ToString()}돕{nameof(parent)}。{(p.DockItem is null ? "꼇닸瞳root" : $"dock털뙤돨path槨{p.DockItem.Path}")}，껸鷺晦崍llock鷺。");
         }

@@ -16,14 +16,14 @@ namespace Bravevia.Phoenix.Framework.Library
         }
 
         /// <summary>
-        /// Matches by reference, not by equality, and finds a key only for object parents; index is
-        /// never set here.
+        /// Matches by reference, not by equality, in the parent's element: an object parent gives
+        /// the key, a container parent the index.
         /// </summary>
         public static bool TryFindSubItem(this IPhoenixItem parent, IPhoenixItem sub, out string key, out int? index)
         {
             key = null;
             index = null;
-            switch (parent)
+            switch (parent.Type == PhoenixItemType.Path ? parent.AsObject() : parent.Element)
             {
                 case IPhoenixObject item:
                     foreach (var pair in item.SubItems)
@@ -31,6 +31,17 @@ namespace Bravevia.Phoenix.Framework.Library
                         if (ReferenceEquals(pair.Value, sub))
                         {
                             key = pair.Key;
+                            return true;
+                        }
+                    }
+
+                    break;
+                case IPhoenixContainer container:
+                    for (int i = 0; i < container.SubItems.Count; i++)
+                    {
+                        if (ReferenceEquals(container.SubItems[i], sub))
+                        {
+                            index = i;
                             return true;
                         }
                     }
