@@ -4,8 +4,8 @@ using System.Runtime.CompilerServices;
 namespace Bravevia.Phoenix.Framework.Library
 {
     /// <summary>
-    /// Factory helpers that create or attach children under a name in SubItems; an existing entry
-    /// with the same name is replaced, not rejected.
+    /// Factory helpers that create or attach children under a name in SubItems; a name already in
+    /// use throws (PhoenixObject.Add).
     /// </summary>
     public static class PhoenixObjectExtensions
     {
@@ -35,7 +35,7 @@ namespace Bravevia.Phoenix.Framework.Library
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void AddProperty(this PhoenixObject desc, string name, IPhoenixProperty property)
         {
-            desc.SubItems[name] = property;
+            desc.Add(name, new PhoenixItem(property));
             property.DockItem = desc;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -52,8 +52,7 @@ namespace Bravevia.Phoenix.Framework.Library
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void AddSubObject(this PhoenixObject desc, string name, IPhoenixObject subObj)
         {
-            // Assigning through the indexer overwrites an earlier item with the same name.
-            desc.SubItems[name] = subObj;
+            desc.Add(name, new PhoenixItem(subObj));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static PhoenixContainer NewSubContainer(this PhoenixObject desc, string name)
@@ -65,7 +64,7 @@ namespace Bravevia.Phoenix.Framework.Library
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void AddSubContainer(this PhoenixObject desc, string name, IPhoenixContainer sub)
         {
-            desc.SubItems[name] = sub;
+            desc.Add(name, new PhoenixItem(sub));
         }
         /// <summary>
         /// The key is the child name in this object; refPath is kept as text and is not resolved
@@ -74,7 +73,7 @@ namespace Bravevia.Phoenix.Framework.Library
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void AddSubReference(this PhoenixObject desc, string key, IPhoenixReference reference)
         {
-            desc.SubItems[key] = reference;
+            desc.Add(key, new PhoenixItem(reference));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static PhoenixReference NewSubReference(this PhoenixObject desc, string key, string refPath)
