@@ -119,7 +119,7 @@ namespace Bravevia.Phoenix.Framework
                         oldFiles.AddRange(newFiles.Select(f => Path.Combine(fdir, f)));
 
                         if (maniFile != null)
-                            BrowserManifest(Path.Combine(fdir, maniFile));
+                            BrowserManifest(Path.Combine(fdir, maniFile), oldFiles);
                         else
                             BrowserDirector();
 
@@ -142,11 +142,11 @@ namespace Bravevia.Phoenix.Framework
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void BrowserManifest(string maniFile)
+        private void BrowserManifest(string maniFile, List<string> files)
         {
             var res = XDocument.Load(maniFile);
             foreach (var r in res.Root.Elements("path"))
-                AddTocFile(r.Value);
+                AddTocFile(files, r.Value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -155,11 +155,12 @@ namespace Bravevia.Phoenix.Framework
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void AddTocFile(string filePath)
+        private void AddTocFile(List<string> files, string filePath)
         {
-            // Only an existing directory path is passed on to be read as a manifest file.
-            if(Directory.Exists(filePath))
-                BrowserManifest(filePath);
+            // Only an existing file path not yet in the file set is added to it; other entries
+            // are skipped.
+            if(File.Exists(filePath) && !files.Contains(filePath))
+                files.Add(filePath);
         }
 
 

@@ -86,6 +86,25 @@ namespace Bravevia.Phoenix.Framework.Tests
         }
 
         [Fact]
+        public void ManifestAddsItsListedFilesToTheFileSet()
+        {
+            var a = Write("tocs/main/hmi/a.lua", "");
+            var res = Write("tocs/shared/res.xml", "<res/>");
+            Write("tocs/main/hmi/files.xml", "<manifest><path>" + res + "</path><path>" + Path.Combine(root, "tocs/shared") + "</path></manifest>");
+            Write("tocs/main/toc.xml", "<toc><fileSet type='hmi' path='hmi' manifest='files.xml'/></toc>");
+            using (var lua = new NLua())
+            {
+                lua.RuntimeEnv = new Setting();
+                lua.DoString(string.Format("Tocs = {{ main = {{ dir = [[{0}]] }} }}", Path.Combine(root, "tocs/main")));
+                var site = new TocsSite(lua);
+                site.Create();
+                site.Load();
+
+                Assert.Equal(new[] { a, res }, site.GetResources("hmi"));
+            }
+        }
+
+        [Fact]
         public void TocWithoutTocXmlFailsToLoad()
         {
             Directory.CreateDirectory(Path.Combine(root, "tocs/empty"));
