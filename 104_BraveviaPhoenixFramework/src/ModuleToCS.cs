@@ -218,7 +218,7 @@ namespace Bravevia.Phoenix.Framework
                                             HandleItems(paraXml, ci, ref name);
                                             #endregion
                                         }
-                                        catch { }
+                                        catch { throw; }
                                     }
                                 }
                                 #endregion
