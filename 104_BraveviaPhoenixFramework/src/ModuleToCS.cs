@@ -262,7 +262,7 @@ namespace Bravevia.Phoenix.Framework
                                             HandleItems(dynXml, ci, ref name);
                                             #endregion
                                         }
-                                        catch { }
+                                        catch { throw; }
                                     }
                                 }
                                 #endregion
