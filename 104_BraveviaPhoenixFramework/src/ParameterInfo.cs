@@ -61,8 +61,8 @@ namespace Bravevia.Phoenix.Framework
         }
 
         /// <summary>
-        /// Both directions pass through Format, so once a format is configured the getter returns a
-        /// string rather than the raw value.
+        /// The getter passes through Format, so once a format is configured it returns a string
+        /// rather than the raw value; the setter writes the value as given.
         /// </summary>
         public Object Value
         {
@@ -70,7 +70,7 @@ namespace Bravevia.Phoenix.Framework
             get { return Format(accessor.Value); }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { accessor.Value = Format(value); }
+            set { accessor.Value = value; }
         }
         
         public string DisplayValue
