@@ -78,8 +78,11 @@ namespace Bravevia.Phoenix.MotionControl.Core
         /// <param name="numofaxis">轴数</param>
         public bool Initialize(string path, int numofaxis)
         {
-            // Two tables per axis, so 3 axes give 6 entries. Entries are appended on every call,
-            // even when isInitialized already makes the call return early.
+            // A second call returns at once, so the tables and imported points stay as they are.
+            if (isInitialized)
+                return true;
+
+            // Two tables per axis, so 3 axes give 6 entries.
             for (int i = 0; i < numofaxis * 2; i++)
             {
                 StraightnessDatas.Add(new StraightnessMent());
@@ -95,11 +98,6 @@ namespace Bravevia.Phoenix.MotionControl.Core
 
             try
             {
-                // Checked only after the tables have been added, so a second call still grows
-                // StraightnessDatas and IsImported.
-                if (isInitialized)
-                    return true;
-
                 // A missing or empty file is not an error: the tables stay empty and
                 // initialization counts as done.
                 if (!File.Exists(path))

@@ -125,5 +125,24 @@ namespace Bravevia.Phoenix.MotionControl.Core.Tests
             Assert.Equal(100, datas.StraightnessDatas[0].StraightnessMeasureMent.Single().Nominal);
             Directory.Delete(dir, true);
         }
+
+        [Fact]
+        public void AStraightnessSecondInitializeKeepsTheTablesAndImportedPoints()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "straight-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string good = Path.Combine(dir, "good.xml");
+            File.WriteAllText(good, "<Root><AxisConfig MoveAxisName='X' CompenAxisName='Y' Coefficient='1'/>"
+                + "<CheckPoint Nominal='100' PositiveCompensation='0.5' NegativeCompensation='0.25'/></Root>");
+            var datas = new CompensatorStraightnessDatas();
+            datas.Initialize(Path.Combine(dir, "none.xml"), 1);
+            Assert.True(datas.Import(good));
+
+            Assert.True(datas.Initialize(Path.Combine(dir, "none.xml"), 1));
+
+            Assert.Equal(2, datas.StraightnessDatas.Count);
+            Assert.Equal(100, datas.StraightnessDatas[0].StraightnessMeasureMent.Single().Nominal);
+            Directory.Delete(dir, true);
+        }
     }
 }
