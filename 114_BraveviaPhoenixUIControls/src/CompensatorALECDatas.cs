@@ -72,6 +72,7 @@ namespace Bravevia.Phoenix.UI.Controls
         /// </summary>
         public bool Initialize(string path)
         {
+            defaultFileName = path;
             try
             {
                 // After one successful file import, later calls return true without reading the
@@ -768,8 +769,7 @@ namespace Bravevia.Phoenix.UI.Controls
 
             if (result)
             {
-                // defaultFileName is not assigned in this class. If it is still null when this
-                // runs, the background export fails without being reported.
+                // defaultFileName is the file given to Initialize.
                 Export(defaultFileName, false);
                 Log.Information(Localizer.LS("UI.Controls.ALECData_Applyed", "丝杠误差补偿参数应用成功！"));
             }

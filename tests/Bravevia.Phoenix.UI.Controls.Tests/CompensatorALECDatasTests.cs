@@ -82,5 +82,32 @@ namespace Bravevia.Phoenix.UI.Controls.Tests
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void ApplyAllSavesThePointsToTheInitializedFile()
+        {
+            var datas = TwoAxesWithOldPoints();
+            dynamic mcc = new System.Dynamic.ExpandoObject();
+            mcc.ALECType = 0;
+            mcc.ReadSetting = new Func<IntPtr, bool>(lua => true);
+            typeof(CompensatorALECDatas).GetField("mcc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(datas, (object)mcc);
+            var file = Path.Combine(Path.GetTempPath(), "w4-alec-" + Guid.NewGuid() + ".xml");
+            try
+            {
+                Assert.True(datas.Initialize(file));
+                datas.ApplyAll();
+                string text = "";
+                for (int i = 0; i < 100 && !text.Contains("</Compensation>"); i++)
+                {
+                    System.Threading.Thread.Sleep(50);
+                    try { text = File.ReadAllText(file); } catch (IOException) { }
+                }
+                Assert.Contains("Nominal=\"10\"", text);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }
