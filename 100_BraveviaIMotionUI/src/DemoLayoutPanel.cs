@@ -11,13 +11,13 @@ namespace Bravevia.IMotion.UI
     {
         /// <summary>
         /// Measures all visible children as a single row, with margins and without padding, and
-        /// ignores proposedSize. Max throws when no child is visible.
+        /// ignores proposedSize. With no visible child the size is 0 x 0.
         /// </summary>
         public override System.Drawing.Size GetPreferredSize(Size proposedSize)
         {
             var controls = this.Controls.OfType<Control>().Where(p => p.Visible).ToArray();
             var width = controls.Sum(p => p.Margin.Left + p.Width + p.Margin.Right);
-            var height = controls.Max(p => p.Margin.Top + p.Height + p.Margin.Bottom);
+            var height = controls.Select(p => p.Margin.Top + p.Height + p.Margin.Bottom).DefaultIfEmpty().Max();
             return new Size(width, height);
         }
 

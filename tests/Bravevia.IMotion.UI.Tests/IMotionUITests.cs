@@ -158,6 +158,18 @@ namespace Bravevia.IMotion.UI.Tests
         }
 
         [Fact]
+        public void DemoLayoutPanelWithNoVisibleChildMeasuresEmpty()
+        {
+            OnUiThread(() =>
+            {
+                using (var panel = new DemoLayoutPanel())
+                {
+                    Assert.Equal(System.Drawing.Size.Empty, panel.GetPreferredSize(new System.Drawing.Size(100, 100)));
+                }
+            });
+        }
+
+        [Fact]
         public void ParameterFilterTextNamesItsColumn()
         {
             string expr = null;
