@@ -37,11 +37,10 @@ namespace Bravevia.Phoenix.MotionControl.Channel.Motions
 		{
 			get
 			{
-				// Throws InvalidOperationException when no work item has ItemType Step, since
-				// First is used rather than FirstOrDefault.
+				// Unknown while no work item has ItemType Step.
 				return (from i in this.WorkItems
 				where i.ItemType == RecentTaskItemType.Step
-				select i).First<WorkItemInfo>().StepType;
+				select i).FirstOrDefault<WorkItemInfo>()?.StepType ?? RecentTaskStepType.Unknown;
 			}
 		}
 
