@@ -616,6 +616,14 @@ namespace Bravevia.TcpClient
                         Bravevia.Phoenix.LogService.Log.Inner($"SendError_服务端转发失败_失败指令：{ splitMsg}");
                         break;
                     default:
+                        //远程命令的应答：CN为命令号，CP中的返回值可含';'，故从整帧中截取
+                        startIndex = splitMsg.IndexOf("CP=&&") + 5;
+                        endIndex = splitMsg.IndexOf("&&", startIndex);
+                        if (startIndex >= 5 && endIndex >= 0)
+                        {
+                            param = splitMsg.Substring(startIndex, endIndex - startIndex);
+                        }
+                        result = param;
                         break;
                 }
             }
@@ -680,7 +688,7 @@ namespace Bravevia.TcpClient
         {
             bool sent = SendCommand(CommandWordFlag.CallScripts, inputParam, ref msg);
             Thread.Sleep(TcpVar.WaitSleepTime);
-            msg = result;
+            msg = sent ? result : msg;
             return sent;
         }
 
@@ -694,7 +702,7 @@ namespace Bravevia.TcpClient
         {
             bool sent = SendCommand(CommandWordFlag.CallTarget, content, ref msg);
             Thread.Sleep(TcpVar.WaitSleepTime);
-            msg = result;
+            msg = sent ? result : msg;
             return sent;
         }
 
@@ -708,7 +716,7 @@ namespace Bravevia.TcpClient
         {
             bool sent = SendCommand(CommandWordFlag.StartCode, content, ref msg);
             Thread.Sleep(TcpVar.WaitSleepTime);
-            msg = result;
+            msg = sent ? result : msg;
             return sent;
         }
 
@@ -716,7 +724,7 @@ namespace Bravevia.TcpClient
         {
             bool sent = SendCommand(CommandWordFlag.SetPhoenixG, content, ref msg);
             Thread.Sleep(TcpVar.WaitSleepTime);
-            msg = result;
+            msg = sent ? result : msg;
             return sent;
         }
 
@@ -730,7 +738,7 @@ namespace Bravevia.TcpClient
         {
             bool sent = SendCommand(CommandWordFlag.CallScriptCommands, content, ref msg);
             Thread.Sleep(TcpVar.WaitSleepTime);
-            msg = result;
+            msg = sent ? result : msg;
             return sent;
         }
 
@@ -744,7 +752,7 @@ namespace Bravevia.TcpClient
         {
             bool sent = SendCommand(CommandWordFlag.GetPhoenixG, content, ref msg);
             Thread.Sleep(TcpVar.WaitSleepTime);
-            msg = result;
+            msg = sent ? result : msg;
             return sent;
         }
 
@@ -758,7 +766,7 @@ namespace Bravevia.TcpClient
         {
             bool sent = SendCommand(CommandWordFlag.GetMultiPhoenixG, content, ref msg);
             Thread.Sleep(TcpVar.WaitSleepTime);
-            msg = result;
+            msg = sent ? result : msg;
             return sent;
         }
 
@@ -987,6 +995,7 @@ namespace Bravevia.TcpClient
             }
             try
             {
+                result = string.Empty;
                 cli.SendText(TcpVar.CommandFirstTag + ((int)cmdWFlag).ToString() + TcpVar.CommandMidTag + inputParam + TcpVar.CommandEndTag + cli.Resovlver.EndTag);
             }
             catch (Exception ex)

@@ -133,6 +133,25 @@ namespace Communication.Tests
         }
 
         [Fact]
+        public void ARemoteCommandGivesTheServersAnswer()
+        {
+            Link();
+            int wait = TcpVar.WaitSleepTime;
+            TcpVar.WaitSleepTime = 2000;
+            try
+            {
+                new Thread(() => { if (Received("##20002;")) Send("CN=20002;CP=&&1.5;0&&"); }) { IsBackground = true }.Start();
+                string msg = string.Empty;
+                Assert.True(client.GetMultiPhoenixG("#LinkProbe.Speed|#LinkProbe.Count", ref msg));
+                Assert.Equal("1.5;0", msg);
+            }
+            finally
+            {
+                TcpVar.WaitSleepTime = wait;
+            }
+        }
+
+        [Fact]
         public void AMissingServerRefusesCommandsAndASilentOneIsDialledAgain()
         {
             relay.Stop();
@@ -140,6 +159,7 @@ namespace Communication.Tests
             Assert.False(client.Connect());
             string msg = string.Empty;
             Assert.False(client.GetPhoenixG("#LinkProbe.Speed", ref msg));
+            Assert.Equal("connect fail", msg);
 
             // A server that answers nothing for CheckConnectCycle cycles is dropped, and the client dials again.
             relay.Start();
