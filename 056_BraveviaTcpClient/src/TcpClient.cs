@@ -623,7 +623,14 @@ namespace Bravevia.TcpClient
                         {
                             param = splitMsg.Substring(startIndex, endIndex - startIndex);
                         }
-                        result = param;
+                        if (opttype == ((int)CommandWordFlag.GetCollectErrorLog).ToString())
+                        {
+                            errorLog = param;
+                        }
+                        else
+                        {
+                            result = param;
+                        }
                         break;
                 }
             }
@@ -995,7 +1002,7 @@ namespace Bravevia.TcpClient
             }
             try
             {
-                result = string.Empty;
+                result = errorLog = string.Empty;
                 cli.SendText(TcpVar.CommandFirstTag + ((int)cmdWFlag).ToString() + TcpVar.CommandMidTag + inputParam + TcpVar.CommandEndTag + cli.Resovlver.EndTag);
             }
             catch (Exception ex)

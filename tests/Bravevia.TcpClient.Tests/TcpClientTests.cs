@@ -133,7 +133,7 @@ namespace Communication.Tests
         }
 
         [Fact]
-        public void ARemoteCommandGivesTheServersAnswer()
+        public void ARemoteCommandGivesTheServersAnswerAndTheErrorLogItsText()
         {
             Link();
             int wait = TcpVar.WaitSleepTime;
@@ -144,6 +144,11 @@ namespace Communication.Tests
                 string msg = string.Empty;
                 Assert.True(client.GetMultiPhoenixG("#LinkProbe.Speed|#LinkProbe.Count", ref msg));
                 Assert.Equal("1.5;0", msg);
+
+                new Thread(() => { if (Received("##20015;")) Send("CN=20015;CP=&&Servo alarm;Door open&&"); }) { IsBackground = true }.Start();
+                string errorLog = string.Empty;
+                Assert.True(client.GetMelroRixErrorLog(ref errorLog, ref msg));
+                Assert.Equal("Servo alarm;Door open", errorLog);
             }
             finally
             {
