@@ -505,9 +505,10 @@ namespace MCodeConfig
                 }
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
-               // Every IO error is reported only through the false return.
+               // An IO error is shown to the user, as the other failures here are, and returns false.
+               MessageBox.Show(ex.Message, "NcConfig", MessageBoxButton.OK, MessageBoxImage.Warning);
                return false;
             }            
         }

@@ -47,6 +47,24 @@ namespace NcConfig.AddIns.Tests
         }
 
         [Fact]
+        public void ASaveThatCannotWriteMCodeListIsReported()
+        {
+            Directory.CreateDirectory(UsersDefine);
+            try
+            {
+                var manager = new MCodeManager();
+                Directory.CreateDirectory(manager.UsersDefineMCodeListFile);
+                // The test shim's MessageBox throws the warning it would show.
+                var shown = Assert.Throws<InvalidOperationException>(() => manager.SaveMCodeFile());
+                Assert.StartsWith("NcConfig: ", shown.Message);
+            }
+            finally
+            {
+                Directory.Delete(UsersDefine, true);
+            }
+        }
+
+        [Fact]
         public void AUserMCodeWithACommaInItsDescriptionLoadsBackWhole()
         {
             Directory.CreateDirectory(UsersDefine);
