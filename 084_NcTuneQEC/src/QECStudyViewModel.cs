@@ -323,7 +323,7 @@ namespace NcTune.QEC
             {
                 return selectedIndex;
             }
-            private set
+            set
             {
                 selectedIndex = value;
                 RaisePropertyChanged(() => SelectedIndex);
@@ -338,7 +338,7 @@ namespace NcTune.QEC
             {
                 return selectedItem;
             }
-            private set
+            set
             {
                 selectedItem = value;
                 RaisePropertyChanged(() => SelectedItem);

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Linq;
 using System.Threading;
 using Bravevia.Phoenix.MotionControl.Channel;
@@ -46,6 +47,28 @@ namespace NcTune.Tests
             Assert.Equal(0, vm.Roundness, 6);
             Assert.NotEmpty(vm.CircleErrs);
             Assert.Equal(0, vm.CircleErrs.Values.Max() - vm.CircleErrs.Values.Min(), 3);
+        }
+
+        [Fact]
+        public void TheStudyPadRemovesTheQuadrantErrorRowSelectedInItsGrid()
+        {
+            MCChannel channel = TestHost.Channel("Q2", "Motions = { 'Auto', 'WorkCoor' }");
+            var qec = new Bravevia.Phoenix.MotionControl.QEC.QEC("QEC2");
+            channel.Add(qec, "QEC");
+            qec.Study.SetRecordFilePath(qec.QecDataPath);
+            qec.Study.SetRecordErrorFilePath(qec.ErrorDataPath);
+            // Mono cannot marshal the record's DateTime into the error file; the row is kept in the study's list all the same.
+            try { qec.Study.SaveCurParamGroup(5, 3000, new Bravevia.Phoenix.MotionControl.QEC.QECParamGroup[4], new double[4]); }
+            catch (System.Runtime.InteropServices.MarshalDirectiveException) { }
+            var vm = new InnerQECStudyViewModel(channel);
+            channel.Remove(qec);
+
+            // The grid writes its selection back through the view model's properties, as its two-way bindings do.
+            var grid = TypeDescriptor.GetProperties(vm);
+            grid["SelectedIndex"].SetValue(vm, 0);
+            grid["SelectedItem"].SetValue(vm, vm.QECErrorList[0]);
+            vm.RemoveQuandrantErrorCommand.Execute(null);
+            Assert.Empty(vm.QECErrorList);
         }
     }
 }

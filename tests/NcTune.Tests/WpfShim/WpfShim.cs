@@ -3,6 +3,11 @@
 [assembly: System.Reflection.AssemblyVersion("4.0.0.0")]
 
 #if CORE
+namespace System.Windows
+{
+    public enum Visibility { Visible = 0, Hidden = 1, Collapsed = 2 }
+}
+
 namespace System.Windows.Media
 {
     public class PointCollection : System.Collections.ObjectModel.Collection<Point> { }
