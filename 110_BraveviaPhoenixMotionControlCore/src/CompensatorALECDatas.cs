@@ -57,8 +57,10 @@ namespace Bravevia.Phoenix.MotionControl.Core
 
         public bool Initialize(string path, int numofaxis)
         {
-            // Per-axis slots are appended on every call, even when already initialized, so calling
-            // twice grows the lists.
+            // A second call returns at once, so the per-axis slots are not appended again.
+            if (isInitlized)
+                return true;
+
             for (int i = 0; i < numofaxis; i++)
             {
                 ALECDatas.Add(new List<MeasureMent>());
@@ -67,9 +69,6 @@ namespace Bravevia.Phoenix.MotionControl.Core
 
             try
             {
-                if (isInitlized)
-                    return true;
-
                 //读配置文件
                 if (!File.Exists(path))
                 {

@@ -101,6 +101,9 @@ namespace Bravevia.Phoenix.MotionControl.Core.Tests
             Assert.Equal(100, kept.Nominal);
             Assert.Equal(0.5, kept.Positive, 9);
             Assert.True(double.IsNaN(kept.Negative));
+            // A second Initialize leaves the two axes and their points as they are.
+            Assert.True(datas.Initialize(Path.Combine(dir, "none.xml"), 2));
+            Assert.Equal(2, datas.ALECDatas.Count);
             Directory.Delete(dir, true);
         }
 
